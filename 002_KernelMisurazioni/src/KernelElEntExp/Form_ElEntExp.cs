@@ -1,0 +1,678 @@
+using Autodesk.Revit.ApplicationServices;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Mechanical;
+using Autodesk.Revit.UI;
+using KernelDichiarazioni;
+using Microsoft.Win32;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Parameter = Autodesk.Revit.DB.Parameter;
+using View = Autodesk.Revit.DB.View;
+
+namespace KernelElEntExp
+{
+	public partial class Form_ElEntExp : Form
+	{
+		/// <summary>
+		/// Feet to millimetres: 1 ft = 304.8 mm, so 10 ft gives 3048 mm.
+		/// </summary>
+		private const double _convertFootToMm = 304.79999999999995;
+
+		[DllImport("user32.dll", EntryPoint = "SetForegroundWindow")]
+		private static extern bool SetForegroundWindow(IntPtr hWnd);
+
+		[DllImport("user32.dll", EntryPoint = "SendMessageA")]
+		public static extern long SendMessage(IntPtr hWnd, int msg, int Param, string s);
+
+		[DllImport("user32.dll", EntryPoint = "PostMessageA")]
+		public static extern long PostMessage(int hWnd, long wMsg, long wParam, long lParam);
+
+		private string FootToMmString(double a)
+		{
+			// At most two decimals, right-aligned to 8 characters. For example, 1.5 ft becomes
+			// 457.2 mm and prints as "   457.2".
+			return Form_ElEntExp.FootToMm(a).ToString("0.##").PadLeft(8);
+		}
+		public static double FootToMm(double length)
+		{
+			return (length * _convertFootToMm);
+		}
+		public string ElencoCategorieIncompatibili = "";
+
+		public string ElencoFormuleNonConvalidate = "";
+
+		public Rvt Revit = new Rvt();
+
+		public RRD rrd = new RRD();
+
+
+		public Color COL_NERO = Color.Black;
+
+		public Color COL_BIANCO = Color.White;
+
+		public Color COL_VERDE = Color.LightGreen;
+
+		public Color COL_BLU = Color.Aqua;
+
+		public const int IDX_COL_TIT_IDENT = 0;
+
+		public const int IDX_COL_TIT_EP = 1;
+
+		public const int IDX_COL_TIT_DMIS = 2;
+
+		public const int IDX_COL_TIT_PU = 3;
+
+		public const int IDX_COL_TIT_LUN = 4;
+
+		public const int IDX_COL_TIT_LAR = 5;
+
+		public const int IDX_COL_TIT_ALT = 6;
+
+		public const int IDX_COL_ESP_IDORD = 0;
+
+		public const int IDX_COL_ESP_IDUNIV = 1;
+
+		public const int IDX_COL_ESP_IDCAD = 2;
+
+		public const int IDX_COL_ESP_TARIFFA = 3;
+
+		public const int IDX_COL_ESP_DESC = 4;
+
+		public const int IDX_COL_ESP_UNMIS = 5;
+
+		public const int IDX_COL_ESP_PREZZO = 6;
+
+		public const int IDX_COL_ESP_DESCVAR = 7;
+
+		public const int IDX_COL_ESP_DESCVAL = 8;
+
+		public const int IDX_COL_ESP_PUVAR = 9;
+
+		public const int IDX_COL_ESP_PUVAL = 10;
+
+		public const int IDX_COL_ESP_LUNVAR = 11;
+
+		public const int IDX_COL_ESP_LUNVAL = 12;
+
+		public const int IDX_COL_ESP_LARVAR = 13;
+
+		public const int IDX_COL_ESP_LARVAL = 14;
+
+		public const int IDX_COL_ESP_ALTVAR = 15;
+
+		public const int IDX_COL_ESP_ALTVAL = 16;
+
+		public const int IDX_COL_ESP_MULTIR = 17;
+
+		public const int IDX_COL_ESP_NEG = 18;
+
+		public const int IDX_COL_ESP_PROGMIS = 19;
+
+		public const int IDX_COL_ESP_PIANO = 20;
+
+		public const int IDX_COL_ESP_WBS_SUPER_CAT = 21;
+
+		public const int IDX_COL_ESP_WBS_CAT = 22;
+
+		public const int IDX_COL_ESP_WBS_SUB_CAT = 23;
+
+		public const int IDX_COL_ESP_ORDINAMENTO = 24;
+
+		public const int IDX_COL_ESP_CODICE_WBS = 25;
+
+		public const int IDX_COL_ESP_PUVAL_ORD = 26;
+
+		public const int IDX_COL_ESP_LUNVAL_ORD = 27;
+
+		public const int IDX_COL_ESP_LARVAL_ORD = 28;
+
+		public const int IDX_COL_ESP_ALTVAL_ORD = 29;
+
+		public const int IDX_COL_ESP_TARVAL_ORD = 30;
+
+		public const int IDX_COL_ESP_ARTVAL_ORD = 31;
+
+		public const int IDX_COL_ESP_RIGOVAL_ORD = 32;
+
+		public const int IDX_COL_ESP_PROGVAL_ORD = 33;
+
+
+		public const int LAR_COL_IDCAD = 53;
+
+		public const int LAR_COL_TARIFFA = 46;
+
+		public const int LAR_COL_DESC = 125;
+
+		public const int LAR_COL_UNMIS_PREZZO = 40;
+
+		public const int LAR_COL_ESP_DESCVAR = 65;
+
+		public const int LAR_COL_ESP_DESCVAL = 60;
+
+		public const int LAR_COL_VAR_VAL = 53;
+
+		public string FoIdEn;
+
+		public string FoNTip;
+
+		public string FoNmMs;
+
+		public string FoNtMs;
+
+		public double FoLung;
+
+		public double FoLarg;
+
+		public double FoAlte;
+
+		/// <summary>
+		/// Static, so every instance of the form shares this value and it lasts from one element
+		/// read to the next.
+		/// </summary>
+		public static double FoSpes;
+
+		public double FoArea;
+
+		public double FoAreaLorda;
+
+		public string FoArFo;
+
+		public string FoArEr;
+
+		public double FoPeri;
+
+		public string FoPeFo;
+
+		public double FoVolu;
+
+		public double FoVoluLordo;
+
+		public double FoSLuE;
+
+		public double FoSLaE;
+
+		public double FoSSpE;
+
+		public double FoSLuI;
+
+		public double FoSLaI;
+
+		public double FoSSpI;
+
+		public double FoAlDa;
+
+		public string FoIdMu;
+
+		public double FoSpMu;
+
+		public double FoRagg;
+
+		public double FoDiam;
+
+		public string FoNoVa;
+
+		public string FoNoSt;
+
+		public string FoNSMu;
+
+		public string FoMat;
+
+		private string NomePianoCorrente;
+
+		private string NomePiano;
+
+		private string NomeFase;
+
+		private int ErrNuCarVar;
+
+		public long ProgEP;
+
+		public int Prog_Super_Cat;
+
+		public int Prog_Cat;
+
+		public int Prog_Sub_Cat;
+		public int IdRisorse;
+
+		public string Id_Wbs_Cat = "";
+		public string Id_Wbs_Sub_Cat = "";
+		public string Id_Wbs_Sup_Cat = "";
+
+		public string[] Val_Risorsa = new string[100000];
+		public string[] Val_Tariffa = new string[100000];
+
+		public IList<Element> MuriCollection;
+
+		public IList<Element> MuriConAperture;
+
+		private IContainer components;
+
+		private ToolTip toolTip1;
+
+		private Label Lbl_Righe;
+
+		internal DataGridView GridElenco;
+
+		private Button Btn_Genera_Computo;
+
+		private Button Btn_Chiudi;
+
+		private Button Btn_CopiaNegliAppunti;
+
+		internal DataGridView GridTitolo;
+
+		private DataGridViewTextBoxColumn Column1;
+
+		public bool flag_debug;
+
+		public int ciclo_debug;
+
+		private Button Btn_Ordinamento;
+
+		public RegistryKey Registro;
+
+		public Element ReElem;
+
+		public Form_ElEntExp()
+		{
+			InitializeComponent();
+		}
+
+		private void Form_ElEntExp_Load(object sender, EventArgs e)
+		{
+			Text = ("ElvoLor - " + Kernel_Lingua.cl.Str(3700).ToString());
+			Btn_Chiudi.Text = (Kernel_Lingua.cl.Str(2805).ToString());
+			toolTip1.SetToolTip(Btn_Chiudi, Kernel_Lingua.cl.Str(3704) + " Office");
+			toolTip1.SetToolTip(Btn_Genera_Computo, Kernel_Lingua.cl.Str(3705) + " Office");
+			Btn_Genera_Computo.Text = (Kernel_Lingua.cl.Str(3701).ToString() + " Office");
+			Btn_CopiaNegliAppunti.Text = Kernel_Lingua.cl.Str(4208);
+			Btn_Ordinamento.Text = (Kernel_Lingua.cl.Str(1210).ToString());
+			// Show the form before sizing. ResizeGridEsp only works while GridElenco.Visible is
+			// true, and a WinForms control reports false while its parent form is hidden.
+			Visible = true;
+			ResizeGridEsp();
+			// If GestisciIcona returns false, the form closes.
+			bool flag = !Dichiarazioni_Globali.GestisciIcona(this, true);
+			if (flag)
+			{
+				Close();
+			}
+			// The custom ordering is applied only when Ordinamento.xml exists in the program
+			// folder.
+			bool flag2 = File.Exists(Dichiarazioni_Globali.Prg_Path + "Ordinamento.xml");
+			if (flag2)
+			{
+				OrdinamentoPersonalizzato("A");
+			}
+		}
+
+		public void ResizeGridEsp()
+		{
+			// Sizing is skipped entirely while TestMisurazione is set.
+			bool flag = Dichiarazioni_Globali.TestMisurazione;
+			if (!flag)
+			{
+				// Width / 780 is integer division, so the scale factor is a whole number. Widths
+				// of 780 to 1559 px give 1 and 1560 to 2339 px give 2, which makes columns step in
+				// size instead of stretching smoothly.
+				double num2 = (double)Convert.ToInt32(this.GridElenco.Width / 780);
+				bool visible = this.GridElenco.Visible;
+				if (visible)
+				{
+					// Zero width hides the ordering and universal id columns while keeping them in
+					// the grid.
+					this.GridElenco.Columns[0].Width = 0;
+					this.GridElenco.Columns[1].Width = 0;
+					// Base widths match the LAR_COL_* constants and are multiplied by the
+					// whole-number scale factor.
+					this.GridElenco.Columns[2].Width = (int)(53.0 * num2);
+					this.GridElenco.Columns[3].Width = (int)(46.0 * num2);
+					this.GridElenco.Columns[4].Width = (int)(125.0 * num2);
+					this.GridElenco.Columns[5].Width = (int)(40.0 * num2);
+					this.GridElenco.Columns[6].Width = (int)(40.0 * num2);
+					this.GridElenco.Columns[7].Width = (int)(65.0 * num2);
+					this.GridElenco.Columns[8].Width = (int)(60.0 * num2);
+					this.GridElenco.Columns[9].Width = (int)(53.0 * num2);
+					this.GridElenco.Columns[10].Width = (int)(53.0 * num2);
+					this.GridElenco.Columns[11].Width = (int)(53.0 * num2);
+					this.GridElenco.Columns[12].Width = (int)(53.0 * num2);
+					this.GridElenco.Columns[13].Width = (int)(53.0 * num2);
+					this.GridElenco.Columns[14].Width = (int)(53.0 * num2);
+					this.GridElenco.Columns[15].Width = (int)(53.0 * num2);
+					this.GridElenco.Columns[16].Width = (int)(53.0 * num2);
+					// Columns 17–25 (multiplier, negative flag, progressive, floor, WBS and sort
+					// data) are hidden by zero width. Columns from 26 up are left as designed.
+					this.GridElenco.Columns[17].Width = 0;
+					this.GridElenco.Columns[18].Width = 0;
+					this.GridElenco.Columns[19].Width = 0;
+					this.GridElenco.Columns[20].Width = 0;
+					this.GridElenco.Columns[21].Width = 0;
+					this.GridElenco.Columns[22].Width = 0;
+					this.GridElenco.Columns[23].Width = 0;
+					this.GridElenco.Columns[24].Width = 0;
+					this.GridElenco.Columns[25].Width = 0;
+					// Each header column spans a group of list columns so the two grids line up:
+					// identity over 0–2, item over 3–6, then the variable/value pairs 7–8, 9–10,
+					// 11–12, 13–14 and 15–16. If a list width changes, the matching header sum
+					// must change with it.
+					this.GridTitolo.Columns[0].Width = this.GridElenco.Columns[0].Width + this.GridElenco.Columns[1].Width + this.GridElenco.Columns[2].Width;
+					this.GridTitolo.Columns[1].Width = this.GridElenco.Columns[3].Width + this.GridElenco.Columns[4].Width + this.GridElenco.Columns[5].Width + this.GridElenco.Columns[6].Width;
+					this.GridTitolo.Columns[2].Width = this.GridElenco.Columns[7].Width + this.GridElenco.Columns[8].Width;
+					this.GridTitolo.Columns[3].Width = this.GridElenco.Columns[9].Width + this.GridElenco.Columns[10].Width;
+					this.GridTitolo.Columns[4].Width = this.GridElenco.Columns[11].Width + this.GridElenco.Columns[12].Width;
+					this.GridTitolo.Columns[5].Width = this.GridElenco.Columns[13].Width + this.GridElenco.Columns[14].Width;
+					this.GridTitolo.Columns[6].Width = this.GridElenco.Columns[15].Width + this.GridElenco.Columns[16].Width;
+					int num3 = this.GridTitolo.Columns[0].Width + this.GridTitolo.Columns[1].Width + this.GridTitolo.Columns[2].Width + this.GridTitolo.Columns[3].Width + this.GridTitolo.Columns[4].Width + this.GridTitolo.Columns[5].Width + this.GridTitolo.Columns[6].Width;
+					bool flag3 = num3 < this.GridTitolo.Width;
+					if (flag3)
+					{
+						// Give the leftover width, plus one pixel, to the last visible column of
+						// both grids by the same amount so they stay aligned. For example, a 900
+						// px title grid with 853 px of columns adds 48 px to each.
+						this.GridElenco.Columns[16].Width = this.GridElenco.Columns[16].Width + this.GridTitolo.Width - num3 + 1;
+						this.GridTitolo.Columns[6].Width = this.GridTitolo.Columns[6].Width + this.GridTitolo.Width - num3 + 1;
+					}
+					// Estimate whether a vertical scrollbar will appear, assuming every row is as
+					// tall as the first. Count > 1 keeps Rows[0] valid. The list's description
+					// column gives up 12 px, and in the header that 12 px moves from column 1 to
+					// the last column so it covers the scrollbar strip.
+					bool flag2 = this.GridElenco.Rows.Count > 1 && this.GridElenco.Rows.Count * this.GridElenco.Rows[0].Height >= this.GridElenco.Height;
+					if (flag2)
+					{
+						this.GridElenco.Columns[4].Width = this.GridElenco.Columns[4].Width - 12;
+						this.GridTitolo.Columns[1].Width = this.GridTitolo.Columns[1].Width - 12;
+						this.GridTitolo.Columns[6].Width = this.GridTitolo.Columns[6].Width + 12;
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Returns true if at least one recognised parameter name was found on a FamilyInstance.
+		/// Fields for names that aren't found are not reset, so they keep whatever earlier calls
+		/// stored. If an exception occurs, the scan stops and the method returns the result
+		/// gathered up to that point.
+		/// </summary>
+		public bool LeggiParametriDaEntitaPersonalizzata(Element Elem)
+		{
+			bool flag = false;
+			string text = "";
+			bool flag2 = Elem != null;
+			bool flag3 = flag2;
+			if (flag3)
+			{
+				try
+				{
+					text = Elem.GetType().ToString();
+					// Compares the exact runtime type name, so only FamilyInstance itself passes,
+					// not a subclass. Both namespace spellings are accepted.
+					bool flag4 = text == "Autodesk.Revit.Elements.FamilyInstance" || text == "Autodesk.Revit.DB.FamilyInstance";
+					bool flag5 = flag4;
+					if (flag5)
+					{
+						// Each name test runs on its own. When several parameters write the same
+						// field, the one the iterator reaches last wins. "Width", "Thickness",
+						// "Centerline Spacing" and the foundation thickness all write FoSpes, and
+						// "Longitud" matches both the length and the conduit-length tests.
+						ParameterSet parameters = Elem.Parameters;
+						bool flag6 = !parameters.IsEmpty;
+						bool flag7 = flag6;
+						if (flag7)
+						{
+							double num = 0.0;
+							double num2 = 0.0;
+							double num3 = 0.0;
+							ParameterSetIterator parameterSetIterator = parameters.ForwardIterator();
+							while (parameterSetIterator.MoveNext())
+							{
+								Parameter parameter = (Parameter)parameterSetIterator.Current;
+								string name = parameter.Definition.Name;
+								bool flag8 = name == "Larghezza" || name == "Largeur" || name == "Width" || name == "Anchura" || name == "Breite";
+								if (flag8)
+								{
+									// Every length is converted from feet to metres by 0.3048, so
+									// 10 ft becomes 3.048 m. Areas use the factor squared (100 sq
+									// ft becomes 9.290304 m²) and volumes use it cubed.
+									FoSpes = parameter.AsDouble() * 0.3048;
+									flag = true;
+								}
+								bool flag9 = name == "Lunghezza" || name == "Longueur" || name == "Length" || name == "Longitud" || name == "Länge";
+								if (flag9)
+								{
+									FoLung = parameter.AsDouble() * 0.3048;
+									flag = true;
+								}
+								// "Area" also matches the Italian and English names.
+								bool flag10 = name == "Area" || name == "Surface" || name == "Área" || name == "Fläche";
+								if (flag10)
+								{
+									FoArea = parameter.AsDouble() * 0.3048 * 0.3048;
+									flag = true;
+								}
+								bool flag11 = name == "Altezza non collegata" || name == "Hauteur non contrainte" || name == "Unconnected Height" || name == "Altura desconectada" || name == "Nicht verknüpfte Höhe";
+								if (flag11)
+								{
+									FoAlte = parameter.AsDouble() * 0.3048;
+									flag = true;
+								}
+								bool flag12 = name == "Volume" || name == "Volumen";
+								if (flag12)
+								{
+									FoVolu = parameter.AsDouble() * 0.3048 * 0.3048 * 0.3048;
+									flag = true;
+								}
+								// "Schwelle/Brüstung" also matches the sill-height test below, so
+								// it sets both FoSLaE and FoAlDa.
+								bool flag13 = name == "Soglia Sporgenza Anteriore" || name == "Soglia Sporgenza Anteriore" || name == "Schwelle/Brüstung";
+								if (flag13)
+								{
+									FoSLaE = parameter.AsDouble() * 0.3048;
+									flag = true;
+								}
+								bool flag14 = name == "Spessore" || name == "Epaisseur" || name == "Thickness" || name == "Grosor" || name == "Dicke";
+								if (flag14)
+								{
+									FoSpes = parameter.AsDouble() * 0.3048;
+									flag = true;
+								}
+								bool flag15 = name == "Altezza soglia" || name == "Altura de antepecho" || name == "Sill Height" || name == "Schwelle/Brüstung";
+								if (flag15)
+								{
+									FoAlDa = parameter.AsDouble() * 0.3048;
+									flag = true;
+								}
+								bool flag16 = name == "Perimetro" || name == "Périmètre" || name == "Perímetro" || name == "Perimeter" || name == "Umfang";
+								if (flag16)
+								{
+									FoPeri = parameter.AsDouble() * 0.3048;
+									flag = true;
+								}
+								bool flag17 = name == "Altezza massima del colmo" || name == "Altura de cumbrera máxima" || name == "Maximum Ridge Height" || name == "Fisthöhe von Ebene";
+								if (flag17)
+								{
+									FoAlte = parameter.AsDouble() * 0.3048;
+									flag = true;
+								}
+								bool flag18 = name == "Altezza effettiva alzata" || name == "Altura de contrahuella real" || name == "Actual Riser Height" || name == "Tatsächliche Stufenhöhe";
+								if (flag18)
+								{
+									FoSSpE = parameter.AsDouble() * 0.3048;
+									flag = true;
+								}
+								bool flag19 = name == "Profondità reale pedata" || name == "Profondità effettiva pedata" || name == "Profundidad de huella real" || name == "Actual Tread Depth" || name == "Tatsächliche Auftrittsbreite";
+								if (flag19)
+								{
+									FoSLuE = parameter.AsDouble() * 0.3048;
+									flag = true;
+								}
+								bool flag20 = name == "Numero di alzate effettivamente presenti" || name == "Número de contrahuellas real" || name == "Actual Number of Risers" || name == "Tatsächliche Anzahl an Steigungen";
+								if (flag20)
+								{
+									// The riser count is stored as a plain number with no unit
+									// conversion. It shares FoAlDa with the sill height.
+									FoAlDa = (double)parameter.AsInteger();
+									flag = true;
+								}
+								bool flag21 = name == "Profondità reale pedata" || name == "Profondità effettiva pedata" || name == "Profundidad de huella real" || name == "Actual Tread Depth" || name == "Tatsächliche Auftrittsbreite";
+								if (flag21)
+								{
+									FoSLuE = parameter.AsDouble() * 0.3048;
+									flag = true;
+								}
+								bool flag22 = name == "Profondità" || name == "Profundidad" || name == "Depth" || name == "Tiefe";
+								if (flag22)
+								{
+									FoLung = parameter.AsDouble() * 0.3048;
+									flag = true;
+								}
+								bool flag23 = name == "Altezza" || name == "Hauteur" || name == "Altezza della pianta" || name == "Altura" || name == "Height" || name == "Höhe";
+								if (flag23)
+								{
+									FoAlte = parameter.AsDouble() * 0.3048;
+									flag = true;
+								}
+								bool flag24 = name == "Numero" || name == "Número" || name == "Number";
+								if (flag24)
+								{
+									FoNoVa = parameter.AsString();
+									flag = true;
+								}
+								bool flag25 = name == "Perimetro" || name == "Périmètre" || name == "Perímetro" || name == "Perimeter" || name == "Umfang";
+								if (flag25)
+								{
+									FoPeri = parameter.AsDouble() * 0.3048;
+									flag = true;
+								}
+								bool flag26 = name == "Altezza non delimitata" || name == "Altura sin límites" || name == "Unbounded Height";
+								if (flag26)
+								{
+									double num4 = parameter.AsDouble() * 0.3048;
+									flag = true;
+								}
+								bool flag27 = name == "Altezza Locale" || name == "Height";
+								if (flag27)
+								{
+									double num5 = parameter.AsDouble() * 0.3048;
+									flag = true;
+								}
+								bool flag28 = name == "Spessore fondazione" || name == "Spessore fondazione";
+								if (flag28)
+								{
+									FoSpes = parameter.AsDouble() * 0.3048;
+									flag = true;
+								}
+								bool flag29 = name == "Numero di righe" || name == "Number of Lines" || name == "Número de líneas";
+								if (flag29)
+								{
+									FoNoVa = parameter.AsInteger().ToString();
+									flag = true;
+								}
+								bool flag30 = name == "Spaziatura linea d'asse" || name == "Centerline Spacing" || name == "Espaciado de eje";
+								if (flag30)
+								{
+									FoSpes = parameter.AsDouble() * 0.3048;
+									flag = true;
+								}
+								bool flag31 = name == "Spaziatura fissa" || name == "Fixed Spacing" || name == "Espaciado fijo";
+								if (flag31)
+								{
+									FoSLuE = parameter.AsDouble() * 0.3048;
+									flag = true;
+								}
+								bool flag32 = name == "Spaziatura massima" || name == "Maximum Spacing" || name == "Espaciado máximo";
+								if (flag32)
+								{
+									FoSLaE = parameter.AsDouble() * 0.3048;
+									flag = true;
+								}
+								bool flag33 = name == "Spaziatura di sgombro" || name == "Clear Spacing" || name == "Espaciado libre";
+								if (flag33)
+								{
+									FoSSpE = parameter.AsDouble() * 0.3048;
+									flag = true;
+								}
+								bool flag34 = name == "Offset di altezza da livello" || name == "Height Offset From Level" || name == "Desfase de altura desde nivel";
+								if (flag34)
+								{
+									FoAlte = parameter.AsDouble() * 0.3048;
+									flag = true;
+								}
+								bool flag35 = name == "Diametro" || name == "Diameter" || name == "Diámetro";
+								if (flag35)
+								{
+									FoDiam = parameter.AsDouble() * 0.3048;
+									flag = true;
+								}
+								bool flag36 = name == "Diametro (dimensione commerciale)" || name == "Diameter(Trade Size)" || name == "Diámetro (tamaño comercial)";
+								if (flag36)
+								{
+									FoDiam = parameter.AsDouble() * 0.3048;
+									flag = true;
+								}
+								bool flag37 = name == "Lunghezza del taglio" || name == "Lunghezza del taglio";
+								if (flag37)
+								{
+									FoLung = parameter.AsDouble() * 0.3048;
+									flag = true;
+								}
+								bool flag38 = name == "Lunghezza tubo protettivo" || name == "Conduit Length" || name == "Longitud";
+								if (flag38)
+								{
+									FoLung = parameter.AsDouble() * 0.3048;
+									flag = true;
+								}
+								bool flag39 = name == "Inizio estrusione" || name == "Inicio de extrusión" || name == "Extrusion Start" || name == "Extrusionsbeginn";
+								if (flag39)
+								{
+									// Extrusion bounds stay in feet until their difference is
+									// converted below.
+									num = parameter.AsDouble();
+									flag = true;
+								}
+								bool flag40 = name == "Fine estrusione" || name == "Final de extrusión" || name == "Extrusion End" || name == "Extrusionsende";
+								if (flag40)
+								{
+									num2 = parameter.AsDouble();
+									flag = true;
+								}
+								// This runs after every parameter, not once at the end. As soon as
+								// either extrusion value is non-zero, the difference replaces
+								// FoLung. For example, start 1 ft and end 4 ft give |4 − 1| = 3
+								// ft, or 0.9144 m.
+								try
+								{
+									num3 = num2 - num;
+									bool flag41 = num3 < 0.0;
+									bool flag42 = flag41;
+									if (flag42)
+									{
+										num3 *= -1.0;
+									}
+									bool flag43 = num3 != 0.0;
+									bool flag44 = flag43;
+									if (flag44)
+									{
+										FoLung = num3 * 0.3048;
+									}
+								}
+								catch
+								{
+								}
+							}
+						}
+					}
+				}
+				catch
+				{
+				}
+			}
+			return flag;
+		}
+	}
+}
