@@ -108,7 +108,6 @@ namespace GalraRo
                     Thread.CurrentThread.CurrentUICulture = Current_ci;
                     Thread.CurrentThread.CurrentCulture = Current_ci;
 
-                    MessageBox.Show("Restore");
                 }
             }
             catch

@@ -2,10 +2,7 @@ using System;
 using System.Windows.Forms;
 using KernelDichiarazioni;
 using Autodesk.Revit.DB;
-using KernelErrori;
 using Autodesk.Revit.DB.Structure;
-using MetodiUtili;
-using KernelSistema;
 
 class Kernel_CRB
 {

@@ -29,12 +29,8 @@ using Newtonsoft.Json;
 using KernelDichiarazioni;
 using static KernelDichiarazioni.Dichiarazioni_Globali;
 
-using Kernel_1;
-using Kernel_System;
 using Kernel_Lingua;
-using CtrSetup;
 
-using Razor.PlugIn.Revit.Base.UI;
 
 
 namespace Gestione_Attivazione_DEI

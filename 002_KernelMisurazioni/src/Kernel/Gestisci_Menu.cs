@@ -32,16 +32,11 @@ using Autodesk.Revit.DB.ExtensibleStorage;
 
 using Autodesk.Windows;
 
-using ClassiTabelle;
-using ClassiBase;
-using ClassiMaps;
-using ClassiArxTabelle;
 
 using KernelDichiarazioni;
 using Gestione_Attivazione_DEI;
 
 using Kernel_Lingua;
-using KernelC;
 using KernelMain;
 #endregion
 

@@ -13,11 +13,9 @@ using Microsoft.Win32;
 using Microsoft.VisualBasic;
 using Newtonsoft.Json;
 using KernelMain;
-using RRD;
 using Autodesk.Revit.DB.Mechanical;
 using Autodesk.Revit.DB.Electrical;
 using Autodesk.Revit.DB.Structure;
-using Autodesk.Internal.Windows;
 using System.Data.SqlClient;
 
 #pragma warning disable
@@ -25,7 +23,7 @@ namespace KernelDichiarazioni
 {
     public class Dichiarazioni_Globali
     {
-        public RRD.RRD rrd = new RRD.RRD();
+        public RRD rrd = new RRD();
         public KernelMain.Form_Main FMain = new KernelMain.Form_Main();
         public static string ConfiguratoreExeMancante = "ElvoLor necessita di essere autorizzato ma la licenza dell'applicazione oppure il modulo esegubile 'Configuratore.exe' necessario per gestirla è stato probabilmente rimosso da un software antivirus.\n\nVi suggeriamo di voler configurare, nel pannello amministrativo del vostro antivirus, la cartella:\n\n\t" + Prg_Path + "\n\ncome cartella sicura escludendola da future scansioni e di voler reinstallare l'applicazione selezionando ‘Ripara’\n\nQualora il problema dovesse persistere vogliate contattare il supporto BRANELOR Software via e-mail scrivendo a: supporto@software.example oppure telefonando al n° +39 000 00.000.00\n\nSpiacenti ma in questo istante ElvoLor non può proseguire e sarà interrotto!\n\nScusandoci per il disguido vi confermiamo la nostra completa disponibilità nel supportarvi per qualsiasi chiarimento dovesse servirvi, grazie.";
         public static Bitmap memoryimage;
@@ -355,7 +353,7 @@ namespace KernelDichiarazioni
         public static string Wbs_Selezionata = "";
         public static string ModEsp = "C";
         public static string TipoEsp = "N";
-        public static RvtRRD.Rvt Revit = new RvtRRD.Rvt();
+        public static Rvt Revit = new Rvt();
 
         public static bool VerificaFileRRF(string FileRRFdaControllare)
         {
@@ -1245,7 +1243,7 @@ namespace KernelDichiarazioni
                 // together with the original, and return the partial text.
                 if (EE.Message.ToString().ToLower().Contains("encoding 1252"))
                 {
-                    if (Convert.ToInt32(RRD.RRD.Revit.VerRevit) > 2024)
+                    if (Convert.ToInt32(RRD.Revit.VerRevit) > 2024)
                     {
                         return OriginaleStringa;
                     }
@@ -1293,7 +1291,7 @@ namespace KernelDichiarazioni
                     MessageBox.Show(Kernel_Lingua.cl.Str(123), "ElvoLor - " + Kernel_Lingua.cl.Str(124), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
 
-                RRD.RRD.SalvaPreferenze();
+                RRD.SalvaPreferenze();
                 return;
             }
             else
@@ -1497,7 +1495,7 @@ namespace KernelDichiarazioni
                                 // Screen size is refreshed first so positions beyond the current
                                 // screen (for example after a monitor change) are reset to the
                                 // defaults.
-                                RRD.RRD.SetRisVideo();
+                                RRD.SetRisVideo();
                                 int Valore1 = VideoL;
                                 int Valore2 = VideoH;
                                 if (XMain > Valore1)
@@ -1554,7 +1552,7 @@ namespace KernelDichiarazioni
                             Riga = "  " + Riga;
                             if (Riga.IndexOf("<LISPREF>", 0) > 0)
                             {
-                                RRD.RRD.SetFileListino(TrovaInXml("LISPREF", Riga).Trim(), "PriMus");
+                                RRD.SetFileListino(TrovaInXml("LISPREF", Riga).Trim(), "PriMus");
                             }
                             Riga = TSInput.ReadLine();
                             Riga = "  " + Riga;
@@ -1563,14 +1561,14 @@ namespace KernelDichiarazioni
                             // for the next setting.
                             if (Riga.IndexOf("<LISEXCEL>", 0) > 0)
                             {
-                                RRD.RRD.SetFileListino(TrovaInXml("LISEXCEL", Riga).Trim(), "Excel");
+                                RRD.SetFileListino(TrovaInXml("LISEXCEL", Riga).Trim(), "Excel");
 
                                 Riga = TSInput.ReadLine();
                                 Riga = "  " + Riga;
                             }
                             if (Riga.IndexOf("<LISWORD>", 0) > 0)
                             {
-                                RRD.RRD.SetFileListino(TrovaInXml("LISWORD", Riga).Trim(), "Word");
+                                RRD.SetFileListino(TrovaInXml("LISWORD", Riga).Trim(), "Word");
 
                                 Riga = TSInput.ReadLine();
                                 Riga = "  " + Riga;
@@ -1899,7 +1897,7 @@ namespace KernelDichiarazioni
                 Workset_NomeFileRrf = "";
                 Workset_NomeFileCat = "";
                 Workset_NomeFileWbs = "";
-                Prg_Path = RRD.RRD.SetPrgPath();
+                Prg_Path = RRD.SetPrgPath();
                 string NomeFile = Prg_Path + "ElvoLor - Configurazioni Percorsi.xml";
                 try
                 {
@@ -1910,7 +1908,7 @@ namespace KernelDichiarazioni
                         string M3 = "";
                         // Entries are keyed by the full model path and file name plus ".rvt",
                         // compared in upper case.
-                        M3 = RRD.RRD.Revit.FilePath + RRD.RRD.Revit.FileName + ".rvt";
+                        M3 = RRD.Revit.FilePath + RRD.Revit.FileName + ".rvt";
                         M3 = M3.Trim().ToUpper();
                         StreamReader MyFile1 = new StreamReader(NomeFile);
                         while (M1.Trim() != "</Percorsi_Configurati>")
@@ -1984,7 +1982,7 @@ namespace KernelDichiarazioni
                     }
                     else
                     {
-                        if (RRD.RRD.Revit.VerRevit != "2018" && RRD.RRD.Revit.Doc.IsModelInCloud && new Form_CloudManage().ShowDialog() == DialogResult.OK)
+                        if (RRD.Revit.VerRevit != "2018" && RRD.Revit.Doc.IsModelInCloud && new Form_CloudManage().ShowDialog() == DialogResult.OK)
                         {
                             continue;
                         }
@@ -2006,9 +2004,9 @@ namespace KernelDichiarazioni
                     // Other callers get the cloud mapping dialog again only for cloud models on
                     // model-window versions other than 2018; OK retries, anything else ends with
                     // false.
-                    if (RRD.RRD.Revit.VerRevit != "2018")
+                    if (RRD.Revit.VerRevit != "2018")
                     {
-                        if (RRD.RRD.Revit.Doc.IsModelInCloud)
+                        if (RRD.Revit.Doc.IsModelInCloud)
                         {
                             Form_CloudManage Frm22 = new Form_CloudManage();
                             if (Frm22.ShowDialog() != DialogResult.OK)
@@ -2123,7 +2121,7 @@ namespace KernelDichiarazioni
         /// </summary>
         public static long Sw_Computo_Apri(string Modalita, int Hwnd_BIM)
         {
-            Prg_Path = RRD.RRD.SetPrgPath();
+            Prg_Path = RRD.SetPrgPath();
             // Preferences are reloaded on every launch, so layout and price-list options take
             // effect without restarting.
             CaricaPreferenze(true);
@@ -2212,7 +2210,7 @@ namespace KernelDichiarazioni
                 // The price list goes on the command line only when the open-list preference is
                 // set and the file exists; if starting with it fails, the program is started
                 // without it.
-                if (RRD.RRD.GetPref("AL") && System.IO.File.Exists(File_ListinoDaAprire))
+                if (RRD.GetPref("AL") && System.IO.File.Exists(File_ListinoDaAprire))
                 {
                     try
                     {
@@ -2270,7 +2268,7 @@ namespace KernelDichiarazioni
             // pause to give a slow start time.
             if (ps.Length != 1)
             {
-                RRD.RRD.Pausa(3D);
+                RRD.Pausa(3D);
                 ps = Process.GetProcessesByName(NomeFileEseguibile);
                 if (ps.Length != 1)
                 {
@@ -2296,8 +2294,8 @@ namespace KernelDichiarazioni
             while (HPrimRev == 0L)
             {
                 process.WaitForInputIdle(2000);
-                HPrimRev = Convert.ToInt32(RRD.RRD.FindWindow(NomeSetupFTwinMain, null));
-                RRD.RRD.Pausa(1D);
+                HPrimRev = Convert.ToInt32(RRD.FindWindow(NomeSetupFTwinMain, null));
+                RRD.Pausa(1D);
             }
 
             if (HPrimRev > 0)
@@ -2352,7 +2350,7 @@ namespace KernelDichiarazioni
                 GestioneVitaPriMus.Main(Hwnd_BIM, TipoPrimus, "");
 
                 // Gestione Split screen
-                if (RRD.RRD.GetPref("SS"))
+                if (RRD.GetPref("SS"))
                 {
                     // Split screen: the model window takes the left half and the program the right
                     // half at full height, for example 960 px each on a 1920 px screen.
@@ -2361,32 +2359,32 @@ namespace KernelDichiarazioni
                     // -1 means no model window handle, in which case neither window is moved.
                     if (Hwnd_BIM != -1)
                     {
-                        RRD.RRD.SetWindowPos(Hwnd_BIM, 0, 0, 0, LL, HH, 40);
-                        RRD.RRD.SetWindowPos(Convert.ToInt32(HPrimRev), 0, LL, 0, LL, HH, 40);
+                        RRD.SetWindowPos(Hwnd_BIM, 0, 0, 0, LL, HH, 40);
+                        RRD.SetWindowPos(Convert.ToInt32(HPrimRev), 0, LL, 0, LL, HH, 40);
                     }
 
-                    RRD.RRD.Pausa(1D);
+                    RRD.Pausa(1D);
                     // The on-top preference decides whether the program window is pinned above the
                     // others or released.
                     if (PriMus_In_Primo_Piano)
                     {
-                        RRD.RRD.SetWindowPos(Convert.ToInt32(HPrimRev), -1, LL, 0, LL, HH, 3);
+                        RRD.SetWindowPos(Convert.ToInt32(HPrimRev), -1, LL, 0, LL, HH, 3);
                     }
                     else
                     {
-                        RRD.RRD.SetWindowPos(Convert.ToInt32(HPrimRev), -2, LL, 0, LL, HH, 3);
+                        RRD.SetWindowPos(Convert.ToInt32(HPrimRev), -2, LL, 0, LL, HH, 3);
                     }
                 }
                 else
                 {
-                    RRD.RRD.Pausa(1D);
+                    RRD.Pausa(1D);
                     if (PriMus_In_Primo_Piano)
                     {
-                        RRD.RRD.SetWindowPos(Convert.ToInt32(HPrimRev), -1, 0, 0, 0, 0, 3);
+                        RRD.SetWindowPos(Convert.ToInt32(HPrimRev), -1, 0, 0, 0, 0, 3);
                     }
                     else
                     {
-                        RRD.RRD.SetWindowPos(Convert.ToInt32(HPrimRev), -2, 0, 0, 0, 0, 3);
+                        RRD.SetWindowPos(Convert.ToInt32(HPrimRev), -2, 0, 0, 0, 0, 3);
                     }
                 }
             }
@@ -2610,7 +2608,7 @@ namespace KernelDichiarazioni
             string St = "";
             // Without a model file name there is nowhere to derive the data file from, so nothing
             // is written.
-            if (RRD.RRD.Revit.FileName.Length < 1)
+            if (RRD.Revit.FileName.Length < 1)
             {
                 return false;
             }
@@ -2623,7 +2621,7 @@ namespace KernelDichiarazioni
             }
             else
             {
-                St = RRD.RRD.Revit.FilePath + RRD.RRD.Revit.FileName + ".dei";
+                St = RRD.Revit.FilePath + RRD.Revit.FileName + ".dei";
             }
             Application.DoEvents();
             StreamWriter TSOutput = null;
@@ -2657,7 +2655,7 @@ namespace KernelDichiarazioni
                 TSOutput.WriteLine("<Release>" + BIM.IO_BIM.VerProdotto + "</Release>");
                 TSOutput.WriteLine("<Build>20240506</Build>");
                 TSOutput.WriteLine("</Informazioni_Generali>");
-                I = "<NomeComputo>" + RRD.RRD.GetFileComputo() + "</NomeComputo>";
+                I = "<NomeComputo>" + RRD.GetFileComputo() + "</NomeComputo>";
                 TSOutput.WriteLine(I);
                 I = "<Operatore>" + Operatore.Trim() + "</Operatore>";
                 TSOutput.WriteLine(I);
@@ -2958,11 +2956,11 @@ namespace KernelDichiarazioni
             }
             catch (Exception ex1)
             {
-                if (RRD.RRD.Revit.VerRevit != "2018")
+                if (RRD.Revit.VerRevit != "2018")
                 {
                     // Cloud models cannot be written to a local path without a mapping, so no
                     // retry is offered for them.
-                    if (RRD.RRD.Revit.Doc.IsModelInCloud)
+                    if (RRD.Revit.Doc.IsModelInCloud)
                     {
                         MessageBox.Show("Non è possibile salvare il file dei lavorando con un modello in cloud (Autodesk)!" + "\n\nConfigurarne la sua mappatura come richiesto dall'applicazione!", Kernel_Lingua.cl.Str(101), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         FCarDb = false;
@@ -3609,10 +3607,10 @@ namespace KernelDichiarazioni
         {
             string Valore = "";
             // Only the first selected element is offered; the loop always ends after one pass.
-            ICollection<Autodesk.Revit.DB.ElementId> ids = RRD.RRD.Revit.UIDoc.Selection.GetElementIds();
+            ICollection<Autodesk.Revit.DB.ElementId> ids = RRD.Revit.UIDoc.Selection.GetElementIds();
             foreach (Autodesk.Revit.DB.ElementId sel in ids)
             {
-                KernelMisurazioni.Form_Parametri_Wbs a = new KernelMisurazioni.Form_Parametri_Wbs(RRD.RRD.Istanza = RRD.RRD.Revit.UIDoc.Document.GetElement(sel));
+                KernelMisurazioni.Form_Parametri_Wbs a = new KernelMisurazioni.Form_Parametri_Wbs(RRD.Istanza = RRD.Revit.UIDoc.Document.GetElement(sel));
                 // OK with a parameter returns that parameter; otherwise the localised placeholder
                 // text is returned; with an empty selection the result is "".
                 if (a.ShowDialog() == DialogResult.OK)

@@ -7,68 +7,6 @@ namespace KernelElEntExp;
 
 public partial class Form_ElEntExp : Form
 {
-    public const int IDX_COL_ESP_PUVAL = 10;
-
-    public const int IDX_COL_ESP_LUNVAR = 11;
-
-    public const int IDX_COL_ESP_LUNVAL = 12;
-
-    public const int IDX_COL_ESP_LARVAR = 13;
-
-    public const int IDX_COL_ESP_LARVAL = 14;
-
-    public const int IDX_COL_ESP_ALTVAR = 15;
-
-    public const int IDX_COL_ESP_MULTIR = 17;
-
-    public const int IDX_COL_ESP_NEG = 18;
-
-    public const int IDX_COL_ESP_PROGMIS = 19;
-
-    public const int IDX_COL_ESP_PIANO = 20;
-
-    public const int IDX_COL_ESP_WBS_SUPER_CAT = 21;
-
-    public const int IDX_COL_ESP_WBS_CAT = 22;
-
-    public const int IDX_COL_ESP_WBS_SUB_CAT = 23;
-
-    public const int IDX_COL_ESP_ORDINAMENTO = 24;
-
-    public const int IDX_COL_ESP_CODICE_WBS = 25;
-
-    public const int IDX_COL_ESP_PUVAL_ORD = 26;
-
-    public const int IDX_COL_ESP_LUNVAL_ORD = 27;
-
-    public const int IDX_COL_ESP_LARVAL_ORD = 28;
-
-    public const int IDX_COL_ESP_ALTVAL_ORD = 29;
-
-    public const int IDX_COL_ESP_TARVAL_ORD = 30;
-
-    public const int IDX_COL_ESP_RIGOVAL_ORD = 32;
-
-    public const int IDX_COL_ESP_PROGVAL_ORD = 33;
-
-    public const int LAR_COL_TARIFFA = 46;
-
-    public const int LAR_COL_DESC = 125;
-
-    public const int LAR_COL_UNMIS_PREZZO = 40;
-
-    public const int LAR_COL_ESP_DESCVAR = 65;
-
-    public const int LAR_COL_ESP_DESCVAL = 60;
-
-    private System.ComponentModel.IContainer components;
-
-    internal DataGridView GridElenco;
-
-    public KernelDichiarazioni.Rvt Revit;
-
-    public KernelDichiarazioni.RRD rrd;
-
     public static int Riga_Esportata;
 
     private void OrdinamentoPersonalizzato(string Chiamante)

@@ -26,52 +26,18 @@ namespace KernelElEntExp
 
         // Variabili disponibili per l'esportazione o calcolo di quantità
 
-        public string FoIdEn;  // ID Elemento
-        public string FoNTip;  // Tipo di elemento: architettonico, strutturale, meccanico, elettrico, idraulico o vano
-        public string FoNmMs;  // Nome assegnato presente nella VP 
-        public string FoNtMs;  // Commento assegnato presente nella VP 
-        public double FoLung;  // Lunghezza modello
-        public double FoLarg;  // Larghezza modello
-        public double FoAlte;  // Altezza modello
-        public static double FoSpes;  // Spessore modello
 
-        public double FoArea;  // Area
-        public string FoArFo;  // Area in formato stringa
-        public string FoArEr;  // Area calcolata in fase di ricerca intersezione tra elementi
-        public double FoPeri;  // Perimetro
-        public string FoPeFo;  // Perimetro in formato stringa
-        public double FoVolu;  // Volume
-        public double FoSLuE;  // Superficie laterale netta esterna calcolata in fase di ricerca intersezione tra elementi
-        public double FoSLaE;  // Superficie laterale grezza esterna calcolata in fase di ricerca intersezione tra elementi
-        public double FoSSpE;  // Superficie specifica esterna calcolata in fase di ricerca intersezione tra elementi
-        public double FoSLuI;  // Superficie laterale netta interna calcolata in fase di ricerca intersezione tra elementi
-        public double FoSLaI;  // Superficie laterale grezza interna calcolata in fase di ricerca intersezione tra elementi
-        public double FoSSpI;  // Superficie specifica interna calcolata in fase di ricerca intersezione tra elementi
-        public double FoAlDa;  // Offset from level
 
-        public string FoIdMu;  // ID univoco del genere di manifattura assegnato
-        public double FoSpMu;  // Spessore di manifattura assegnato
-        public double FoRagg;  // Raggio
-        public double FoDiam;  // Diametro
-        public string FoNoVa;  // Nome assegnato al vano
-        public string FoNoSt;  // Nome della famiglia e tipo
-        public string FoNSMu;  // Nome generico del genere di manifattura assegnato
-        public string FoMat;  // Nome generico della struttura fisico-chimica (materiale)
 
-        private string NomePianoCorrente;
-        private string NomeFase;        
 
-        private int ErrNuCarVar;
 
         #endregion Estrazione dati con nomi da voce Computo
 
         #region Elements/Variables
-        internal DataGridView GridElenco;
         #endregion Elements/Variables
 
         #region Wrappers
 
-        public KernelDichiarazioni.Rvt Revit;
 
         #endregion Wrappers
 

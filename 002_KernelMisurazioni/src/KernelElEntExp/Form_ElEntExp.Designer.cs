@@ -3,25 +3,6 @@ namespace KernelElEntExp
     public partial class Form_ElEntExp : System.Windows.Forms.Form
     {
         /////////////////////////////////////////////////////
-        public const int LAR_COL_TARIFFA = 46;
-        public const int LAR_COL_DESC = 125;
-        public const int LAR_COL_UNMIS_PREZZO = 40;
-        public const int LAR_COL_ESP_DESCVAR = 65;
-        public const int LAR_COL_ESP_DESCVAL = 60;
-
-        /////////////////////////////////////////////////////
-        internal System.Windows.Forms.DataGridView GridElenco;
-        internal System.Windows.Forms.DataGridView GridTitolo;
-
-        public KernelDichiarazioni.Rvt Revit = new KernelDichiarazioni.Rvt();
-
-        public static bool[] Elenco_Orfani_Ev;
-        public static string[] Elenco_Orfani_Tipo_Elemento;
-        public static string[] Elenco_Orfani_Famiglia;
-        public static string[] Elenco_Orfani_Categoria;
-        public static string[] Elenco_Orfani_ID;
-        public static int Indice_Elenco_Orfani = 0;
-        public static string[] Elenco_Elementi_Convalidati;
 
         /////////////////////////////////////////////////////
         public bool CaricaForm(string Ambiente_BIM, System.Windows.Forms.Form Frm_Status_Bar, System.Windows.Forms.ProgressBar StBar)

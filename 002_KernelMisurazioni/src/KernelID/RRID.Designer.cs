@@ -4,10 +4,6 @@ namespace KernelID
     using System.Windows.Forms;
     using KernelDichiarazioni;
     using Kernel;
-    using KernelSistema;
-    using KernelErrori;
-    using MetodiUtili;
-    using KernelIcone;
     using Kernel_Lingua;
     public class RRID : Form
     {

@@ -9,11 +9,9 @@ using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB.Structure;
 
 using Kernel;
-using KernelElaborazione;
 using KernelID;
 using KernelDichiarazioni;
 using Kernel_Lingua;
-using KernelMain_Assem;
 
 using System.Collections.Generic;
 using System.Data;

@@ -7,7 +7,6 @@ using KernelDichiarazioni;
 using KernelMisurazioni;
 using KernelSelezione;
 using KernelElEntExp;
-using KernelMetrico;
 using KernelDG;
 
 namespace KernelMain

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using SolidDocument = Autodesk.Revit.DB.Document;
-using SolidModel = Autodesk.AutoCAD.DatabaseServices.Document;
 using Autodesk.Revit.DB;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,10 +11,8 @@ using KernelDichiarazioni;
 
 namespace KernelMain
 {
-    public class Form_Main : Form
+    public partial class Form_Main : Form
     {
-        public int x;
-        private System.ComponentModel.IContainer components;
         /// <summary>
         /// Incremented for every element hidden by either method. Nothing shown here resets it.
         /// </summary>

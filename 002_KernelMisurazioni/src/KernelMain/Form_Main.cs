@@ -8,8 +8,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Electrical;
 using Autodesk.Revit.DB.Structure;
 using KernelDichiarazioni;
-using static KernelDichiarazioni.RRD_Swi;
-using static KernelDichiarazioni.RRD_Func;
 using System.Collections.Generic;
 using Autodesk.Revit.DB.Architecture;
 

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
-using Common;
 using Microsoft.VisualBasic;
 
 namespace KernelMisurazioni
@@ -38,7 +37,7 @@ namespace KernelMisurazioni
 
 			string wFileName = "";
 			// Exclusive use defaults to false. Only a successful lock write sets it to true.
-			this.UsoEsclusivo = false;
+			UsoEsclusivo = false;
 			if (Dichiarazioni_Globali.Workset_LeggiValori("I"))
 			{
 				// The whole path is lower-cased before ".dei" is swapped for the lock extension.
@@ -79,7 +78,7 @@ namespace KernelMisurazioni
 							wfs.WriteLine(RRD.Revit.FilePath + RRD.Revit.FileName + ".Rvt");
 							wfs.WriteLine(wstr2);
 							wfs.Close();
-							this.UsoEsclusivo = true;
+							UsoEsclusivo = true;
 						}
 						catch
 						{
@@ -144,7 +143,7 @@ namespace KernelMisurazioni
 					string wstr2 = System.Environment.MachineName + " (" + System.Environment.UserName + ")";
 					wfs.WriteLine(wstr2);
 					wfs.Close();
-					this.UsoEsclusivo = true;
+					UsoEsclusivo = true;
 				}
 				catch
 				{

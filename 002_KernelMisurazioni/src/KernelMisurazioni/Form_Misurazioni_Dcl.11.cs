@@ -4,12 +4,10 @@ using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
-using GestioneFile;
 using Kernel_Lingua;
 using Microsoft.VisualBasic;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using RibbonWeb;
 
 namespace KernelMisurazioni
 {

@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using BIM;
-using Interop.MSXML2;
 using KernelDichiarazioni;
 
 namespace KernelMisurazioni

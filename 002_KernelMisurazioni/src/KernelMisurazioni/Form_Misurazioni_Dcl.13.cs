@@ -17,7 +17,7 @@ namespace KernelMisurazioni
 			bool result = true;
 			if (Tipo == 'F' || Tipo == 'E')
 			{
-				if (GridFormule.DisplayedRowCount(onlyIncludeVisible: false) > 0)
+				if (GridFormule.DisplayedRowCount(includePartialRow: false) > 0)
 				{
 					KernelDichiarazioni.Dichiarazioni_Globali.Valore_Simulazione_Computo = 0.0;
 					// The quick-compute flag is saved here and put back after the loop, but the
@@ -107,7 +107,7 @@ namespace KernelMisurazioni
 				Gestione_Anteprima();
 				return;
 			}
-			if (GridFormule.DisplayedRowCount(onlyIncludeVisible: false) == 0)
+			if (GridFormule.DisplayedRowCount(includePartialRow: false) == 0)
 			{
 				MessageBox.Show(this, Kernel_Lingua.cl.Str(5050), Kernel_Lingua.cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				return;

@@ -5,12 +5,10 @@ using Autodesk.Revit.UI;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI.Selection;
 using KernelDichiarazioni;
-using DataLayer;
 using KernelMisurazioni;
 using Autodesk.Revit.DB.ExtensibleStorage;
 
 using System.Data.OleDb;
-using KernelAssegnaMisure;
 
 namespace KernelMisurazioni
 {

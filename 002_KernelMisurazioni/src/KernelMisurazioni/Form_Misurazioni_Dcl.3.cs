@@ -4,91 +4,12 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
-using static KernelMisurazioni.PriMus_Ub;
-using KernelSIC;
 
 namespace KernelMisurazioni
 {
     public partial class Form_Misurazioni_Dcl : Form
     {
-        /// <summary>
-        /// Static, so it is shared by every instance of the form. The code here tests the values
-        /// 'A', 'E', 'F' and 'M'.
-        /// </summary>
-        public static char Tipo;
-        public static string TipoEnt;
-        /// <summary>
-        /// Static. The multi-instance removal loop in mnAssegnaRimuoveMisurazione overwrites it.
-        /// </summary>
-        public static string IdEnt;
-        public bool FEdit;
-        public bool FlModifica;
-        public long HPrimRev;
-        internal Button btnWBS;
-        internal TextBox txWBS;
-        internal TextBox TxtLink;
-        internal ComboBox CmbSuperCategorie;
-        internal Label LblSuperCategorie;
-        internal Button BtnDetrazione;
-        internal Button BtnGestioneWBS;
-        internal Label Lbl_Param_TxTariffa;
-        internal Label Lbl_MEP;
-        internal TextBox TxDescSintetica;
-        internal TextBox TxDescBreve;
-        internal TextBox TxDescEstesa;
-        internal ComboBox CmbSubCategorie;
-        internal CheckBox TgBtnFiltro;
-        internal ComboBox CmbTipoEntita;
-        internal Label LblSubCategorie;
-        internal ComboBox CmbCategorie;
-        internal Label LblCategorie;
-        internal Label LblStratificazione;
-        private RadioButton rbDemolizioni;
-        private RadioButton rbCostruzioni;
-        internal Button BtnSalva;
-        internal Label lblVariabili;
-        internal DataGridView GridFormule;
-        internal TextBox TxPrezzo;
-        internal TextBox TxHPeso;
-        internal TextBox TxLarghezza;
-        internal TextBox TxLunghezza;
-        internal TextBox TxParUg;
-        internal TextBox TxDescrizione;
-        internal ComboBox CmbSegno;
-        internal ComboBox CmbMultirigo;
-        internal TextBox TxNomeFrm;
-        internal TextBox TxNoteFrm;
-        internal TextBox TxTariffa;
-        internal Label Lbl_Param_WBS;
-        internal Label Lbl_Param_TxHPeso;
-        internal Label Lbl_Param_TxLarghezza;
-        internal Label Lbl_Param_TxLunghezza;
-        internal Label Lbl_Param_TxDescrizione;
-        internal Label lblParQuarde;
-        internal Label lblParTonde;
-        internal Label lblPotenza;
-        internal Label lblDiviso;
-        internal Label lblPer;
-        internal Label lblMeno;
-        internal Label lblPiu;
-        internal Label lblSpecificaEntita_Nascosta;
-        internal Label Lbl_SubCategorie;
-        internal Label Lbl_Categorie;
-        internal Label Lbl_SuperCategorie;
-        internal Label Lbl_Param_TxNote;
-        internal TextBox TxIntestazione;
-        internal Label Lbl_Param_TxIntestazione;
-        private CheckBox ChkDetrazione_Strato;
-        internal TextBox TxCondizioni;
-        internal ComboBox TxUnMis;
         public KernelDichiarazioni.RRD rrd;
-        /// <summary>
-        /// Index of the grid column that holds the formula ID. It is read with Convert.ToInt32 and
-        /// then widened to long.
-        /// </summary>
-        public static int IDX_COL_IDFRM;
-        public static string Elenco_Misure_Mep_Selezionate;
-        public static string Range_Valori_Selezionati;
 
        
 

@@ -1,6 +1,3 @@
-using Kernel_Colori;
-using Kernel_File;
-using KernelMisurazioni.Properties;
 using Microsoft.VisualBasic;
 using System;
 using System.Drawing;

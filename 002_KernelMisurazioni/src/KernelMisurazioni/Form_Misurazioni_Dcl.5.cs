@@ -8,16 +8,6 @@ namespace KernelMisurazioni
 {
     public partial class Form_Misurazioni_Dcl: Form
     {
-        /// <summary>
-        /// The method's parameters of the same names shadow these static fields and the
-        /// MenuVarStrip field, so the method neither reads nor writes them.
-        /// </summary>
-        public static char Tipo;
-        public static string TipoEnt;            // Tipo di entità
-        private ContextMenuStrip MenuVarStrip;   // lista di variabili del disegno
-        public static string TipoMenu;           // Poposup del menu delle variabili di misurazione
-        public static string Tipo_Variabile;     // Tipo della variabile
-        public static string Intestazione_Menu;  // Intestazione del Poposup del menu delle variabili di misurazione
 
         /// <summary>
         /// Rebuilds MenuVarStrip from the current Revit selection and returns the same strip. There

@@ -18,7 +18,6 @@ using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.DB.Architecture;
 using Kernel;
 using Autodesk.Revit.Creation;
-using Classe_Rooms_Spaces;
 using System.CodeDom;
 
 namespace KernelMisurazioni
@@ -141,7 +140,7 @@ namespace KernelMisurazioni
 
 				// The height is saved before the tab is enlarged, so the other branch can restore
 				// it.
-				this.AltezzaControllo = TabDescrizioni.Height;
+				AltezzaControllo = TabDescrizioni.Height;
 
 				// For example, a width of 600 with a 200-wide label becomes 835.
 				this.TabDescrizioni.Width = this.TabDescrizioni.Width +
@@ -162,7 +161,7 @@ namespace KernelMisurazioni
 				this.TxUnMis.Visible = true;
 				// The width returns to TxNoteFrm's width, not to the width saved before enlarging.
 				this.TabDescrizioni.Width = this.TxNoteFrm.Width;
-				this.TabDescrizioni.Height = this.AltezzaControllo;
+				this.TabDescrizioni.Height = AltezzaControllo;
 
 				this.BtnRidimensiona.Text = Kernel_Lingua.cl.Str(1902);  //"Ridimensiona (avanzata compositore)");
 			}
@@ -822,7 +821,7 @@ namespace KernelMisurazioni
 												sta_descrizione =
 													Dichiarazioni_Globali.TblFrm[lg].Descrizione;
 
-												Itblfrm tbl = Dichiarazioni_Globali.TblFrm[lg];
+												RecFormula tbl = Dichiarazioni_Globali.TblFrm[lg];
 
 												TxParUg.Text =
 													Dichiarazioni_Globali.TblFrm[lg].PartiUguali;

@@ -9,18 +9,10 @@ using Autodesk.Revit.UI;
 using System.Drawing;
 using Newtonsoft.Json;
 using System.Diagnostics.Eventing.Reader;
-using static KernelMisurazioni.Form_Condivisioni_Misurazioni;
 using Autodesk.Revit.ApplicationServices;
-using Kernel.Kernel_Collegamenti_HTTP;
 using System.Threading;
-using CloudApi;
-using static KernelMain.Backend_core.ApiBackend;
-using KernelMisurazioni.Kernel_Collegamenti_HTTP;
 using System.Linq;
-using ElvoLor;
 using KernelDichiarazioni;
-using static KernelNuvola.ListaFornitori;
-using Kernel.Class_di_Procedura;
 using static KernelMain.Form_Main;
 using System.Runtime.Remoting.Lifetime;
 

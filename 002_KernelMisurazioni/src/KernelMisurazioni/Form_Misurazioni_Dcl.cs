@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System;
-using AdWin;
 using Autodesk.Revit.DB;
 using System.Data.Common;
 using Autodesk.Revit.UI.Selection;

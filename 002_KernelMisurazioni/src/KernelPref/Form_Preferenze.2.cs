@@ -601,7 +601,7 @@ private void Btn_Rileva_Click(object sender, EventArgs e)
 	{
 
 	// Primo controllo: Selezione oggetto in Revit
-	if (rrd.Revit.UIDoc.Selection.GetElementIds().Count == 0)
+	if (RRD.Revit.UIDoc.Selection.GetElementIds().Count == 0)
 		{
 		MessageBox.Show("Per utilizzare questa funzione si rende necessaria la preventiva selezione in Revit di una entità 'IFC' in cui poter selezionare il nome del parametro da utilizzare come 'Categoria' e 'Tipo' di riferimento." + "\n\n" + "Uscire, selezionare una entità IFC e riavviare questa funzione.", cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Stop);
 		return;

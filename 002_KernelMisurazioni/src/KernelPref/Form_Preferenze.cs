@@ -7,7 +7,6 @@ using Label = System.Windows.Forms.Label;
 using KernelDichiarazioni;
 using KernelMain;
 using Kernel_Lingua;
-using static KernelDLL.Public_Module;
 using Autodesk.Revit.UI;
 using System.Linq;
 using Excel = Microsoft.Office.Interop.Excel;
