@@ -25,10 +25,6 @@ namespace Microsoft.Office.Interop.Excel
         public bool Visible { get; set; }
 
         public int Hwnd => 0;
-
-        public void Quit()
-        {
-        }
     }
 
     public class Workbooks
@@ -133,10 +129,6 @@ namespace Microsoft.Office.Interop.Excel
                     Parte.Workbook.Sheets.Append(new S.Sheet { Id = Parte.GetIdOfPart(Scheda), SheetId = Numero++, Name = Foglio.Name });
                 }
             }
-        }
-
-        public void Close()
-        {
         }
     }
 

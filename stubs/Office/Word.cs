@@ -20,10 +20,6 @@ namespace Microsoft.Office.Interop.Word
         public Microsoft.Office.Core.LanguageSettings LanguageSettings { get; } = new Microsoft.Office.Core.LanguageSettings();
 
         public bool Visible { get; set; }
-
-        public void Quit()
-        {
-        }
     }
 
     public class Documents
@@ -83,10 +79,6 @@ namespace Microsoft.Office.Interop.Word
                 }
                 Documento.AddMainDocumentPart().Document = new W.Document(Corpo);
             }
-        }
-
-        public void Close()
-        {
         }
     }
 

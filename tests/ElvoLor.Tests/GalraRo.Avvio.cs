@@ -103,45 +103,45 @@ namespace ElvoLor.Tests
             }
         }
 
-        private static XDocument Parte(ZipArchive Zip, string Nome)
+        // The saved file unpacked beside itself, so that its parts can be read.
+        private static string Apri(string File_Office)
         {
-            using (Stream Flusso = Zip.GetEntry(Nome).Open())
+            string Cartella = File_Office + ".parti";
+            if (!Directory.Exists(Cartella))
             {
-                return XDocument.Load(Flusso);
+                ZipFile.ExtractToDirectory(File_Office, Cartella);
             }
+            return Cartella;
+        }
+
+        private static XDocument Parte(string Cartella, string Nome)
+        {
+            return XDocument.Load(Path.Combine(Cartella, Nome));
         }
 
         // Cells of one sheet of a saved .xlsx: reference -> (text or number, formula text, style index).
         public static Dictionary<string, (string Valore, string Formula, string Stile)> Celle(string File_Xlsx, string Foglio)
         {
-            using (ZipArchive Zip = ZipFile.OpenRead(File_Xlsx))
-            {
-                XElement Scheda = Parte(Zip, "xl/workbook.xml").Descendants().First(e => e.Name.LocalName == "sheet" && (string)e.Attribute("name") == Foglio);
-                string Id = Scheda.Attributes().First(a => a.Name.LocalName == "id").Value;
-                string Percorso = (string)Parte(Zip, "xl/_rels/workbook.xml.rels").Root.Elements().First(e => (string)e.Attribute("Id") == Id).Attribute("Target");
-                return Parte(Zip, "xl/" + Percorso.TrimStart('/').Replace("xl/", "")).Descendants().Where(e => e.Name.LocalName == "c").ToDictionary(
-                    c => (string)c.Attribute("r"),
-                    c => (string.Concat(c.Descendants().Where(e => e.Name.LocalName == "t" || e.Name.LocalName == "v").Select(e => e.Value)),
-                          c.Elements().FirstOrDefault(e => e.Name.LocalName == "f")?.Value, (string)c.Attribute("s")));
-            }
+            string Parti = Apri(File_Xlsx);
+            XElement Scheda = Parte(Parti, "xl/workbook.xml").Descendants().First(e => e.Name.LocalName == "sheet" && (string)e.Attribute("name") == Foglio);
+            string Id = Scheda.Attributes().First(a => a.Name.LocalName == "id").Value;
+            string Percorso = (string)Parte(Parti, "xl/_rels/workbook.xml.rels").Root.Elements().First(e => (string)e.Attribute("Id") == Id).Attribute("Target");
+            return Parte(Parti, "xl/" + Percorso.TrimStart('/').Replace("xl/", "")).Descendants().Where(e => e.Name.LocalName == "c").ToDictionary(
+                c => (string)c.Attribute("r"),
+                c => (string.Concat(c.Descendants().Where(e => e.Name.LocalName == "t" || e.Name.LocalName == "v").Select(e => e.Value)),
+                      c.Elements().FirstOrDefault(e => e.Name.LocalName == "f")?.Value, (string)c.Attribute("s")));
         }
 
         public static string Stili(string File_Xlsx)
         {
-            using (ZipArchive Zip = ZipFile.OpenRead(File_Xlsx))
-            {
-                return Parte(Zip, "xl/styles.xml").ToString();
-            }
+            return Parte(Apri(File_Xlsx), "xl/styles.xml").ToString();
         }
 
         // Paragraphs of a saved .docx, tabs kept.
         public static List<string> Paragrafi(string File_Docx)
         {
-            using (ZipArchive Zip = ZipFile.OpenRead(File_Docx))
-            {
-                return Parte(Zip, "word/document.xml").Descendants().Where(e => e.Name.LocalName == "p").Select(p => string.Concat(p.Descendants()
-                    .Select(e => e.Name.LocalName == "t" ? e.Value : e.Name.LocalName == "tab" ? "\t" : ""))).ToList();
-            }
+            return Parte(Apri(File_Docx), "word/document.xml").Descendants().Where(e => e.Name.LocalName == "p").Select(p => string.Concat(p.Descendants()
+                .Select(e => e.Name.LocalName == "t" ? e.Value : e.Name.LocalName == "tab" ? "\t" : ""))).ToList();
         }
     }
 }
