@@ -134,11 +134,6 @@ namespace KernelMain
             throw new NotImplementedException();
         }
 
-        public static void CreaEtichetta(string Handle, double X, double Y)
-        {
-            throw new NotImplementedException();
-        }
-
         /// <summary>
         /// Licence-file check of the trial build: refused, it opens the licence window and checks again.
         /// </summary>
