@@ -67,6 +67,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public ObjectId BlockTableId { get; }
         public ObjectId TextStyleTableId { get; }
 
+        /// <summary>
+        /// The drawing's file, full path; "" for a drawing never saved.
+        /// </summary>
+        public string Filename { get; set; } = "";
+
         public Database()
         {
             TransactionManager = new TransactionManager(this);

@@ -169,6 +169,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public class MText : Entity
     {
         internal override string Classe_Dxf => "MTEXT";
+        public string Contents { get; set; } = "";
+        public Geometry.Point3d Location { get; set; }
+        public ObjectId TextStyleId { get; set; }
     }
 
     public abstract class SymbolTableRecord : DBObject
@@ -214,6 +217,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         public static string ModelSpace => "*Model_Space";
         internal override string Classe_Dxf => "BLOCK_RECORD";
+
+        public ObjectId AppendEntity(Entity Nuova)
+        {
+            return Database.Aggiungi(Nuova);
+        }
     }
 
     public class BlockTable : SymbolTable

@@ -10,14 +10,13 @@ namespace Autodesk.Revit.DB
 {
     public class ElementId
     {
-        public ElementId(long id) { Value = id; }
-        public ElementId(int id) { Value = id; }
-        public long Value { get; }
-        public int IntegerValue => (int)Value;
+        private readonly long valore;
+        public ElementId(long id) { valore = id; }
+        public int IntegerValue => (int)valore;
         public static ElementId InvalidElementId { get; } = new ElementId(-1);
-        public override bool Equals(object obj) => obj is ElementId o && o.Value == Value;
-        public override int GetHashCode() => Value.GetHashCode();
-        public override string ToString() => Value.ToString();
+        public override bool Equals(object obj) => obj is ElementId o && o.valore == valore;
+        public override int GetHashCode() => valore.GetHashCode();
+        public override string ToString() => valore.ToString();
         public static bool operator ==(ElementId a, ElementId b) => ReferenceEquals(a, b) || (a is object && a.Equals(b));
         public static bool operator !=(ElementId a, ElementId b) => !(a == b);
     }
@@ -34,13 +33,13 @@ namespace Autodesk.Revit.DB
         public View ActiveView { get; set; }
         public ProjectInfo ProjectInformation => elementi.OfType<ProjectInfo>().FirstOrDefault();
         public IEnumerable<Phase> Phases => elementi.OfType<Phase>();
-        public bool Aperto { get; private set; } = true;
+        public List<Transaction> Transazioni { get; } = new List<Transaction>();
         internal IEnumerable<Element> Elementi => elementi;
 
         public T Aggiungi<T>(T element) where T : Element
         {
             if (element.Id == null) { element.Id = new ElementId(prossimo_Id); }
-            prossimo_Id = Math.Max(prossimo_Id, element.Id.Value) + 1;
+            prossimo_Id = Math.Max(prossimo_Id, element.Id.IntegerValue) + 1;
             element.Document = this;
             elementi.Add(element);
             return element;
@@ -68,7 +67,7 @@ namespace Autodesk.Revit.DB
         }
 
         public void Regenerate() { }
-        public bool Close(bool saveModified) { Aperto = false; return true; }
+        public void Close(bool saveModified) { }
         public void Dispose() { }
     }
 
@@ -159,6 +158,10 @@ namespace Autodesk.Revit.DB
         {
             Definition = new Definition(name); StorageType = storageType; valore = value; BuiltInParameter = builtInParameter;
         }
+        public Parameter(string name, object value, BuiltInParameter builtInParameter = BuiltInParameter.INVALID)
+            : this(name, value is string ? StorageType.String : value is int ? StorageType.Integer : value is ElementId ? StorageType.ElementId : StorageType.Double, value, builtInParameter)
+        {
+        }
         public Definition Definition { get; }
         public StorageType StorageType { get; }
         public BuiltInParameter BuiltInParameter { get; }
@@ -168,19 +171,14 @@ namespace Autodesk.Revit.DB
         public double AsDouble() => valore is IConvertible ? Convert.ToDouble(valore) : 0;
         public int AsInteger() => valore is IConvertible ? Convert.ToInt32(valore) : 0;
         public string AsString() => StorageType == StorageType.String ? (string)valore : null;
-        public ElementId AsElementId() => valore as ElementId ?? ElementId.InvalidElementId;
         public string AsValueString() => Testo_Valore ?? (valore is ElementId id ? id.ToString() : Convert.ToString(valore, System.Globalization.CultureInfo.InvariantCulture));
-        public bool Set(double value) { valore = value; Testo_Valore = null; return true; }
-        public bool Set(int value) { valore = value; Testo_Valore = null; return true; }
         public bool Set(string value) { valore = value; Testo_Valore = null; return true; }
-        public bool Set(ElementId value) { valore = value; Testo_Valore = null; return true; }
     }
 
     public class ParameterSet : IEnumerable<Parameter>
     {
         private readonly List<Parameter> parametri = new List<Parameter>();
         public void Insert(Parameter item) => parametri.Add(item);
-        public int Size => parametri.Count;
         public bool IsEmpty => parametri.Count == 0;
         public ParameterSetIterator ForwardIterator() => new ParameterSetIterator(parametri);
         public IEnumerator<Parameter> GetEnumerator() => parametri.GetEnumerator();
@@ -197,24 +195,12 @@ namespace Autodesk.Revit.DB
         public object Current => parametri[posizione];
     }
 
-    public class ElementSet : IEnumerable
+    public class ElementSet
     {
-        private readonly List<Element> elementi = new List<Element>();
-        public void Insert(Element element) => elementi.Add(element);
-        public int Size => elementi.Count;
-        public bool IsEmpty => elementi.Count == 0;
-        public ElementSetIterator ForwardIterator() => new ElementSetIterator(elementi);
-        public IEnumerator GetEnumerator() => elementi.GetEnumerator();
     }
 
     public class ElementSetIterator
     {
-        private readonly List<Element> elementi;
-        private int posizione = -1;
-        internal ElementSetIterator(List<Element> elementi) { this.elementi = elementi; }
-        public bool MoveNext() => ++posizione < elementi.Count;
-        public void Reset() => posizione = -1;
-        public object Current => elementi[posizione];
     }
 
     public abstract class ElementFilter
@@ -254,32 +240,32 @@ namespace Autodesk.Revit.DB
         public IList<Element> ToElements() => elementi.ToList();
         public ICollection<ElementId> ToElementIds() => elementi.Select(e => e.Id).ToList();
         public int GetElementCount() => elementi.Count();
-        public Element FirstElement() => elementi.FirstOrDefault();
         public IEnumerator<Element> GetEnumerator() => elementi.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
         public void Dispose() { }
     }
 
-    public enum TransactionStatus { Uninitialized, Started, Committed, RolledBack }
-
+    // Each started transaction stays in its document's list with its state: "Avviata", "Confermata" or "Annullata"
+    // (disposed without commit).
     public class Transaction : IDisposable
     {
-        public Transaction(Document document) { Document = document; }
-        public Transaction(Document document, string name) { Document = document; Name = name; }
-        public Document Document { get; }
-        public string Name { get; private set; }
-        public TransactionStatus Status { get; private set; }
-        public TransactionStatus Start() { Status = TransactionStatus.Started; return Status; }
-        public TransactionStatus Start(string name) { Name = name; return Start(); }
-        public TransactionStatus Commit() { Status = TransactionStatus.Committed; return Status; }
-        public TransactionStatus RollBack() { Status = TransactionStatus.RolledBack; return Status; }
-        public void Dispose() { if (Status == TransactionStatus.Started) { RollBack(); } }
+        private readonly Document documento;
+
+        public Transaction(Document document) { documento = document; }
+        public Transaction(Document document, string name) { documento = document; Nome = name; }
+        public string Nome { get; private set; }
+        public string Stato { get; private set; } = "";
+
+        public void Start() { Stato = "Avviata"; documento.Transazioni.Add(this); }
+        public void Start(string name) { Nome = name; Start(); }
+        public void Commit() { Stato = "Confermata"; }
+        public void Dispose() { if (Stato == "Avviata") { Stato = "Annullata"; } }
     }
 
     public class CopyPasteOptions
     {
-        private IDuplicateTypeNamesHandler gestore;
-        public void SetDuplicateTypeNamesHandler(IDuplicateTypeNamesHandler handler) { gestore = handler; }
+        internal IDuplicateTypeNamesHandler Gestore { get; private set; }
+        public void SetDuplicateTypeNamesHandler(IDuplicateTypeNamesHandler handler) { Gestore = handler; }
     }
 
     public class Transform
@@ -294,8 +280,13 @@ namespace Autodesk.Revit.DB
             List<ElementId> copiati = new List<ElementId>();
             foreach (ElementId id in elementsToCopy)
             {
-                Element copia = sourceDocument.GetElement(id).Copia();
-                copiati.Add(destinationDocument.Aggiungi(copia).Id);
+                Element originale = sourceDocument.GetElement(id);
+                if (destinationDocument.Elementi.Any(e => e.GetType() == originale.GetType() && e.Name == originale.Name)
+                    && options.Gestore?.OnDuplicateTypeNamesFound(new DuplicateTypeNamesHandlerArgs()) == DuplicateTypeAction.UseDestinationTypes)
+                {
+                    continue;
+                }
+                copiati.Add(destinationDocument.Aggiungi(originale.Copia()).Id);
             }
             return copiati;
         }
@@ -330,7 +321,7 @@ namespace Autodesk.Revit.DB
     public class Geometria_Elemento
     {
         private readonly BoundingBoxXYZ ingombro;
-        public Geometria_Elemento(BoundingBoxXYZ ingombro) { this.ingombro = ingombro; }
+        internal Geometria_Elemento(BoundingBoxXYZ ingombro) { this.ingombro = ingombro; }
         public BoundingBoxXYZ GetBoundingBox() => ingombro;
     }
 

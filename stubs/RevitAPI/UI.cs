@@ -116,23 +116,17 @@ namespace Autodesk.Revit.UI
 
     public class ContextualHelp
     {
-        public ContextualHelp(ContextualHelpType helpType, string helpPath) { HelpType = helpType; HelpPath = helpPath; }
-        public ContextualHelpType HelpType { get; }
-        public string HelpPath { get; }
+        public ContextualHelp(ContextualHelpType helpType, string helpPath) { }
     }
 
     public class PushButtonData
     {
-        public PushButtonData(string name, string text, string assemblyName, string className) { Name = name; Text = text; AssemblyName = assemblyName; ClassName = className; }
-        public string Name { get; }
-        public string Text { get; }
-        public string AssemblyName { get; }
-        public string ClassName { get; }
+        public PushButtonData(string name, string text, string assemblyName, string className) { Text = text; }
+        internal string Text { get; }
         public string ToolTip { get; set; }
         public ImageSource Image { get; set; }
         public ImageSource LargeImage { get; set; }
-        public ContextualHelp Guida { get; private set; }
-        public void SetContextualHelp(ContextualHelp contextualHelp) { Guida = contextualHelp; }
+        public void SetContextualHelp(ContextualHelp contextualHelp) { }
     }
 
     public class PushButton
@@ -141,17 +135,13 @@ namespace Autodesk.Revit.UI
 
         internal PushButton(PushButtonData dati, Autodesk.Windows.RibbonItem voce)
         {
-            this.voce = voce; Name = dati.Name; AssemblyName = dati.AssemblyName; ClassName = dati.ClassName;
-            voce.Text = dati.Text; voce.ToolTip = dati.ToolTip; voce.Image = dati.Image; voce.LargeImage = dati.LargeImage; Guida = dati.Guida;
+            this.voce = voce;
+            voce.Text = dati.Text; voce.ToolTip = dati.ToolTip; voce.Image = dati.Image; voce.LargeImage = dati.LargeImage;
         }
-        public string Name { get; }
-        public string AssemblyName { get; }
-        public string ClassName { get; }
         public string ToolTip { get => voce.ToolTip as string; set => voce.ToolTip = value; }
         public ImageSource Image { get => voce.Image; set => voce.Image = value; }
         public ImageSource LargeImage { get => voce.LargeImage; set => voce.LargeImage = value; }
-        public ContextualHelp Guida { get; private set; }
-        public void SetContextualHelp(ContextualHelp contextualHelp) { Guida = contextualHelp; }
+        public void SetContextualHelp(ContextualHelp contextualHelp) { }
     }
 
     public class RibbonPanel
@@ -196,7 +186,7 @@ namespace Autodesk.Revit.UI.Selection
         private readonly Document documento;
         private List<ElementId> ids = new List<ElementId>();
 
-        public Selection(Document document) { documento = document; }
+        internal Selection(Document document) { documento = document; }
 
         // What the user would pick next, in order; an empty queue is a pick cancelled with Esc.
         public Queue<ElementId> Scelte_Utente { get; } = new Queue<ElementId>();

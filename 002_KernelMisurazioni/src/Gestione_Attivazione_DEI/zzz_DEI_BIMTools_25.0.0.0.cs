@@ -42,12 +42,12 @@ namespace Gestione_Attivazione_DEI
 
 		public static int I_KeepAlive = 10;
 
-		public static string Indirizzo_HTTP = "https://www.licensing-portal.example/api-revit/";
+		public static string Indirizzo_HTTP { get { return Dichiarazioni_Globali.RkParametri.GetValue("Indirizzo portale DEI", "https://www.licensing-portal.example/api-revit/").ToString(); } }
 
 		public static string Separatore = "$|$";
 		public static string Macchina = Environment.MachineName;
 		public static string WinUser = Environment.UserName;
-		public static string Lang = Codice_Lingua.Substring(0, 2).ToUpper();
+		public static string Lang { get { return Codice_Lingua.Substring(0, 2).ToUpper(); } }
 		public static string Login_HTTP = "";
 		public static string User_Dei_Ori = "";
 		public static string Password_Dei_Ori = "";

@@ -1215,6 +1215,7 @@ namespace Kernel
             this.BtnOk.Size = new System.Drawing.Size(75, 24);
             this.BtnOk.TabIndex = 4;
             this.BtnOk.Text = "OK";
+            this.BtnOk.Click += new System.EventHandler(this.BtnOk_Click);
             //
             // BtnEsci
             //

@@ -11,6 +11,11 @@ namespace Kernel
         {
             PopolaGriglia();
             RRParametri_Resize(null, null);
+            if (Tab_Gruppi_Criteri.Visible == true)
+            {
+                string Primo = Leggi_Criteri(Dichiarazioni_Globali.XmlIC);
+                if (Primo != "") Evidenzia_Parametro(Primo);
+            }
         }
 
         /// <summary>

@@ -55,14 +55,14 @@ namespace Kernel
             this.Lbl_Dei_LogIn.Location = new System.Drawing.Point(12, 140);
             this.Lbl_Dei_LogIn.Name = "Lbl_Dei_LogIn";
             this.Lbl_Dei_LogIn.Size = new System.Drawing.Size(100, 20);
-            this.Lbl_Dei_LogIn.Text = "Utente";
+            this.Lbl_Dei_LogIn.Text = "Utente DEI";
             this.Txt_Dei_LogIn.Location = new System.Drawing.Point(120, 140);
             this.Txt_Dei_LogIn.Name = "Txt_Dei_LogIn";
             this.Txt_Dei_LogIn.Size = new System.Drawing.Size(250, 20);
             this.Lbl_Dei_Pw.Location = new System.Drawing.Point(12, 166);
             this.Lbl_Dei_Pw.Name = "Lbl_Dei_Pw";
             this.Lbl_Dei_Pw.Size = new System.Drawing.Size(100, 20);
-            this.Lbl_Dei_Pw.Text = "Password";
+            this.Lbl_Dei_Pw.Text = "Password DEI";
             this.Txt_Dei_Pw.Location = new System.Drawing.Point(120, 166);
             this.Txt_Dei_Pw.Name = "Txt_Dei_Pw";
             this.Txt_Dei_Pw.Size = new System.Drawing.Size(250, 20);
@@ -70,7 +70,7 @@ namespace Kernel
             this.Btn_Prosegui.Location = new System.Drawing.Point(270, 200);
             this.Btn_Prosegui.Name = "Btn_Prosegui";
             this.Btn_Prosegui.Size = new System.Drawing.Size(100, 28);
-            this.Btn_Prosegui.Text = "OK";
+            this.Btn_Prosegui.Text = "Prosegui";
             this.Btn_Prosegui.Click += new EventHandler(this.Btn_Prosegui_Click);
             this.ClientSize = new System.Drawing.Size(384, 240);
             this.Controls.Add(this.Lbl_Info_Licenza);
@@ -91,10 +91,17 @@ namespace Kernel
         }
 
         /// <summary>
-        /// Lets Form_Licenze.ftp go on: it waits while DialogoVisibile is true.
+        /// Signs in to the DEI portal, then lets Form_Licenze.ftp go on (it waits while DialogoVisibile is true).
+        /// Verifica_Credenziali_Dei returns true when the user chose to go on without the portal; false with
+        /// the state still not "Dei_Ok" means the user chose to try again.
         /// </summary>
         private void Btn_Prosegui_Click(object sender, EventArgs e)
         {
+            if (Gestione_Attivazione_DEI.GestioneElvoLor.Verifica_Credenziali_Dei(this, Txt_Dei_LogIn.Text, Txt_Dei_Pw.Text, "login") == false &&
+                KernelDichiarazioni.Dichiarazioni_Globali.Stato_Validità_Licenza != "Dei_Ok")
+            {
+                return;
+            }
             License_Manager.Form_Licenze.ftp.DialogoVisibile = false;
             this.Visible = false;
         }

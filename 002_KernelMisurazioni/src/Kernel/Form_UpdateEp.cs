@@ -625,7 +625,7 @@ namespace Kernel
 
             if (Tariffa != "")
             {
-                for (i = 1; i <= Max_Id_Listino; i++)
+                for (i = 0; i <= Max_Id_Listino; i++)
                 {
                     try
                     {

@@ -277,14 +277,85 @@ namespace KernelDichiarazioni
             }
         }
 
+        private static Timer Attesa_Trascinamento;
+
+        /// <summary>
+        /// Lets the measurement dialog take items dragged from the estimating program: while the
+        /// dialog is open and the program linked, the program's "Esito" = "1" (it has put the
+        /// item on the clipboard) starts the dialog's drop timer, which reads it.
+        /// </summary>
         public void Avvia_Gestione_PriMus_DDFMis(Form Dialogo)
         {
-            throw new NotImplementedException();
+            Ard.Rk.SetValue("Esito", "0");
+            if (Attesa_Trascinamento != null)
+            {
+                Attesa_Trascinamento.Dispose();
+            }
+            Timer Attesa = new Timer();
+            Attesa_Trascinamento = Attesa;
+            Attesa.Interval = 500;
+            Attesa.Tick += (Mittente, Argomenti) =>
+            {
+                if (Dialogo.IsDisposed || !Dichiarazioni_Globali.FPriM)
+                {
+                    Attesa.Stop();
+                    return;
+                }
+                if (Ard.Rk.GetValue("Esito", "0").ToString() == "1")
+                {
+                    KernelMisurazioni.Form_Misurazioni_Dcl.Tm.Start();
+                }
+            };
+            Dialogo.FormClosed += (Mittente, Argomenti) => Attesa.Stop();
+            Attesa.Start();
         }
 
+        /// <summary>
+        /// Adds to the category file the super categories, categories and sub categories the
+        /// rules use (TblFrm.Fase "C|D$super$category$sub$WBS") that it doesn't list yet, as items
+        /// in the layout Form_Elenco_Wbs writes, numbered after the section's last ID.
+        /// </summary>
         public void Integra_Wbs(string FileCat)
         {
-            throw new NotImplementedException();
+            VerificaPresenzaFileCat(FileCat);
+            System.Collections.Generic.List<string> Righe = new System.Collections.Generic.List<string>(File.ReadAllLines(FileCat));
+            string[] Voci = { "SuperCategorie", "Categorie", "SubCategorie" };
+            int Righe_Iniziali = Righe.Count;
+            for (long i = 1L; i <= Dichiarazioni_Globali.MaxFrm; i++)
+            {
+                string[] Fase = ((Dichiarazioni_Globali.TblFrm[i].Fase ?? "") + "$$$$").Split('$');
+                for (int n = 0; n < 3; n++)
+                {
+                    string Nome = Fase[n + 1].Trim();
+                    int Inizio = Righe.FindIndex(Riga => Riga.Trim() == "<PweDG" + Voci[n] + ">");
+                    int Fine = Righe.FindIndex(Riga => Riga.Trim() == "</PweDG" + Voci[n] + ">");
+                    if (Dichiarazioni_Globali.TblFrm[i].IdFrm <= 0L || Nome == "" || Nome.ToUpper() == Kernel_Lingua.cl.Str(1155).ToUpper() || Inizio < 0 || Fine < Inizio)
+                    {
+                        continue;
+                    }
+                    int Ultimo_Id = 1;
+                    bool Presente = false;
+                    for (int r = Inizio; r < Fine; r++)
+                    {
+                        Presente = Presente || Righe[r].Trim().ToLower() == ("<DesSintetica>" + Nome + "</DesSintetica>").ToLower();
+                        int Id;
+                        if (Righe[r].Contains("Item ID=\"") && int.TryParse(Righe[r].Split('"')[1], out Id))
+                        {
+                            Ultimo_Id = Math.Max(Ultimo_Id, Id);
+                        }
+                    }
+                    if (Presente)
+                    {
+                        continue;
+                    }
+                    string Id_Nuovo = (Ultimo_Id + 1).ToString();
+                    Righe.InsertRange(Fine, new[] { "\t<DG" + Voci[n] + "Item ID=\"" + Id_Nuovo + "\">", "\t\t<DesSintetica>" + Nome + "</DesSintetica>", "\t\t<DesEstesa>" + Nome + "</DesEstesa>", "\t\t<DataInit/><Durata/><CodFase/><Percentuale/>", "\t\t<Codice>ZalviRa RP - " + Id_Nuovo + "</Codice>", "\t</DG" + Voci[n] + "Item>" });
+                }
+            }
+            if (Righe.Count != Righe_Iniziali)
+            {
+                File.WriteAllLines(FileCat, Righe);
+            }
         }
 
         public bool IsNumeric(string Valore)

@@ -10,9 +10,13 @@ namespace KernelDichiarazioni
     {
         public static PromptSelectionResult Selection;
 
+        /// <summary>
+        /// Reads the drawing's .dei file, which has the project's format and sits beside the
+        /// drawing (RRD.Revit holds the drawing's folder and name), into the tables.
+        /// </summary>
         public static bool LeggiDatabase_Civil()
         {
-            throw new NotImplementedException();
+            return RRD_Revit.LeggiDatabase_Revit("C");
         }
     }
 }

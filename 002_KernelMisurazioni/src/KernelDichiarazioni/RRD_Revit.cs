@@ -35,21 +35,71 @@ namespace KernelDichiarazioni
         }
 
         /// <summary>
-        /// Name of the element's type, which the family rules are linked to; "" without a type.
+        /// The family text the family rules are linked to: "Family: Type", the family being the
+        /// loaded family or, for system families, the category. Without a category the element has
+        /// no criterion (cl.Str(546)); without a type its family can't be found (cl.Str(546) + ":").
+        /// Famiglia_Originale and Tipo_Entita_Originale keep the two parts.
         /// </summary>
         public static string TrovaFamiglia(string Categoria, Element Elemento)
         {
             Element Tipo = Elemento.Document.GetElement(Elemento.GetTypeId());
-            if (Tipo == null)
+            Dichiarazioni_Globali.Famiglia_Originale = Kernel_Lingua.cl.Str(546);
+            Dichiarazioni_Globali.Tipo_Entita_Originale = "";
+            if (Categoria.Trim() == "")
             {
-                return "";
+                return Kernel_Lingua.cl.Str(546);
             }
-            return Tipo.Name;
+            if (Tipo != null)
+            {
+                Dichiarazioni_Globali.Famiglia_Originale = Tipo is FamilySymbol Simbolo && Simbolo.Family != null ? Simbolo.Family.Name : Categoria;
+                Dichiarazioni_Globali.Tipo_Entita_Originale = Tipo.Name;
+            }
+            return Dichiarazioni_Globali.Famiglia_Originale + ": " + Dichiarazioni_Globali.Tipo_Entita_Originale;
         }
 
-        public static string Traduci(string TipoEntita, bool Verso)
+        /// <summary>
+        /// Host category names in the five interface languages (Italian, English, Spanish,
+        /// German, French), aliases split by "|", as the code compares them.
+        /// </summary>
+        private static readonly string[][] Nomi_Categorie =
         {
-            throw new NotImplementedException();
+            new[] { "Muri", "Walls", "Muros", "Wände", "Murs" },
+            new[] { "Pavimenti|Solette", "Floors", "Suelos", "Geschossdecken", "Sols" },
+            new[] { "Fondazioni strutturali", "Structural Foundations", "Cimentación estructural", "Fundamente", "Fondations" },
+            new[] { "Controsoffitti", "Ceilings|Cellings", "Techos", "Decken", "Plafonds" },
+            new[] { "Tetti", "Roofs", "Cubiertas", "Dächer", "Toit" },
+            new[] { "Materiali", "Materials", "Materiales", "Materialien", "Matèriaux" },
+            new[] { "Dividi superficie", "Split Face|Face splitter", "Dividir cara", "Fläche trennen", "Scinder la face" },
+        };
+
+        /// <summary>
+        /// Verso true: a category name of the host's language to the Italian one the rules are
+        /// stored with; false: an Italian name to the host's language (Revit_In_* flags). Names
+        /// not in the list come back unchanged.
+        /// </summary>
+        public static string Traduci(string Nome, bool Verso)
+        {
+            int Lingua_Host = Dichiarazioni_Globali.Revit_In_Inglese ? 1 : Dichiarazioni_Globali.Revit_In_Spagnolo ? 2 : Dichiarazioni_Globali.Revit_In_Tedesco ? 3 : Dichiarazioni_Globali.Revit_In_Francese ? 4 : 0;
+            foreach (string[] Riga in Nomi_Categorie)
+            {
+                for (int Lingua = 0; Lingua < Riga.Length; Lingua++)
+                {
+                    if (Array.IndexOf(Riga[Lingua].Split('|'), Nome.Trim()) < 0)
+                    {
+                        continue;
+                    }
+                    if (Verso && Lingua > 0)
+                    {
+                        return Riga[0].Split('|')[0];
+                    }
+                    if (!Verso && Lingua == 0 && Lingua_Host > 0)
+                    {
+                        return Riga[Lingua_Host].Split('|')[0];
+                    }
+                    return Nome;
+                }
+            }
+            return Nome;
         }
 
         /// <summary>
@@ -83,19 +133,143 @@ namespace KernelDichiarazioni
             return Parametro.Set(Valore);
         }
 
-        public static void Rimuovi_Parametri(string NomeFrm, string Tariffa, string DesBreve, string UnMisura, string Prezzo)
+        /// <summary>
+        /// Clears the price-list parameters (cl.Par_Tipo_A..E) of the material (id or name) of a
+        /// layer rule being removed, when they still hold that rule's tariff.
+        /// </summary>
+        public static void Rimuovi_Parametri(string Materiale, string Tariffa, string DesBreve, string UnMisura, string Prezzo)
         {
-            throw new NotImplementedException();
+            Element Elemento = Trova_Materiale(Materiale);
+            Parameter Codice = Elemento == null ? null : Elemento.LookupParameter(Kernel_Lingua.cl.Par_Tipo_A);
+            if (Codice == null || (Codice.AsString() ?? "").Trim() != Tariffa.Trim())
+            {
+                return;
+            }
+            foreach (string Nome in new[] { Kernel_Lingua.cl.Par_Tipo_A, Kernel_Lingua.cl.Par_Tipo_B, Kernel_Lingua.cl.Par_Tipo_C, Kernel_Lingua.cl.Par_Tipo_D, Kernel_Lingua.cl.Par_Tipo_E })
+            {
+                ScriviParametro(Elemento, "", Nome, "");
+            }
         }
 
+        private static Element Trova_Materiale(string Materiale)
+        {
+            long Id;
+            if (long.TryParse(Materiale.Trim(), out Id))
+            {
+                return RRD.Revit.Doc.GetElement(new ElementId(Id)) as Material;
+            }
+            foreach (Element Elemento in new FilteredElementCollector(RRD.Revit.Doc).OfClass(typeof(Material)))
+            {
+                if (Elemento.Name == Materiale.Trim())
+                {
+                    return Elemento;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Lets the user tick the sizes (the "Dimensione" parameter, in mm) of the elements of the
+        /// selected MEP element's kind that a rule measures; the choice goes to
+        /// Form_Misurazioni_Dcl.Elenco_Misure_Mep_Selezionate as "$$I_MEP$|20|25|$$F_MEP$".
+        /// False when nothing is chosen.
+        /// </summary>
         public static bool Seleziona_Parametri_MEP()
         {
-            throw new NotImplementedException();
+            Element Primo = null;
+            foreach (ElementId Id in RRD.Revit.UIDoc.Selection.GetElementIds())
+            {
+                Primo = RRD.Revit.Doc.GetElement(Id);
+                break;
+            }
+            if (Primo == null)
+            {
+                return false;
+            }
+            List<string> Misure = new List<string>();
+            foreach (Element Elemento in new FilteredElementCollector(RRD.Revit.Doc).OfClass(Primo.GetType()))
+            {
+                Parameter Dimensione = Elemento.LookupParameter("Dimensione");
+                string Misura = Dimensione == null ? "" : (Dimensione.AsValueString() ?? "").Replace("mm", "").Trim();
+                if (Misura != "" && !Misure.Contains(Misura))
+                {
+                    Misure.Add(Misura);
+                }
+            }
+            Misure.Sort(string.CompareOrdinal);
+
+            Form Dialogo = new Form();
+            Dialogo.Text = Kernel_Lingua.cl.Str(1768);
+            Dialogo.StartPosition = FormStartPosition.CenterParent;
+            Dialogo.MinimizeBox = false;
+            Dialogo.MaximizeBox = false;
+            CheckedListBox Lista = new CheckedListBox();
+            Lista.Dock = DockStyle.Fill;
+            Lista.CheckOnClick = true;
+            string Elenco = KernelMisurazioni.Form_Misurazioni_Dcl.Elenco_Misure_Mep_Selezionate;
+            foreach (string Misura in Misure)
+            {
+                Lista.Items.Add(Misura, Elenco.Contains("|" + Misura + "|"));
+            }
+            Button Ok = new Button();
+            Ok.Text = "OK";
+            Ok.Dock = DockStyle.Bottom;
+            Ok.DialogResult = DialogResult.OK;
+            Dialogo.Controls.Add(Lista);
+            Dialogo.Controls.Add(Ok);
+            Dialogo.AcceptButton = Ok;
+            if (Dialogo.ShowDialog() != DialogResult.OK || Lista.CheckedItems.Count == 0)
+            {
+                Dialogo.Dispose();
+                return false;
+            }
+            Elenco = "$$I_MEP$|";
+            foreach (object Misura in Lista.CheckedItems)
+            {
+                Elenco = Elenco + Misura + "|";
+            }
+            KernelMisurazioni.Form_Misurazioni_Dcl.Elenco_Misure_Mep_Selezionate = Elenco + "$$F_MEP$";
+            Dialogo.Dispose();
+            return true;
         }
 
+        /// <summary>
+        /// On closing the measurement dialog, writes the price-list item of the rule shown, when
+        /// it is linked (its id cell coloured as linked), into the ElvoLor parameters
+        /// (cl.Par_Tipo_A..E) of what is measured: the type for family rules, the element(s) for
+        /// instance rules, the material for material rules. Elements without them are left as
+        /// they are.
+        /// </summary>
         public static void Archivia_Valori_Form_Misurazioni(char Tipo, string IdEnt, DataGridView Griglia, TextBox Tariffa, TextBox DesSintetica, TextBox Prezzo, ComboBox UnMisura, ComboBox SuperCategorie)
         {
-            throw new NotImplementedException();
+            if (Tipo == 'A' || RRD.Revit.Doc == null || Griglia.CurrentRow == null || Griglia.ColumnCount <= KernelMisurazioni.Form_Misurazioni_Dcl.IDX_COL_IDFRM)
+            {
+                return;
+            }
+            System.Drawing.Color Colore = Griglia[KernelMisurazioni.Form_Misurazioni_Dcl.IDX_COL_IDFRM, Griglia.CurrentRow.Index].Style.BackColor;
+            if (Tariffa.Text.Trim() == "" || (Colore != Dichiarazioni_Globali.AssegnaColore(null, "Misurazioni") && Colore != Dichiarazioni_Globali.AssegnaColore(null, "Stratificazioni")))
+            {
+                return;
+            }
+            string[] Elenco = Tipo == 'E' && IdEnt.Trim() == "" ? Dichiarazioni_Globali.Elenco_Id_Istanze_Multiple : new[] { IdEnt };
+            foreach (string Id in Elenco)
+            {
+                long Numero;
+                Element Elemento = long.TryParse(Id.Trim(), out Numero) ? RRD.Revit.Doc.GetElement(new ElementId(Numero)) : null;
+                if (Elemento != null && Tipo == 'F')
+                {
+                    Elemento = RRD.Revit.Doc.GetElement(Elemento.GetTypeId());
+                }
+                if (Elemento == null)
+                {
+                    continue;
+                }
+                ScriviParametro(Elemento, "", Kernel_Lingua.cl.Par_Tipo_A, Tariffa.Text.Trim());
+                ScriviParametro(Elemento, "", Kernel_Lingua.cl.Par_Tipo_B, DesSintetica.Text.Trim());
+                ScriviParametro(Elemento, "", Kernel_Lingua.cl.Par_Tipo_C, Prezzo.Text.Trim());
+                ScriviParametro(Elemento, "", Kernel_Lingua.cl.Par_Tipo_D, UnMisura.Text.Trim());
+                ScriviParametro(Elemento, "", Kernel_Lingua.cl.Par_Tipo_E, SuperCategorie.Text.Trim());
+            }
         }
 
         /// <summary>

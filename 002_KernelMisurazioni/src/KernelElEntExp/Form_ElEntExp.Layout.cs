@@ -14,6 +14,9 @@ namespace KernelElEntExp
             this.Btn_CopiaNegliAppunti = new System.Windows.Forms.Button();
             this.Btn_Genera_Computo = new System.Windows.Forms.Button();
             this.Btn_Chiudi = new System.Windows.Forms.Button();
+            // Mono refuses a column Width below MinimumWidth (InitGridForm and ResizeGridEsp set 0) where .NET clamps it.
+            this.GridElenco.ColumnAdded += (s, e) => typeof(System.Windows.Forms.DataGridViewColumn).GetField("minimumWidth", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.SetValue(e.Column, 0);
+            this.GridTitolo.ColumnAdded += (s, e) => typeof(System.Windows.Forms.DataGridViewColumn).GetField("minimumWidth", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.SetValue(e.Column, 0);
             ((System.ComponentModel.ISupportInitialize)(this.GridTitolo)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.GridElenco)).BeginInit();
             this.SuspendLayout();

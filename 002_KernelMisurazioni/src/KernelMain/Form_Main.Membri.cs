@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -119,9 +121,29 @@ namespace KernelMain
             }
         }
 
+        /// <summary>
+        /// The add-in's shared parameters (the price-item type parameters and "Id univoco") are
+        /// present when the document holds a shared parameter of each name; otherwise they are
+        /// copied from the parameters template of the Revit version, as the measurement form names it.
+        /// </summary>
         public static bool VerificaParametriGlobali(Autodesk.Revit.UI.ExternalCommandData revit)
         {
-            throw new NotImplementedException();
+            Autodesk.Revit.DB.Document Doc = revit.Application.ActiveUIDocument.Document;
+            string[] Parametri = { cl.Par_Tipo_A, cl.Par_Tipo_B, cl.Par_Tipo_C, cl.Par_Tipo_D, cl.Par_Tipo_E, "Id univoco" };
+            if (Parametri_Presenti(Doc, Parametri))
+            {
+                return true;
+            }
+            int Versione = Convert.ToInt32(revit.Application.Application.VersionNumber);
+            string vVers = Versione < 2026 ? " - Ver " + Math.Max(Versione, 2018).ToString() : "";
+            string File_Parametri = Dichiarazioni_Globali.Prg_Path + "Parametri condivisi\\" + "ElvoLor - Modello parametri" + vVers + ".rte";
+            return Importa_Parametri(revit, File_Parametri, Doc, Versione >= 2023) && Parametri_Presenti(Doc, Parametri);
+        }
+
+        private static bool Parametri_Presenti(Autodesk.Revit.DB.Document Doc, string[] Parametri)
+        {
+            List<string> Nomi = new Autodesk.Revit.DB.FilteredElementCollector(Doc).OfClass(typeof(Autodesk.Revit.DB.SharedParameterElement)).Select(e => e.Name).ToList();
+            return Parametri.All(Nomi.Contains);
         }
 
         public static void Avvia_Office(int Hwnd_BIM, string Nome_Processo_Office, string Applicazione_Office)
@@ -129,9 +151,25 @@ namespace KernelMain
             KernelMisurazioni.Form_Misurazioni_Dcl.mmAvvia_Office(Hwnd_BIM, Nome_Processo_Office, Applicazione_Office);
         }
 
+        /// <summary>
+        /// Show/hide: the options dialog chooses which elements of the active view are hidden for
+        /// the moment, or which ones alone stay visible; the count of elements handled is reported.
+        /// </summary>
         public static void Func_Show_Elementi()
         {
-            throw new NotImplementedException();
+            if (!Selez_Revit())
+            {
+                return;
+            }
+            Form_Visualizza_Nascondi Opzioni = new Form_Visualizza_Nascondi();
+            if (Opzioni.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            QtaGestiteInVisualizzaNascondi = 0;
+            Selezione_Globale(true, false);
+            Revit.UIDoc.RefreshActiveView();
+            MessageBox.Show(cl.Str(5086) + " " + QtaGestiteInVisualizzaNascondi.ToString(), cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         /// <summary>

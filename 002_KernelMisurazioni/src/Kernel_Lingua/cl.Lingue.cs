@@ -26,7 +26,8 @@ namespace Kernel_Lingua
 
         /// <summary>
         /// Loads the tables once; the languages without a translation get the Italian text. Sets
-        /// Codice_Lingua from the last line of ElvoLor.lan when it is still empty.
+        /// Codice_Lingua from the last line of ElvoLor.lan when it is still empty, and the labels
+        /// derived from the table in that language.
         /// </summary>
         public static void Assegnazione_Matrici_Lingue()
         {
@@ -65,6 +66,20 @@ namespace Kernel_Lingua
                     }
                 }
             }
+            TestoSuper_Categoria = Str(1212);
+            TestoCategoria = Str(1213);
+            TestoSub_Categoria = Str(1214);
+            TestoSuper_Categorie = Str(5512);
+            TestoCategorie = Str(5513);
+            TestoSub_Categorie = Str(5514);
+            STR_NO_PIANO = Str(5515);
+            STR_NO_FASE = Str(5516);
+            Prefisso_i_le = Prefisso_Categorie = Str(5517);
+            Prefisso_il_la = Prefisso_Categoria = Str(5518);
+            Testo_Tariffa = Str(1211);
+            Testo_Parti_Uguali = Str(1217);
+            Testo_Altezza = Str(1220);
+            Testo_UM = Str(1999);
         }
     }
 }

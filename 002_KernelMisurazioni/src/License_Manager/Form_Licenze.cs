@@ -2174,7 +2174,7 @@ namespace License_Manager
             #region Dichiarazioni Cloud
 
             public const string Licenze_Tecnologia = "ftp://";
-            public const string Licenze_Dominio = "203.0.113.10";
+            public static string Licenze_Dominio { get { return Dichiarazioni_Globali.RkParametri.GetValue("Indirizzo server licenze", "203.0.113.10").ToString(); } }
             public const string Cartella_Principale = "www.licenze-prodotto.example";
 
             public const string Licenze_Cartella_Prodotto = "/licenze/ro/";

@@ -1,0 +1,118 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Autodesk.AutoCAD.ApplicationServices;
+using Autodesk.AutoCAD.DatabaseServices;
+using KernelDichiarazioni;
+
+namespace ElvoLor.Tests
+{
+    // The AutoCAD jobs as a user runs them: the example's drawing in a temp folder, a command of ElvoLor.dll run
+    // on a pick, the forms it opens driven by Guida and the message boxes answered OK/Yes (their texts kept).
+    internal static class AutoCAD_Host
+    {
+        public static string Cartella;
+        public static Document Documento;
+        public static readonly List<string> Messaggi = new List<string>();
+
+        public static Document Crea()
+        {
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("it-IT");
+            Cartella = Path.Combine(Path.GetTempPath(), "ElvoLor_AutoCAD_" + Guid.NewGuid().ToString("N"));
+            Documento = AutoCADHost.Disegno.Crea(Cartella);
+            Dichiarazioni_Globali.FCarDb = false;
+            return Documento;
+        }
+
+        public static string File_Dei => Path.Combine(Cartella, "Disegno.dei");
+
+        // The drawing's entities of one class (as the example builds them, in order).
+        public static List<T> Entita<T>() where T : Entity
+        {
+            List<T> Elenco = new List<T>();
+            using (Transaction Tr = Documento.TransactionManager.StartTransaction())
+            {
+                foreach (ObjectId Id in Documento.Editor.SelectAll().Value.GetObjectIds())
+                {
+                    if (Tr.GetObject(Id, OpenMode.ForRead) is T Ent)
+                    {
+                        Elenco.Add(Ent);
+                    }
+                }
+            }
+            return Elenco;
+        }
+
+        // Runs the command on the pick; anything still open after Secondi is closed and the test fails.
+        public static void Esegui(string Comando, IEnumerable<Entity> Selezione, Action<Form> Guida, int Secondi = 60)
+        {
+            Messaggi.Clear();
+            HashSet<Form> Viste = new HashSet<Form>();
+            Stopwatch Tempo = Stopwatch.StartNew();
+            bool Scaduto = false;
+            System.Windows.Forms.Timer Timer = new System.Windows.Forms.Timer { Interval = 100 };
+            Timer.Tick += (s, e) =>
+            {
+                foreach (Form Aperta in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!Aperta.Visible || Viste.Contains(Aperta))
+                    {
+                        continue;
+                    }
+                    if (Tempo.Elapsed.TotalSeconds > Secondi)
+                    {
+                        Scaduto = true;
+                        Aperta.Close();
+                        continue;
+                    }
+                    FieldInfo Testo = Aperta.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (Testo != null)
+                    {
+                        Viste.Add(Aperta);
+                        Messaggi.Add((string)Testo.GetValue(Aperta));
+                        MessageBoxButtons Tipo = (MessageBoxButtons)Aperta.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Aperta);
+                        Aperta.DialogResult = Tipo == MessageBoxButtons.YesNo || Tipo == MessageBoxButtons.YesNoCancel ? DialogResult.Yes : DialogResult.OK;
+                        Aperta.Close();
+                    }
+                    else if (Aperta.Modal)
+                    {
+                        Viste.Add(Aperta);
+                        Guida(Aperta);
+                    }
+                }
+            };
+            Timer.Start();
+            try
+            {
+                AutoCADHost.Comandi.Esegui(Comando, Selezione.Select(Ent => Ent.Id));
+            }
+            finally
+            {
+                Timer.Stop();
+                Timer.Dispose();
+                if (Scaduto)
+                {
+                    throw new TimeoutException("Dialogo non chiuso; messaggi: " + string.Join(" | ", Messaggi));
+                }
+            }
+        }
+
+        public static T Controllo<T>(Form Finestra, string Nome) where T : Control
+        {
+            return (T)Finestra.Controls.Find(Nome, true).First();
+        }
+
+        // Calls a handler of the form the way its control's event would.
+        public static void Evento(object Oggetto, string Gestore)
+        {
+            MethodInfo Metodo = Oggetto.GetType().GetMethod(Gestore, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+            Metodo.Invoke(Oggetto, new object[] { null, EventArgs.Empty });
+        }
+    }
+}
