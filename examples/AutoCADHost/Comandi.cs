@@ -2,6 +2,7 @@
 // finds them when it loads the add-in, and run on the user's pick.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
@@ -22,10 +23,18 @@ namespace AutoCADHost
             {
                 foreach (MethodInfo Metodo in Tipo.GetMethods())
                 {
-                    CommandMethodAttribute Comando = Metodo.GetCustomAttribute<CommandMethodAttribute>();
-                    if (Comando != null)
+                    // Methods whose signature names WPF types can't be inspected under Mono; none
+                    // of them is a command.
+                    try
                     {
-                        Elenco[Comando.GlobalName] = Metodo;
+                        CommandMethodAttribute Comando = Metodo.GetCustomAttribute<CommandMethodAttribute>();
+                        if (Comando != null)
+                        {
+                            Elenco[Comando.GlobalName] = Metodo;
+                        }
+                    }
+                    catch (FileNotFoundException)
+                    {
                     }
                 }
             }

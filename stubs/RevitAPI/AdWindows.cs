@@ -1,7 +1,6 @@
 // Stand-in for the host's ribbon library AdWindows (host program): Autodesk.Windows, the ribbon's tabs, panels and
 // items as data. Members that exist only in the stand-in have Italian names.
 using System.Collections.Generic;
-using System.Windows.Media;
 
 namespace Autodesk.Windows
 {
@@ -12,21 +11,13 @@ namespace Autodesk.Windows
 
     public enum RibbonAutoHideMode { None }
 
-    public enum RibbonLockModes { None, AlwaysDocked }
+    public enum RibbonLockModes { AlwaysDocked }
 
     public class RibbonControl
     {
-        public RibbonControl() { Tabs = new Schede(this); }
-        public List<RibbonTab> Tabs { get; }
+        public List<RibbonTab> Tabs { get; } = new List<RibbonTab>();
         public RibbonAutoHideMode AutoHideMode { get; set; }
         public RibbonLockModes LockMode { get; set; }
-
-        public class Schede : List<RibbonTab>
-        {
-            private readonly RibbonControl barra;
-            internal Schede(RibbonControl barra) { this.barra = barra; }
-            public new void Add(RibbonTab tab) { tab.RibbonControl = barra; base.Add(tab); }
-        }
     }
 
     public class RibbonTab
@@ -35,7 +26,7 @@ namespace Autodesk.Windows
         public List<RibbonPanel> Panels { get; } = new List<RibbonPanel>();
         public bool IsContextualTab { get; set; }
         public bool IsActive { get; set; }
-        public RibbonControl RibbonControl { get; internal set; }
+        public RibbonControl RibbonControl => ComponentManager.Ribbon;
     }
 
     public class RibbonPanel
@@ -49,11 +40,12 @@ namespace Autodesk.Windows
         public List<RibbonItem> Items { get; } = new List<RibbonItem>();
     }
 
+    // Images are kept as plain objects, so the ribbon's data loads without WPF.
     public class RibbonItem
     {
         public string Text { get; set; }
         public object ToolTip { get; set; }
-        public ImageSource Image { get; set; }
-        public ImageSource LargeImage { get; set; }
+        public object Image { get; set; }
+        public object LargeImage { get; set; }
     }
 }

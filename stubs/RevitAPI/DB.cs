@@ -142,7 +142,7 @@ namespace Autodesk.Revit.DB
 
     public enum BuiltInParameter { INVALID, ALL_MODEL_MARK }
 
-    public enum StorageType { None, Integer, Double, String, ElementId }
+    public enum StorageType { Integer, Double, String, ElementId }
 
     public class Definition
     {
@@ -298,7 +298,7 @@ namespace Autodesk.Revit.DB
         public ElementId ElementId { get; }
     }
 
-    public enum ViewType { Undefined, FloorPlan, CeilingPlan, EngineeringPlan, DrawingSheet, DraftingView, Detail, ThreeD }
+    public enum ViewType { FloorPlan, CeilingPlan, EngineeringPlan, DrawingSheet, DraftingView, Detail, ThreeD }
 
     public class View : Element
     {

@@ -4,15 +4,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Windows.Media;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Events;
 
 namespace Autodesk.Revit.Attributes
 {
-    public enum TransactionMode { Manual, ReadOnly }
+    public enum TransactionMode { Manual }
     public enum RegenerationOption { Manual }
-    public enum JournalingMode { NoCommandData, UsingCommandData }
+    public enum JournalingMode { NoCommandData }
 
     [AttributeUsage(AttributeTargets.Class)]
     public class TransactionAttribute : Attribute { public TransactionAttribute(TransactionMode mode) { Mode = mode; } public TransactionMode Mode { get; } }
@@ -124,8 +123,8 @@ namespace Autodesk.Revit.UI
         public PushButtonData(string name, string text, string assemblyName, string className) { Text = text; }
         internal string Text { get; }
         public string ToolTip { get; set; }
-        public ImageSource Image { get; set; }
-        public ImageSource LargeImage { get; set; }
+        public object Image { get; set; }
+        public object LargeImage { get; set; }
         public void SetContextualHelp(ContextualHelp contextualHelp) { }
     }
 
@@ -139,8 +138,8 @@ namespace Autodesk.Revit.UI
             voce.Text = dati.Text; voce.ToolTip = dati.ToolTip; voce.Image = dati.Image; voce.LargeImage = dati.LargeImage;
         }
         public string ToolTip { get => voce.ToolTip as string; set => voce.ToolTip = value; }
-        public ImageSource Image { get => voce.Image; set => voce.Image = value; }
-        public ImageSource LargeImage { get => voce.LargeImage; set => voce.LargeImage = value; }
+        public object Image { get => voce.Image; set => voce.Image = value; }
+        public object LargeImage { get => voce.LargeImage; set => voce.LargeImage = value; }
         public void SetContextualHelp(ContextualHelp contextualHelp) { }
     }
 

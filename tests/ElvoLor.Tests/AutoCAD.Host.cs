@@ -56,9 +56,19 @@ namespace ElvoLor.Tests
             HashSet<Form> Viste = new HashSet<Form>();
             Stopwatch Tempo = Stopwatch.StartNew();
             bool Scaduto = false;
+            Stopwatch Ultimo_Messaggio = Stopwatch.StartNew();
+            List<Exception> Errori = new List<Exception>();
             System.Windows.Forms.Timer Timer = new System.Windows.Forms.Timer { Interval = 100 };
             Timer.Tick += (s, e) =>
             {
+                // A form is driven (later, outside this tick, so that the message boxes it opens get closed by the next
+                // ticks) once its Load is over: no message box stands over it or was closed in the last half second.
+                if (Application.OpenForms.Cast<Form>().Any(F => F.Visible && F.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance) != null))
+                {
+                    Ultimo_Messaggio.Restart();
+                }
+                bool Con_Messaggi = Ultimo_Messaggio.ElapsedMilliseconds < 500;
+                Console.WriteLine("TICK " + Con_Messaggi + " " + string.Join(",", Application.OpenForms.Cast<Form>().Select(F => F.GetType().Name + ":" + F.Visible + ":" + F.Modal + ":" + F.GetHashCode() + ":" + Viste.Contains(F))));
                 foreach (Form Aperta in Application.OpenForms.Cast<Form>().ToList())
                 {
                     if (!Aperta.Visible || Viste.Contains(Aperta))
@@ -68,6 +78,7 @@ namespace ElvoLor.Tests
                     if (Tempo.Elapsed.TotalSeconds > Secondi)
                     {
                         Scaduto = true;
+                        Messaggi.Add("Aperta: " + Aperta.GetType().Name + " " + Aperta.Text);
                         Aperta.Close();
                         continue;
                     }
@@ -80,10 +91,23 @@ namespace ElvoLor.Tests
                         Aperta.DialogResult = Tipo == MessageBoxButtons.YesNo || Tipo == MessageBoxButtons.YesNoCancel ? DialogResult.Yes : DialogResult.OK;
                         Aperta.Close();
                     }
-                    else if (Aperta.Modal)
+                    else if (Aperta.Modal && !Con_Messaggi)
                     {
                         Viste.Add(Aperta);
-                        Guida(Aperta);
+                        Aperta.BeginInvoke((Action)(() =>
+                        {
+                            try
+                            {
+                                Console.WriteLine("GUIDA " + Aperta.GetHashCode());
+                                Guida(Aperta);
+                                Console.WriteLine("GUIDA fine " + Aperta.IsDisposed);
+                            }
+                            catch (Exception Errore)
+                            {
+                                Errori.Add(Errore);
+                                Aperta.Close();
+                            }
+                        }));
                     }
                 }
             };
@@ -99,6 +123,10 @@ namespace ElvoLor.Tests
                 if (Scaduto)
                 {
                     throw new TimeoutException("Dialogo non chiuso; messaggi: " + string.Join(" | ", Messaggi));
+                }
+                if (Errori.Count > 0)
+                {
+                    throw new AggregateException(Errori);
                 }
             }
         }

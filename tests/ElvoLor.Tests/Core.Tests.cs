@@ -3,7 +3,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Resources;
 using System.Threading;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
@@ -246,6 +245,47 @@ namespace ElvoLor.Tests
             Assert.Equal("A.01", Laterizio.LookupParameter(cl.Par_Tipo_A).AsString());
             RRD_Revit.Rimuovi_Parametri(Laterizio.Id.ToString(), "A.01", "", "", "");
             Assert.All(Laterizio.Parameters, p => Assert.Equal("", p.AsString()));
+        }
+
+        [Fact]
+        public void Le_misure_mep_scelte_si_scrivono_come_le_legge_la_regola()
+        {
+            foreach (string Misura in new[] { "25 mm", "20 mm", "25 mm" })
+            {
+                Autodesk.Revit.DB.Plumbing.Pipe Tubo = Doc.Aggiungi(new Autodesk.Revit.DB.Plumbing.Pipe());
+                Tubo.Parameters.Insert(new Parameter("Dimensione", StorageType.String, Misura));
+                RRD.Revit.UIDoc.Selection.SetElementIds(new[] { Tubo.Id });
+            }
+            KernelMisurazioni.Form_Misurazioni_Dcl.Elenco_Misure_Mep_Selezionate = "";
+            System.Collections.Generic.List<string> Elencate = new System.Collections.Generic.List<string>();
+            System.Windows.Forms.Timer Scelta = new System.Windows.Forms.Timer { Interval = 200 };
+            int Giri = 0;
+            Scelta.Tick += (o, e) =>
+            {
+                foreach (Form Aperta in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    CheckedListBox Lista = Aperta.Controls.OfType<CheckedListBox>().FirstOrDefault();
+                    if (Lista != null && ++Giri < 25)
+                    {
+                        Elencate.AddRange(Lista.Items.Cast<string>());
+                        Lista.SetItemChecked(0, true);
+                        Lista.SetItemChecked(1, true);
+                        Aperta.DialogResult = DialogResult.OK;
+                    }
+                    Aperta.Close();
+                }
+            };
+            Scelta.Start();
+            try
+            {
+                Assert.True(RRD_Revit.Seleziona_Parametri_MEP());
+            }
+            finally
+            {
+                Scelta.Dispose();
+            }
+            Assert.Equal(new[] { "20", "25" }, Elencate);
+            Assert.Equal("$$I_MEP$|20|25|$$F_MEP$", KernelMisurazioni.Form_Misurazioni_Dcl.Elenco_Misure_Mep_Selezionate);
         }
 
         private static object Valore_Semplice(Type Tipo)

@@ -70,11 +70,12 @@ namespace ElvoLor.Tests
             Dichiarazioni_Globali.MaxEP = Dichiarazioni_Globali.MaxFrm = Dichiarazioni_Globali.MaxCmpt = 0;
             long Ep_Muro = Dichiarazioni_Globali.CaricaEpDrop(Voce_Ep("A.01", "Muratura in blocchi", "45.50"), null, "");
             long Ep_Pavimento = Dichiarazioni_Globali.CaricaEpDrop(Voce_Ep("B.02", "Pavimento in gres", "30"), null, "");
-            long Muratura = rrd.CaricaFormula(-1, Ep_Muro, "Muratura", "", "Muratura esterna", "", "$Lung$", "", "", "$H$", false, false, "Muri", "", "", false);
-            long Vano = rrd.CaricaFormula(-1, Ep_Muro, "Vano finestra", "", "Vano finestra", "", "1,2", "", "", "1,5", true, false, "Muri", "", "", false);
+            long Muratura = rrd.CaricaFormula(-1, Ep_Muro, "Muratura", "", "Muratura esterna", "", "$Lung$", "", "", "$H$", false, true, "Muri", "", "", false);
+            long Vano = rrd.CaricaFormula(-1, Ep_Muro, "Vano finestra", "", "Vano finestra", "", "1,2", "", "", "1,5", true, true, "Muri", "", "", false);
             long Pavimento = rrd.CaricaFormula(-1, Ep_Pavimento, "Pavimento", "", "Pavimento aula", "", "$Area$", "", "", "", false, false, "Pavimenti", "", "", false);
-            rrd.AssociaEntFrm("F", "Muro 30", Muratura, "Muri", 1);
-            rrd.AssociaEntFrm("F", "Muro 30", Vano, "Muri", 2);
+            string Muro_30 = RRD_Revit.TrovaFamiglia("Muri", App.ActiveUIDocument.Document.GetElement(Elementi<Wall>(App)[0]));
+            rrd.AssociaEntFrm("F", Muro_30, Muratura, "Muri", 1);
+            rrd.AssociaEntFrm("F", Muro_30, Vano, "Muri", 2);
             rrd.AssociaEntFrm("E", Elementi<Floor>(App)[0].ToString(), Pavimento, "Pavimenti", 1);
             Assert_Vero(Dichiarazioni_Globali.ScriviDatabase(""));
             Dichiarazioni_Globali.FCarDb = false;
@@ -91,13 +92,34 @@ namespace ElvoLor.Tests
             if (!Valore) throw new InvalidOperationException("Progetto.dei non scritto");
         }
 
-        // Preference "ER" (review the grid before the estimate is written), as the preferences dialog saves it.
-        public static void Preferenza_Elenco(bool Elenca)
+        // The model with its rules saved, preference "ER" (review the grid before the estimate is written) on as the
+        // preferences dialog saves it, the Italian number format, and LANG for the Office program the export starts.
+        public static UIApplication Prepara(string Cartella)
         {
-            Dichiarazioni_Globali.Prg_Path = RRD.SetPrgPath();
+            Environment.SetEnvironmentVariable("LANG", "it_IT.UTF-8");
+            UIApplication App = Modello(Cartella);
+            Salva_Regole(App);
             Dichiarazioni_Globali.CaricaPreferenze(false);
-            new RRD().SetPref("ER", Elenca);
+            new RRD().SetPref("ER", true);
             RRD.SalvaPreferenze();
+            return App;
+        }
+
+        public static List<ElementId> Selezione(UIApplication App)
+        {
+            return Elementi<Wall>(App).Concat(Elementi<Floor>(App)).ToList();
+        }
+
+        public static T Controllo<T>(WinForms.Form F, string Nome) where T : WinForms.Control
+        {
+            return (T)F.Controls.Find(Nome, true)[0];
+        }
+
+        // Tariff, description, the four values and the deduction flag of each grid row.
+        public static List<string> Righe(WinForms.Form F)
+        {
+            return Controllo<WinForms.DataGridView>(F, "GridElenco").Rows.Cast<WinForms.DataGridViewRow>()
+                .Select(R => string.Join(" | ", new[] { 3, 8, 10, 12, 14, 16, 18 }.Select(c => Convert.ToString(R.Cells[c].Value)))).ToList();
         }
 
         // The host's click on a command button: the selection set, Execute with the command data.
@@ -114,20 +136,20 @@ namespace ElvoLor.Tests
         }
     }
 
-    // Plays the user at the dialogs: every form that appears is handed once to Azione (which may answer it and
-    // return true); any other is closed. Past the time limit every form is closed and any "ElvoLor - Office.exe"
+    // Plays the user at the dialogs: every form that appears is handed once to Azione, which returns the user's
+    // answer (run posted, outside the timer's tick, so that the dialogs it opens are met in turn) or null to close it. Past the time limit every form is closed and any "ElvoLor - Office.exe"
     // this process started is ended, so that no test can hang.
     internal sealed class Pilota : IDisposable
     {
         private readonly WinForms.Timer Orologio = new WinForms.Timer { Interval = 300 };
         private readonly HashSet<WinForms.Form> Gestiti = new HashSet<WinForms.Form>();
-        private readonly Func<WinForms.Form, bool> Azione;
+        private readonly Func<WinForms.Form, Action> Azione;
         private readonly Timer Sentinella;
         private readonly DateTime Limite;
         public readonly List<string> Visti = new List<string>();
         public bool Scaduto { get; private set; }
 
-        public Pilota(Func<WinForms.Form, bool> Azione, int Secondi = 120)
+        public Pilota(Func<WinForms.Form, Action> Azione, int Secondi = 120)
         {
             this.Azione = Azione;
             Limite = DateTime.Now.AddSeconds(Secondi);
@@ -148,7 +170,8 @@ namespace ElvoLor.Tests
                 }
                 if (!F.Visible || !Gestiti.Add(F)) continue;
                 Visti.Add(F.GetType().Name + ": " + F.Text + " " + Testo_Messaggio(F));
-                if (!Azione(F)) F.Close();
+                Action Risposta = Azione(F);
+                if (Risposta == null) F.Close(); else F.BeginInvoke(Risposta);
             }
         }
 

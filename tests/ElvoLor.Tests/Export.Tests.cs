@@ -31,6 +31,7 @@ namespace ElvoLor.Tests
             UIApplication App = Modello(Cartella);
             Salva_Regole(App);
             Preferenza_Elenco(true);
+            foreach (string L in File.ReadAllLines(Cartella + "\\Progetto.dei")) Uscita.WriteLine("DEI " + L);
             string Computo = Path.Combine(Cartella, "Computo.xlsx");
             List<string[]> Righe = new List<string[]>();
             List<ElementId> Selezione = Elementi<Wall>(App).Concat(Elementi<Floor>(App)).ToList();
@@ -40,21 +41,25 @@ namespace ElvoLor.Tests
             {
                 if (F is KernelSelezione.Form_Sel_Cmpt)
                 {
-                    Controllo<WinForms.TextBox>(F, "Txt_File_Generato_Office").Text = Computo;
-                    Controllo<WinForms.Button>(F, "Btn_Prosegui").PerformClick();
-                    return true;
+                    return () =>
+                    {
+                        Controllo<WinForms.TextBox>(F, "Txt_File_Generato_Office").Text = Computo;
+                        Controllo<WinForms.Button>(F, "Btn_Prosegui").PerformClick();
+                    };
                 }
                 if (F is KernelElEntExp.Form_ElEntExp)
                 {
+                    return () =>
+                    {
                     WinForms.DataGridView Griglia = Controllo<WinForms.DataGridView>(F, "GridElenco");
                     foreach (WinForms.DataGridViewRow R in Griglia.Rows)
                     {
                         Righe.Add(new[] { 3, 8, 10, 12, 14, 16, 18 }.Select(c => System.Convert.ToString(R.Cells[c].Value)).ToArray());
                     }
                     Controllo<WinForms.Button>(F, "Btn_Genera_Computo").PerformClick();
-                    return true;
+                    };
                 }
-                return false;
+                return null;
             }))
             {
                 Esito = Esegui(new Kernel.BIM_Esporta_Misurazioni(), App, Selezione);
@@ -64,6 +69,8 @@ namespace ElvoLor.Tests
             foreach (string[] R in Righe) Uscita.WriteLine(string.Join(" | ", R));
             Assert.Equal(Result.Succeeded, Esito);
             Assert.True(File.Exists(Computo));
+            foreach (var C in GalraRo_Avvio.Celle(Computo, "Computo")) Uscita.WriteLine("CELLA " + C.Key + " = " + C.Value.Valore + " | " + C.Value.Formula);
+            foreach (string L in File.ReadAllLines(GalraRo_Avvio.Install + "/ElvoLor.Tmp")) Uscita.WriteLine("TMP " + L);
         }
     }
 }

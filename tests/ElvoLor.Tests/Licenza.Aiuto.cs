@@ -46,13 +46,16 @@ namespace ElvoLor.Tests
             System.Windows.Forms.Timer Timer = new System.Windows.Forms.Timer { Interval = 100 };
             Timer.Tick += (s, e) =>
             {
+                if (Tempo.Elapsed.TotalSeconds > Secondi)
+                {
+                    Scaduto = true;
+                    License_Manager.Form_Licenze.ftp.DialogoVisibile = false;
+                }
                 foreach (Form Aperta in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
                 {
                     FieldInfo Testo = Aperta.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    if (Tempo.Elapsed.TotalSeconds > Secondi)
+                    if (Scaduto)
                     {
-                        Scaduto = true;
-                        License_Manager.Form_Licenze.ftp.DialogoVisibile = false;
                         Aperta.Close();
                     }
                     else if (Testo != null)

@@ -13,14 +13,15 @@ using KernelDichiarazioni;
 namespace ElvoLor.Tests
 {
     // The host's part for the Form_Main tests, after examples/RevitHost's contract (Modello.Crea, Comandi.Esegui):
-    // a small model in a document beside which the .dei sits, a command run through Execute, and the dialogs
-    // that open closed by a timer.
+    // a small model in a document beside which the .dei sits (the add-in's shared parameters present as data on
+    // the types and elements), a command run through Execute, and the dialogs that open closed by a timer.
     internal static class Main_Host
     {
         public static Wall Muro, Muro_2;
         public static FamilyInstance Porta;
         public static View Pianta;
         public static string Cartella;
+        public static readonly string[] Parametri_Tipo = { Kernel_Lingua.cl.Par_Tipo_A, Kernel_Lingua.cl.Par_Tipo_B, Kernel_Lingua.cl.Par_Tipo_C, Kernel_Lingua.cl.Par_Tipo_D, Kernel_Lingua.cl.Par_Tipo_E };
 
         public static UIApplication Crea(string Cartella_Modello)
         {
@@ -36,9 +37,12 @@ namespace ElvoLor.Tests
             WallType Muro_20 = Doc.Aggiungi(new WallType { Name = "Muro 20", Kind = Tipo_Muro.Basic });
             Family Famiglia_Porta = Doc.Aggiungi(new Family { Name = "Porta" });
             FamilySymbol Porta_80 = Doc.Aggiungi(new FamilySymbol { Name = "Porta 80x210", Family = Famiglia_Porta });
-            foreach (string Nome in new[] { Kernel_Lingua.cl.Par_Tipo_A, Kernel_Lingua.cl.Par_Tipo_B, Kernel_Lingua.cl.Par_Tipo_C, Kernel_Lingua.cl.Par_Tipo_D, Kernel_Lingua.cl.Par_Tipo_E, "Id univoco" })
+            foreach (ElementType Tipo in new ElementType[] { Muro_30, Muro_20, Porta_80 })
             {
-                Doc.Aggiungi(new SharedParameterElement { Name = Nome, GuidValue = Guid.NewGuid() });
+                foreach (string Nome in Parametri_Tipo)
+                {
+                    Tipo.Parameters.Insert(new Parameter(Nome, StorageType.String, ""));
+                }
             }
             Muro = Elemento(Doc, new Wall { Name = "Muro 30", TypeId = Muro_30.Id, LevelId = Piano.Id, Category = new Category(BuiltInCategory.INVALID, "Muri"),
                 Location = new LocationCurve { Curve = new Curve(new XYZ(0, 0, 0), new XYZ(10, 0, 0)) } });
@@ -84,6 +88,18 @@ namespace ElvoLor.Tests
             }
             Righe.Add("</TblCmpt>");
             File.WriteAllLines(Path.Combine(Cartella, "Progetto.dei"), Righe);
+        }
+
+        // A recording xdg-open first in PATH, so that a shell start opens nothing; returns the file it writes to.
+        public static string Shell_Registrata()
+        {
+            string Cartella_Shell = Path.Combine(Cartella, "shell");
+            Directory.CreateDirectory(Cartella_Shell);
+            string Registro = Path.Combine(Cartella_Shell, "aperte.txt");
+            File.WriteAllText(Path.Combine(Cartella_Shell, "xdg-open"), "#!/bin/sh\necho \"$@\" >> '" + Registro + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x \"" + Path.Combine(Cartella_Shell, "xdg-open") + "\"").WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", Cartella_Shell + ":" + Environment.GetEnvironmentVariable("PATH"));
+            return Registro;
         }
 
         public static Result Esegui(string Nome_Comando, UIApplication App, ICollection<ElementId> Selezione, ref string Messaggio)

@@ -18,7 +18,7 @@ namespace ElvoLor.Tests
     {
         public static string Cartella;
         public static UIApplication App;
-        public static Wall Muro;
+        public static Wall Muro, Muro_Sottile;
         public static FamilyInstance Porta;
         public static Material Laterizio;
         public static readonly List<string> Messaggi = new List<string>();
@@ -48,19 +48,47 @@ namespace ElvoLor.Tests
             Muro.Imposta_Materiale(Laterizio.Id, 161.46, 145.3);
             Muro.Imposta_Materiale(Intonaco.Id, 161.46, 8.07);
 
+            WallType Tipo_Sottile = Doc.Aggiungi(new WallType { Name = "Muro base 20", Kind = Autodesk.Revit.DB.Tipo_Muro.Basic, Category = Muri, Struttura = Strati });
+            Muro_Sottile = Doc.Aggiungi(new Wall { Name = "Muro base 20", Category = Muri, TypeId = Tipo_Sottile.Id, LevelId = Terra.Id, Width = 0.66 });
+            Muro_Sottile.Parameters.Insert(new Parameter("Lunghezza", StorageType.Double, 13.1234) { Testo_Valore = "4,00" });
+            Muro_Sottile.Parameters.Insert(new Parameter("Altezza non collegata", StorageType.Double, 9.8425) { Testo_Valore = "3,00" });
+
             Family Porte = Doc.Aggiungi(new Family { Name = "Porta singola", Category = new Category(BuiltInCategory.INVALID, "Porte") });
             FamilySymbol Tipo_Porta = Doc.Aggiungi(new FamilySymbol { Name = "90 x 210", Family = Porte, Category = Porte.Category });
             Porta = Doc.Aggiungi(new FamilyInstance { Name = "90 x 210", Category = Porte.Category, TypeId = Tipo_Porta.Id, Host = Muro, LevelId = Terra.Id });
 
+            Porta.Parameters.Insert(new Parameter("Larghezza", StorageType.Double, 2.9528) { Testo_Valore = "0,90" });
+            Porta.Parameters.Insert(new Parameter("Altezza", StorageType.Double, 6.8898) { Testo_Valore = "2,10" });
+
             Category Pavimenti = new Category(BuiltInCategory.INVALID, "Pavimenti");
             FloorType Tipo_Pavimento = Doc.Aggiungi(new FloorType { Name = "Solaio 25", Category = Pavimenti });
-            Doc.Aggiungi(new Floor { Name = "Solaio 25", Category = Pavimenti, TypeId = Tipo_Pavimento.Id, LevelId = Terra.Id });
+            Floor Pavimento = Doc.Aggiungi(new Floor { Name = "Solaio 25", Category = Pavimenti, TypeId = Tipo_Pavimento.Id, LevelId = Terra.Id });
+
+            // The add-in's shared parameters, bound to the types (price item) and to the instances (unique id).
+            foreach (Element Tipo in new Element[] { Tipo_Muri, Tipo_Sottile, Tipo_Porta, Tipo_Pavimento })
+            {
+                foreach (string Nome in new[] { Kernel_Lingua.cl.Par_Tipo_A, Kernel_Lingua.cl.Par_Tipo_B, Kernel_Lingua.cl.Par_Tipo_C, Kernel_Lingua.cl.Par_Tipo_D, Kernel_Lingua.cl.Par_Tipo_E })
+                {
+                    Tipo.Parameters.Insert(new Parameter(Nome, StorageType.String, ""));
+                }
+            }
+            foreach (Element Istanza in new FilteredElementCollector(Doc).WhereElementIsNotElementType().Where(e => e.Category != null).ToList())
+            {
+                Istanza.Parameters.Insert(new Parameter("Id univoco", StorageType.String, ""));
+            }
 
             Autodesk.Revit.ApplicationServices.Application Applicazione = new Autodesk.Revit.ApplicationServices.Application();
             Applicazione.Documents.Add(Doc);
             App = new UIApplication(Applicazione) { ActiveUIDocument = new UIDocument(Doc) };
+            // A new session: nothing of an earlier model in memory.
             KernelDichiarazioni.Dichiarazioni_Globali.FCarDb = false;
             KernelDichiarazioni.Dichiarazioni_Globali.Loop_Misurazioni = false;
+            Array.Clear(KernelDichiarazioni.Dichiarazioni_Globali.TblEP, 0, KernelDichiarazioni.Dichiarazioni_Globali.TblEP.Length);
+            Array.Clear(KernelDichiarazioni.Dichiarazioni_Globali.TblFrm, 0, KernelDichiarazioni.Dichiarazioni_Globali.TblFrm.Length);
+            Array.Clear(KernelDichiarazioni.Dichiarazioni_Globali.TblCmpt, 0, KernelDichiarazioni.Dichiarazioni_Globali.TblCmpt.Length);
+            KernelDichiarazioni.Dichiarazioni_Globali.MaxEP = 0;
+            KernelDichiarazioni.Dichiarazioni_Globali.MaxFrm = 0;
+            KernelDichiarazioni.Dichiarazioni_Globali.MaxCmpt = 0;
             return App;
         }
 
@@ -69,7 +97,7 @@ namespace ElvoLor.Tests
         // Runs the command on the selection; each form it opens (not a message box) goes once to Guida, which drives it
         // as a user would and closes it. Message boxes get Risposta's answer (OK/Yes by default) and their text is kept.
         // Anything still open after Secondi is closed, and the test fails.
-        public static Result Esegui(IExternalCommand Comando, IEnumerable<ElementId> Selezione, Action<Form> Guida, Func<string, DialogResult> Risposta = null, int Secondi = 60)
+        public static Result Esegui(IExternalCommand Comando, IEnumerable<ElementId> Selezione, Action<Form> Guida, Func<string, DialogResult> Risposta = null, int Secondi = 30)
         {
             Messaggi.Clear();
             App.ActiveUIDocument.Selection.SetElementIds(Selezione.ToList());
@@ -77,18 +105,23 @@ namespace ElvoLor.Tests
             Stopwatch Tempo = Stopwatch.StartNew();
             bool Scaduto = false;
             System.Windows.Forms.Timer Timer = new System.Windows.Forms.Timer { Interval = 100 };
+            Exception Errore = null;
             Timer.Tick += (s, e) =>
             {
+                File.AppendAllText("/tmp/misure2_tick.log", Tempo.Elapsed.TotalSeconds + ": " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + "/" + f.Visible + "/" + f.Modal)) + "\n"); //DEBUG
                 foreach (Form Aperta in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (!Aperta.Visible || Viste.Contains(Aperta))
-                    {
-                        continue;
-                    }
                     if (Tempo.Elapsed.TotalSeconds > Secondi)
                     {
                         Scaduto = true;
-                        Aperta.Close();
+                        if (Aperta.Modal)
+                        {
+                            Aperta.Dispose();
+                        }
+                        continue;
+                    }
+                    if (!Aperta.Visible || Viste.Contains(Aperta))
+                    {
                         continue;
                     }
                     FieldInfo Testo = Aperta.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -103,7 +136,19 @@ namespace ElvoLor.Tests
                     else if (Aperta.Modal)
                     {
                         Viste.Add(Aperta);
-                        Guida(Aperta);
+                        // Out of the tick: a timer does not tick again while its handler runs (Mono), and Guida may open dialogs.
+                        Aperta.BeginInvoke(new Action(() =>
+                        {
+                            try
+                            {
+                                Guida(Aperta);
+                            }
+                            catch (Exception Ecc)
+                            {
+                                Errore = Errore ?? Ecc;
+                                Aperta.Dispose();
+                            }
+                        }));
                     }
                 }
             };
@@ -117,6 +162,10 @@ namespace ElvoLor.Tests
             {
                 Timer.Stop();
                 Timer.Dispose();
+                if (Errore != null)
+                {
+                    throw new Exception("Guida: " + Errore.Message, Errore);
+                }
                 if (Scaduto)
                 {
                     throw new TimeoutException("Dialogo non chiuso; messaggi: " + string.Join(" | ", Messaggi));
@@ -129,6 +178,58 @@ namespace ElvoLor.Tests
             FieldInfo Pulsanti = Messaggio.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance);
             MessageBoxButtons Tipo = (MessageBoxButtons)Pulsanti.GetValue(Messaggio);
             return Tipo == MessageBoxButtons.YesNo || Tipo == MessageBoxButtons.YesNoCancel ? DialogResult.Yes : DialogResult.OK;
+        }
+
+        // Opens the grid menu with its button and clicks the item with that text.
+        public static void Voce_Menu(Form Finestra, string Testo)
+        {
+            Evento(Finestra, "TgBtnGriglia_Click", Controllo<Control>(Finestra, "TgBtnGriglia"));
+            ContextMenuStrip Menu = (ContextMenuStrip)Finestra.GetType().GetField("MenuGridStrip", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(Finestra);
+            Menu.Items.Cast<ToolStripItem>().First(v => v.Text == Testo).Select();
+            Evento(Finestra, "MenuGridStrip_Click", Menu);
+        }
+
+        // "Aggiungi" from the grid menu, the rule's fields typed in, "Salva".
+        public static void Nuova_Regola(Form Finestra, string Nome, string Tariffa, string Parti_Uguali = "", string Lunghezza = "$$p$Lunghezza$$", string HPeso = "$$p$Altezza non collegata$$")
+        {
+            Voce_Menu(Finestra, "Aggiungi");
+            Controllo<TextBox>(Finestra, "TxNomeFrm").Text = Nome;
+            Controllo<TextBox>(Finestra, "TxTariffa").Text = Tariffa;
+            Controllo<TextBox>(Finestra, "TxDescSintetica").Text = "Voce " + Tariffa;
+            Controllo<ComboBox>(Finestra, "TxUnMis").Text = "m2";
+            Controllo<TextBox>(Finestra, "TxPrezzo").Text = "45,50";
+            Controllo<TextBox>(Finestra, "TxParUg").Text = Parti_Uguali;
+            Controllo<TextBox>(Finestra, "TxLunghezza").Text = Lunghezza;
+            Controllo<TextBox>(Finestra, "TxHPeso").Text = HPeso;
+            Evento(Finestra, "BtnSalva_Click", Controllo<Control>(Finestra, "BtnSalva"));
+        }
+
+        // The grid as the user sees it: tariff, description and name of each row.
+        public static string[] Righe(Form Finestra)
+        {
+            return Controllo<DataGridView>(Finestra, "GridFormule").Rows.Cast<DataGridViewRow>().Where(r => r.Cells[2].Value != null && r.Cells[2].Value.ToString() != "")
+                .Select(r => r.Cells[0].Value + "|" + r.Cells[1].Value + "|" + r.Cells[2].Value).ToArray();
+        }
+
+        // A click on the grid row showing the rule of that name.
+        public static void Seleziona_Riga(Form Finestra, string Nome)
+        {
+            DataGridView Griglia = Controllo<DataGridView>(Finestra, "GridFormule");
+            DataGridViewRow Riga = Griglia.Rows.Cast<DataGridViewRow>().First(r => (r.Cells[2].Value ?? "").ToString() == Nome);
+            Griglia.ClearSelection();
+            Riga.Selected = true;
+            Griglia.CurrentCell = Riga.Cells[2];
+        }
+
+        // The file dialog (Mono shows it as a form): the path typed in the name box, then "Open".
+        public static void Scegli_File(Form Dialogo, string Percorso)
+        {
+            List<Control> Tutti = new List<Control>();
+            Action<Control> Raccogli = null;
+            Raccogli = c => { foreach (Control Figlio in c.Controls) { Tutti.Add(Figlio); Raccogli(Figlio); } };
+            Raccogli(Dialogo);
+            Tutti.OfType<ComboBox>().First(c => c.Name == "fileNameComboBox" || c.DropDownStyle == ComboBoxStyle.DropDown).Text = Percorso;
+            Tutti.OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
         }
 
         // A control of the form by name, wherever it sits.

@@ -1,9 +1,11 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Xunit;
 using Xunit.Abstractions;
+using static ElvoLor.Tests.Misure_Host;
 
 namespace ElvoLor.Tests
 {
@@ -13,16 +15,228 @@ namespace ElvoLor.Tests
         public Misure_Tests(ITestOutputHelper o) { Out = o; }
 
         [Fact]
-        public void Archivio()
+        public void Per_Famiglia_La_Regola_Va_Nel_Dei_E_Si_Rivede()
         {
-            Misure_Host.Crea_Modello();
-            string Stato = "";
-            var R = Misure_Host.Esegui(new Kernel.BIM_Archivio_Misure(), new ElementId[0], F =>
+            Crea_Modello();
+            Esegui(new Kernel.BIM_Misurazione_Per_Famiglie(), new[] { Muro.Id }, F =>
             {
-                Stato = F.GetType().Name + " " + F.Text;
+                Voce_Menu(F, "Aggiungi");
+                Controllo<TextBox>(F, "TxNomeFrm").Text = "Muratura esterna";
+                Controllo<TextBox>(F, "TxTariffa").Text = "A.01";
+                Controllo<TextBox>(F, "TxDescSintetica").Text = "Muratura in laterizio";
+                Controllo<ComboBox>(F, "TxUnMis").Text = "m2";
+                Controllo<TextBox>(F, "TxPrezzo").Text = "45,50";
+                Controllo<TextBox>(F, "TxLunghezza").Text = "$$p$Lunghezza$$";
+                Controllo<TextBox>(F, "TxHPeso").Text = "$$p$Altezza non collegata$$";
+                Controllo<CheckBox>(F, "ChkDetrazione_Strato").Checked = true;
+                Evento(F, "BtnSalva_Click", Controllo<Control>(F, "BtnSalva"));
                 F.Close();
             });
-            Out.WriteLine(R + " " + Stato + " | " + string.Join(" | ", Misure_Host.Messaggi));
+            string Dei = File.ReadAllText(File_Dei);
+            Out.WriteLine(Dei + string.Join(" | ", Messaggi));
+            Assert.Contains("<Tariffa>A.01</Tariffa><DesRidotta>Muratura in laterizio</DesRidotta>", Dei);
+            Assert.Contains("<Prezzo1>45,50</Prezzo1>", Dei);
+            Assert.Contains("<NomeFrm>Muratura esterna</NomeFrm>", Dei);
+            Assert.Contains("<Lunghezza>$$p$Lunghezza$$</Lunghezza><Larghezza></Larghezza><HPeso>$$p$Altezza non collegata$$</HPeso>", Dei);
+            Assert.Contains("<Detrazione_Strato>True</Detrazione_Strato>", Dei);
+            Assert.Contains("<IdFrm>1</IdFrm><IdEnt>Muri: Muro base 30</IdEnt><TipoEnt>Muri</TipoEnt>", Dei);
+
+            // A new session reads the rules back from the file.
+            KernelDichiarazioni.Dichiarazioni_Globali.FCarDb = false;
+            string[] Viste = null;
+            Esegui(new Kernel.BIM_Misurazione_Per_Famiglie(), new[] { Muro.Id }, F => { Viste = Righe(F); F.Close(); });
+            Assert.Equal(new[] { "A.01|Muratura in laterizio|Muratura esterna" }, Viste);
+        }
+
+        [Fact]
+        public void Fattore_Non_Numerico_Rifiutato()
+        {
+            Crea_Modello();
+            Esegui(new Kernel.BIM_Misurazione_Per_Famiglie(), new[] { Muro.Id }, F =>
+            {
+                Nuova_Regola(F, "Muratura", "A.01", "2x");
+                Evento(F, "BtnAnnulla_Click", Controllo<Control>(F, "BtnAnnulla"));
+                F.Close();
+            });
+            Out.WriteLine(string.Join(" | ", Messaggi));
+            Assert.Contains(Messaggi, m => m.StartsWith("Il campo 'Parti uguali' contiene un valore non valido"));
+            Assert.False(File.Exists(File_Dei));
+        }
+
+        [Fact]
+        public void Per_Istanza()
+        {
+            Crea_Modello();
+            Esegui(new Kernel.BIM_Misurazione_Per_Istanza(), new[] { Porta.Id }, F =>
+            {
+                Nuova_Regola(F, "Porta interna", "C.03", "", "$$p$Larghezza$$", "$$p$Altezza$$");
+                F.Close();
+            });
+            Out.WriteLine(string.Join(" | ", Messaggi));
+            string Dei = File.ReadAllText(File_Dei);
+            Out.WriteLine(Dei);
+            Assert.Contains("<NomeFrm>Porta interna</NomeFrm>", Dei);
+            Assert.Contains("<IdEnt>" + Porta.Id + "</IdEnt><TipoEnt>Porte</TipoEnt>", Dei);
+        }
+
+        [Fact]
+        public void Archivio_Elenca_Tutte_Le_Regole()
+        {
+            Crea_Modello();
+            Esegui(new Kernel.BIM_Misurazione_Per_Famiglie(), new[] { Muro.Id }, F => { Nuova_Regola(F, "Muratura", "A.01"); F.Close(); });
+            Esegui(new Kernel.BIM_Misurazione_Per_Istanza(), new[] { Porta.Id }, F => { Nuova_Regola(F, "Porta interna", "C.03"); F.Close(); });
+            string[] Viste = null;
+            Esegui(new Kernel.BIM_Archivio_Misure(), new ElementId[0], F => { Viste = Righe(F); F.Close(); });
+            Out.WriteLine(string.Join(" | ", Messaggi) + "\n" + string.Join("\n", Viste));
+        }
+    
+        [Fact]
+        public void Condividi_Duplica_Elimina()
+        {
+            Crea_Modello();
+            Esegui(new Kernel.BIM_Misurazione_Per_Famiglie(), new[] { Muro.Id }, F => { Nuova_Regola(F, "Muratura", "A.01"); F.Close(); });
+            string[] Viste = null;
+            Esegui(new Kernel.BIM_Misurazione_Per_Famiglie(), new[] { Muro_Sottile.Id }, F =>
+            {
+                if (F is Kernel.Form_Condividi_Misurazioni)
+                {
+                    Controllo<Button>(F, F.Text.Contains("Duplica") ? "BtnOk" : "BtnCorrente").PerformClick();
+                    return;
+                }
+                Seleziona_Riga(F, "Muratura");
+                Voce_Menu(F, "Condividi");
+                Seleziona_Riga(F, "Muratura");
+                Voce_Menu(F, "Duplica");
+                Viste = Righe(F);
+                F.Close();
+            });
+            string Dei = File.ReadAllText(File_Dei);
+            Out.WriteLine(string.Join(" | ", Messaggi) + "\n" + string.Join("\n", Viste) + "\n" + Dei);
+            Assert.Equal(new[] { "Misurazione condivisa.", "Misurazione per famiglia duplicata." }, Messaggi);
+            Assert.Contains("<IdFrm>1</IdFrm><IdEnt>Muri: Muro base 20</IdEnt>", Dei);
+            Assert.Contains("<NomeFrm>Muratura (DUPLICATO1)</NomeFrm>", Dei);
+            Assert.Contains("<IdFrm>3</IdFrm><IdEnt>Muri: Muro base 20</IdEnt>", Dei);
+
+            // Rules are deleted from the archive, after the question.
+            Esegui(new Kernel.BIM_Archivio_Misure(), new ElementId[0], F =>
+            {
+                Seleziona_Riga(F, "Muratura (DUPLICATO1)");
+                Voce_Menu(F, "Elimina");
+                Viste = Righe(F);
+                F.Close();
+            });
+            Dei = File.ReadAllText(File_Dei);
+            Out.WriteLine(string.Join(" | ", Messaggi) + "\n" + string.Join("\n", Viste) + "\n" + Dei);
+            Assert.DoesNotContain("DUPLICATO1", Dei);
+            Assert.DoesNotContain("<IdFrm>3</IdFrm>", Dei);
+            Assert.Equal(new[] { "A.01|Voce A.01|Muratura" }, Viste);
+        }
+    
+        [Fact]
+        public void Importa_Da_Altro_Dei()
+        {
+            Crea_Modello();
+            Esegui(new Kernel.BIM_Misurazione_Per_Famiglie(), new[] { Muro.Id }, F => { Nuova_Regola(F, "Muratura", "A.01"); F.Close(); });
+            string Origine = Path.Combine(Path.GetTempPath(), "ElvoLor_Origine_" + Guid.NewGuid().ToString("N") + ".dei");
+            File.Copy(File_Dei, Origine);
+
+            Crea_Modello();
+            string[] Viste = null;
+            Esegui(new Kernel.BIM_Misurazione_Per_Famiglie(), new[] { Muro.Id }, F =>
+            {
+                if (!(F is KernelMisurazioni.Form_Misurazioni_Dcl))
+                {
+                    Out.WriteLine(F.GetType().FullName);
+                    Scegli_File(F, Origine);
+                    return;
+                }
+                // A click on the grid first: Mono selects no row by itself where .NET selects the first.
+                Controllo<DataGridView>(F, "GridFormule").Rows[0].Selected = true;
+                Voce_Menu(F, "Importa misurazioni della famiglia da altro progetto...");
+                Viste = Righe(F);
+                F.Close();
+            });
+            Out.WriteLine(string.Join(" | ", Messaggi) + "\n" + string.Join("\n", Viste ?? new string[0]) + "\n" + (File.Exists(File_Dei) ? File.ReadAllText(File_Dei) : "no dei"));
+        }
+
+        [Fact]
+        public void Per_Materiale()
+        {
+            Crea_Modello();
+            string[] Viste = null;
+            Esegui(new Kernel.BIM_Misurazione_Per_Materiali(), new ElementId[0], F =>
+            {
+                if (F is Kernel.Form_Selezione_Materiali)
+                {
+                    DataGridView Lista = Controllo<DataGridView>(F, "Lista_Elementi");
+                    Lista.CurrentCell = Lista.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[1].Value == "Laterizio").Cells[1];
+                    Evento(F, "Btn_OK_Click", Controllo<Control>(F, "Btn_OK"));
+                    return;
+                }
+                Nuova_Regola(F, "", "B.02");
+                Viste = Righe(F);
+                F.Close();
+            });
+            Out.WriteLine(string.Join(" | ", Messaggi) + "\n" + string.Join("\n", Viste ?? new string[0]) + "\n" + (File.Exists(File_Dei) ? File.ReadAllText(File_Dei) : "no dei"));
+        }
+    
+        [Fact]
+        public void Categorie_E_Wbs()
+        {
+            Crea_Modello();
+            string Cat = KernelDichiarazioni.RRD.SetPrgPath() + "ElvoLor.cat", Wbs = KernelDichiarazioni.RRD.SetPrgPath() + "ElvoLor.wbs";
+            string Cat_Prima = File.Exists(Cat) ? File.ReadAllText(Cat) : null;
+            File.WriteAllText(Wbs, "<TITOLO>Strutture</TITOLO>\n<CODICE>1</CODICE>\n<TITOLO>Murature</TITOLO>\n<CODICE>1.1</CODICE>\n");
+            string[] Nomi = { "Opere murarie", "Opere edili" };
+            int Passo = 0;
+            var Passi = new System.Collections.Generic.List<string>();
+            try
+            {
+                Esegui(new Kernel.BIM_Misurazione_Per_Famiglie(), new[] { Muro.Id }, F =>
+                {
+                    if (F is KernelMisurazioni.Form_Gestione)
+                    {
+                        if (Passo < 2) { F.Controls[2].Text = Nomi[Passo]; }
+                        Passo++;
+                        ((Button)F.Controls[0]).PerformClick();
+                        return;
+                    }
+                    if (F is KernelMisurazioni.Form_Elenco_Wbs && Controllo<TreeView>(F, "ListaTreeView").Visible)
+                    {
+                        TreeView Albero = Controllo<TreeView>(F, "ListaTreeView");
+                        Albero.ExpandAll();
+                        Albero.SelectedNode = Albero.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => n.Text == "1.1 - Murature");
+                        Evento(F, "BtnSeleziona_Click");
+                        return;
+                    }
+                    if (F is KernelMisurazioni.Form_Elenco_Wbs)
+                    {
+                        DataGridView Lista = Controllo<DataGridView>(F, "Lista");
+                        Evento(F, "BtnAggiungi_Click");
+                        Passi.Add(File.ReadAllText(Cat));
+                        Lista.CurrentCell = Lista.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[1].Value == "Opere murarie").Cells[1];
+                        Evento(F, "BtnModifica_Click");
+                        Passi.Add(File.ReadAllText(Cat));
+                        Lista.CurrentCell = Lista.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[1].Value == "Opere edili").Cells[1];
+                        Evento(F, "BtnCancella_Click");
+                        Passi.Add(File.ReadAllText(Cat));
+                        Evento(F, "BtnChiudi_Click");
+                        return;
+                    }
+                    Voce_Menu(F, "Aggiungi");
+                    Evento(F, "BtnGestioneWBS_Click");
+                    Evento(F, "btnWBS_Click");
+                    Passi.Add(Controllo<TextBox>(F, "txWBS").Text);
+                    Evento(F, "BtnAnnulla_Click");
+                    F.Close();
+                });
+            }
+            finally
+            {
+                File.Delete(Wbs);
+                if (Cat_Prima == null) { File.Delete(Cat); } else { File.WriteAllText(Cat, Cat_Prima); }
+            }
+            Out.WriteLine(string.Join(" | ", Messaggi) + "\n" + string.Join("\n-----\n", Passi));
         }
     }
 }

@@ -15,8 +15,8 @@ namespace ElvoLor.Tests
     {
         private static string Cartella() => Path.Combine(Path.GetTempPath(), "elvolor_pref_" + Guid.NewGuid().ToString("N"));
 
-        // Kernel.BIM_Preferenze opens the preferences; a non-numeric number of decimals is refused, then decimals,
-        // deduction thresholds and Excel options are saved to ElvoLor.ini and read back from it.
+        // Kernel.BIM_Preferenze opens the preferences; a non-numeric number of decimals and a negative deduction
+        // threshold are refused, then decimals, thresholds and Excel options are saved to ElvoLor.ini and read back.
         [Fact]
         public void Preferenze_Salvate_E_Rilette()
         {
@@ -34,6 +34,9 @@ namespace ElvoLor.Tests
                     Assert.True(Finestra.Visible);
                     Pref_Aiuto.Controllo<TextBox>(Finestra, "Txt_Decimali").Text = "4";
                     Pref_Aiuto.Controllo<CheckBox>(Finestra, "ChkDetrazioniFinestre").Checked = true;
+                    Pref_Aiuto.Controllo<TextBox>(Finestra, "TxtDetrazioniFinestre").Text = "-1";
+                    Pref_Aiuto.Evento(Finestra, "BtnApplica_Click");
+                    Assert.True(Finestra.Visible);
                     Pref_Aiuto.Controllo<TextBox>(Finestra, "TxtDetrazioniFinestre").Text = "1.5";
                     Pref_Aiuto.Controllo<CheckBox>(Finestra, "ChkDetrazioniMurature").Checked = true;
                     Pref_Aiuto.Controllo<TextBox>(Finestra, "TxtDetrazioniMurature").Text = "2,25";
@@ -42,6 +45,7 @@ namespace ElvoLor.Tests
                     Pref_Aiuto.Evento(Finestra, "BtnApplica_Click");
                 });
                 Assert.Contains(cl.Str(1551), Pref_Aiuto.Messaggi);
+                Assert.Contains(cl.Str(5057), Pref_Aiuto.Messaggi);
                 Assert.Equal(cl.Str(1553), Pref_Aiuto.Messaggi.Last());
 
                 Dichiarazioni_Globali.TxtDetrazioniFinestre = "";
@@ -239,7 +243,12 @@ namespace ElvoLor.Tests
                 UIApplication App = Pref_Aiuto.Modello(Cartella(), out Wall Muro);
                 try
                 {
-                    Pref_Aiuto.Esegui(() => KernelMain.Form_Main.BIM_Preferenze_CAD(), Finestra =>
+                    // After the change Func_Preferenze rebuilds the ribbon, whose WPF images Mono cannot load (GUIDE).
+                    Assert.Throws<FileNotFoundException>(() => Pref_Aiuto.Esegui(() =>
+                    {
+                        string Messaggio = "";
+                        new Kernel.BIM_Preferenze().Execute(new ExternalCommandData(App), ref Messaggio, new ElementSet());
+                    }, Finestra =>
                     {
                         if (Finestra is KernelPref.Form_Preferenze)
                         {
@@ -250,7 +259,7 @@ namespace ElvoLor.Tests
                             Pref_Aiuto.Controllo<ComboBox>(Finestra, "Cmb_Lingua").SelectedIndex = 1;
                             Pref_Aiuto.Evento(Finestra, "Btn_Ok_Click");
                         }
-                    });
+                    }));
                     Assert.True(Dichiarazioni_Globali.Cambio_Lingua);
                     Assert.Equal("en-GB", Dichiarazioni_Globali.Codice_Lingua);
                     Assert.Equal("en-GB", File.ReadAllLines(Path.Combine(Pref_Aiuto.Install, "ElvoLor.lan")).Last());
@@ -262,6 +271,169 @@ namespace ElvoLor.Tests
                 }
             }
             cl.Assegnazione_Matrici_Lingue();
+        }
+
+        // From the export options (Form_Sel_Cmpt's chapters button), the chapter sync settings: a price list and two
+        // sync flags are saved into the model's .dei and read back from it.
+        [Fact]
+        public void Sincronizzazione_Capitoli_Salvata_E_Riletta()
+        {
+            using (Pref_Aiuto.Conserva("ElvoLor.ini"))
+            {
+                string Dir = Cartella();
+                UIApplication App = Pref_Aiuto.Modello(Dir, out Wall Muro);
+                new RRD().AggiornaContesto(new ExternalCommandData(App), null, false);
+                Array.Clear(Dichiarazioni_Globali.FileRec, 0, Dichiarazioni_Globali.FileRec.Length);
+                string Dcf = Path.Combine(Dir, "Listino.dcf");
+                File.WriteAllText(Dcf, "");
+                Pref_Aiuto.Esegui(() => Pref_Aiuto.Evento(new KernelSelezione.Form_Sel_Cmpt(), "Btn_Capitoli_Click"), Finestra =>
+                {
+                    if (Finestra is GestioneCapitoli.Form_Gestione_Capitoli)
+                    {
+                        Pref_Aiuto.Controllo<CheckBox>(Finestra, "Chk_File_Dcf_1").Checked = true;
+                        Pref_Aiuto.Controllo<CheckBox>(Finestra, "ChkCapitoli").Checked = true;
+                        Pref_Aiuto.Controllo<CheckBox>(Finestra, "ChkMDO").Checked = true;
+                        Pref_Aiuto.Evento(Finestra, "Btn_Salva_Click");
+                        Finestra.DialogResult = DialogResult.OK;
+                    }
+                    else
+                    {
+                        Pref_Aiuto.Scegli_File(Finestra, Dcf);
+                    }
+                });
+                Assert.Contains("<Listino_1>" + Dcf + "</Listino_1>", File.ReadAllText(Path.Combine(Dir, "Progetto.dei")));
+
+                Dichiarazioni_Globali.FileRec[1] = "";
+                Dichiarazioni_Globali.Sincronizza_Capitoli = Dichiarazioni_Globali.Sincronizza_IMDO = false;
+                Assert.True(RRD_Revit.LeggiDatabase_Revit("T"));
+                Assert.Equal(Dcf, Dichiarazioni_Globali.FileRec[1]);
+                Assert.True(Dichiarazioni_Globali.Sincronizza_Capitoli && Dichiarazioni_Globali.Sincronizza_IMDO);
+                Assert.False(Dichiarazioni_Globali.Sincronizza_SuperCapitoli || Dichiarazioni_Globali.Sincronizza_ISIC);
+            }
+        }
+
+        private static string Criterio_Contrassegno = "<G1><C1>false</C1><Np></Np><VpMin></VpMin><VpMax></VpMax><C2>true</C2><Np>Contrassegno</Np><Uguale>true</Uguale><Diverso>false</Diverso><Vp>M1</Vp>"
+            + "<C3>false</C3><Np></Np><Vp></Vp><C4>false</C4><Np></Np><Vp></Vp><C5>false</C5><Np></Np><Vp></Vp><C6>false</C6><Np></Np><Vp></Vp></G1>";
+
+        // From the measurement form's conditions label, the criteria editor on the selected wall: the saved condition
+        // is shown with its parameter highlighted; a range on another parameter, picked from the grid, is added in
+        // group 2; on OK the conditions come back in the form's G1-G5/C1-C6 text, which its tooltip reads.
+        [Fact]
+        public void Criteri_Letti_E_Scritti_Dal_Form_Misurazioni()
+        {
+            string Dir = Cartella();
+            UIApplication App = Pref_Aiuto.Modello(Dir, out Wall Muro);
+            new RRD().AggiornaContesto(new ExternalCommandData(App), null, false);
+            KernelMisurazioni.Form_Misurazioni_Dcl Misure = new KernelMisurazioni.Form_Misurazioni_Dcl('F', 0, "Muro 30", "Muro 30", false, "Muri");
+            TextBox Condizioni = Pref_Aiuto.Controllo<TextBox>(Misure, "TxCondizioni");
+            Condizioni.Text = Criterio_Contrassegno;
+            Pref_Aiuto.Esegui(() => Pref_Aiuto.Evento(Misure, "Lbl_Param_TxTariffa_Click"), Finestra =>
+            {
+                DataGridView Istanza = Pref_Aiuto.Controllo<DataGridView>(Finestra, "ListaParametri_Istanza");
+                Assert.True(Pref_Aiuto.Controllo<CheckBox>(Finestra, "ChkCriterioAlfaNumerico_1").Checked);
+                Assert.Equal("Contrassegno", Pref_Aiuto.Controllo<TextBox>(Finestra, "Txt_Parametro_Alfanumerico_1").Text);
+                Assert.Equal("M1", Pref_Aiuto.Controllo<TextBox>(Finestra, "Txt_Valore_Alfanumerico_1").Text);
+                Assert.True(Istanza.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "Contrassegno").Selected);
+
+                Pref_Aiuto.Controllo<TabControl>(Finestra, "Tab_Gruppi_Criteri").SelectedIndex = 1;
+                Istanza.CurrentCell = Istanza.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "Lunghezza").Cells[0];
+                Pref_Aiuto.Evento(Finestra, "ListaParametri_Istanza_Click");
+                Pref_Aiuto.Controllo<TextBox>(Finestra, "Txt_Range_Min_2").Text = "1";
+                Pref_Aiuto.Controllo<TextBox>(Finestra, "Txt_Range_Max_2").Text = "9";
+                Pref_Aiuto.Evento(Finestra, "BtnOk_Click");
+                Finestra.DialogResult = DialogResult.OK;
+            });
+            Assert.StartsWith(Criterio_Contrassegno + "<G2><C1>true</C1><Np>Lunghezza</Np><VpMin>1</VpMin><VpMax>9</VpMax><C2>false</C2>", Condizioni.Text);
+            string Suggerimento = ((ToolTip)typeof(KernelMisurazioni.Form_Misurazioni_Dcl).GetField("toolTip1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Misure))
+                .GetToolTip(Pref_Aiuto.Controllo<Control>(Misure, "Lbl_Param_TxTariffa"));
+            Assert.Contains("'Contrassegno' uguale a 'M1'", Suggerimento);
+            Assert.Contains("'Lunghezza' da '1' a '9'", Suggerimento);
+        }
+
+        // From the measurement form, the parameter picker of the length field: a double click on the wall's instance
+        // parameter returns it ("p$" and its name, with its value) and the field gets it as "$$p$Lunghezza$$".
+        [Fact]
+        public void Parametro_Scelto_Dal_Form_Misurazioni()
+        {
+            UIApplication App = Pref_Aiuto.Modello(Cartella(), out Wall Muro);
+            new RRD().AggiornaContesto(new ExternalCommandData(App), null, false);
+            RRD.Istanza = Muro;
+            Dichiarazioni_Globali.Tipo_Parametro_Revit_Visualizzabile = "";
+            KernelMisurazioni.Form_Misurazioni_Dcl Misure = new KernelMisurazioni.Form_Misurazioni_Dcl('F', 0, "Muro 30", "Muro 30", false, "Muri");
+            TextBox Lunghezza = Pref_Aiuto.Controllo<TextBox>(Misure, "TxLunghezza");
+            string Testo = null;
+            Pref_Aiuto.Esegui(() =>
+            {
+                Misure.Show();
+                // The state of the form while a formula is edited: its fields and parameter labels enabled.
+                typeof(KernelMisurazioni.Form_Misurazioni_Dcl).GetMethod("AggiornaStatoControlli", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(Misure, new object[] { true });
+                Lunghezza.Text = "2*";
+                Pref_Aiuto.Evento(Misure, "Lbl_Param_TxLunghezza_Click");
+                Testo = Lunghezza.Text;
+                Misure.Close();
+            }, Finestra =>
+            {
+                DataGridView Istanza = Pref_Aiuto.Controllo<DataGridView>(Finestra, "ListaParametri_Istanza");
+                Istanza.CurrentCell = Istanza.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "Lunghezza").Cells[1];
+                Pref_Aiuto.Evento(Finestra, "ListaParametri_Istanza_DoubleClick");
+            });
+            Assert.Equal("2*$$p$Lunghezza$$", Testo);
+            Assert.Equal("p$Lunghezza", Dichiarazioni_Globali.ParametroSelezionato);
+            Assert.Equal("5,00", Dichiarazioni_Globali.ValoreParametroSelezionato);
+        }
+
+        // The price-list update on a list with no rows reports that nothing was found; on a file Excel cannot read it
+        // stops without listing anything. The .dei is left as it was.
+        [Fact]
+        public void Aggiornamento_Prezzi_Listino_Vuoto_O_Illeggibile()
+        {
+            using (Pref_Aiuto.Conserva("ElvoLor.ini"))
+            {
+                string Dir = Cartella();
+                UIApplication App = Pref_Aiuto.Modello(Dir, out Wall Muro);
+                string Dei = Pref_Aiuto.Scrivi_Dei(Dir, "Archivio.dei");
+                string[] Prima = File.ReadAllLines(Dei);
+                string Vuoto = Path.Combine(Dir, "Vuoto.xlsx");
+                Pref_Aiuto.Scrivi_Xlsx(Vuoto);
+                string Illeggibile = Path.Combine(Dir, "Testo.xlsx");
+                File.WriteAllText(Illeggibile, "A.01;Muratura;48,75");
+                List<int> Righe = new List<int>();
+                List<string>[] Messaggi = new List<string>[2];
+                Pref_Aiuto.Esegui(() =>
+                {
+                    string Messaggio = "";
+                    new Kernel.BIM_Preferenze().Execute(new ExternalCommandData(App), ref Messaggio, new ElementSet());
+                }, Finestra =>
+                {
+                    if (Finestra is KernelPref.Form_Preferenze)
+                    {
+                        Pref_Aiuto.Evento(Finestra, "Btn_Upg_Ep_Click");
+                        Finestra.Close();
+                    }
+                    else if (Finestra is Kernel.Form_UpdateEp)
+                    {
+                        Pref_Aiuto.Evento(Finestra, "Btn_File_Rrf_Click");
+                        Pref_Aiuto.Controllo<CheckBox>(Finestra, "Chk_Prezzo").Checked = true;
+                        for (int n = 0; n < 2; n++)
+                        {
+                            int Prima_Del_Passo = Pref_Aiuto.Messaggi.Count;
+                            Pref_Aiuto.Controllo<TextBox>(Finestra, "Txt_File_Dcf").Text = n == 0 ? Vuoto : Illeggibile;
+                            Pref_Aiuto.Evento(Finestra, "Btn_Scansiona_Click");
+                            Messaggi[n] = Pref_Aiuto.Messaggi.Skip(Prima_Del_Passo).ToList();
+                            Righe.Add(Pref_Aiuto.Controllo<DataGridView>(Finestra, "Griglia").Rows.Count);
+                        }
+                        Pref_Aiuto.Evento(Finestra, "Btn_Esci_Click");
+                    }
+                    else
+                    {
+                        Pref_Aiuto.Scegli_File(Finestra, Dei);
+                    }
+                });
+                Assert.Equal(new[] { 0, 0 }, Righe);
+                Assert.Contains("non sono state rilevate tariffe da confrontare", Messaggi[0].Single());
+                Assert.Empty(Messaggi[1]);
+                Assert.Equal(Prima, File.ReadAllLines(Dei));
+            }
         }
     }
 }

@@ -2017,7 +2017,7 @@ namespace Kernel
                         {
                             Elemento = Lista_EP[IdRec].Tariffa;
 
-                            // Confronto_Valori scans indices 1 through its last argument
+                            // Confronto_Valori scans indices 0 through its last argument
                             // inclusive. Listino_DCF is filled from index 0 to Id_Listino_Dcf - 1,
                             // so the bound passed here is the last filled index.
                             TrovataDoppia = Confronto_Valori(Elemento, Listino_DCF, Id_Listino_Dcf - 1);

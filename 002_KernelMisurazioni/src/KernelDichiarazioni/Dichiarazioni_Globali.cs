@@ -1982,7 +1982,7 @@ namespace KernelDichiarazioni
                     }
                     else
                     {
-                        if (RRD.Revit.VerRevit != "2018" && RRD.Revit.Doc.IsModelInCloud && new Form_CloudManage().ShowDialog() == DialogResult.OK)
+                        if (RRD.Revit.VerRevit != "2018" && RRD.Revit.Doc != null && RRD.Revit.Doc.IsModelInCloud && new Form_CloudManage().ShowDialog() == DialogResult.OK)
                         {
                             continue;
                         }

@@ -32,7 +32,7 @@ namespace KernelDichiarazioni
         [DllImport("user32.dll")]
         public static extern int SetWindowPos(int hwnd, int hWndInsertAfter, int X, int Y, int Cx, int Cy, int wFlags);
 
-        [DllImport("user32.dll", EntryPoint = "FindWindowA")]
+        [DllImport("user32.dll")]
         public static extern int FindWindow(string lpClassName, string lpWindowName);
 
         /// <summary>

@@ -3314,7 +3314,7 @@ namespace KernelElEntExp
                                             UseShellExecute = true,
                                             Arguments = stringa1,
                                             WindowStyle = System.Diagnostics.ProcessWindowStyle.Normal,
-                                            FileName = "\""+ NomeFileTemplate_X32 +"\""
+                                            FileName = NomeFileTemplate_X32
                                         }
                         };
                         process.Start();

@@ -123,8 +123,9 @@ namespace KernelMain
 
         /// <summary>
         /// The add-in's shared parameters (the price-item type parameters and "Id univoco") are
-        /// present when the document holds a shared parameter of each name; otherwise they are
-        /// copied from the parameters template of the Revit version, as the measurement form names it.
+        /// present when the document's elements or types carry each of them, or its shared
+        /// parameters name them; otherwise they are copied from the parameters template of the
+        /// Revit version, as the measurement form names it.
         /// </summary>
         public static bool VerificaParametriGlobali(Autodesk.Revit.UI.ExternalCommandData revit)
         {
@@ -137,12 +138,14 @@ namespace KernelMain
             int Versione = Convert.ToInt32(revit.Application.Application.VersionNumber);
             string vVers = Versione < 2026 ? " - Ver " + Math.Max(Versione, 2018).ToString() : "";
             string File_Parametri = Dichiarazioni_Globali.Prg_Path + "Parametri condivisi\\" + "ElvoLor - Modello parametri" + vVers + ".rte";
-            return Importa_Parametri(revit, File_Parametri, Doc, Versione >= 2023) && Parametri_Presenti(Doc, Parametri);
+            return Importa_Parametri(revit, File_Parametri, Doc, Versione >= 2023);
         }
 
         private static bool Parametri_Presenti(Autodesk.Revit.DB.Document Doc, string[] Parametri)
         {
-            List<string> Nomi = new Autodesk.Revit.DB.FilteredElementCollector(Doc).OfClass(typeof(Autodesk.Revit.DB.SharedParameterElement)).Select(e => e.Name).ToList();
+            IList<Autodesk.Revit.DB.Element> Elementi = new Autodesk.Revit.DB.FilteredElementCollector(Doc).WherePasses(new Autodesk.Revit.DB.LogicalOrFilter(new Autodesk.Revit.DB.ElementIsElementTypeFilter(false), new Autodesk.Revit.DB.ElementIsElementTypeFilter(true))).ToElements();
+            HashSet<string> Nomi = new HashSet<string>(Elementi.SelectMany(e => e.Parameters).Select(p => p.Definition.Name));
+            Nomi.UnionWith(Elementi.OfType<Autodesk.Revit.DB.SharedParameterElement>().Select(e => e.Name));
             return Parametri.All(Nomi.Contains);
         }
 

@@ -804,9 +804,9 @@ namespace KernelMisurazioni
             }
 
             MenuGridStrip.Items.Add(Kernel_Lingua.cl.Str(1815)); // Modifica
-            MenuGridStrip.Items.Add(Kernel_Lingua.cl.Str(1816)); // Elimina
+            MenuGridStrip.Items.Add(Kernel_Lingua.cl.Str(1816)); // Duplica
             MenuGridStrip.Items.Add("-");
-            MenuGridStrip.Items.Add(Kernel_Lingua.cl.Str(1817)); // Apri misurazioni
+            MenuGridStrip.Items.Add(Kernel_Lingua.cl.Str(1817)); // Elimina
             MenuGridStrip.Items.Add("-");
             if (KernelDichiarazioni.Dichiarazioni_Globali.FPriM)
                 MenuGridStrip.Items.Add(Kernel_Lingua.cl.Str(1818) + " Office...");

@@ -24,6 +24,7 @@ namespace KernelMisurazioni
             InitializeComponent();
 
             rrd = new KernelDichiarazioni.RRD();
+            EnableEdit(false, Tipo_Misurazione);
 
             Tipo = Tipo_Misurazione;
             IDX_TipoEnt = Idx_Tipo;

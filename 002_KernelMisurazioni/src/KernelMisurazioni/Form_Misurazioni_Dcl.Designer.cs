@@ -490,7 +490,7 @@ namespace KernelMisurazioni
                 this.GridFormule.Columns["COL_IDEP"].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
                 this.GridFormule.Columns["COL_IDEP"].Frozen = false;
                 this.GridFormule.Columns["COL_IDEP"].Visible = false;
-                this.GridFormule.Columns["COL_IDEP"].Width = 0;
+                this.GridFormule.Columns["COL_IDEP"].Width = this.GridFormule.Columns["COL_IDEP"].MinimumWidth; // Mono throws below MinimumWidth, .NET clamps to it
 
                 
                 this.GridFormule.Columns.Add("COL_IDFRM", "");
@@ -498,7 +498,7 @@ namespace KernelMisurazioni
                 this.GridFormule.Columns["COL_IDFRM"].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
                 this.GridFormule.Columns["COL_IDFRM"].Frozen = false;
                 this.GridFormule.Columns["COL_IDFRM"].Visible = false;
-                this.GridFormule.Columns["COL_IDFRM"].Width = 0;
+                this.GridFormule.Columns["COL_IDFRM"].Width = this.GridFormule.Columns["COL_IDFRM"].MinimumWidth; // Mono throws below MinimumWidth, .NET clamps to it
 
 
 
