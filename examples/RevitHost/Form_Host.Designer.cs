@@ -68,7 +68,7 @@ namespace RevitHost
             //
             // Form_Host
             //
-            this.ClientSize = new System.Drawing.Size(880, 780);
+            this.ClientSize = new System.Drawing.Size(880, 800);
             this.Controls.Add(this.Lista_Elementi);
             this.Controls.Add(this.Pnl_Comandi);
             this.Controls.Add(this.Lbl_Stato);

@@ -25,7 +25,7 @@ namespace RevitHost
         {
             foreach (Type Comando in Comandi.Elenco())
             {
-                Button Pulsante = new Button { Name = "Btn_" + Comando.Name, Text = Comando.FullName, Tag = Comando.FullName, Width = 280, Height = 26 };
+                Button Pulsante = new Button { Name = "Btn_" + Comando.Name, Text = Comando.FullName, Tag = Comando.FullName, Width = 280, Height = 25 };
                 Pulsante.Click += new EventHandler(Btn_Comando_Click);
                 Pnl_Comandi.Controls.Add(Pulsante);
             }

@@ -114,7 +114,7 @@ namespace RevitHost
         private static FamilyInstance Apertura(Document Doc, string Nome_Categoria, string Nome_Famiglia, string Nome_Tipo, double Larghezza, double Altezza, double Soglia, Wall Ospite, double Posizione, Phase Fase)
         {
             Category Categoria = new Category(BuiltInCategory.INVALID, Nome_Categoria);
-            Family Famiglia = Doc.Aggiungi(new Family { Name = Nome_Famiglia, Category = Categoria });
+            Family Famiglia = Doc.Aggiungi(new Family { Name = Nome_Famiglia });
             FamilySymbol Simbolo = Tipo(Doc, new FamilySymbol { Name = Nome_Tipo, Family = Famiglia, Category = Categoria });
             Simbolo.Parameters.Insert(Misura("Larghezza", Larghezza, 1));
             Simbolo.Parameters.Insert(Misura("Altezza", Altezza, 1));

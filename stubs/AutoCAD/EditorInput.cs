@@ -77,8 +77,8 @@ namespace Autodesk.AutoCAD.EditorInput
         private readonly Document Documento;
 
         /// <summary>
-        /// The objects the user picks at the next GetSelection prompt. Empty means the user
-        /// cancels the prompt.
+        /// The objects the user picks at the next GetSelection prompt, which takes them: a later
+        /// prompt finds the list empty, which means the user cancels it, unless it is filled again.
         /// </summary>
         public List<ObjectId> Selezione { get; } = new List<ObjectId>();
 
@@ -90,6 +90,7 @@ namespace Autodesk.AutoCAD.EditorInput
         public PromptSelectionResult GetSelection(PromptSelectionOptions Opzioni)
         {
             List<ObjectId> Ids = Selezione.Where(Id => Id.Oggetto != null && !Id.Oggetto.IsErased).ToList();
+            Selezione.Clear();
             if (Opzioni.SingleOnly && Ids.Count > 1) Ids = Ids.Take(1).ToList();
             if (Ids.Count == 0) return new PromptSelectionResult(PromptStatus.Cancel, null);
             return new PromptSelectionResult(PromptStatus.OK, new SelectionSet(Ids));

@@ -70,8 +70,9 @@ namespace Licenze
                         {
                             Servi(new StreamReader(Flusso, Encoding.ASCII), Flusso);
                         }
-                        catch (IOException)
+                        catch (Exception)
                         {
+                            // A request it can't read is refused by closing the connection.
                         }
                     }
                 }

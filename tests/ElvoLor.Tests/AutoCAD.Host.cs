@@ -71,15 +71,15 @@ namespace ElvoLor.Tests
                 Console.WriteLine("TICK " + Con_Messaggi + " " + string.Join(",", Application.OpenForms.Cast<Form>().Select(F => F.GetType().Name + ":" + F.Visible + ":" + F.Modal + ":" + F.GetHashCode() + ":" + Viste.Contains(F))));
                 foreach (Form Aperta in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (!Aperta.Visible || Viste.Contains(Aperta))
-                    {
-                        continue;
-                    }
-                    if (Tempo.Elapsed.TotalSeconds > Secondi)
+                    if (Aperta.Visible && Tempo.Elapsed.TotalSeconds > Secondi)
                     {
                         Scaduto = true;
                         Messaggi.Add("Aperta: " + Aperta.GetType().Name + " " + Aperta.Text);
-                        Aperta.Close();
+                        Aperta.Dispose();
+                        continue;
+                    }
+                    if (!Aperta.Visible || Viste.Contains(Aperta))
+                    {
                         continue;
                     }
                     FieldInfo Testo = Aperta.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -137,10 +137,26 @@ namespace ElvoLor.Tests
         }
 
         // Calls a handler of the form the way its control's event would.
-        public static void Evento(object Oggetto, string Gestore)
+        public static void Evento(object Oggetto, string Gestore, object Mittente = null)
         {
             MethodInfo Metodo = Oggetto.GetType().GetMethod(Gestore, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-            Metodo.Invoke(Oggetto, new object[] { null, EventArgs.Empty });
+            Metodo.Invoke(Oggetto, new object[] { Mittente, EventArgs.Empty });
+        }
+
+        // In the measurement form: "Aggiungi" from the grid's menu, the rule's fields typed in, "Salva".
+        public static void Nuova_Regola(Form Finestra, string Tariffa, string Lunghezza)
+        {
+            Evento(Finestra, "TgBtnGriglia_Click", Controllo<Control>(Finestra, "TgBtnGriglia"));
+            ContextMenuStrip Menu = (ContextMenuStrip)Finestra.GetType().GetField("MenuGridStrip", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Finestra);
+            Menu.Items.Cast<ToolStripItem>().First(Voce => Voce.Text == "Aggiungi").Select();
+            Evento(Finestra, "MenuGridStrip_Click", Menu);
+            Controllo<TextBox>(Finestra, "TxTariffa").Text = Tariffa;
+            Controllo<TextBox>(Finestra, "TxDescSintetica").Text = "Voce " + Tariffa;
+            Controllo<ComboBox>(Finestra, "TxUnMis").Text = "m";
+            Controllo<TextBox>(Finestra, "TxPrezzo").Text = "10,00";
+            Controllo<TextBox>(Finestra, "TxLunghezza").Text = Lunghezza;
+            Evento(Finestra, "BtnSalva_Click", Controllo<Control>(Finestra, "BtnSalva"));
+            Finestra.Close();
         }
     }
 }

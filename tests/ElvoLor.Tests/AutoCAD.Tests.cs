@@ -10,23 +10,6 @@ namespace ElvoLor.Tests
 {
     public class AutoCAD_Tests
     {
-        // Fills the measurement form as a user would (tariff, description, unit, price, length formula) and saves.
-        private static void Regola(Form Finestra, string Tariffa, string Lunghezza)
-        {
-            if (!(Finestra is KernelMisurazioni.Form_Misurazioni_Dcl))
-            {
-                Finestra.Close();
-                return;
-            }
-            AutoCAD_Host.Controllo<TextBox>(Finestra, "TxTariffa").Text = Tariffa;
-            AutoCAD_Host.Controllo<TextBox>(Finestra, "TxDescSintetica").Text = "Voce " + Tariffa;
-            AutoCAD_Host.Controllo<ComboBox>(Finestra, "TxUnMis").Text = "m";
-            AutoCAD_Host.Controllo<TextBox>(Finestra, "TxPrezzo").Text = "10,00";
-            AutoCAD_Host.Controllo<TextBox>(Finestra, "TxLunghezza").Text = Lunghezza;
-            AutoCAD_Host.Evento(Finestra, "BtnSalva_Click");
-            Finestra.Close();
-        }
-
         // ELVOLOR_MISURA_ENTITA on the circle and ELVOLOR_MISURA_LAYER on a line of MURI store a rule for the handle
         // and one for "Linea:MURI" in the drawing's .dei, which LeggiDatabase_Civil reads back.
         [Fact]
@@ -36,8 +19,8 @@ namespace ElvoLor.Tests
             Circle Cerchio = AutoCAD_Host.Entita<Circle>()[0];
             Line Linea = AutoCAD_Host.Entita<Line>()[0];
 
-            AutoCAD_Host.Esegui("ELVOLOR_MISURA_ENTITA", new[] { Cerchio }, F => Regola(F, "C.01", "$Circonferenza$"));
-            AutoCAD_Host.Esegui("ELVOLOR_MISURA_LAYER", new[] { Linea }, F => Regola(F, "M.01", "$Lung$"));
+            AutoCAD_Host.Esegui("ELVOLOR_MISURA_ENTITA", new[] { Cerchio }, F => AutoCAD_Host.Nuova_Regola(F, "C.01", "$Area$"));
+            AutoCAD_Host.Esegui("ELVOLOR_MISURA_LAYER", new[] { Linea }, F => AutoCAD_Host.Nuova_Regola(F, "M.01", "$Lung$"));
             Assert.True(File.Exists(AutoCAD_Host.File_Dei), string.Join(" | ", AutoCAD_Host.Messaggi));
 
             Dichiarazioni_Globali.FCarDb = false;

@@ -25,13 +25,22 @@ namespace ElvoLor.Tests
             List<ElementId> Muri = new FilteredElementCollector(App.ActiveUIDocument.Document).OfClass(typeof(Wall)).ToElementIds().ToList();
             List<string> Finestre = new List<string>();
             DateTime Limite = DateTime.Now.AddSeconds(30);
+            bool Scaduto = false;
             Timer Chiusura = new Timer { Interval = 200 };
             Chiusura.Tick += (s, e) =>
             {
                 foreach (Form Aperta in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
                 {
                     Finestre.Add(Aperta.Text);
-                    Aperta.Close();
+                    if (DateTime.Now < Limite)
+                    {
+                        Aperta.Close();
+                    }
+                    else
+                    {
+                        Scaduto = true;
+                        Aperta.Dispose();
+                    }
                 }
             };
             Chiusura.Start();
@@ -46,7 +55,7 @@ namespace ElvoLor.Tests
                 Chiusura.Stop();
             }
 
-            Assert.True(DateTime.Now < Limite);
+            Assert.False(Scaduto);
             Assert.Equal(Result.Succeeded, Esito);
             Assert.Contains(Finestre, t => t.Contains("Dati generali"));
             Assert.Equal(Muri, App.ActiveUIDocument.Selection.GetElementIds());

@@ -38,7 +38,7 @@ namespace ElvoLor.Tests
 
         // Runs Azione; every other visible form is handed to Guida once, after the timer's tick. Message boxes are
         // answered Yes (or OK), their text kept. Past Secondi everything is closed, the splash let go, and it throws.
-        public void Esegui(Action Azione, Action<Form> Guida, int Secondi = 60)
+        public void Esegui(Action Azione, Action<Form> Guida, int Secondi = 30)
         {
             HashSet<Form> Viste = new HashSet<Form>();
             Stopwatch Tempo = Stopwatch.StartNew();

@@ -64,10 +64,13 @@ namespace ElvoLor.Tests
             return Doc.Aggiungi(El);
         }
 
-        // A fresh model in a new folder, the measurement tables emptied and read again from its .dei.
+        // A fresh model in a new folder, as in a new session: the .dei read again, the language table and the show/hide choices reset.
         public static UIApplication Nuovo_Modello()
         {
             Dichiarazioni_Globali.FCarDb = false;
+            Dichiarazioni_Globali.Nascondi_Entita_Non_Associate = Dichiarazioni_Globali.Visualizza_Entita_Associate = Dichiarazioni_Globali.Visualizza_Entita_Non_Associate = false;
+            Dichiarazioni_Globali.FiltraPerTariffa = false;
+            Dichiarazioni_Globali.FiltroTariffeDaVisualizzare = "";
             Dichiarazioni_Globali.Codice_Lingua = "";
             return Crea(Path.Combine(Path.GetTempPath(), "elvolor-main-" + Guid.NewGuid().ToString("N")));
         }
@@ -110,8 +113,8 @@ namespace ElvoLor.Tests
             return Comando.Execute(new ExternalCommandData(App), ref Messaggio, new ElementSet());
         }
 
-        // Runs Azione while a timer hands every dialog that opens to Risposta, which closes it; message boxes are
-        // answered with their default button unless Risposta does otherwise. Returns the text of each dialog shown
+        // Runs Azione while a timer hands every dialog that opens to Risposta, which closes it; a message box
+        // Risposta leaves is closed (answered Cancel/No). Returns the text of each dialog shown
         // (a message box's message, another form's title). Past Secondi every open dialog is closed and the test fails.
         public static List<string> Con_Dialoghi(Action Azione, Func<Form, bool> Risposta = null, int Secondi = 20)
         {
@@ -124,8 +127,8 @@ namespace ElvoLor.Tests
             {
                 foreach (Form F in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (!F.Visible || Gestiti.Contains(F)) { continue; }
                     if (DateTime.Now > Limite) { Scaduto = true; F.Close(); continue; }
+                    if (!F.Visible || Gestiti.Contains(F)) { continue; }
                     Gestiti.Add(F);
                     string Testo = Testo_Messaggio(F);
                     Visti.Add(Testo ?? F.Text);

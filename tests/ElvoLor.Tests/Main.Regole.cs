@@ -74,6 +74,7 @@ namespace ElvoLor.Tests
                 List<string> Visti = Main_Host.Con_Dialoghi(() => Main_Host.Esegui("Kernel.BIM_Show_Elementi", App, null, ref Messaggio), F =>
                 {
                     if (!(F is KernelMain.Form_Visualizza_Nascondi)) { return false; }
+                    Main_Host.Controllo<RadioButton>(F, "Opt_Nascondi_Associate").Checked = true;
                     Main_Host.Controllo<CheckBox>(F, "Chk_Filtra_Tariffe").Checked = true;
                     Main_Host.Controllo<TextBox>(F, "Txt_Tariffe").Text = Filtro;
                     Main_Host.Controllo<Button>(F, "Btn_Applica").PerformClick();

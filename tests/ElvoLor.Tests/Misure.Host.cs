@@ -22,6 +22,7 @@ namespace ElvoLor.Tests
         public static FamilyInstance Porta;
         public static Material Laterizio;
         public static readonly List<string> Messaggi = new List<string>();
+        public static readonly List<string> Finestre = new List<string>();
 
         // Two levels, a wall of a basic type (two layers) with a door, a floor; the project file Progetto.rvt.
         public static UIApplication Crea_Modello()
@@ -100,6 +101,7 @@ namespace ElvoLor.Tests
         public static Result Esegui(IExternalCommand Comando, IEnumerable<ElementId> Selezione, Action<Form> Guida, Func<string, DialogResult> Risposta = null, int Secondi = 30)
         {
             Messaggi.Clear();
+            Finestre.Clear();
             App.ActiveUIDocument.Selection.SetElementIds(Selezione.ToList());
             HashSet<Form> Viste = new HashSet<Form>();
             Stopwatch Tempo = Stopwatch.StartNew();
@@ -108,7 +110,6 @@ namespace ElvoLor.Tests
             Exception Errore = null;
             Timer.Tick += (s, e) =>
             {
-                File.AppendAllText("/tmp/misure2_tick.log", Tempo.Elapsed.TotalSeconds + ": " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + "/" + f.Visible + "/" + f.Modal)) + "\n"); //DEBUG
                 foreach (Form Aperta in Application.OpenForms.Cast<Form>().ToList())
                 {
                     if (Tempo.Elapsed.TotalSeconds > Secondi)
@@ -136,6 +137,7 @@ namespace ElvoLor.Tests
                     else if (Aperta.Modal)
                     {
                         Viste.Add(Aperta);
+                        Finestre.Add(Aperta.GetType().Name);
                         // Out of the tick: a timer does not tick again while its handler runs (Mono), and Guida may open dialogs.
                         Aperta.BeginInvoke(new Action(() =>
                         {

@@ -32,7 +32,7 @@ namespace Update_EP
                     WorkbookPart Libro = Cartella.WorkbookPart;
                     Sheet Foglio = Libro.Workbook.Descendants<Sheet>().First();
                     WorksheetPart Parte = (WorksheetPart)Libro.GetPartById(Foglio.Id);
-                    SharedStringTablePart Testi = Libro.SharedStringTablePart;
+                    string[] Testi = Libro.SharedStringTablePart == null ? new string[0] : Libro.SharedStringTablePart.SharedStringTable.Elements<SharedStringItem>().Select(t => t.InnerText).ToArray();
                     foreach (Row Riga in Parte.Worksheet.Descendants<Row>())
                     {
                         string[] Colonne = new string[8];
@@ -70,11 +70,11 @@ namespace Update_EP
             return Indice - 1;
         }
 
-        private static string Valore_Cella(Cell Cella, SharedStringTablePart Testi)
+        private static string Valore_Cella(Cell Cella, string[] Testi)
         {
             if (Cella.DataType != null && Cella.DataType.Value == CellValues.SharedString)
             {
-                return Testi.SharedStringTable.Elements<SharedStringItem>().ElementAt(int.Parse(Cella.CellValue.Text)).InnerText;
+                return Testi[int.Parse(Cella.CellValue.Text)];
             }
             if (Cella.DataType != null && Cella.DataType.Value == CellValues.InlineString)
             {

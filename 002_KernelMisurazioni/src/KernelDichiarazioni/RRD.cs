@@ -236,7 +236,13 @@ namespace KernelDichiarazioni
             {
                 return;
             }
-            File.WriteAllLines(NomeFile, new string[] { "<PweDGSuperCategorie>", "</PweDGSuperCategorie>", "<PweDGCategorie>", "</PweDGCategorie>", "<PweDGSubCategorie>", "</PweDGSubCategorie>" });
+            // As Form_Elenco_Wbs's reset writes it: each level holds the placeholder entry ID 1.
+            System.Collections.Generic.List<string> Righe = new System.Collections.Generic.List<string>();
+            foreach (string Livello in new string[] { "SuperCategorie", "Categorie", "SubCategorie" })
+            {
+                Righe.AddRange(new string[] { "<PweDG" + Livello + ">", "\t<DG" + Livello + "Item ID=\"1\">", "\t\t<DesSintetica>" + Kernel_Lingua.cl.Str(1155) + "</DesSintetica>", "\t\t<DesEstesa>" + Kernel_Lingua.cl.Str(1155) + "</DesEstesa>", "\t\t<DataInit/><Durata/><CodFase/><Percentuale/>", "\t\t<Codice>ZalviRa RP - 1</Codice>", "\t</DG" + Livello + "Item>", "</PweDG" + Livello + ">" });
+            }
+            File.WriteAllLines(NomeFile, Righe);
         }
 
         /// <summary>

@@ -329,7 +329,7 @@ public partial class Form_ElEntExp : Form
                     System.Windows.Forms.MessageBox.Show(cl.Str(5009) + "\n\n" + ex.Message.ToString() + "\n\n" + cl.Str(5010), cl.Str(100), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                 }
 
-                binding.Sort = ComboInOrdinamento;
+                tabella_ordinamento_appo.DefaultView.Sort = ComboInOrdinamento; // Mono's BindingSource.Sort splits names at spaces ("Valori Lung")
                 GridElenco.DataSource = binding;
 
                 GridElenco.Columns[0].Width = 0;
