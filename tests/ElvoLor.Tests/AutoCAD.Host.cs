@@ -122,7 +122,7 @@ namespace ElvoLor.Tests
                 Timer.Dispose();
                 if (Scaduto)
                 {
-                    throw new TimeoutException("Dialogo non chiuso; messaggi: " + string.Join(" | ", Messaggi));
+                    throw new TimeoutException("Dialogo non chiuso; messaggi: " + string.Join(" | ", Messaggi) + "; errori: " + string.Join(" | ", Errori));
                 }
                 if (Errori.Count > 0)
                 {

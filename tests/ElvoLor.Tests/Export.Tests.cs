@@ -11,18 +11,21 @@ using static ElvoLor.Tests.Export_Comune;
 
 namespace ElvoLor.Tests
 {
+    // K6: the export of quantities from its commands, through the options dialog and the review grid, to the
+    // document written by "ElvoLor - Office.exe".
     public class Export_Tests
     {
         private readonly ITestOutputHelper Uscita;
+        private List<string> Visti;
 
         public Export_Tests(ITestOutputHelper Uscita)
         {
             this.Uscita = Uscita;
         }
 
-        // Runs the export command with the user's answers: in the options dialog the file (and Word when asked),
-        // then Utente's in the review grid and the dialogs it opens.
-        private Result Esporta(IExternalCommand Comando, UIApplication App, string File_Office, bool Word, Func<WinForms.Form, Action> Utente)
+        // Runs the command with the user's answers: in the options dialog the file (and Word when asked), then
+        // Utente's in the review grid and in the dialogs it opens; the other dialogs are closed.
+        private Result Esporta(string Comando, UIApplication App, string File_Office, bool Word, Func<WinForms.Form, Action> Utente)
         {
             using (Pilota P = new Pilota(F =>
             {
@@ -38,21 +41,24 @@ namespace ElvoLor.Tests
                 return Utente(F);
             }))
             {
-                Result Esito = Esegui(Comando, App, Selezione(App));
-                foreach (string V in P.Visti) Uscita.WriteLine(V);
+                string Messaggio = "";
+                Result Esito = RevitHost.Comandi.Esegui(Comando, App, Selezione(App), ref Messaggio);
+                Visti = P.Visti;
+                foreach (string V in Visti) Uscita.WriteLine(V);
                 Assert.False(P.Scaduto);
                 return Esito;
             }
         }
 
-        private static readonly string[] Righe_Attese =
+        private static Func<WinForms.Form, Action> Nella_Griglia(Action<WinForms.Form> Azione)
         {
-            "A.01 | Muratura esterna - (IdEnt: 5) |  | 5 |  | 3 | False",
-            "A.01 | Muratura esterna - (IdEnt: 6) |  | 4 |  | 3 | False",
-            "A.01 | Vano finestra - (IdEnt: 5) |  | 1,2 |  | 1,5 | True",
-            "A.01 | Vano finestra - (IdEnt: 6) |  | 1,2 |  | 1,5 | True",
-            "B.02 | Pavimento aula (IdEnt: -4) |  | 20 |  |  | False",
-        };
+            return F => F is KernelElEntExp.Form_ElEntExp ? () => Azione(F) : (Action)null;
+        }
+
+        private static void Clic(WinForms.Form F, string Pulsante)
+        {
+            Controllo<WinForms.Button>(F, Pulsante).PerformClick();
+        }
 
         [Fact]
         public void Esportazione_in_Excel_dalla_griglia()
@@ -62,16 +68,30 @@ namespace ElvoLor.Tests
             string Computo = Path.Combine(Cartella, "Computo.xlsx");
             List<string> Griglia = null;
 
-            Result Esito = Esporta(new Kernel.BIM_Esporta_Misurazioni(), App, Computo, false, F => F is KernelElEntExp.Form_ElEntExp ? () =>
+            Result Esito = Esporta("Kernel.BIM_Esporta_Misurazioni", App, Computo, false, Nella_Griglia(F =>
             {
                 Griglia = Righe(F);
-                Controllo<WinForms.Button>(F, "Btn_Genera_Computo").PerformClick();
-            } : (Action)null);
+                Clic(F, "Btn_Genera_Computo");
+            }));
 
+            foreach (string R in Griglia) Uscita.WriteLine("GRIGLIA " + R);
+            foreach (var C in GalraRo_Avvio.Celle(Computo, "Computo")) Uscita.WriteLine("CELLA " + C.Key + " = " + C.Value.Valore + " | " + C.Value.Formula);
             Assert.Equal(Result.Succeeded, Esito);
-            Assert.Equal(Righe_Attese, Griglia);
+            // Walls 5 m and 4 m long, 3 m high, each less its window; the floor's 20 m².
+            Assert.Equal(new[]
+            {
+                "A.01 | Muratura esterna - (IdEnt: 5) |  | 5 |  | 3 | False",
+                "A.01 | Muratura esterna - (IdEnt: 6) |  | 4 |  | 3 | False",
+                "A.01 | Vano finestra - (IdEnt: 5) |  | 1,2 |  | 1,5 | True",
+                "A.01 | Vano finestra - (IdEnt: 6) |  | 1,2 |  | 1,5 | True",
+                "B.02 | Pavimento aula |  | 20 |  |  | False",
+            }, Griglia);
             var Celle = GalraRo_Avvio.Celle(Computo, "Computo");
-            foreach (var C in Celle) Uscita.WriteLine(C.Key + " = " + C.Value.Valore + " | " + C.Value.Formula);
+            Assert.Equal(new[] { "A.01", "Muratura esterna - (IdEnt: 5)", "5,000", "3,000", "Muratura esterna - (IdEnt: 6)", "4,000", "Vano finestra - (IdEnt: 5)", "1,200", "1,500",
+                                 "Vano finestra - (IdEnt: 6)", "B.02", "Pavimento aula (IdEnt: -4)", "20,000" },
+                         new[] { "B6", "C7", "E7", "G7", "C8", "E8", "C9", "E9", "G9", "C10", "B13", "C14", "E14" }.Select(c => Celle[c].Valore));
+            Assert.Equal(new[] { "PRODOTTO(R7C100;R7C101;R7C102;R7C103)", "PRODOTTO(R9C100;R9C101;R9C102;R9C103) * -1", "SOMMA(R7C8:R10C8)" },
+                         new[] { "H7", "H9", "H11" }.Select(c => Celle[c].Formula));
         }
 
         [Fact]
@@ -81,11 +101,16 @@ namespace ElvoLor.Tests
             UIApplication App = Prepara(Cartella);
             string Computo = Path.Combine(Cartella, "Computo.docx");
 
-            Result Esito = Esporta(new Kernel.BIM_Esporta_Misurazioni(), App, Computo, true, F => F is KernelElEntExp.Form_ElEntExp ?
-                () => Controllo<WinForms.Button>(F, "Btn_Genera_Computo").PerformClick() : (Action)null);
+            Result Esito = Esporta("Kernel.BIM_Esporta_Misurazioni", App, Computo, true, Nella_Griglia(F => Clic(F, "Btn_Genera_Computo")));
 
             Assert.Equal(Result.Succeeded, Esito);
-            foreach (string P in GalraRo_Avvio.Paragrafi(Computo)) Uscita.WriteLine(P);
+            List<string> Testo = GalraRo_Avvio.Paragrafi(Computo);
+            foreach (string R in Testo) Uscita.WriteLine("PAR " + R.Replace("\t", "\\t"));
+            Assert.Contains("\t\tMuratura esterna - (IdEnt: 5)\t\t5,000\t\t3,000\t15,000", Testo);
+            Assert.Contains("\t\tVano finestra - (IdEnt: 6)\t\t1,200\t\t1,500\t-1,800", Testo);
+            Assert.Contains("\t\tSommano m2\t\t\t\t\t23,400\t€ 45,50\t€ 1064,70", Testo);
+            Assert.Contains("\t\tPavimento aula (IdEnt: -4)\t\t20,000\t\t\t20,000", Testo);
+            Assert.Equal("\t\tTotale\t\t\t\t\t\t\t€ 1664,70", Testo.Last());
         }
 
         [Fact]
@@ -98,11 +123,13 @@ namespace ElvoLor.Tests
             Dichiarazioni_Globali.Qucik_Computo = true;
             Dichiarazioni_Globali.UltimoComputoGenerato = Computo;
 
-            Result Esito = Esporta(new Kernel.BIM_Esporta_Misurazioni_Quick(), App, Computo, false, F => null);
+            Result Esito = Esporta("Kernel.BIM_Esporta_Misurazioni_Quick", App, "", false, F => null);
 
             Assert.Equal(Result.Succeeded, Esito);
+            Assert.DoesNotContain(Visti, V => V.StartsWith("Form_"));
             var Celle = GalraRo_Avvio.Celle(Computo, "Computo");
-            foreach (var C in Celle) Uscita.WriteLine(C.Key + " = " + C.Value.Valore + " | " + C.Value.Formula);
+            Assert.Equal(new[] { "Muratura esterna - (IdEnt: 6)", "4,000", "Pavimento aula (IdEnt: -4)", "20,000" }, new[] { "C8", "E8", "C14", "E14" }.Select(c => Celle[c].Valore));
+            Assert.EndsWith("* -1", Celle["H10"].Formula);
         }
 
         [Fact]
@@ -111,14 +138,18 @@ namespace ElvoLor.Tests
             UIApplication App = Prepara(Cartella_Nuova());
             string Appunti = null;
 
-            Esporta(new Kernel.BIM_Esporta_Misurazioni(), App, "", false, F => F is KernelElEntExp.Form_ElEntExp ? () =>
+            Esporta("Kernel.BIM_Esporta_Misurazioni", App, "", false, Nella_Griglia(F =>
             {
-                Controllo<WinForms.Button>(F, "Btn_CopiaNegliAppunti").PerformClick();
+                Clic(F, "Btn_CopiaNegliAppunti");
                 Appunti = WinForms.Clipboard.GetText();
-                Controllo<WinForms.Button>(F, "Btn_Chiudi").PerformClick();
-            } : (Action)null);
+                Clic(F, "Btn_Chiudi");
+            }));
 
-            Uscita.WriteLine(Appunti);
+            Assert.Contains(Visti, V => V.Contains(Kernel_Lingua.cl.Str(4209)));
+            string[] Righe_Copiate = Appunti.Trim().Split('\n');
+            Assert.Equal(5, Righe_Copiate.Length);
+            Assert.Contains("\tVano finestra\tVano finestra - (IdEnt: 6)\t\t\t1,2\t1,2\t\t\t1,5\t1,5\tTrue\tTrue\t", Righe_Copiate[3]);
+            Assert.Contains("\tB.02\tPavimento in gres\tm2\t30,00\tPavimento aula\tPavimento aula\t\t\t$Area$\t20\t", Righe_Copiate[4]);
         }
 
         [Fact]
@@ -129,7 +160,7 @@ namespace ElvoLor.Tests
 
             try
             {
-                Esporta(new Kernel.BIM_Esporta_Misurazioni(), App, "", false, F =>
+                Esporta("Kernel.BIM_Esporta_Misurazioni", App, "", false, F =>
                 {
                     if (F is Ordinamento.Form_Ordinamento)
                     {
@@ -137,24 +168,27 @@ namespace ElvoLor.Tests
                         {
                             WinForms.DataGridView Chiavi = Controllo<WinForms.DataGridView>(F, "Griglia_Chiavi");
                             Chiavi[0, 0].Value = true;
-                            Chiavi[1, 0].Value = Kernel_Lingua.cl.Str(1218);
+                            Chiavi[1, 0].Value = Kernel_Lingua.cl.Str(1216);
                             Chiavi[2, 0].Value = Kernel_Lingua.cl.Str(1201);
-                            Controllo<WinForms.Button>(F, "Btn_Salva").PerformClick();
+                            Clic(F, "Btn_Salva");
                         };
                     }
-                    return F is KernelElEntExp.Form_ElEntExp ? () =>
+                    return Nella_Griglia(G =>
                     {
-                        Controllo<WinForms.Button>(F, "Btn_Ordinamento").PerformClick();
-                        Griglia = Righe(F);
-                        Controllo<WinForms.Button>(F, "Btn_Chiudi").PerformClick();
-                    } : (Action)null;
+                        Clic(G, "Btn_Ordinamento");
+                        Griglia = Righe(G);
+                        Clic(G, "Btn_Chiudi");
+                    })(F);
                 });
             }
             finally
             {
                 File.Delete(Dichiarazioni_Globali.Prg_Path + "Ordinamento.xml");
             }
-            foreach (string R in Griglia) Uscita.WriteLine(R);
+
+            // By description, descending.
+            Assert.Equal(new[] { "Vano finestra - (IdEnt: 6)", "Vano finestra - (IdEnt: 5)", "Pavimento aula", "Muratura esterna - (IdEnt: 6)", "Muratura esterna - (IdEnt: 5)" },
+                         Griglia.Select(R => R.Split('|')[1].Trim()));
         }
     }
 }

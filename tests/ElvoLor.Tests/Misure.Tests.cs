@@ -76,7 +76,9 @@ namespace ElvoLor.Tests
             string Dei = File.ReadAllText(File_Dei);
             Out.WriteLine(Dei);
             Assert.Contains("<NomeFrm>Porta interna</NomeFrm>", Dei);
-            Assert.Contains("<IdEnt>" + Porta.Id + "</IdEnt><TipoEnt>Porte</TipoEnt>", Dei);
+            Assert.Contains("<IdFrm>1</IdFrm><IdEnt>" + Porta.Id + "</IdEnt><TipoEnt>Porte</TipoEnt>", Dei);
+            Assert.Contains("<Lunghezza>$$p$Larghezza$$</Lunghezza><Larghezza></Larghezza><HPeso>$$p$Altezza$$</HPeso>", Dei);
+            Assert.Empty(Messaggi);
         }
 
         [Fact]
@@ -84,10 +86,11 @@ namespace ElvoLor.Tests
         {
             Crea_Modello();
             Esegui(new Kernel.BIM_Misurazione_Per_Famiglie(), new[] { Muro.Id }, F => { Nuova_Regola(F, "Muratura", "A.01"); F.Close(); });
-            Esegui(new Kernel.BIM_Misurazione_Per_Istanza(), new[] { Porta.Id }, F => { Nuova_Regola(F, "Porta interna", "C.03"); F.Close(); });
+            Esegui(new Kernel.BIM_Misurazione_Per_Istanza(), new[] { Porta.Id }, F => { Nuova_Regola(F, "Porta interna", "C.03", "", "$$p$Larghezza$$", "$$p$Altezza$$"); F.Close(); });
             string[] Viste = null;
             Esegui(new Kernel.BIM_Archivio_Misure(), new ElementId[0], F => { Viste = Righe(F); F.Close(); });
             Out.WriteLine(string.Join(" | ", Messaggi) + "\n" + string.Join("\n", Viste));
+            Assert.Equal(new[] { "A.01|Voce A.01|Muratura", "C.03|Voce C.03|Porta interna" }, Viste);
         }
     
         [Fact]
@@ -146,7 +149,6 @@ namespace ElvoLor.Tests
             {
                 if (!(F is KernelMisurazioni.Form_Misurazioni_Dcl))
                 {
-                    Out.WriteLine(F.GetType().FullName);
                     Scegli_File(F, Origine);
                     return;
                 }
@@ -156,7 +158,12 @@ namespace ElvoLor.Tests
                 Viste = Righe(F);
                 F.Close();
             });
-            Out.WriteLine(string.Join(" | ", Messaggi) + "\n" + string.Join("\n", Viste ?? new string[0]) + "\n" + (File.Exists(File_Dei) ? File.ReadAllText(File_Dei) : "no dei"));
+            string Dei = File.ReadAllText(File_Dei);
+            Out.WriteLine(string.Join(" | ", Messaggi) + "\n" + string.Join("\n", Viste) + "\n" + Dei);
+            Assert.Equal(new[] { "Form_Misurazioni_Dcl", "DialogForm" }, Finestre);
+            Assert.Equal(new[] { "A.01|Voce A.01|Muratura" }, Viste);
+            Assert.Contains("<NomeFrm>Muratura</NomeFrm>", Dei);
+            Assert.Contains("<IdEnt>Muri: Muro base 30</IdEnt>", Dei);
         }
 
         [Fact]
@@ -177,7 +184,11 @@ namespace ElvoLor.Tests
                 Viste = Righe(F);
                 F.Close();
             });
-            Out.WriteLine(string.Join(" | ", Messaggi) + "\n" + string.Join("\n", Viste ?? new string[0]) + "\n" + (File.Exists(File_Dei) ? File.ReadAllText(File_Dei) : "no dei"));
+            string Dei = File.ReadAllText(File_Dei);
+            Out.WriteLine(string.Join(" | ", Messaggi) + "\n" + string.Join("\n", Viste) + "\n" + Dei);
+            Assert.Equal(new[] { "B.02|Voce B.02|" + Kernel_Lingua.cl.Confronto_Ep_Strati + Laterizio.Id + "$) (Global)" }, Viste);
+            Assert.Contains("<NomeFrm>" + Kernel_Lingua.cl.Confronto_Ep_Strati + "Laterizio$) (Global)</NomeFrm>", Dei);
+            Assert.Contains("<TipoEntita>Materiali</TipoEntita>", Dei);
         }
     
         [Fact]
@@ -186,6 +197,7 @@ namespace ElvoLor.Tests
             Crea_Modello();
             string Cat = KernelDichiarazioni.RRD.SetPrgPath() + "ElvoLor.cat", Wbs = KernelDichiarazioni.RRD.SetPrgPath() + "ElvoLor.wbs";
             string Cat_Prima = File.Exists(Cat) ? File.ReadAllText(Cat) : null;
+            File.Delete(Cat);
             File.WriteAllText(Wbs, "<TITOLO>Strutture</TITOLO>\n<CODICE>1</CODICE>\n<TITOLO>Murature</TITOLO>\n<CODICE>1.1</CODICE>\n");
             string[] Nomi = { "Opere murarie", "Opere edili" };
             int Passo = 0;
@@ -223,7 +235,9 @@ namespace ElvoLor.Tests
                         Evento(F, "BtnChiudi_Click");
                         return;
                     }
-                    Voce_Menu(F, "Aggiungi");
+                    Nuova_Regola(F, "Muratura", "A.01");
+                    Seleziona_Riga(F, "Muratura");
+                    Voce_Menu(F, "Modifica");
                     Evento(F, "BtnGestioneWBS_Click");
                     Evento(F, "btnWBS_Click");
                     Passi.Add(Controllo<TextBox>(F, "txWBS").Text);
@@ -237,6 +251,13 @@ namespace ElvoLor.Tests
                 if (Cat_Prima == null) { File.Delete(Cat); } else { File.WriteAllText(Cat, Cat_Prima); }
             }
             Out.WriteLine(string.Join(" | ", Messaggi) + "\n" + string.Join("\n-----\n", Passi));
+            Assert.Contains("<DesSintetica>Opere murarie</DesSintetica>", Passi[0]);
+            Assert.Contains("<DGSuperCategorieItem ID=\"2\">", Passi[0]);
+            Assert.Contains("<DesSintetica>Opere edili</DesSintetica>", Passi[1]);
+            Assert.DoesNotContain("Opere murarie", Passi[1]);
+            Assert.DoesNotContain("Opere edili", Passi[2]);
+            Assert.Contains("<DesSintetica>Nessuna</DesSintetica>", Passi[2]);
+            Assert.Equal("1.1 - Murature", Passi[3]);
         }
     }
 }

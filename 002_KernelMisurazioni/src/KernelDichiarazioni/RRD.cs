@@ -417,7 +417,7 @@ namespace KernelDichiarazioni
         {
             for (long i = 1L; i <= Dichiarazioni_Globali.MaxFrm; i++)
             {
-                if (Dichiarazioni_Globali.TblFrm[i].IdFrm == IdFrm)
+                if (IdFrm > 0 && Dichiarazioni_Globali.TblFrm[i].IdFrm == IdFrm)
                 {
                     return i;
                 }
