@@ -89,7 +89,7 @@ namespace ElvoLor.Tests
     // Plays the user at the dialogs: every form that appears is handed once to Azione, which returns the user's
     // answer (run posted, outside the timer's tick, so that the dialogs it opens are met in turn) or null to close it. Past the time limit every form is closed and any "ElvoLor - Office.exe"
     // this process started is ended, so that no test can hang.
-    internal sealed class Pilota : IDisposable
+    internal sealed class Export_Pilota : IDisposable
     {
         private readonly WinForms.Timer Orologio = new WinForms.Timer { Interval = 300 };
         private readonly HashSet<WinForms.Form> Gestiti = new HashSet<WinForms.Form>();
@@ -99,7 +99,7 @@ namespace ElvoLor.Tests
         public readonly List<string> Visti = new List<string>();
         public bool Scaduto { get; private set; }
 
-        public Pilota(Func<WinForms.Form, Action> Azione, int Secondi = 120)
+        public Export_Pilota(Func<WinForms.Form, Action> Azione, int Secondi = 120)
         {
             this.Azione = Azione;
             Limite = DateTime.Now.AddSeconds(Secondi);

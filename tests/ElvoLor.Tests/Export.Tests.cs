@@ -27,7 +27,7 @@ namespace ElvoLor.Tests
         // Utente's in the review grid and in the dialogs it opens; the other dialogs are closed.
         private Result Esporta(string Comando, UIApplication App, string File_Office, bool Word, Func<WinForms.Form, Action> Utente)
         {
-            using (Pilota P = new Pilota(F =>
+            using (Export_Pilota P = new Export_Pilota(F =>
             {
                 if (F is KernelSelezione.Form_Sel_Cmpt)
                 {
@@ -74,24 +74,23 @@ namespace ElvoLor.Tests
                 Clic(F, "Btn_Genera_Computo");
             }));
 
-            foreach (string R in Griglia) Uscita.WriteLine("GRIGLIA " + R);
-            foreach (var C in GalraRo_Avvio.Celle(Computo, "Computo")) Uscita.WriteLine("CELLA " + C.Key + " = " + C.Value.Valore + " | " + C.Value.Formula);
             Assert.Equal(Result.Succeeded, Esito);
-            // Walls 5 m and 4 m long, 3 m high, each less its window; the floor's 20 m².
+            // The three outer walls (6, 4 and 6 m long, 3 m high), the window in the first one as a deduction,
+            // the floor's 24 m²; the inner wall has no rule.
             Assert.Equal(new[]
             {
-                "A.01 | Muratura esterna - (IdEnt: 5) |  | 5 |  | 3 | False",
-                "A.01 | Muratura esterna - (IdEnt: 6) |  | 4 |  | 3 | False",
-                "A.01 | Vano finestra - (IdEnt: 5) |  | 1,2 |  | 1,5 | True",
-                "A.01 | Vano finestra - (IdEnt: 6) |  | 1,2 |  | 1,5 | True",
-                "B.02 | Pavimento aula |  | 20 |  |  | False",
+                "A.01 | Muratura esterna - (IdEnt: 12) |  | 6 |  | 3 | False",
+                "A.01 | Muratura esterna - (IdEnt: 13) |  | 4 |  | 3 | False",
+                "A.01 | Muratura esterna - (IdEnt: 15) |  | 6 |  | 3 | False",
+                "A.01 | Vano finestra - (IdEnt: 12) |  | 1,2 |  | 1,5 | True",
+                "B.02 | Pavimento aula |  | 24 |  |  | False",
             }, Griglia);
             var Celle = GalraRo_Avvio.Celle(Computo, "Computo");
-            Assert.Equal(new[] { "A.01", "Muratura esterna - (IdEnt: 5)", "5,000", "3,000", "Muratura esterna - (IdEnt: 6)", "4,000", "Vano finestra - (IdEnt: 5)", "1,200", "1,500",
-                                 "Vano finestra - (IdEnt: 6)", "B.02", "Pavimento aula (IdEnt: -4)", "20,000" },
-                         new[] { "B6", "C7", "E7", "G7", "C8", "E8", "C9", "E9", "G9", "C10", "B13", "C14", "E14" }.Select(c => Celle[c].Valore));
-            Assert.Equal(new[] { "PRODOTTO(R7C100;R7C101;R7C102;R7C103)", "PRODOTTO(R9C100;R9C101;R9C102;R9C103) * -1", "SOMMA(R7C8:R10C8)" },
-                         new[] { "H7", "H9", "H11" }.Select(c => Celle[c].Formula));
+            Assert.Equal(new[] { "A.01", "Muratura esterna - (IdEnt: 12)", "6,000", "3,000", "Muratura esterna - (IdEnt: 13)", "4,000", "Vano finestra - (IdEnt: 12)", "1,200", "1,500",
+                                 "B.02", "Pavimento aula (IdEnt: -4)", "24,000" },
+                         new[] { "B6", "C7", "E7", "G7", "C8", "E8", "C10", "E10", "G10", "B13", "C14", "E14" }.Select(c => Celle[c].Valore));
+            Assert.Equal(new[] { "PRODOTTO(R7C100;R7C101;R7C102;R7C103)", "PRODOTTO(R10C100;R10C101;R10C102;R10C103) * -1", "SOMMA(R7C8:R10C8)" },
+                         new[] { "H7", "H10", "H11" }.Select(c => Celle[c].Formula));
         }
 
         [Fact]
@@ -105,12 +104,11 @@ namespace ElvoLor.Tests
 
             Assert.Equal(Result.Succeeded, Esito);
             List<string> Testo = GalraRo_Avvio.Paragrafi(Computo);
-            foreach (string R in Testo) Uscita.WriteLine("PAR " + R.Replace("\t", "\\t"));
-            Assert.Contains("\t\tMuratura esterna - (IdEnt: 5)\t\t5,000\t\t3,000\t15,000", Testo);
-            Assert.Contains("\t\tVano finestra - (IdEnt: 6)\t\t1,200\t\t1,500\t-1,800", Testo);
-            Assert.Contains("\t\tSommano m2\t\t\t\t\t23,400\t€ 45,50\t€ 1064,70", Testo);
-            Assert.Contains("\t\tPavimento aula (IdEnt: -4)\t\t20,000\t\t\t20,000", Testo);
-            Assert.Equal("\t\tTotale\t\t\t\t\t\t\t€ 1664,70", Testo.Last());
+            Assert.Contains("\t\tMuratura esterna - (IdEnt: 13)\t\t4,000\t\t3,000\t12,000", Testo);
+            Assert.Contains("\t\tVano finestra - (IdEnt: 12)\t\t1,200\t\t1,500\t-1,800", Testo);
+            Assert.Contains("\t\tSommano m2\t\t\t\t\t46,200\t€ 45,50\t€ 2102,10", Testo);
+            Assert.Contains("\t\tPavimento aula (IdEnt: -4)\t\t24,000\t\t\t24,000", Testo);
+            Assert.Equal("\t\tTotale\t\t\t\t\t\t\t€ 2822,10", Testo.Last());
         }
 
         [Fact]
@@ -128,7 +126,7 @@ namespace ElvoLor.Tests
             Assert.Equal(Result.Succeeded, Esito);
             Assert.DoesNotContain(Visti, V => V.StartsWith("Form_"));
             var Celle = GalraRo_Avvio.Celle(Computo, "Computo");
-            Assert.Equal(new[] { "Muratura esterna - (IdEnt: 6)", "4,000", "Pavimento aula (IdEnt: -4)", "20,000" }, new[] { "C8", "E8", "C14", "E14" }.Select(c => Celle[c].Valore));
+            Assert.Equal(new[] { "Muratura esterna - (IdEnt: 13)", "4,000", "Pavimento aula (IdEnt: -4)", "24,000" }, new[] { "C8", "E8", "C14", "E14" }.Select(c => Celle[c].Valore));
             Assert.EndsWith("* -1", Celle["H10"].Formula);
         }
 
@@ -148,8 +146,8 @@ namespace ElvoLor.Tests
             Assert.Contains(Visti, V => V.Contains(Kernel_Lingua.cl.Str(4209)));
             string[] Righe_Copiate = Appunti.Trim().Split('\n');
             Assert.Equal(5, Righe_Copiate.Length);
-            Assert.Contains("\tVano finestra\tVano finestra - (IdEnt: 6)\t\t\t1,2\t1,2\t\t\t1,5\t1,5\tTrue\tTrue\t", Righe_Copiate[3]);
-            Assert.Contains("\tB.02\tPavimento in gres\tm2\t30,00\tPavimento aula\tPavimento aula\t\t\t$Area$\t20\t", Righe_Copiate[4]);
+            Assert.Contains("\tVano finestra\tVano finestra - (IdEnt: 12)\t\t\t1,2\t1,2\t\t\t1,5\t1,5\tTrue\tTrue\t", Righe_Copiate[3]);
+            Assert.Contains("\tB.02\tPavimento in gres\tm2\t30,00\tPavimento aula\tPavimento aula\t\t\t$Area$\t24\t", Righe_Copiate[4]);
         }
 
         [Fact]
@@ -187,7 +185,7 @@ namespace ElvoLor.Tests
             }
 
             // By description, descending.
-            Assert.Equal(new[] { "Vano finestra - (IdEnt: 6)", "Vano finestra - (IdEnt: 5)", "Pavimento aula", "Muratura esterna - (IdEnt: 6)", "Muratura esterna - (IdEnt: 5)" },
+            Assert.Equal(new[] { "Vano finestra - (IdEnt: 12)", "Pavimento aula", "Muratura esterna - (IdEnt: 15)", "Muratura esterna - (IdEnt: 13)", "Muratura esterna - (IdEnt: 12)" },
                          Griglia.Select(R => R.Split('|')[1].Trim()));
         }
     }

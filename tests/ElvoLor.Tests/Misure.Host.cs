@@ -1,19 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 
 namespace ElvoLor.Tests
 {
-    // The measurement jobs as a user runs them: a small model with its file in a temp folder, a command run through
-    // Execute, and the dialogs it shows driven from a timer (message boxes answered and their texts kept).
+    // The measurement jobs as a user runs them: the example host's model with its file in a temp folder, a command run
+    // as the host runs it, and the dialogs it shows driven from a timer (message boxes answered and their texts kept).
     internal static class Misure_Host
     {
         public static string Cartella;
@@ -24,63 +22,17 @@ namespace ElvoLor.Tests
         public static readonly List<string> Messaggi = new List<string>();
         public static readonly List<string> Finestre = new List<string>();
 
-        // Two levels, a wall of a basic type (two layers) with a door, a floor; the project file Progetto.rvt.
+        // The example host's model in a new temp folder; the elements the tests pick from it.
         public static UIApplication Crea_Modello()
         {
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("it-IT");
             Cartella = Path.Combine(Path.GetTempPath(), "ElvoLor_Misure_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Cartella);
-            Document Doc = new Document(Cartella.Replace('/', '\\') + "\\Progetto.rvt");
-            Doc.ActiveView = Doc.Aggiungi(new Autodesk.Revit.DB.View { Name = "Piano terra", ViewType = ViewType.FloorPlan });
-            Doc.Aggiungi(new ProjectInfo { Name = "Informazioni progetto" });
-            Level Terra = Doc.Aggiungi(new Level { Name = "Piano terra" });
-            Doc.Aggiungi(new Level { Name = "Piano primo" });
-            Laterizio = Doc.Aggiungi(new Material { Name = "Laterizio", MaterialCategory = "Muratura" });
-            Material Intonaco = Doc.Aggiungi(new Material { Name = "Intonaco", MaterialCategory = "Finitura" });
-            Category Muri = new Category(BuiltInCategory.INVALID, "Muri");
+            App = RevitHost.Modello.Crea(Cartella);
+            List<Element> Elementi = new FilteredElementCollector(App.ActiveUIDocument.Document).ToElements().ToList();
+            Muro = Elementi.OfType<Wall>().First(m => m.Name == "Muro esterno 30");
+            Muro_Sottile = Elementi.OfType<Wall>().First(m => m.Name == "Muro interno 12");
+            Porta = Elementi.OfType<FamilyInstance>().First(e => e.Category.Name == "Porte");
+            Laterizio = Elementi.OfType<Material>().First(m => m.Name == "Laterizio");
 
-            CompoundStructure Strati = new CompoundStructure();
-            Strati.Aggiungi_Strato(Intonaco.Id, 0.05, Funzione_Strato.Finitura_1);
-            Strati.Aggiungi_Strato(Laterizio.Id, 0.9, Funzione_Strato.Struttura);
-            WallType Tipo_Muri = Doc.Aggiungi(new WallType { Name = "Muro base 30", Kind = Autodesk.Revit.DB.Tipo_Muro.Basic, Category = Muri, Struttura = Strati });
-            Muro = Doc.Aggiungi(new Wall { Name = "Muro base 30", Category = Muri, TypeId = Tipo_Muri.Id, LevelId = Terra.Id, Width = 0.98 });
-            Muro.Parameters.Insert(new Parameter("Lunghezza", StorageType.Double, 16.4042) { Testo_Valore = "5,00" });
-            Muro.Parameters.Insert(new Parameter("Altezza non collegata", StorageType.Double, 9.8425) { Testo_Valore = "3,00" });
-            Muro.Imposta_Materiale(Laterizio.Id, 161.46, 145.3);
-            Muro.Imposta_Materiale(Intonaco.Id, 161.46, 8.07);
-
-            WallType Tipo_Sottile = Doc.Aggiungi(new WallType { Name = "Muro base 20", Kind = Autodesk.Revit.DB.Tipo_Muro.Basic, Category = Muri, Struttura = Strati });
-            Muro_Sottile = Doc.Aggiungi(new Wall { Name = "Muro base 20", Category = Muri, TypeId = Tipo_Sottile.Id, LevelId = Terra.Id, Width = 0.66 });
-            Muro_Sottile.Parameters.Insert(new Parameter("Lunghezza", StorageType.Double, 13.1234) { Testo_Valore = "4,00" });
-            Muro_Sottile.Parameters.Insert(new Parameter("Altezza non collegata", StorageType.Double, 9.8425) { Testo_Valore = "3,00" });
-
-            Family Porte = Doc.Aggiungi(new Family { Name = "Porta singola", Category = new Category(BuiltInCategory.INVALID, "Porte") });
-            FamilySymbol Tipo_Porta = Doc.Aggiungi(new FamilySymbol { Name = "90 x 210", Family = Porte, Category = Porte.Category });
-            Porta = Doc.Aggiungi(new FamilyInstance { Name = "90 x 210", Category = Porte.Category, TypeId = Tipo_Porta.Id, Host = Muro, LevelId = Terra.Id });
-
-            Porta.Parameters.Insert(new Parameter("Larghezza", StorageType.Double, 2.9528) { Testo_Valore = "0,90" });
-            Porta.Parameters.Insert(new Parameter("Altezza", StorageType.Double, 6.8898) { Testo_Valore = "2,10" });
-
-            Category Pavimenti = new Category(BuiltInCategory.INVALID, "Pavimenti");
-            FloorType Tipo_Pavimento = Doc.Aggiungi(new FloorType { Name = "Solaio 25", Category = Pavimenti });
-            Floor Pavimento = Doc.Aggiungi(new Floor { Name = "Solaio 25", Category = Pavimenti, TypeId = Tipo_Pavimento.Id, LevelId = Terra.Id });
-
-            // The add-in's shared parameters, bound to the types (price item) and to the instances (unique id).
-            foreach (Element Tipo in new Element[] { Tipo_Muri, Tipo_Sottile, Tipo_Porta, Tipo_Pavimento })
-            {
-                foreach (string Nome in new[] { Kernel_Lingua.cl.Par_Tipo_A, Kernel_Lingua.cl.Par_Tipo_B, Kernel_Lingua.cl.Par_Tipo_C, Kernel_Lingua.cl.Par_Tipo_D, Kernel_Lingua.cl.Par_Tipo_E })
-                {
-                    Tipo.Parameters.Insert(new Parameter(Nome, StorageType.String, ""));
-                }
-            }
-            foreach (Element Istanza in new FilteredElementCollector(Doc).WhereElementIsNotElementType().Where(e => e.Category != null).ToList())
-            {
-                Istanza.Parameters.Insert(new Parameter("Id univoco", StorageType.String, ""));
-            }
-
-            Autodesk.Revit.ApplicationServices.Application Applicazione = new Autodesk.Revit.ApplicationServices.Application();
-            Applicazione.Documents.Add(Doc);
-            App = new UIApplication(Applicazione) { ActiveUIDocument = new UIDocument(Doc) };
             // A new session: nothing of an earlier model in memory.
             KernelDichiarazioni.Dichiarazioni_Globali.FCarDb = false;
             KernelDichiarazioni.Dichiarazioni_Globali.Loop_Misurazioni = false;
@@ -98,11 +50,10 @@ namespace ElvoLor.Tests
         // Runs the command on the selection; each form it opens (not a message box) goes once to Guida, which drives it
         // as a user would and closes it. Message boxes get Risposta's answer (OK/Yes by default) and their text is kept.
         // Anything still open after Secondi is closed, and the test fails.
-        public static Result Esegui(IExternalCommand Comando, IEnumerable<ElementId> Selezione, Action<Form> Guida, Func<string, DialogResult> Risposta = null, int Secondi = 30)
+        public static Result Esegui(string Comando, IEnumerable<ElementId> Selezione, Action<Form> Guida, Func<string, DialogResult> Risposta = null, int Secondi = 30)
         {
             Messaggi.Clear();
             Finestre.Clear();
-            App.ActiveUIDocument.Selection.SetElementIds(Selezione.ToList());
             HashSet<Form> Viste = new HashSet<Form>();
             Stopwatch Tempo = Stopwatch.StartNew();
             bool Scaduto = false;
@@ -158,7 +109,7 @@ namespace ElvoLor.Tests
             try
             {
                 string Messaggio = "";
-                return Comando.Execute(new ExternalCommandData(App), ref Messaggio, new ElementSet());
+                return RevitHost.Comandi.Esegui(Comando, App, Selezione.ToList(), ref Messaggio);
             }
             finally
             {

@@ -4,21 +4,18 @@ using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Xunit;
-using Xunit.Abstractions;
 using static ElvoLor.Tests.Misure_Host;
 
 namespace ElvoLor.Tests
 {
+    // The measurement-rule jobs, each from its command, the dialogs driven as a user would.
     public class Misure_Tests
     {
-        private readonly ITestOutputHelper Out;
-        public Misure_Tests(ITestOutputHelper o) { Out = o; }
-
         [Fact]
         public void Per_Famiglia_La_Regola_Va_Nel_Dei_E_Si_Rivede()
         {
             Crea_Modello();
-            Esegui(new Kernel.BIM_Misurazione_Per_Famiglie(), new[] { Muro.Id }, F =>
+            Esegui("Kernel.BIM_Misurazione_Per_Famiglie", new[] { Muro.Id }, F =>
             {
                 Voce_Menu(F, "Aggiungi");
                 Controllo<TextBox>(F, "TxNomeFrm").Text = "Muratura esterna";
@@ -33,18 +30,17 @@ namespace ElvoLor.Tests
                 F.Close();
             });
             string Dei = File.ReadAllText(File_Dei);
-            Out.WriteLine(Dei + string.Join(" | ", Messaggi));
             Assert.Contains("<Tariffa>A.01</Tariffa><DesRidotta>Muratura in laterizio</DesRidotta>", Dei);
             Assert.Contains("<Prezzo1>45,50</Prezzo1>", Dei);
             Assert.Contains("<NomeFrm>Muratura esterna</NomeFrm>", Dei);
             Assert.Contains("<Lunghezza>$$p$Lunghezza$$</Lunghezza><Larghezza></Larghezza><HPeso>$$p$Altezza non collegata$$</HPeso>", Dei);
             Assert.Contains("<Detrazione_Strato>True</Detrazione_Strato>", Dei);
-            Assert.Contains("<IdFrm>1</IdFrm><IdEnt>Muri: Muro base 30</IdEnt><TipoEnt>Muri</TipoEnt>", Dei);
+            Assert.Contains("<IdFrm>1</IdFrm><IdEnt>Muri: Muro esterno 30</IdEnt><TipoEnt>Muri</TipoEnt>", Dei);
 
             // A new session reads the rules back from the file.
             KernelDichiarazioni.Dichiarazioni_Globali.FCarDb = false;
             string[] Viste = null;
-            Esegui(new Kernel.BIM_Misurazione_Per_Famiglie(), new[] { Muro.Id }, F => { Viste = Righe(F); F.Close(); });
+            Esegui("Kernel.BIM_Misurazione_Per_Famiglie", new[] { Muro.Id }, F => { Viste = Righe(F); F.Close(); });
             Assert.Equal(new[] { "A.01|Muratura in laterizio|Muratura esterna" }, Viste);
         }
 
@@ -52,13 +48,12 @@ namespace ElvoLor.Tests
         public void Fattore_Non_Numerico_Rifiutato()
         {
             Crea_Modello();
-            Esegui(new Kernel.BIM_Misurazione_Per_Famiglie(), new[] { Muro.Id }, F =>
+            Esegui("Kernel.BIM_Misurazione_Per_Famiglie", new[] { Muro.Id }, F =>
             {
                 Nuova_Regola(F, "Muratura", "A.01", "2x");
                 Evento(F, "BtnAnnulla_Click", Controllo<Control>(F, "BtnAnnulla"));
                 F.Close();
             });
-            Out.WriteLine(string.Join(" | ", Messaggi));
             Assert.Contains(Messaggi, m => m.StartsWith("Il campo 'Parti uguali' contiene un valore non valido"));
             Assert.False(File.Exists(File_Dei));
         }
@@ -67,14 +62,12 @@ namespace ElvoLor.Tests
         public void Per_Istanza()
         {
             Crea_Modello();
-            Esegui(new Kernel.BIM_Misurazione_Per_Istanza(), new[] { Porta.Id }, F =>
+            Esegui("Kernel.BIM_Misurazione_Per_Istanza", new[] { Porta.Id }, F =>
             {
                 Nuova_Regola(F, "Porta interna", "C.03", "", "$$p$Larghezza$$", "$$p$Altezza$$");
                 F.Close();
             });
-            Out.WriteLine(string.Join(" | ", Messaggi));
             string Dei = File.ReadAllText(File_Dei);
-            Out.WriteLine(Dei);
             Assert.Contains("<NomeFrm>Porta interna</NomeFrm>", Dei);
             Assert.Contains("<IdFrm>1</IdFrm><IdEnt>" + Porta.Id + "</IdEnt><TipoEnt>Porte</TipoEnt>", Dei);
             Assert.Contains("<Lunghezza>$$p$Larghezza$$</Lunghezza><Larghezza></Larghezza><HPeso>$$p$Altezza$$</HPeso>", Dei);
@@ -85,21 +78,20 @@ namespace ElvoLor.Tests
         public void Archivio_Elenca_Tutte_Le_Regole()
         {
             Crea_Modello();
-            Esegui(new Kernel.BIM_Misurazione_Per_Famiglie(), new[] { Muro.Id }, F => { Nuova_Regola(F, "Muratura", "A.01"); F.Close(); });
-            Esegui(new Kernel.BIM_Misurazione_Per_Istanza(), new[] { Porta.Id }, F => { Nuova_Regola(F, "Porta interna", "C.03", "", "$$p$Larghezza$$", "$$p$Altezza$$"); F.Close(); });
+            Esegui("Kernel.BIM_Misurazione_Per_Famiglie", new[] { Muro.Id }, F => { Nuova_Regola(F, "Muratura", "A.01"); F.Close(); });
+            Esegui("Kernel.BIM_Misurazione_Per_Istanza", new[] { Porta.Id }, F => { Nuova_Regola(F, "Porta interna", "C.03", "", "$$p$Larghezza$$", "$$p$Altezza$$"); F.Close(); });
             string[] Viste = null;
-            Esegui(new Kernel.BIM_Archivio_Misure(), new ElementId[0], F => { Viste = Righe(F); F.Close(); });
-            Out.WriteLine(string.Join(" | ", Messaggi) + "\n" + string.Join("\n", Viste));
+            Esegui("Kernel.BIM_Archivio_Misure", new ElementId[0], F => { Viste = Righe(F); F.Close(); });
             Assert.Equal(new[] { "A.01|Voce A.01|Muratura", "C.03|Voce C.03|Porta interna" }, Viste);
         }
-    
+
         [Fact]
         public void Condividi_Duplica_Elimina()
         {
             Crea_Modello();
-            Esegui(new Kernel.BIM_Misurazione_Per_Famiglie(), new[] { Muro.Id }, F => { Nuova_Regola(F, "Muratura", "A.01"); F.Close(); });
+            Esegui("Kernel.BIM_Misurazione_Per_Famiglie", new[] { Muro.Id }, F => { Nuova_Regola(F, "Muratura", "A.01"); F.Close(); });
             string[] Viste = null;
-            Esegui(new Kernel.BIM_Misurazione_Per_Famiglie(), new[] { Muro_Sottile.Id }, F =>
+            Esegui("Kernel.BIM_Misurazione_Per_Famiglie", new[] { Muro_Sottile.Id }, F =>
             {
                 if (F is Kernel.Form_Condividi_Misurazioni)
                 {
@@ -114,14 +106,13 @@ namespace ElvoLor.Tests
                 F.Close();
             });
             string Dei = File.ReadAllText(File_Dei);
-            Out.WriteLine(string.Join(" | ", Messaggi) + "\n" + string.Join("\n", Viste) + "\n" + Dei);
             Assert.Equal(new[] { "Misurazione condivisa.", "Misurazione per famiglia duplicata." }, Messaggi);
-            Assert.Contains("<IdFrm>1</IdFrm><IdEnt>Muri: Muro base 20</IdEnt>", Dei);
+            Assert.Contains("<IdFrm>1</IdFrm><IdEnt>Muri: Muro interno 12</IdEnt>", Dei);
             Assert.Contains("<NomeFrm>Muratura (DUPLICATO1)</NomeFrm>", Dei);
-            Assert.Contains("<IdFrm>3</IdFrm><IdEnt>Muri: Muro base 20</IdEnt>", Dei);
+            Assert.Contains("<IdFrm>3</IdFrm><IdEnt>Muri: Muro interno 12</IdEnt>", Dei);
 
             // Rules are deleted from the archive, after the question.
-            Esegui(new Kernel.BIM_Archivio_Misure(), new ElementId[0], F =>
+            Esegui("Kernel.BIM_Archivio_Misure", new ElementId[0], F =>
             {
                 Seleziona_Riga(F, "Muratura (DUPLICATO1)");
                 Voce_Menu(F, "Elimina");
@@ -129,23 +120,22 @@ namespace ElvoLor.Tests
                 F.Close();
             });
             Dei = File.ReadAllText(File_Dei);
-            Out.WriteLine(string.Join(" | ", Messaggi) + "\n" + string.Join("\n", Viste) + "\n" + Dei);
             Assert.DoesNotContain("DUPLICATO1", Dei);
             Assert.DoesNotContain("<IdFrm>3</IdFrm>", Dei);
             Assert.Equal(new[] { "A.01|Voce A.01|Muratura" }, Viste);
         }
-    
+
         [Fact]
         public void Importa_Da_Altro_Dei()
         {
             Crea_Modello();
-            Esegui(new Kernel.BIM_Misurazione_Per_Famiglie(), new[] { Muro.Id }, F => { Nuova_Regola(F, "Muratura", "A.01"); F.Close(); });
+            Esegui("Kernel.BIM_Misurazione_Per_Famiglie", new[] { Muro.Id }, F => { Nuova_Regola(F, "Muratura", "A.01"); F.Close(); });
             string Origine = Path.Combine(Path.GetTempPath(), "ElvoLor_Origine_" + Guid.NewGuid().ToString("N") + ".dei");
             File.Copy(File_Dei, Origine);
 
             Crea_Modello();
             string[] Viste = null;
-            Esegui(new Kernel.BIM_Misurazione_Per_Famiglie(), new[] { Muro.Id }, F =>
+            Esegui("Kernel.BIM_Misurazione_Per_Famiglie", new[] { Muro.Id }, F =>
             {
                 if (!(F is KernelMisurazioni.Form_Misurazioni_Dcl))
                 {
@@ -159,11 +149,10 @@ namespace ElvoLor.Tests
                 F.Close();
             });
             string Dei = File.ReadAllText(File_Dei);
-            Out.WriteLine(string.Join(" | ", Messaggi) + "\n" + string.Join("\n", Viste) + "\n" + Dei);
             Assert.Equal(new[] { "Form_Misurazioni_Dcl", "DialogForm" }, Finestre);
             Assert.Equal(new[] { "A.01|Voce A.01|Muratura" }, Viste);
             Assert.Contains("<NomeFrm>Muratura</NomeFrm>", Dei);
-            Assert.Contains("<IdEnt>Muri: Muro base 30</IdEnt>", Dei);
+            Assert.Contains("<IdEnt>Muri: Muro esterno 30</IdEnt>", Dei);
         }
 
         [Fact]
@@ -171,7 +160,7 @@ namespace ElvoLor.Tests
         {
             Crea_Modello();
             string[] Viste = null;
-            Esegui(new Kernel.BIM_Misurazione_Per_Materiali(), new ElementId[0], F =>
+            Esegui("Kernel.BIM_Misurazione_Per_Materiali", new ElementId[0], F =>
             {
                 if (F is Kernel.Form_Selezione_Materiali)
                 {
@@ -185,12 +174,11 @@ namespace ElvoLor.Tests
                 F.Close();
             });
             string Dei = File.ReadAllText(File_Dei);
-            Out.WriteLine(string.Join(" | ", Messaggi) + "\n" + string.Join("\n", Viste) + "\n" + Dei);
             Assert.Equal(new[] { "B.02|Voce B.02|" + Kernel_Lingua.cl.Confronto_Ep_Strati + Laterizio.Id + "$) (Global)" }, Viste);
             Assert.Contains("<NomeFrm>" + Kernel_Lingua.cl.Confronto_Ep_Strati + "Laterizio$) (Global)</NomeFrm>", Dei);
             Assert.Contains("<TipoEntita>Materiali</TipoEntita>", Dei);
         }
-    
+
         [Fact]
         public void Categorie_E_Wbs()
         {
@@ -204,7 +192,7 @@ namespace ElvoLor.Tests
             var Passi = new System.Collections.Generic.List<string>();
             try
             {
-                Esegui(new Kernel.BIM_Misurazione_Per_Famiglie(), new[] { Muro.Id }, F =>
+                Esegui("Kernel.BIM_Misurazione_Per_Famiglie", new[] { Muro.Id }, F =>
                 {
                     if (F is KernelMisurazioni.Form_Gestione)
                     {
@@ -250,7 +238,6 @@ namespace ElvoLor.Tests
                 File.Delete(Wbs);
                 if (Cat_Prima == null) { File.Delete(Cat); } else { File.WriteAllText(Cat, Cat_Prima); }
             }
-            Out.WriteLine(string.Join(" | ", Messaggi) + "\n" + string.Join("\n-----\n", Passi));
             Assert.Contains("<DesSintetica>Opere murarie</DesSintetica>", Passi[0]);
             Assert.Contains("<DGSuperCategorieItem ID=\"2\">", Passi[0]);
             Assert.Contains("<DesSintetica>Opere edili</DesSintetica>", Passi[1]);

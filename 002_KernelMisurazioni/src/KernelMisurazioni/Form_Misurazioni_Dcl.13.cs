@@ -15,7 +15,7 @@ namespace KernelMisurazioni
 		private bool TestSingolaMisurazione()
 		{
 			bool result = true;
-			if (Tipo == 'F' || Tipo == 'E')
+			if ((Tipo == 'F' || Tipo == 'E') && KernelDichiarazioni.RRD.Revit.UIDoc != null)
 			{
 				if (GridFormule.DisplayedRowCount(includePartialRow: false) > 0)
 				{
