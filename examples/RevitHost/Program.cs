@@ -2,6 +2,7 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
+using Microsoft.Win32;
 
 namespace RevitHost
 {
@@ -12,8 +13,15 @@ namespace RevitHost
         {
             string Cartella = Argomenti.Length > 0 ? Argomenti[0] : Path.Combine(Path.GetTempPath(), "ElvoLor-Esempio");
             Autodesk.Revit.UI.UIApplication App = Modello.Crea(Cartella);
-            Application.EnableVisualStyles();
-            Application.Run(new Form_Host(App));
+            // The licence servers the add-in may reach are pointed at the stand-in on this machine, which refuses.
+            using (Licenze.Server_Licenze Server = new Licenze.Server_Licenze())
+            using (RegistryKey Chiave = Registry.CurrentUser.CreateSubKey(@"Software\ElvoLor\ElvoLor"))
+            {
+                Chiave.SetValue("Indirizzo server licenze", Server.Indirizzo_Ftp);
+                Chiave.SetValue("Indirizzo portale DEI", Server.Indirizzo_Dei);
+                Application.EnableVisualStyles();
+                Application.Run(new Form_Host(App));
+            }
         }
     }
 }

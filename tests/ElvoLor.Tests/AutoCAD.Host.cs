@@ -32,6 +32,27 @@ namespace ElvoLor.Tests
 
         public static string File_Dei => Path.Combine(Cartella, "Disegno.dei");
 
+        // The rules a user saves in the measurement form, written to the drawing's .dei: on the lines of layer MURI
+        // (M.01, their length) and on the circle alone (C.01, its area).
+        public static void Salva_Regole()
+        {
+            RRD.Revit = new Rvt { FilePath = Cartella.Replace('/', '\\') + "\\", FileName = "Disegno" };
+            RRD rrd = new RRD();
+            Array.Clear(Dichiarazioni_Globali.TblEP, 0, Dichiarazioni_Globali.TblEP.Length);
+            Array.Clear(Dichiarazioni_Globali.TblFrm, 0, Dichiarazioni_Globali.TblFrm.Length);
+            Array.Clear(Dichiarazioni_Globali.TblCmpt, 0, Dichiarazioni_Globali.TblCmpt.Length);
+            Dichiarazioni_Globali.MaxEP = Dichiarazioni_Globali.MaxFrm = Dichiarazioni_Globali.MaxCmpt = 0;
+            string Fase = "C$" + Kernel_Lingua.cl.Str(1155) + "$" + Kernel_Lingua.cl.Str(1155) + "$" + Kernel_Lingua.cl.Str(1155) + "$" + Kernel_Lingua.cl.Str(1156);
+            long Ep_Muri = Dichiarazioni_Globali.CaricaEpDrop("<Tariffa>M.01</Tariffa><DesRidotta>Muratura</DesRidotta><DesBreve>Muratura</DesBreve><DesEstesa>Muratura</DesEstesa><UnMisura>m</UnMisura><Prezzo1>10</Prezzo1>", null, "");
+            long Ep_Cerchio = Dichiarazioni_Globali.CaricaEpDrop("<Tariffa>C.01</Tariffa><DesRidotta>Pozzetto</DesRidotta><DesBreve>Pozzetto</DesBreve><DesEstesa>Pozzetto</DesEstesa><UnMisura>m2</UnMisura><Prezzo1>20</Prezzo1>", null, "");
+            long Muri = rrd.CaricaFormula(-1, Ep_Muri, "Muri", "", "Muro", "", "$Lung$", "", "", "", false, true, "Linea", Fase, "", false);
+            long Pozzetto = rrd.CaricaFormula(-1, Ep_Cerchio, "Pozzetto", "", "Pozzetto", "", "$Area$", "", "", "", false, true, "Cerchio", Fase, "", false);
+            rrd.AssociaEntFrm("F", "Linea:MURI", Muri, "Linea", 1);
+            rrd.AssociaEntFrm("E", Entita<Circle>()[0].Handle.ToString(), Pozzetto, "Cerchio", 1);
+            Dichiarazioni_Globali.ScriviDatabase("");
+            Dichiarazioni_Globali.FCarDb = false;
+        }
+
         // The drawing's entities of one class (as the example builds them, in order).
         public static List<T> Entita<T>() where T : Entity
         {
@@ -68,7 +89,6 @@ namespace ElvoLor.Tests
                     Ultimo_Messaggio.Restart();
                 }
                 bool Con_Messaggi = Ultimo_Messaggio.ElapsedMilliseconds < 500;
-                Console.WriteLine("TICK " + Con_Messaggi + " " + string.Join(",", Application.OpenForms.Cast<Form>().Select(F => F.GetType().Name + ":" + F.Visible + ":" + F.Modal + ":" + F.GetHashCode() + ":" + Viste.Contains(F))));
                 foreach (Form Aperta in Application.OpenForms.Cast<Form>().ToList())
                 {
                     if (Aperta.Visible && Tempo.Elapsed.TotalSeconds > Secondi)
@@ -98,9 +118,7 @@ namespace ElvoLor.Tests
                         {
                             try
                             {
-                                Console.WriteLine("GUIDA " + Aperta.GetHashCode());
                                 Guida(Aperta);
-                                Console.WriteLine("GUIDA fine " + Aperta.IsDisposed);
                             }
                             catch (Exception Errore)
                             {

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Autodesk.AutoCAD.DatabaseServices;
@@ -30,6 +31,122 @@ namespace ElvoLor.Tests
             var Per_Layer = Righe.Single(R => R.IdEnt == "Linea:MURI");
             Assert.Equal("C.01", Dichiarazioni_Globali.TblEP[Dichiarazioni_Globali.TblFrm[Per_Entita.IdFrm].IdEP].Tariffa);
             Assert.Equal("$Lung$", Dichiarazioni_Globali.TblFrm[Per_Layer.IdFrm].Lunghezza);
+        }
+    
+
+        // ELVOLOR_ESPORTA on the whole drawing: in the options dialog the Excel file, then the review grid holds a row
+        // for each line of MURI and one for the circle, and "Genera computo" has "ElvoLor - Office.exe" write them.
+        [Fact]
+        public void Esportazione_Del_Computo()
+        {
+            AutoCAD_Host.Crea();
+            AutoCAD_Host.Salva_Regole();
+            Dichiarazioni_Globali.CaricaPreferenze(false);
+            new RRD().SetPref("ER", true);
+            RRD.SalvaPreferenze();
+            string Computo = Path.Combine(AutoCAD_Host.Cartella, "Computo.xlsx");
+            List<string> Griglia = null;
+
+            AutoCAD_Host.Esegui("ELVOLOR_ESPORTA", AutoCAD_Host.Entita<Entity>(), F =>
+            {
+                if (F is KernelSelezione.Form_Sel_Cmpt)
+                {
+                    AutoCAD_Host.Controllo<TextBox>(F, "Txt_File_Generato_Office").Text = Computo;
+                    AutoCAD_Host.Controllo<Button>(F, "Btn_Prosegui").PerformClick();
+                }
+                else if (F is KernelElEntExp.Form_ElEntExp)
+                {
+                    Griglia = AutoCAD_Host.Controllo<DataGridView>(F, "GridElenco").Rows.Cast<DataGridViewRow>()
+                        .Select(R => string.Join(" | ", new[] { 3, 8, 12 }.Select(c => Convert.ToString(R.Cells[c].Value)))).ToList();
+                    AutoCAD_Host.Controllo<Button>(F, "Btn_Genera_Computo").PerformClick();
+                }
+                else
+                {
+                    F.Close();
+                }
+            }, 120);
+
+            Func<Entity, string> Id = E => E.Handle.ToString().ToLower();
+            List<Line> Linee = AutoCAD_Host.Entita<Line>();
+            Assert.Equal(new[] { "C.01 | Pozzetto - (IdEnt: " + Id(AutoCAD_Host.Entita<Circle>()[0]) + ") | 3,142",
+                                 "M.01 | Muro - (IdEnt: " + Id(Linee[1]) + ") | 4", "M.01 | Muro - (IdEnt: " + Id(Linee[0]) + ") | 5" }, Griglia);
+            var Celle = GalraRo_Avvio.Celle(Computo, "Computo");
+            Assert.Contains(Celle.Values, C => C.Valore == "M.01");
+            Assert.Contains(Celle.Values, C => C.Valore == "3,142");
+        }
+
+        // ELVOLOR_NASCONDI on the whole drawing hides the entities with rules (the lines of MURI by their layer, the
+        // circle by its handle) and no other; ELVOLOR_MOSTRA shows them again.
+        [Fact]
+        public void Nascondi_E_Mostra_Per_Regola()
+        {
+            AutoCAD_Host.Crea();
+            AutoCAD_Host.Salva_Regole();
+            List<Entity> Tutte = AutoCAD_Host.Entita<Entity>();
+            Func<string> Nascoste = () => string.Join(" ", Tutte.Where(E => !E.Visible).Select(E => E.GetType().Name));
+
+            AutoCAD_Host.Esegui("ELVOLOR_NASCONDI", Tutte, F => F.Close());
+            Assert.Equal("Line Line Circle", Nascoste());
+
+            AutoCAD_Host.Esegui("ELVOLOR_MOSTRA", Tutte, F => F.Close());
+            Assert.Equal("", Nascoste());
+        }
+
+        // ELVOLOR_ID: "Genera" writes the handle of each entity with rules as an MText at the middle of its extents,
+        // "Cerca" finds the circle by its handle typed in lower case and zooms to it, "Cancella" erases the labels.
+        [Fact]
+        public void Etichette_Id_Generate_Cercate_E_Cancellate()
+        {
+            AutoCAD_Host.Crea();
+            AutoCAD_Host.Salva_Regole();
+            Circle Cerchio = AutoCAD_Host.Entita<Circle>()[0];
+
+            AutoCAD_Host.Esegui("ELVOLOR_ID", new Entity[0], F => AutoCAD_Host.Controllo<Button>(F, "Btn_Genera").PerformClick());
+            List<MText> Etichette = AutoCAD_Host.Entita<MText>();
+            Assert.Equal(AutoCAD_Host.Entita<Line>().Select(E => E.Handle.ToString()).Concat(new[] { Cerchio.Handle.ToString() }), Etichette.Select(E => E.Contents));
+            Assert.Equal("10 2", Etichette[2].Location.X + " " + Etichette[2].Location.Y);
+            Assert.StartsWith(Kernel_Lingua.cl.Str(190) + " 3 ", AutoCAD_Host.Messaggi.Single());
+
+            AutoCAD_Host.Esegui("ELVOLOR_ID", new Entity[0], F =>
+            {
+                AutoCAD_Host.Controllo<TextBox>(F, "Txt_Handle").Text = Cerchio.Handle.ToString().ToLower();
+                AutoCAD_Host.Controllo<Button>(F, "Btn_Cerca").PerformClick();
+            });
+            Assert.True(Cerchio.Evidenziata);
+            Assert.Equal(new[] { "_Zoom _w 9,1 11,3 ", "_Zoom 0.5xp " }, AutoCAD_Host.Documento.Comandi_Inviati);
+
+            AutoCAD_Host.Esegui("ELVOLOR_ID", new Entity[0], F => AutoCAD_Host.Controllo<Button>(F, "Btn_Cancella").PerformClick());
+            Assert.Empty(AutoCAD_Host.Entita<MText>());
+            Assert.Equal(Kernel_Lingua.cl.Str(197) + " 3 " + Kernel_Lingua.cl.Str(198), AutoCAD_Host.Messaggi.Single());
+        }
+
+        // ELVOLOR_PREFERENZE opens the preferences; the review before the export ("ER"), changed and saved, is read
+        // back from ElvoLor.ini.
+        [Fact]
+        public void Preferenze_CAD()
+        {
+            string Ini = Path.Combine(KernelDichiarazioni.RRD.SetPrgPath(), "ElvoLor.ini");
+            byte[] Originale = File.Exists(Ini) ? File.ReadAllBytes(Ini) : null;
+            try
+            {
+                AutoCAD_Host.Crea();
+                Dichiarazioni_Globali.CaricaPreferenze(false);
+                bool Prima = RRD.GetPref("ER");
+
+                AutoCAD_Host.Esegui("ELVOLOR_PREFERENZE", new Entity[0], F =>
+                {
+                    AutoCAD_Host.Controllo<CheckBox>(F, "Chk_Riepilogo").Checked = !Prima;
+                    AutoCAD_Host.Evento(F, "BtnApplica_Click");
+                });
+
+                new RRD().SetPref("ER", Prima);
+                Dichiarazioni_Globali.CaricaPreferenze(false);
+                Assert.Equal(!Prima, RRD.GetPref("ER"));
+            }
+            finally
+            {
+                if (Originale == null) File.Delete(Ini); else File.WriteAllBytes(Ini, Originale);
+            }
         }
     }
 }

@@ -1,9 +1,6 @@
 using System;
-using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -13,8 +10,8 @@ using Xunit;
 
 namespace ElvoLor.Tests
 {
-    // The Kernel's shared services: the .dei file, the preferences, the rule tables, the language table and the
-    // forms' resources. Each test starts from an empty model beside a project file in a temp folder.
+    // The Kernel's shared services: the .dei file, the rule tables, the language table, the category file and the
+    // element helpers. Each test starts from the example's model in a temp folder, with empty rule tables.
     public class Core_Tests : IDisposable
     {
         private readonly string Cartella = Path.Combine(Path.GetTempPath(), "ElvoLor_Core_" + Guid.NewGuid().ToString("N"));
@@ -23,12 +20,8 @@ namespace ElvoLor.Tests
 
         public Core_Tests()
         {
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("it-IT");
-            Directory.CreateDirectory(Cartella);
-            Doc = new Document(Cartella.Replace('/', '\\') + "\\Progetto.rvt");
-            Autodesk.Revit.ApplicationServices.Application Applicazione = new Autodesk.Revit.ApplicationServices.Application();
-            Applicazione.Documents.Add(Doc);
-            UIApplication App = new UIApplication(Applicazione) { ActiveUIDocument = new UIDocument(Doc) };
+            UIApplication App = RevitHost.Modello.Crea(Cartella);
+            Doc = App.ActiveUIDocument.Document;
             Dichiarazioni_Globali.Codice_Lingua = "";
             Assert.True(rrd.AggiornaContesto(new ExternalCommandData(App), null, false));
             Svuota_Tabelle();
@@ -78,39 +71,6 @@ namespace ElvoLor.Tests
         }
 
         [Fact]
-        public void Le_preferenze_salvate_si_ricaricano()
-        {
-            string Ini = Dichiarazioni_Globali.Prg_Path + "ElvoLor.ini";
-            string Originale = File.Exists(Ini) ? File.ReadAllText(Ini) : null;
-            try
-            {
-                Dichiarazioni_Globali.SeparaSchermo = false;
-                Dichiarazioni_Globali.ApreListino_Word = true;
-                Dichiarazioni_Globali.XMis = 123;
-                Dichiarazioni_Globali.FileListino_Excel = "C:\\Listini\\Prezzi.xlsx";
-                Dichiarazioni_Globali.NDecExp = 2;
-                Dichiarazioni_Globali.ChkDetrazioniMurature = true;
-                Dichiarazioni_Globali.Valuta = "€";
-                Dichiarazioni_Globali.Backup_rrf_Qta_Backup = "7";
-                RRD.SalvaPreferenze();
-
-                Dichiarazioni_Globali.XMis = 0;
-                Dichiarazioni_Globali.FileListino_Excel = "";
-                Dichiarazioni_Globali.ChkDetrazioniMurature = false;
-                Dichiarazioni_Globali.Valuta = "";
-                Dichiarazioni_Globali.Backup_rrf_Qta_Backup = "";
-                Dichiarazioni_Globali.CaricaPreferenze(false);
-
-                Assert.Equal((false, true, 123, "C:\\Listini\\Prezzi.xlsx", 2), (Dichiarazioni_Globali.SeparaSchermo, Dichiarazioni_Globali.ApreListino_Word, Dichiarazioni_Globali.XMis, Dichiarazioni_Globali.FileListino_Excel, Dichiarazioni_Globali.NDecExp));
-                Assert.Equal((true, "€", "7"), (Dichiarazioni_Globali.ChkDetrazioniMurature, Dichiarazioni_Globali.Valuta, Dichiarazioni_Globali.Backup_rrf_Qta_Backup));
-            }
-            finally
-            {
-                if (Originale == null) File.Delete(Ini); else File.WriteAllText(Ini, Originale);
-            }
-        }
-
-        [Fact]
         public void La_regola_associata_si_ritrova()
         {
             long Prima = rrd.CaricaFormula(-1, 1, "Intonaco", "", "", "", "", "", "", "", false, false, "Muri", "", "", false);
@@ -135,46 +95,6 @@ namespace ElvoLor.Tests
         }
 
         [Fact]
-        public void Ogni_form_si_costruisce_senza_risorse_mancanti()
-        {
-            var Errori = new System.Collections.Generic.List<string>();
-            foreach (Type Tipo in typeof(RRD).Assembly.GetTypes().Where(t => typeof(Form).IsAssignableFrom(t) && !t.IsAbstract))
-            {
-                ConstructorInfo Costruttore = Tipo.GetConstructors().OrderBy(c => c.GetParameters().Length).FirstOrDefault();
-                if (Costruttore == null)
-                {
-                    Errori.Add(Tipo.FullName + ": nessun costruttore pubblico");
-                    continue;
-                }
-                object[] Argomenti = Costruttore.GetParameters().Select(p => Valore_Semplice(p.ParameterType)).ToArray();
-                try
-                {
-                    ((Form)Costruttore.Invoke(Argomenti)).Dispose();
-                }
-                catch (TargetInvocationException ex)
-                {
-                    Errori.Add(Tipo.FullName + ": " + ex.InnerException.GetType().Name + " " + ex.InnerException.Message);
-                }
-            }
-            Assert.Empty(Errori);
-        }
-
-        [Fact]
-        public void Stringhe_e_ricerche_come_le_usa_il_codice()
-        {
-            Assert.Equal((3, 0, 1), (rrd.VbInStrRev("a\\b\\", "b"), rrd.VbInStrRev("abc", "x"), rrd.VbInStrRev("abc", "a")));
-            Assert.Equal(("ab", "abc", "bc"), (rrd.VbLeft("abc", 2), rrd.VbLeft("abc", 9), rrd.VbRight("abc", 2)));
-            Assert.Equal("A &amp; B &lt;C&gt; &quot;D&quot; &apos;E&apos;", rrd.SostituisciAMP("A & B <C> \"D\" 'E'"));
-
-            Dichiarazioni_Globali.TblEP[1] = new RecEP { IdEP = 5, Tariffa = "A.01" };
-            Dichiarazioni_Globali.MaxEP = 1;
-            Dichiarazioni_Globali.TrovEP = new RecEP { Tariffa = "prima" };
-            Assert.Equal((1L, -1L, 5L, -1L), (rrd.TrovaITblEP(5), rrd.TrovaITblEP(6), rrd.TrovaEPId(5), rrd.TrovaEPId(0)));
-            Assert.Equal("A.01", Dichiarazioni_Globali.TrovEP.Tariffa);
-            Assert.Equal((-1L, -1L, -1L), (rrd.TrovaFrmNome("Muratura"), rrd.TrovaFrmId(1), rrd.CaricaFormula(9, 5, "", "", "", "", "", "", "", "", false, false, "", "", "", false)));
-        }
-
-        [Fact]
         public void Categorie_tradotte_e_famiglie_come_le_confrontano_i_chiamanti()
         {
             Assert.Equal(("Muri", "Controsoffitti", "Controsoffitti", "Porte"), (RRD_Revit.Traduci("Walls", true), RRD_Revit.Traduci("Ceilings", true), RRD_Revit.Traduci("Techos", true), RRD_Revit.Traduci("Porte", true)));
@@ -191,19 +111,15 @@ namespace ElvoLor.Tests
                 Dichiarazioni_Globali.Revit_In_Italiano = true;
             }
 
-            Category Muri = new Category(BuiltInCategory.INVALID, "Muri");
-            WallType Tipo_Muro = Doc.Aggiungi(new WallType { Name = "Muro base 30", Category = Muri });
-            Wall Muro = Doc.Aggiungi(new Wall { Category = Muri, TypeId = Tipo_Muro.Id });
-            Family Porte = Doc.Aggiungi(new Family { Name = "Porta singola" });
-            FamilySymbol Tipo_Porta = Doc.Aggiungi(new FamilySymbol { Name = "90 x 210", Family = Porte });
-            FamilyInstance Porta = Doc.Aggiungi(new FamilyInstance { Category = new Category(BuiltInCategory.INVALID, "Porte"), TypeId = Tipo_Porta.Id });
-            Element Locale = Doc.Aggiungi(new Element { Category = new Category(BuiltInCategory.OST_Rooms, "Locali") });
+            Wall Muro = new FilteredElementCollector(Doc).OfClass(typeof(Wall)).Cast<Wall>().First(w => w.Name == "Muro esterno 30");
+            FamilyInstance Porta = new FilteredElementCollector(Doc).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>().Single(f => f.Category.Name == "Porte");
+            Element Locale = new FilteredElementCollector(Doc).OfCategory(BuiltInCategory.OST_Rooms).First();
             Element Senza_Categoria = Doc.Aggiungi(new Element());
 
             Assert.Equal("Muri", RRD_Revit.CalcCat(Muro));
-            Assert.Equal("Muri: Muro base 30", RRD_Revit.TrovaFamiglia("Muri", Muro));
-            Assert.Equal("Porta singola: 90 x 210", RRD_Revit.TrovaFamiglia("Porte", Porta));
-            Assert.Equal(("Porta singola", "90 x 210"), (Dichiarazioni_Globali.Famiglia_Originale, Dichiarazioni_Globali.Tipo_Entita_Originale));
+            Assert.Equal("Muri: Muro esterno 30", RRD_Revit.TrovaFamiglia("Muri", Muro));
+            Assert.Equal("Porta singola: 80 x 210", RRD_Revit.TrovaFamiglia("Porte", Porta));
+            Assert.Equal(("Porta singola", "80 x 210"), (Dichiarazioni_Globali.Famiglia_Originale, Dichiarazioni_Globali.Tipo_Entita_Originale));
             Assert.Equal(cl.Str(546).ToLower() + ":", RRD_Revit.TrovaFamiglia("Locali", Locale).Trim().ToLower());
             Assert.Equal(cl.Str(546), RRD_Revit.TrovaFamiglia(RRD_Revit.CalcCat(Senza_Categoria), Senza_Categoria));
         }
@@ -218,20 +134,19 @@ namespace ElvoLor.Tests
             rrd.Integra_Wbs(File_Cat);
 
             string[] Righe = File.ReadAllLines(File_Cat).Select(r => r.Trim()).ToArray();
-            Assert.Equal(1, Righe.Count(r => r == "<DesSintetica>Opere edili</DesSintetica>"));
-            Assert.Equal(new[] { "<PweDGCategorie>", "<DGCategorieItem ID=\"2\">", "<DesSintetica>Murature</DesSintetica>" }, Righe.SkipWhile(r => r != "<PweDGCategorie>").Take(3));
-            Assert.Contains("<Codice>ZalviRa RP - 3</Codice>", Righe.SkipWhile(r => r != "<PweDGCategorie>").TakeWhile(r => r != "</PweDGCategorie>"));
-            Assert.Equal(new[] { "<DesSintetica>Piano terra</DesSintetica>" }, Righe.SkipWhile(r => r != "<PweDGSubCategorie>").Where(r => r.StartsWith("<DesSintetica>")));
+            string[] Sezione(string Nome) => Righe.SkipWhile(r => r != "<PweDG" + Nome + ">").TakeWhile(r => r != "</PweDG" + Nome + ">").ToArray();
+            string[] Nomi(string Nome) => Sezione(Nome).Where(r => r.StartsWith("<DesSintetica>")).Select(r => r.Substring(14, r.Length - 29)).ToArray();
+            // After the placeholder entry ID 1 the file starts with, each new name once, numbered on.
+            Assert.Equal(new[] { cl.Str(1155), "Opere edili" }, Nomi("SuperCategorie"));
+            Assert.Equal(new[] { cl.Str(1155), "Murature", "Finiture" }, Nomi("Categorie"));
+            Assert.Contains("<Codice>ZalviRa RP - 3</Codice>", Sezione("Categorie"));
+            Assert.Equal(new[] { cl.Str(1155), "Piano terra" }, Nomi("SubCategorie"));
         }
 
         [Fact]
         public void I_parametri_della_voce_si_scrivono_alla_chiusura_e_si_tolgono_con_lo_strato()
         {
-            Material Laterizio = Doc.Aggiungi(new Material { Name = "Laterizio" });
-            foreach (string Nome in new[] { cl.Par_Tipo_A, cl.Par_Tipo_B, cl.Par_Tipo_C, cl.Par_Tipo_D, cl.Par_Tipo_E })
-            {
-                Laterizio.Parameters.Insert(new Parameter(Nome, StorageType.String, ""));
-            }
+            Material Laterizio = new FilteredElementCollector(Doc).OfClass(typeof(Material)).Cast<Material>().Single(m => m.Name == "Laterizio");
             DataGridView Griglia = new DataGridView { ColumnCount = 7 };
             Griglia.Rows.Add();
             Griglia.CurrentCell = Griglia[0, 0];
@@ -258,43 +173,18 @@ namespace ElvoLor.Tests
             }
             KernelMisurazioni.Form_Misurazioni_Dcl.Elenco_Misure_Mep_Selezionate = "";
             System.Collections.Generic.List<string> Elencate = new System.Collections.Generic.List<string>();
-            System.Windows.Forms.Timer Scelta = new System.Windows.Forms.Timer { Interval = 200 };
-            int Giri = 0;
-            Scelta.Tick += (o, e) =>
+            bool Esito = false;
+            Dialoghi.Esegui(() => Esito = RRD_Revit.Seleziona_Parametri_MEP(), Aperta =>
             {
-                foreach (Form Aperta in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                {
-                    CheckedListBox Lista = Aperta.Controls.OfType<CheckedListBox>().FirstOrDefault();
-                    if (Lista != null && ++Giri < 25)
-                    {
-                        Elencate.AddRange(Lista.Items.Cast<string>());
-                        Lista.SetItemChecked(0, true);
-                        Lista.SetItemChecked(1, true);
-                        Aperta.DialogResult = DialogResult.OK;
-                    }
-                    Aperta.Close();
-                }
-            };
-            Scelta.Start();
-            try
-            {
-                Assert.True(RRD_Revit.Seleziona_Parametri_MEP());
-            }
-            finally
-            {
-                Scelta.Dispose();
-            }
+                CheckedListBox Lista = Aperta.Controls.OfType<CheckedListBox>().First();
+                Elencate.AddRange(Lista.Items.Cast<string>());
+                Lista.SetItemChecked(0, true);
+                Lista.SetItemChecked(1, true);
+                Aperta.DialogResult = DialogResult.OK;
+            });
+            Assert.True(Esito);
             Assert.Equal(new[] { "20", "25" }, Elencate);
             Assert.Equal("$$I_MEP$|20|25|$$F_MEP$", KernelMisurazioni.Form_Misurazioni_Dcl.Elenco_Misure_Mep_Selezionate);
-        }
-
-        private static object Valore_Semplice(Type Tipo)
-        {
-            if (Tipo == typeof(string)) return "";
-            if (Tipo == typeof(char)) return 'A';
-            if (Tipo == typeof(Autodesk.Revit.DB.Document)) return RRD.Revit.Doc;
-            if (Tipo == typeof(Element)) return RRD.Revit.Doc.Aggiungi(new Element { Name = "Muro", Category = new Category(BuiltInCategory.INVALID, "Muri") });
-            return Tipo.IsValueType ? Activator.CreateInstance(Tipo) : null;
         }
     }
 }

@@ -30,11 +30,13 @@ namespace ElvoLor.Tests
             Array.Clear(Dichiarazioni_Globali.TblFrm, 0, Dichiarazioni_Globali.TblFrm.Length);
             Array.Clear(Dichiarazioni_Globali.TblCmpt, 0, Dichiarazioni_Globali.TblCmpt.Length);
             Dichiarazioni_Globali.MaxEP = Dichiarazioni_Globali.MaxFrm = Dichiarazioni_Globali.MaxCmpt = 0;
+            // As Form_Misurazioni_Dcl writes it: phase "created", no super/category/sub-category, no WBS code.
+            const string Fase = "C$Nessuna$Nessuna$Nessuna$";
             long Ep_Muro = Dichiarazioni_Globali.CaricaEpDrop(Voce_Ep("A.01", "Muratura in blocchi", "45.50"), null, "");
             long Ep_Pavimento = Dichiarazioni_Globali.CaricaEpDrop(Voce_Ep("B.02", "Pavimento in gres", "30"), null, "");
-            long Muratura = rrd.CaricaFormula(-1, Ep_Muro, "Muratura", "", "Muratura esterna", "", "$Lung$", "", "", "$H$", false, true, "Muri", "", "", false);
-            long Vano = rrd.CaricaFormula(-1, Ep_Muro, "Vano finestra", "", "Vano finestra", "", "1,2", "", "", "1,5", true, true, "Muri", "", "", false);
-            long Pavimento = rrd.CaricaFormula(-1, Ep_Pavimento, "Pavimento", "", "Pavimento aula", "", "$Area$", "", "", "", false, false, "Pavimenti", "", "", false);
+            long Muratura = rrd.CaricaFormula(-1, Ep_Muro, "Muratura", "", "Muratura esterna", "", "$Lung$", "", "", "$H$", false, true, "Muri", Fase, "", false);
+            long Vano = rrd.CaricaFormula(-1, Ep_Muro, "Vano finestra", "", "Vano finestra", "", "1,2", "", "", "1,5", true, true, "Muri", Fase, "", false);
+            long Pavimento = rrd.CaricaFormula(-1, Ep_Pavimento, "Pavimento", "", "Pavimento aula", "", "$Area$", "", "", "", false, false, "Pavimenti", Fase, "", false);
             Element Muro_1 = App.ActiveUIDocument.Document.GetElement(Elementi<Wall>(App)[0]);
             rrd.AssociaEntFrm("F", RRD_Revit.TrovaFamiglia("Muri", Muro_1), Muratura, "Muri", 1);
             rrd.AssociaEntFrm("E", Muro_1.Id.ToString(), Vano, "Muri", 2);
@@ -79,7 +81,6 @@ namespace ElvoLor.Tests
                 .Select(R => string.Join(" | ", new[] { 3, 8, 10, 12, 14, 16, 18 }.Select(c => Convert.ToString(R.Cells[c].Value)))).ToList();
         }
 
-
         public static string Cartella_Nuova()
         {
             return Path.Combine(Path.GetTempPath(), "export-" + Guid.NewGuid().ToString("N"));
@@ -87,8 +88,9 @@ namespace ElvoLor.Tests
     }
 
     // Plays the user at the dialogs: every form that appears is handed once to Azione, which returns the user's
-    // answer (run posted, outside the timer's tick, so that the dialogs it opens are met in turn) or null to close it. Past the time limit every form is closed and any "ElvoLor - Office.exe"
-    // this process started is ended, so that no test can hang.
+    // answer (posted, so that it runs outside the timer's tick and the dialogs it opens are met in turn) or null to
+    // close the form. Past the time limit every form is closed and any "ElvoLor - Office.exe" this process started
+    // is ended, so that no test can hang.
     internal sealed class Export_Pilota : IDisposable
     {
         private readonly WinForms.Timer Orologio = new WinForms.Timer { Interval = 300 };
@@ -125,7 +127,7 @@ namespace ElvoLor.Tests
             }
         }
 
-        public static string Testo_Messaggio(WinForms.Form F)
+        private static string Testo_Messaggio(WinForms.Form F)
         {
             return Convert.ToString(F.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(F));
         }

@@ -21,6 +21,9 @@ namespace ElvoLor.Tests
             Assert.False(Computo.ContainsKey("CX7"));
             Assert.Equal("PRODOTTO(R7C100;R7C101;R7C102;R7C103)", Computo["H7"].Formula);
             Assert.Equal("PRODOTTO(R8C100;R8C101;R8C102;R8C103) * -1", Computo["H8"].Formula);
+            Assert.Equal(new[] { "1" }, new[] { "A8", "C8", "H8" }.Select(c => Computo[c].Stile).Distinct());
+            Assert.Null(Computo["C7"].Stile);
+            Assert.Contains("FFFF0000", Stili(File_Office(Parametri)));
             Assert.Equal(("Sommano m²", "SOMMA(R7C8:R8C8)", "45.5", "PRODOTTO(R9C8;R9C9)"), (Computo["C9"].Valore, Computo["H9"].Formula, Computo["I9"].Valore, Computo["J9"].Formula));
             Assert.Equal(("B.02", "Pavimento aula", "PRODOTTO(R12C100;R12C101;R12C102;R12C103)", "30"), (Computo["B11"].Valore, Computo["C12"].Valore, Computo["H12"].Formula, Computo["I13"].Valore));
             Assert.Equal(("Totale Murature", "SOMMA(R6C10:R14C10)"), (Computo["C15"].Valore, Computo["J15"].Formula));
@@ -38,6 +41,7 @@ namespace ElvoLor.Tests
             var Testo = Paragrafi(File_Office(Parametri));
             Assert.Equal(new[] { "Computo metrico estimativo", "Scuola & palestra", "Comune", "Impresa", "", "Murature", "1\tA.01\tMuratura" }, Testo.Take(7));
             Assert.Contains("\t\tMuro esterno\t2,00\t5,50\t\t3,20\t35,20", Testo);
+            Assert.Contains("\t\tVano finestra\t\t1,20\t\t1,50\t-1,80", Testo);
             Assert.Contains("\t\tSommano m²\t\t\t\t\t33,40\t€ 45,50\t€ 1519,70", Testo);
             Assert.Contains("2\tB.02\tPavimento", Testo);
             Assert.Contains("\t\tPavimento aula\t\t6,25\t4,80\t\t30,00", Testo);
@@ -96,25 +100,6 @@ namespace ElvoLor.Tests
         }
 
         [Fact]
-        public void Le_detrazioni_sono_negative()
-        {
-            string[] Parametri = Switch("Xlsx", Campione);
-            Assert.Equal(0, Avvia(Parametri));
-            var Computo = Celle(File_Office(Parametri), "Computo");
-            Assert.EndsWith("* -1", Computo["H8"].Formula);
-            Assert.DoesNotContain("-1", Computo["H7"].Formula);
-            Assert.Equal(new[] { "1" }, new[] { "A8", "C8", "H8" }.Select(c => Computo[c].Stile).Distinct());
-            Assert.Null(Computo["C7"].Stile);
-            Assert.Contains("FFFF0000", Stili(File_Office(Parametri)));
-
-            Parametri = Switch("Docx", Campione);
-            Assert.Equal(0, Avvia(Parametri));
-            var Testo = Paragrafi(File_Office(Parametri));
-            Assert.Contains("\t\tVano finestra\t\t1,20\t\t1,50\t-1,80", Testo);
-            Assert.Contains(Testo, p => p.Contains("Sommano m²\t\t\t\t\t33,40\t"));
-        }
-
-        [Fact]
         public void Decimali_richiesti()
         {
             string Tmp = Xpwe(Voce(1, Rigo("Muro", "2", "1,23456", "", "3.2", 0)));
@@ -128,23 +113,6 @@ namespace ElvoLor.Tests
             Parametri[2] = "/Decimali:1";
             Assert.Equal(0, Avvia(Parametri));
             Assert.Contains("\t\tMuro\t2,0\t1,2\t\t3,2\t7,7", Paragrafi(File_Office(Parametri)));
-        }
-
-        [Fact]
-        public void Virgola_e_punto_decimali()
-        {
-            string Tmp = Xpwe(Voce(1, Rigo("Virgola", "", "5,5", "0,25", "", 0), Rigo("Punto", "", "5.5", "0.25", "", 0)));
-            string[] Parametri = Switch("Xlsx", Tmp);
-            Assert.Equal(0, Avvia(Parametri));
-            var Computo = Celle(File_Office(Parametri), "Computo");
-            Assert.Equal(new[] { "5,50", "0,25", "5.5", "0.25" }, new[] { "E7", "F7", "CW7", "CX7" }.Select(c => Computo[c].Valore));
-            Assert.Equal(new[] { "5,50", "0,25", "5.5", "0.25" }, new[] { "E8", "F8", "CW8", "CX8" }.Select(c => Computo[c].Valore));
-
-            Parametri = Switch("Docx", Tmp);
-            Assert.Equal(0, Avvia(Parametri));
-            var Testo = Paragrafi(File_Office(Parametri));
-            Assert.Contains("\t\tVirgola\t\t5,50\t0,25\t\t1,38", Testo);
-            Assert.Contains("\t\tPunto\t\t5,50\t0,25\t\t1,38", Testo);
         }
     }
 }

@@ -8,45 +8,47 @@ using Autodesk.Revit.UI;
 using KernelDichiarazioni;
 using Kernel_Lingua;
 using Xunit;
+using static ElvoLor.Tests.Dialoghi;
+using static ElvoLor.Tests.Pref_Aiuto;
 
 namespace ElvoLor.Tests
 {
     public class Pref_Tests
     {
-        private static string Cartella() => Path.Combine(Path.GetTempPath(), "elvolor_pref_" + Guid.NewGuid().ToString("N"));
+        private static void Preferenze(UIApplication App)
+        {
+            string Messaggio = "";
+            RevitHost.Comandi.Esegui("Kernel.BIM_Preferenze", App, App.ActiveUIDocument.Selection.GetElementIds(), ref Messaggio);
+        }
 
         // Kernel.BIM_Preferenze opens the preferences; a non-numeric number of decimals and a negative deduction
         // threshold are refused, then decimals, thresholds and Excel options are saved to ElvoLor.ini and read back.
         [Fact]
         public void Preferenze_Salvate_E_Rilette()
         {
-            using (Pref_Aiuto.Conserva("ElvoLor.ini"))
+            using (Conserva("ElvoLor.ini"))
             {
-                UIApplication App = Pref_Aiuto.Modello(Cartella(), out Wall Muro);
-                Pref_Aiuto.Esegui(() =>
+                UIApplication App = Nuovo_Modello(out string Dir, out Wall Muro);
+                Dialoghi.Esegui(() => Preferenze(App), Finestra =>
                 {
-                    string Messaggio = "";
-                    new Kernel.BIM_Preferenze().Execute(new ExternalCommandData(App), ref Messaggio, new ElementSet());
-                }, Finestra =>
-                {
-                    Pref_Aiuto.Controllo<TextBox>(Finestra, "Txt_Decimali").Text = "tre";
-                    Pref_Aiuto.Evento(Finestra, "BtnApplica_Click");
+                    Controllo<TextBox>(Finestra, "Txt_Decimali").Text = "tre";
+                    Evento(Finestra, "BtnApplica_Click");
                     Assert.True(Finestra.Visible);
-                    Pref_Aiuto.Controllo<TextBox>(Finestra, "Txt_Decimali").Text = "4";
-                    Pref_Aiuto.Controllo<CheckBox>(Finestra, "ChkDetrazioniFinestre").Checked = true;
-                    Pref_Aiuto.Controllo<TextBox>(Finestra, "TxtDetrazioniFinestre").Text = "-1";
-                    Pref_Aiuto.Evento(Finestra, "BtnApplica_Click");
+                    Controllo<TextBox>(Finestra, "Txt_Decimali").Text = "4";
+                    Controllo<CheckBox>(Finestra, "ChkDetrazioniFinestre").Checked = true;
+                    Controllo<TextBox>(Finestra, "TxtDetrazioniFinestre").Text = "-1";
+                    Evento(Finestra, "BtnApplica_Click");
                     Assert.True(Finestra.Visible);
-                    Pref_Aiuto.Controllo<TextBox>(Finestra, "TxtDetrazioniFinestre").Text = "1.5";
-                    Pref_Aiuto.Controllo<CheckBox>(Finestra, "ChkDetrazioniMurature").Checked = true;
-                    Pref_Aiuto.Controllo<TextBox>(Finestra, "TxtDetrazioniMurature").Text = "2,25";
-                    Pref_Aiuto.Controllo<CheckBox>(Finestra, "Chk_Separa_Excel").Checked = true;
-                    Pref_Aiuto.Controllo<CheckBox>(Finestra, "Chk_Massimizza_Excel").Checked = true;
-                    Pref_Aiuto.Evento(Finestra, "BtnApplica_Click");
+                    Controllo<TextBox>(Finestra, "TxtDetrazioniFinestre").Text = "1.5";
+                    Controllo<CheckBox>(Finestra, "ChkDetrazioniMurature").Checked = true;
+                    Controllo<TextBox>(Finestra, "TxtDetrazioniMurature").Text = "2,25";
+                    Controllo<CheckBox>(Finestra, "Chk_Separa_Excel").Checked = true;
+                    Controllo<CheckBox>(Finestra, "Chk_Massimizza_Excel").Checked = true;
+                    Evento(Finestra, "BtnApplica_Click");
                 });
-                Assert.Contains(cl.Str(1551), Pref_Aiuto.Messaggi);
-                Assert.Contains(cl.Str(5057), Pref_Aiuto.Messaggi);
-                Assert.Equal(cl.Str(1553), Pref_Aiuto.Messaggi.Last());
+                Assert.Contains(cl.Str(1551), Dialoghi.Visti);
+                Assert.Contains(cl.Str(5057), Dialoghi.Visti);
+                Assert.Equal(cl.Str(1553), Dialoghi.Visti.Last());
 
                 Dichiarazioni_Globali.TxtDetrazioniFinestre = "";
                 Dichiarazioni_Globali.ChkDetrazioniMurature = false;
@@ -64,39 +66,34 @@ namespace ElvoLor.Tests
         [Fact]
         public void Percorsi_Mappatura_Salvata_E_Riletta()
         {
-            using (Pref_Aiuto.Conserva("ElvoLor.ini"))
-            using (Pref_Aiuto.Conserva("ElvoLor - Configurazioni Percorsi.xml"))
+            using (Conserva("ElvoLor.ini"))
+            using (Conserva("ElvoLor - Configurazioni Percorsi.xml"))
             {
-                string Dir = Cartella();
-                UIApplication App = Pref_Aiuto.Modello(Dir, out Wall Muro);
+                UIApplication App = Nuovo_Modello(out string Dir, out Wall Muro);
                 File.WriteAllText(Path.Combine(Dir, "Progetto.rvt"), "");
-                File.Delete(Path.Combine(Pref_Aiuto.Install, "ElvoLor - Configurazioni Percorsi.xml"));
-                Queue<string> Scelte = new Queue<string>(new[] { Dir + "\\Progetto.rvt", Path.Combine(Dir, "Misure.dei"), Path.Combine(Dir, "Misure.cat"), Path.Combine(Dir, "Computo.xlsx") });
-                Pref_Aiuto.Esegui(() =>
-                {
-                    string Messaggio = "";
-                    new Kernel.BIM_Preferenze().Execute(new ExternalCommandData(App), ref Messaggio, new ElementSet());
-                }, Finestra =>
+                File.Delete(Path.Combine(Install, "ElvoLor - Configurazioni Percorsi.xml"));
+                Queue<string> Scelte = new Queue<string>(new[] { App.ActiveUIDocument.Document.PathName, Path.Combine(Dir, "Misure.dei"), Path.Combine(Dir, "Misure.cat"), Path.Combine(Dir, "Computo.xlsx") });
+                Dialoghi.Esegui(() => Preferenze(App), Finestra =>
                 {
                     if (Finestra is KernelPref.Form_Preferenze)
                     {
-                        Pref_Aiuto.Evento(Finestra, "BtnAssociazioniFile_Click");
+                        Evento(Finestra, "BtnAssociazioniFile_Click");
                     }
                     else if (Finestra is Kernel.Form_Percorsi_File_Condivisi)
                     {
-                        Pref_Aiuto.Evento(Finestra, "Btn_Aggiungi_Configurazione_Click");
-                        Pref_Aiuto.Evento(Finestra, "Btn_Salva_Modifiche_Click");
+                        Evento(Finestra, "Btn_Aggiungi_Configurazione_Click");
+                        Evento(Finestra, "Btn_Salva_Modifiche_Click");
                         Finestra.DialogResult = DialogResult.OK;
                     }
                     else
                     {
-                        Pref_Aiuto.Scegli_File(Finestra, Scelte.Dequeue());
+                        Scegli_File(Finestra, Scelte.Dequeue());
                     }
                 });
                 Assert.Empty(Scelte);
 
                 bool Trovato = false;
-                Pref_Aiuto.Esegui(() => Trovato = Dichiarazioni_Globali.Workset_LeggiValori("R"), Finestra => { });
+                Dialoghi.Esegui(() => Trovato = Dichiarazioni_Globali.Workset_LeggiValori("R"));
                 Assert.True(Trovato);
                 Assert.Equal(Path.Combine(Dir, "Misure.dei"), Dichiarazioni_Globali.Workset_NomeFileRrf);
                 Assert.Equal(Path.Combine(Dir, "Misure.cat"), Dichiarazioni_Globali.Workset_NomeFileCat);
@@ -109,29 +106,24 @@ namespace ElvoLor.Tests
         [Fact]
         public void Ottimizzatore_Dei_Rimuove_Formula_E_Tariffa_Orfane()
         {
-            using (Pref_Aiuto.Conserva("ElvoLor.ini"))
+            using (Conserva("ElvoLor.ini"))
             {
-                string Dir = Cartella();
-                UIApplication App = Pref_Aiuto.Modello(Dir, out Wall Muro);
-                string Dei = Pref_Aiuto.Scrivi_Dei(Dir);
+                UIApplication App = Nuovo_Modello(out string Dir, out Wall Muro);
+                string Dei = Scrivi_Dei(Dir);
                 string[] Prima = File.ReadAllLines(Dei);
-                Pref_Aiuto.Esegui(() =>
-                {
-                    string Messaggio = "";
-                    new Kernel.BIM_Preferenze().Execute(new ExternalCommandData(App), ref Messaggio, new ElementSet());
-                }, Finestra =>
+                Dialoghi.Esegui(() => Preferenze(App), Finestra =>
                 {
                     if (Finestra is KernelPref.Form_Preferenze)
                     {
-                        Pref_Aiuto.Evento(Finestra, "Btn_Utility_RRF_Click");
+                        Evento(Finestra, "Btn_Utility_RRF_Click");
                         Finestra.Close();
                     }
                     else
                     {
-                        Assert.Equal(Dei, Pref_Aiuto.Controllo<TextBox>(Finestra, "TxtFileRrf").Text.Replace('\\', '/'));
-                        Pref_Aiuto.Controllo<CheckBox>(Finestra, "Chk_OttimizzaFormule").Checked = true;
-                        Pref_Aiuto.Controllo<CheckBox>(Finestra, "Chk_OttimizzaTariffe").Checked = true;
-                        Pref_Aiuto.Evento(Finestra, "Btn_Prosegui_Click");
+                        Assert.Equal(Dei, Controllo<TextBox>(Finestra, "TxtFileRrf").Text.Replace('\\', '/'));
+                        Controllo<CheckBox>(Finestra, "Chk_OttimizzaFormule").Checked = true;
+                        Controllo<CheckBox>(Finestra, "Chk_OttimizzaTariffe").Checked = true;
+                        Evento(Finestra, "Btn_Prosegui_Click");
                     }
                 });
                 string[] Dopo = File.ReadAllLines(Dei);
@@ -146,42 +138,37 @@ namespace ElvoLor.Tests
         [Fact]
         public void Aggiornamento_Prezzi_Da_Excel()
         {
-            using (Pref_Aiuto.Conserva("ElvoLor.ini"))
+            using (Conserva("ElvoLor.ini"))
             {
-                string Dir = Cartella();
-                UIApplication App = Pref_Aiuto.Modello(Dir, out Wall Muro);
-                string Dei = Pref_Aiuto.Scrivi_Dei(Dir, "Archivio.dei");
+                UIApplication App = Nuovo_Modello(out string Dir, out Wall Muro);
+                string Dei = Scrivi_Dei(Dir, "Archivio.dei");
                 string[] Prima = File.ReadAllLines(Dei);
                 string Xlsx = Path.Combine(Dir, "Listino.xlsx");
-                Pref_Aiuto.Scrivi_Xlsx(Xlsx,
+                Scrivi_Xlsx(Xlsx,
                     new object[] { "A.01", "Muratura", "Muratura", "Muratura estesa", "m²", 48.75 },
                     new object[] { "B.02", "Pavimento", "Pavimento", "Pavimento estesa", "m²", 30.0 });
                 DataGridViewRow[] Differenze = null;
-                Pref_Aiuto.Esegui(() =>
-                {
-                    string Messaggio = "";
-                    new Kernel.BIM_Preferenze().Execute(new ExternalCommandData(App), ref Messaggio, new ElementSet());
-                }, Finestra =>
+                Dialoghi.Esegui(() => Preferenze(App), Finestra =>
                 {
                     if (Finestra is KernelPref.Form_Preferenze)
                     {
-                        Pref_Aiuto.Evento(Finestra, "Btn_Upg_Ep_Click");
+                        Evento(Finestra, "Btn_Upg_Ep_Click");
                         if (!Finestra.IsDisposed) Finestra.Close();
                     }
                     else if (Finestra is Kernel.Form_UpdateEp)
                     {
-                        Pref_Aiuto.Evento(Finestra, "Btn_File_Rrf_Click");
-                        Pref_Aiuto.Controllo<TextBox>(Finestra, "Txt_File_Dcf").Text = Xlsx;
-                        Pref_Aiuto.Controllo<CheckBox>(Finestra, "Chk_Prezzo").Checked = true;
-                        Pref_Aiuto.Evento(Finestra, "Btn_Scansiona_Click");
-                        DataGridView Griglia = Pref_Aiuto.Controllo<DataGridView>(Finestra, "Griglia");
+                        Evento(Finestra, "Btn_File_Rrf_Click");
+                        Controllo<TextBox>(Finestra, "Txt_File_Dcf").Text = Xlsx;
+                        Controllo<CheckBox>(Finestra, "Chk_Prezzo").Checked = true;
+                        Evento(Finestra, "Btn_Scansiona_Click");
+                        DataGridView Griglia = Controllo<DataGridView>(Finestra, "Griglia");
                         Differenze = Griglia.Rows.Cast<DataGridViewRow>().ToArray();
                         Griglia.Rows[0].Cells[1].Value = true;
-                        Pref_Aiuto.Evento(Finestra, "Btn_Aggiorna_Click");
+                        Evento(Finestra, "Btn_Aggiorna_Click");
                     }
                     else
                     {
-                        Pref_Aiuto.Scegli_File(Finestra, Dei);
+                        Scegli_File(Finestra, Dei);
                     }
                 });
                 Assert.Single(Differenze);
@@ -201,27 +188,23 @@ namespace ElvoLor.Tests
             // BIM.IO_BIM is internal to ElvoLor.dll.
             System.Reflection.FieldInfo[] Campi = new[] { "R", "G", "B" }.Select(c => typeof(RRD).Assembly.GetType("BIM.IO_BIM").GetField("Colore_Misurazioni_" + c)).ToArray();
             object[] Colori = Campi.Select(c => c.GetValue(null)).ToArray();
-            using (Pref_Aiuto.Conserva("ElvoLor.ini"))
+            using (Conserva("ElvoLor.ini"))
             {
-                UIApplication App = Pref_Aiuto.Modello(Cartella(), out Wall Muro);
-                Pref_Aiuto.Esegui(() =>
-                {
-                    string Messaggio = "";
-                    new Kernel.BIM_Preferenze().Execute(new ExternalCommandData(App), ref Messaggio, new ElementSet());
-                }, Finestra =>
+                UIApplication App = Nuovo_Modello(out string Dir, out Wall Muro);
+                Dialoghi.Esegui(() => Preferenze(App), Finestra =>
                 {
                     if (Finestra is KernelPref.Form_Preferenze)
                     {
-                        Pref_Aiuto.Evento(Finestra, "Btn_Colori_Click");
+                        Evento(Finestra, "Btn_Colori_Click");
                     }
                     else if (Finestra is KernelPref.Form_ConfigColori)
                     {
-                        Pref_Aiuto.Evento(Finestra, "Btn_Colore_Click", Pref_Aiuto.Controllo<Button>(Finestra, "Btn_Misurazioni"));
-                        Pref_Aiuto.Evento(Finestra, "Btn_Ok_Click");
+                        Evento(Finestra, "Btn_Colore_Click", Controllo<Button>(Finestra, "Btn_Misurazioni"));
+                        Evento(Finestra, "Btn_Ok_Click");
                     }
                     else
                     {
-                        Pref_Aiuto.Scegli_Colore(Finestra, System.Drawing.Color.FromArgb(12, 34, 56));
+                        Scegli_Colore(Finestra, System.Drawing.Color.FromArgb(12, 34, 56));
                     }
                 });
                 Assert.Equal(new object[] { "12", "34", "56" }, Campi.Select(c => c.GetValue(null)));
@@ -237,32 +220,28 @@ namespace ElvoLor.Tests
         [Fact]
         public void Lingua_Scelta()
         {
-            using (Pref_Aiuto.Conserva("ElvoLor.ini"))
-            using (Pref_Aiuto.Conserva("ElvoLor.lan"))
+            using (Conserva("ElvoLor.ini"))
+            using (Conserva("ElvoLor.lan"))
             {
-                UIApplication App = Pref_Aiuto.Modello(Cartella(), out Wall Muro);
+                UIApplication App = Nuovo_Modello(out string Dir, out Wall Muro);
                 try
                 {
                     // After the change Func_Preferenze rebuilds the ribbon, whose WPF images Mono cannot load (GUIDE).
-                    Assert.Throws<FileNotFoundException>(() => Pref_Aiuto.Esegui(() =>
-                    {
-                        string Messaggio = "";
-                        new Kernel.BIM_Preferenze().Execute(new ExternalCommandData(App), ref Messaggio, new ElementSet());
-                    }, Finestra =>
+                    Assert.Throws<FileNotFoundException>(() => Dialoghi.Esegui(() => Preferenze(App), Finestra =>
                     {
                         if (Finestra is KernelPref.Form_Preferenze)
                         {
-                            Pref_Aiuto.Evento(Finestra, "Btn_CambioLingua_Click");
+                            Evento(Finestra, "Btn_CambioLingua_Click");
                         }
                         else
                         {
-                            Pref_Aiuto.Controllo<ComboBox>(Finestra, "Cmb_Lingua").SelectedIndex = 1;
-                            Pref_Aiuto.Evento(Finestra, "Btn_Ok_Click");
+                            Controllo<ComboBox>(Finestra, "Cmb_Lingua").SelectedIndex = 1;
+                            Evento(Finestra, "Btn_Ok_Click");
                         }
                     }));
                     Assert.True(Dichiarazioni_Globali.Cambio_Lingua);
                     Assert.Equal("en-GB", Dichiarazioni_Globali.Codice_Lingua);
-                    Assert.Equal("en-GB", File.ReadAllLines(Path.Combine(Pref_Aiuto.Install, "ElvoLor.lan")).Last());
+                    Assert.Equal("en-GB", File.ReadAllLines(Path.Combine(Install, "ElvoLor.lan")).Last());
                 }
                 finally
                 {
@@ -278,27 +257,26 @@ namespace ElvoLor.Tests
         [Fact]
         public void Sincronizzazione_Capitoli_Salvata_E_Riletta()
         {
-            using (Pref_Aiuto.Conserva("ElvoLor.ini"))
+            using (Conserva("ElvoLor.ini"))
             {
-                string Dir = Cartella();
-                UIApplication App = Pref_Aiuto.Modello(Dir, out Wall Muro);
+                UIApplication App = Nuovo_Modello(out string Dir, out Wall Muro);
                 new RRD().AggiornaContesto(new ExternalCommandData(App), null, false);
                 Array.Clear(Dichiarazioni_Globali.FileRec, 0, Dichiarazioni_Globali.FileRec.Length);
                 string Dcf = Path.Combine(Dir, "Listino.dcf");
                 File.WriteAllText(Dcf, "");
-                Pref_Aiuto.Esegui(() => Pref_Aiuto.Evento(new KernelSelezione.Form_Sel_Cmpt(), "Btn_Capitoli_Click"), Finestra =>
+                Dialoghi.Esegui(() => Evento(new KernelSelezione.Form_Sel_Cmpt(), "Btn_Capitoli_Click"), Finestra =>
                 {
                     if (Finestra is GestioneCapitoli.Form_Gestione_Capitoli)
                     {
-                        Pref_Aiuto.Controllo<CheckBox>(Finestra, "Chk_File_Dcf_1").Checked = true;
-                        Pref_Aiuto.Controllo<CheckBox>(Finestra, "ChkCapitoli").Checked = true;
-                        Pref_Aiuto.Controllo<CheckBox>(Finestra, "ChkMDO").Checked = true;
-                        Pref_Aiuto.Evento(Finestra, "Btn_Salva_Click");
+                        Controllo<CheckBox>(Finestra, "Chk_File_Dcf_1").Checked = true;
+                        Controllo<CheckBox>(Finestra, "ChkCapitoli").Checked = true;
+                        Controllo<CheckBox>(Finestra, "ChkMDO").Checked = true;
+                        Evento(Finestra, "Btn_Salva_Click");
                         Finestra.DialogResult = DialogResult.OK;
                     }
                     else
                     {
-                        Pref_Aiuto.Scegli_File(Finestra, Dcf);
+                        Scegli_File(Finestra, Dcf);
                     }
                 });
                 Assert.Contains("<Listino_1>" + Dcf + "</Listino_1>", File.ReadAllText(Path.Combine(Dir, "Progetto.dei")));
@@ -321,31 +299,30 @@ namespace ElvoLor.Tests
         [Fact]
         public void Criteri_Letti_E_Scritti_Dal_Form_Misurazioni()
         {
-            string Dir = Cartella();
-            UIApplication App = Pref_Aiuto.Modello(Dir, out Wall Muro);
+            UIApplication App = Nuovo_Modello(out string Dir, out Wall Muro);
             new RRD().AggiornaContesto(new ExternalCommandData(App), null, false);
-            KernelMisurazioni.Form_Misurazioni_Dcl Misure = new KernelMisurazioni.Form_Misurazioni_Dcl('F', 0, "Muro 30", "Muro 30", false, "Muri");
-            TextBox Condizioni = Pref_Aiuto.Controllo<TextBox>(Misure, "TxCondizioni");
+            KernelMisurazioni.Form_Misurazioni_Dcl Misure = new KernelMisurazioni.Form_Misurazioni_Dcl('F', 0, "Muro esterno 30", "Muro esterno 30", false, "Muri");
+            TextBox Condizioni = Controllo<TextBox>(Misure, "TxCondizioni");
             Condizioni.Text = Criterio_Contrassegno;
-            Pref_Aiuto.Esegui(() => Pref_Aiuto.Evento(Misure, "Lbl_Param_TxTariffa_Click"), Finestra =>
+            Dialoghi.Esegui(() => Evento(Misure, "Lbl_Param_TxTariffa_Click"), Finestra =>
             {
-                DataGridView Istanza = Pref_Aiuto.Controllo<DataGridView>(Finestra, "ListaParametri_Istanza");
-                Assert.True(Pref_Aiuto.Controllo<CheckBox>(Finestra, "ChkCriterioAlfaNumerico_1").Checked);
-                Assert.Equal("Contrassegno", Pref_Aiuto.Controllo<TextBox>(Finestra, "Txt_Parametro_Alfanumerico_1").Text);
-                Assert.Equal("M1", Pref_Aiuto.Controllo<TextBox>(Finestra, "Txt_Valore_Alfanumerico_1").Text);
+                DataGridView Istanza = Controllo<DataGridView>(Finestra, "ListaParametri_Istanza");
+                Assert.True(Controllo<CheckBox>(Finestra, "ChkCriterioAlfaNumerico_1").Checked);
+                Assert.Equal("Contrassegno", Controllo<TextBox>(Finestra, "Txt_Parametro_Alfanumerico_1").Text);
+                Assert.Equal("M1", Controllo<TextBox>(Finestra, "Txt_Valore_Alfanumerico_1").Text);
                 Assert.True(Istanza.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "Contrassegno").Selected);
 
-                Pref_Aiuto.Controllo<TabControl>(Finestra, "Tab_Gruppi_Criteri").SelectedIndex = 1;
+                Controllo<TabControl>(Finestra, "Tab_Gruppi_Criteri").SelectedIndex = 1;
                 Istanza.CurrentCell = Istanza.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "Lunghezza").Cells[0];
-                Pref_Aiuto.Evento(Finestra, "ListaParametri_Istanza_Click");
-                Pref_Aiuto.Controllo<TextBox>(Finestra, "Txt_Range_Min_2").Text = "1";
-                Pref_Aiuto.Controllo<TextBox>(Finestra, "Txt_Range_Max_2").Text = "9";
-                Pref_Aiuto.Evento(Finestra, "BtnOk_Click");
+                Evento(Finestra, "ListaParametri_Istanza_Click");
+                Controllo<TextBox>(Finestra, "Txt_Range_Min_2").Text = "1";
+                Controllo<TextBox>(Finestra, "Txt_Range_Max_2").Text = "9";
+                Evento(Finestra, "BtnOk_Click");
                 Finestra.DialogResult = DialogResult.OK;
             });
             Assert.StartsWith(Criterio_Contrassegno + "<G2><C1>true</C1><Np>Lunghezza</Np><VpMin>1</VpMin><VpMax>9</VpMax><C2>false</C2>", Condizioni.Text);
             string Suggerimento = ((ToolTip)typeof(KernelMisurazioni.Form_Misurazioni_Dcl).GetField("toolTip1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Misure))
-                .GetToolTip(Pref_Aiuto.Controllo<Control>(Misure, "Lbl_Param_TxTariffa"));
+                .GetToolTip(Controllo<Control>(Misure, "Lbl_Param_TxTariffa"));
             Assert.Contains("'Contrassegno' uguale a 'M1'", Suggerimento);
             Assert.Contains("'Lunghezza' da '1' a '9'", Suggerimento);
         }
@@ -355,31 +332,31 @@ namespace ElvoLor.Tests
         [Fact]
         public void Parametro_Scelto_Dal_Form_Misurazioni()
         {
-            UIApplication App = Pref_Aiuto.Modello(Cartella(), out Wall Muro);
+            UIApplication App = Nuovo_Modello(out string Dir, out Wall Muro);
             new RRD().AggiornaContesto(new ExternalCommandData(App), null, false);
             RRD.Istanza = Muro;
             Dichiarazioni_Globali.Tipo_Parametro_Revit_Visualizzabile = "";
-            KernelMisurazioni.Form_Misurazioni_Dcl Misure = new KernelMisurazioni.Form_Misurazioni_Dcl('F', 0, "Muro 30", "Muro 30", false, "Muri");
-            TextBox Lunghezza = Pref_Aiuto.Controllo<TextBox>(Misure, "TxLunghezza");
+            KernelMisurazioni.Form_Misurazioni_Dcl Misure = new KernelMisurazioni.Form_Misurazioni_Dcl('F', 0, "Muro esterno 30", "Muro esterno 30", false, "Muri");
+            TextBox Lunghezza = Controllo<TextBox>(Misure, "TxLunghezza");
             string Testo = null;
-            Pref_Aiuto.Esegui(() =>
+            Dialoghi.Esegui(() =>
             {
                 Misure.Show();
                 // The state of the form while a formula is edited: its fields and parameter labels enabled.
                 typeof(KernelMisurazioni.Form_Misurazioni_Dcl).GetMethod("AggiornaStatoControlli", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(Misure, new object[] { true });
                 Lunghezza.Text = "2*";
-                Pref_Aiuto.Evento(Misure, "Lbl_Param_TxLunghezza_Click");
+                Evento(Misure, "Lbl_Param_TxLunghezza_Click");
                 Testo = Lunghezza.Text;
                 Misure.Close();
             }, Finestra =>
             {
-                DataGridView Istanza = Pref_Aiuto.Controllo<DataGridView>(Finestra, "ListaParametri_Istanza");
+                DataGridView Istanza = Controllo<DataGridView>(Finestra, "ListaParametri_Istanza");
                 Istanza.CurrentCell = Istanza.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "Lunghezza").Cells[1];
-                Pref_Aiuto.Evento(Finestra, "ListaParametri_Istanza_DoubleClick");
+                Evento(Finestra, "ListaParametri_Istanza_DoubleClick");
             });
             Assert.Equal("2*$$p$Lunghezza$$", Testo);
             Assert.Equal("p$Lunghezza", Dichiarazioni_Globali.ParametroSelezionato);
-            Assert.Equal("5,00", Dichiarazioni_Globali.ValoreParametroSelezionato);
+            Assert.Equal("6,00", Dichiarazioni_Globali.ValoreParametroSelezionato);
         }
 
         // The price-list update on a list with no rows reports that nothing was found; on a file Excel cannot read it
@@ -387,46 +364,41 @@ namespace ElvoLor.Tests
         [Fact]
         public void Aggiornamento_Prezzi_Listino_Vuoto_O_Illeggibile()
         {
-            using (Pref_Aiuto.Conserva("ElvoLor.ini"))
+            using (Conserva("ElvoLor.ini"))
             {
-                string Dir = Cartella();
-                UIApplication App = Pref_Aiuto.Modello(Dir, out Wall Muro);
-                string Dei = Pref_Aiuto.Scrivi_Dei(Dir, "Archivio.dei");
+                UIApplication App = Nuovo_Modello(out string Dir, out Wall Muro);
+                string Dei = Scrivi_Dei(Dir, "Archivio.dei");
                 string[] Prima = File.ReadAllLines(Dei);
                 string Vuoto = Path.Combine(Dir, "Vuoto.xlsx");
-                Pref_Aiuto.Scrivi_Xlsx(Vuoto);
+                Scrivi_Xlsx(Vuoto);
                 string Illeggibile = Path.Combine(Dir, "Testo.xlsx");
                 File.WriteAllText(Illeggibile, "A.01;Muratura;48,75");
                 List<int> Righe = new List<int>();
                 List<string>[] Messaggi = new List<string>[2];
-                Pref_Aiuto.Esegui(() =>
-                {
-                    string Messaggio = "";
-                    new Kernel.BIM_Preferenze().Execute(new ExternalCommandData(App), ref Messaggio, new ElementSet());
-                }, Finestra =>
+                Dialoghi.Esegui(() => Preferenze(App), Finestra =>
                 {
                     if (Finestra is KernelPref.Form_Preferenze)
                     {
-                        Pref_Aiuto.Evento(Finestra, "Btn_Upg_Ep_Click");
+                        Evento(Finestra, "Btn_Upg_Ep_Click");
                         Finestra.Close();
                     }
                     else if (Finestra is Kernel.Form_UpdateEp)
                     {
-                        Pref_Aiuto.Evento(Finestra, "Btn_File_Rrf_Click");
-                        Pref_Aiuto.Controllo<CheckBox>(Finestra, "Chk_Prezzo").Checked = true;
+                        Evento(Finestra, "Btn_File_Rrf_Click");
+                        Controllo<CheckBox>(Finestra, "Chk_Prezzo").Checked = true;
                         for (int n = 0; n < 2; n++)
                         {
-                            int Prima_Del_Passo = Pref_Aiuto.Messaggi.Count;
-                            Pref_Aiuto.Controllo<TextBox>(Finestra, "Txt_File_Dcf").Text = n == 0 ? Vuoto : Illeggibile;
-                            Pref_Aiuto.Evento(Finestra, "Btn_Scansiona_Click");
-                            Messaggi[n] = Pref_Aiuto.Messaggi.Skip(Prima_Del_Passo).ToList();
-                            Righe.Add(Pref_Aiuto.Controllo<DataGridView>(Finestra, "Griglia").Rows.Count);
+                            int Prima_Del_Passo = Dialoghi.Visti.Count;
+                            Controllo<TextBox>(Finestra, "Txt_File_Dcf").Text = n == 0 ? Vuoto : Illeggibile;
+                            Evento(Finestra, "Btn_Scansiona_Click");
+                            Messaggi[n] = Dialoghi.Visti.Skip(Prima_Del_Passo).ToList();
+                            Righe.Add(Controllo<DataGridView>(Finestra, "Griglia").Rows.Count);
                         }
-                        Pref_Aiuto.Evento(Finestra, "Btn_Esci_Click");
+                        Evento(Finestra, "Btn_Esci_Click");
                     }
                     else
                     {
-                        Pref_Aiuto.Scegli_File(Finestra, Dei);
+                        Scegli_File(Finestra, Dei);
                     }
                 });
                 Assert.Equal(new[] { 0, 0 }, Righe);

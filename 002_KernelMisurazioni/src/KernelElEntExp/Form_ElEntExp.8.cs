@@ -358,6 +358,7 @@ namespace KernelElEntExp
             Old_Iep = -1;
             Old_Ifrm = -1;
 
+            Elenco_Orfani_Ev = new bool[0]; Elenco_Orfani_Tipo_Elemento = Elenco_Orfani_Famiglia = Elenco_Orfani_Categoria = Elenco_Orfani_ID = Elenco_Elementi_Convalidati = new string[0];
             Array.Clear(Elenco_Orfani_Ev, 0, 0);
             Array.Clear(Elenco_Orfani_Tipo_Elemento, 0, 0);
             Array.Clear(Elenco_Orfani_Famiglia, 0, 0);

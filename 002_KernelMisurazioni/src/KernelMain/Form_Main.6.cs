@@ -670,6 +670,7 @@ namespace KernelMain
             }
 
             var FEE = new Form_ElEntExp();
+            FEE.Revit = Revit;
 
             // The unit check runs after the selection dialog and before any grid is built. When it
             // fails, the method returns without calling Ripristino_Unita.
