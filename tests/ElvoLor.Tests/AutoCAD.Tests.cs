@@ -1,6 +1,6 @@
 using System;
-using System.IO;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Autodesk.AutoCAD.DatabaseServices;
@@ -32,7 +32,6 @@ namespace ElvoLor.Tests
             Assert.Equal("C.01", Dichiarazioni_Globali.TblEP[Dichiarazioni_Globali.TblFrm[Per_Entita.IdFrm].IdEP].Tariffa);
             Assert.Equal("$Lung$", Dichiarazioni_Globali.TblFrm[Per_Layer.IdFrm].Lunghezza);
         }
-    
 
         // ELVOLOR_ESPORTA on the whole drawing: in the options dialog the Excel file, then the review grid holds a row
         // for each line of MURI and one for the circle, and "Genera computo" has "ElvoLor - Office.exe" write them.
@@ -147,6 +146,32 @@ namespace ElvoLor.Tests
             {
                 if (Originale == null) File.Delete(Ini); else File.WriteAllBytes(Ini, Originale);
             }
+        }
+
+        // The commands' refusals: a drawing never saved (nowhere for its .dei), a pick cancelled at the prompt, an
+        // entity type that takes no rules (a text).
+        [Fact]
+        public void Comandi_Rifiutati()
+        {
+            Autodesk.AutoCAD.ApplicationServices.Document Disegno = AutoCAD_Host.Crea();
+            string Percorso = Disegno.Database.Filename;
+            Disegno.Database.Filename = "";
+            AutoCAD_Host.Esegui("ELVOLOR_MISURA_ENTITA", AutoCAD_Host.Entita<Circle>(), F => F.Close());
+            Assert.Equal(Kernel_Lingua.cl.Str(178), AutoCAD_Host.Messaggi.Single());
+            Disegno.Database.Filename = Percorso;
+
+            AutoCAD_Host.Esegui("ELVOLOR_ESPORTA", new Entity[0], F => F.Close());
+            Assert.Equal(Kernel_Lingua.cl.Str(186), AutoCAD_Host.Messaggi.Single());
+
+            MText Testo = new MText { Contents = "Nota" };
+            using (Transaction Tr = Disegno.TransactionManager.StartTransaction())
+            {
+                BlockTable Blocchi = (BlockTable)Tr.GetObject(Disegno.Database.BlockTableId, OpenMode.ForRead);
+                ((BlockTableRecord)Tr.GetObject(Blocchi[BlockTableRecord.ModelSpace], OpenMode.ForWrite)).AppendEntity(Testo);
+                Tr.Commit();
+            }
+            AutoCAD_Host.Esegui("ELVOLOR_MISURA_LAYER", new[] { Testo }, F => F.Close());
+            Assert.Equal(Kernel_Lingua.cl.Str(182) + "MTEXT" + Kernel_Lingua.cl.Str(183), AutoCAD_Host.Messaggi.Single());
         }
     }
 }
