@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -185,6 +186,40 @@ namespace ElvoLor.Tests
             Assert.True(Esito);
             Assert.Equal(new[] { "20", "25" }, Elencate);
             Assert.Equal("$$I_MEP$|20|25|$$F_MEP$", KernelMisurazioni.Form_Misurazioni_Dcl.Elenco_Misure_Mep_Selezionate);
+        }
+
+        [Fact]
+        public void Ogni_form_si_costruisce_senza_risorse_mancanti()
+        {
+            var Errori = new System.Collections.Generic.List<string>();
+            foreach (Type Tipo in typeof(RRD).Assembly.GetTypes().Where(t => typeof(Form).IsAssignableFrom(t) && !t.IsAbstract))
+            {
+                ConstructorInfo Costruttore = Tipo.GetConstructors().OrderBy(c => c.GetParameters().Length).FirstOrDefault();
+                if (Costruttore == null)
+                {
+                    Errori.Add(Tipo.FullName + ": nessun costruttore pubblico");
+                    continue;
+                }
+                object[] Argomenti = Costruttore.GetParameters().Select(p => Valore_Semplice(p.ParameterType)).ToArray();
+                try
+                {
+                    ((Form)Costruttore.Invoke(Argomenti)).Dispose();
+                }
+                catch (TargetInvocationException ex)
+                {
+                    Errori.Add(Tipo.FullName + ": " + ex.InnerException.GetType().Name + " " + ex.InnerException.Message);
+                }
+            }
+            Assert.Empty(Errori);
+        }
+
+        private static object Valore_Semplice(Type Tipo)
+        {
+            if (Tipo == typeof(string)) return "";
+            if (Tipo == typeof(char)) return 'A';
+            if (Tipo == typeof(Autodesk.Revit.DB.Document)) return RRD.Revit.Doc;
+            if (Tipo == typeof(Element)) return RRD.Revit.Doc.Aggiungi(new Element { Name = "Muro", Category = new Category(BuiltInCategory.INVALID, "Muri") });
+            return Tipo.IsValueType ? Activator.CreateInstance(Tipo) : null;
         }
     }
 }
