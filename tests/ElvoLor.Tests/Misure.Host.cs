@@ -48,9 +48,9 @@ namespace ElvoLor.Tests
         public static string File_Dei => Path.Combine(Cartella, "Progetto.dei");
 
         // Runs the command on the selection; each form it opens (not a message box) goes once to Guida, which drives it
-        // as a user would and closes it. Message boxes get Risposta's answer (OK/Yes by default) and their text is kept.
+        // as a user would and closes it. Message boxes are answered OK or Yes and their text is kept.
         // Anything still open after Secondi is closed, and the test fails.
-        public static Result Esegui(string Comando, IEnumerable<ElementId> Selezione, Action<Form> Guida, Func<string, DialogResult> Risposta = null, int Secondi = 30)
+        public static Result Esegui(string Comando, IEnumerable<ElementId> Selezione, Action<Form> Guida, int Secondi = 30)
         {
             Messaggi.Clear();
             Finestre.Clear();
@@ -80,9 +80,8 @@ namespace ElvoLor.Tests
                     if (Testo != null)
                     {
                         Viste.Add(Aperta);
-                        string Messaggio = (string)Testo.GetValue(Aperta);
-                        Messaggi.Add(Messaggio);
-                        Aperta.DialogResult = Risposta == null ? Risposta_Predefinita(Aperta) : Risposta(Messaggio);
+                        Messaggi.Add((string)Testo.GetValue(Aperta));
+                        Aperta.DialogResult = Risposta(Aperta);
                         Aperta.Close();
                     }
                     else if (Aperta.Modal)
@@ -126,7 +125,7 @@ namespace ElvoLor.Tests
             }
         }
 
-        private static DialogResult Risposta_Predefinita(Form Messaggio)
+        private static DialogResult Risposta(Form Messaggio)
         {
             FieldInfo Pulsanti = Messaggio.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance);
             MessageBoxButtons Tipo = (MessageBoxButtons)Pulsanti.GetValue(Messaggio);
