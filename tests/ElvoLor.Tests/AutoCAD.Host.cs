@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -10,16 +9,16 @@ using System.Windows.Forms;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using KernelDichiarazioni;
+using static ElvoLor.Tests.Dialoghi;
 
 namespace ElvoLor.Tests
 {
     // The AutoCAD jobs as a user runs them: the example's drawing in a temp folder, a command of ElvoLor.dll run
-    // on a pick, the forms it opens driven by Guida and the message boxes answered OK/Yes (their texts kept).
+    // on a pick, the forms it opens driven by Guida.
     internal static class AutoCAD_Host
     {
         public static string Cartella;
         public static Document Documento;
-        public static readonly List<string> Messaggi = new List<string>();
 
         public static Document Crea()
         {
@@ -70,95 +69,10 @@ namespace ElvoLor.Tests
             return Elenco;
         }
 
-        // Runs the command on the pick; anything still open after Secondi is closed and the test fails.
-        public static void Esegui(string Comando, IEnumerable<Entity> Selezione, Action<Form> Guida, int Secondi = 60)
+        // Runs the command on the pick, the user at its dialogs (Dialoghi); returns what they showed.
+        public static List<string> Esegui(string Comando, IEnumerable<Entity> Selezione, Action<Form> Guida = null, int Secondi = 60)
         {
-            Messaggi.Clear();
-            HashSet<Form> Viste = new HashSet<Form>();
-            Stopwatch Tempo = Stopwatch.StartNew();
-            bool Scaduto = false;
-            Stopwatch Ultimo_Messaggio = Stopwatch.StartNew();
-            List<Exception> Errori = new List<Exception>();
-            System.Windows.Forms.Timer Timer = new System.Windows.Forms.Timer { Interval = 100 };
-            Timer.Tick += (s, e) =>
-            {
-                // A form is driven (later, outside this tick, so that the message boxes it opens get closed by the next
-                // ticks) once its Load is over: no message box stands over it or was closed in the last half second.
-                if (Application.OpenForms.Cast<Form>().Any(F => F.Visible && F.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance) != null))
-                {
-                    Ultimo_Messaggio.Restart();
-                }
-                bool Con_Messaggi = Ultimo_Messaggio.ElapsedMilliseconds < 500;
-                foreach (Form Aperta in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (Aperta.Visible && Tempo.Elapsed.TotalSeconds > Secondi)
-                    {
-                        Scaduto = true;
-                        Messaggi.Add("Aperta: " + Aperta.GetType().Name + " " + Aperta.Text);
-                        Aperta.Dispose();
-                        continue;
-                    }
-                    if (!Aperta.Visible || Viste.Contains(Aperta))
-                    {
-                        continue;
-                    }
-                    FieldInfo Testo = Aperta.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    if (Testo != null)
-                    {
-                        Viste.Add(Aperta);
-                        Messaggi.Add((string)Testo.GetValue(Aperta));
-                        MessageBoxButtons Tipo = (MessageBoxButtons)Aperta.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Aperta);
-                        Aperta.DialogResult = Tipo == MessageBoxButtons.YesNo || Tipo == MessageBoxButtons.YesNoCancel ? DialogResult.Yes : DialogResult.OK;
-                        Aperta.Close();
-                    }
-                    else if (Aperta.Modal && !Con_Messaggi)
-                    {
-                        Viste.Add(Aperta);
-                        Aperta.BeginInvoke((Action)(() =>
-                        {
-                            try
-                            {
-                                Guida(Aperta);
-                            }
-                            catch (Exception Errore)
-                            {
-                                Errori.Add(Errore);
-                                Aperta.Close();
-                            }
-                        }));
-                    }
-                }
-            };
-            Timer.Start();
-            try
-            {
-                AutoCADHost.Comandi.Esegui(Comando, Selezione.Select(Ent => Ent.Id));
-            }
-            finally
-            {
-                Timer.Stop();
-                Timer.Dispose();
-                if (Scaduto)
-                {
-                    throw new TimeoutException("Dialogo non chiuso; messaggi: " + string.Join(" | ", Messaggi) + "; errori: " + string.Join(" | ", Errori));
-                }
-                if (Errori.Count > 0)
-                {
-                    throw new AggregateException(Errori);
-                }
-            }
-        }
-
-        public static T Controllo<T>(Form Finestra, string Nome) where T : Control
-        {
-            return (T)Finestra.Controls.Find(Nome, true).First();
-        }
-
-        // Calls a handler of the form the way its control's event would.
-        public static void Evento(object Oggetto, string Gestore, object Mittente = null)
-        {
-            MethodInfo Metodo = Oggetto.GetType().GetMethod(Gestore, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-            Metodo.Invoke(Oggetto, new object[] { Mittente, EventArgs.Empty });
+            return Dialoghi.Esegui(() => AutoCADHost.Comandi.Esegui(Comando, Selezione.Select(Ent => Ent.Id)), Guida, null, Secondi);
         }
 
         // In the measurement form: "Aggiungi" from the grid's menu, the rule's fields typed in, "Salva".

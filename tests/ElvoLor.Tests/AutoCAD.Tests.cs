@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Autodesk.AutoCAD.DatabaseServices;
 using KernelDichiarazioni;
 using Xunit;
+using static ElvoLor.Tests.Dialoghi;
 
 namespace ElvoLor.Tests
 {
@@ -22,7 +23,7 @@ namespace ElvoLor.Tests
 
             AutoCAD_Host.Esegui("ELVOLOR_MISURA_ENTITA", new[] { Cerchio }, F => AutoCAD_Host.Nuova_Regola(F, "C.01", "$Area$"));
             AutoCAD_Host.Esegui("ELVOLOR_MISURA_LAYER", new[] { Linea }, F => AutoCAD_Host.Nuova_Regola(F, "M.01", "$Lung$"));
-            Assert.True(File.Exists(AutoCAD_Host.File_Dei), string.Join(" | ", AutoCAD_Host.Messaggi));
+            Assert.True(File.Exists(AutoCAD_Host.File_Dei), string.Join(" | ", Visti));
 
             Dichiarazioni_Globali.FCarDb = false;
             Assert.True(RRD_Civil.LeggiDatabase_Civil());
@@ -50,14 +51,14 @@ namespace ElvoLor.Tests
             {
                 if (F is KernelSelezione.Form_Sel_Cmpt)
                 {
-                    AutoCAD_Host.Controllo<TextBox>(F, "Txt_File_Generato_Office").Text = Computo;
-                    AutoCAD_Host.Controllo<Button>(F, "Btn_Prosegui").PerformClick();
+                    Controllo<TextBox>(F, "Txt_File_Generato_Office").Text = Computo;
+                    Controllo<Button>(F, "Btn_Prosegui").PerformClick();
                 }
                 else if (F is KernelElEntExp.Form_ElEntExp)
                 {
-                    Griglia = AutoCAD_Host.Controllo<DataGridView>(F, "GridElenco").Rows.Cast<DataGridViewRow>()
+                    Griglia = Controllo<DataGridView>(F, "GridElenco").Rows.Cast<DataGridViewRow>()
                         .Select(R => string.Join(" | ", new[] { 3, 8, 12 }.Select(c => Convert.ToString(R.Cells[c].Value)))).ToList();
-                    AutoCAD_Host.Controllo<Button>(F, "Btn_Genera_Computo").PerformClick();
+                    Controllo<Button>(F, "Btn_Genera_Computo").PerformClick();
                 }
                 else
                 {
@@ -84,10 +85,10 @@ namespace ElvoLor.Tests
             List<Entity> Tutte = AutoCAD_Host.Entita<Entity>();
             Func<string> Nascoste = () => string.Join(" ", Tutte.Where(E => !E.Visible).Select(E => E.GetType().Name));
 
-            AutoCAD_Host.Esegui("ELVOLOR_NASCONDI", Tutte, F => F.Close());
+            AutoCAD_Host.Esegui("ELVOLOR_NASCONDI", Tutte);
             Assert.Equal("Line Line Circle", Nascoste());
 
-            AutoCAD_Host.Esegui("ELVOLOR_MOSTRA", Tutte, F => F.Close());
+            AutoCAD_Host.Esegui("ELVOLOR_MOSTRA", Tutte);
             Assert.Equal("", Nascoste());
         }
 
@@ -100,23 +101,23 @@ namespace ElvoLor.Tests
             AutoCAD_Host.Salva_Regole();
             Circle Cerchio = AutoCAD_Host.Entita<Circle>()[0];
 
-            AutoCAD_Host.Esegui("ELVOLOR_ID", new Entity[0], F => AutoCAD_Host.Controllo<Button>(F, "Btn_Genera").PerformClick());
+            AutoCAD_Host.Esegui("ELVOLOR_ID", new Entity[0], F => Controllo<Button>(F, "Btn_Genera").PerformClick());
             List<MText> Etichette = AutoCAD_Host.Entita<MText>();
             Assert.Equal(AutoCAD_Host.Entita<Line>().Select(E => E.Handle.ToString()).Concat(new[] { Cerchio.Handle.ToString() }), Etichette.Select(E => E.Contents));
             Assert.Equal("10 2", Etichette[2].Location.X + " " + Etichette[2].Location.Y);
-            Assert.StartsWith(Kernel_Lingua.cl.Str(190) + " 3 ", AutoCAD_Host.Messaggi.Single());
+            Assert.StartsWith(Kernel_Lingua.cl.Str(190) + " 3 ", string.Join(" | ", Visti));
 
             AutoCAD_Host.Esegui("ELVOLOR_ID", new Entity[0], F =>
             {
-                AutoCAD_Host.Controllo<TextBox>(F, "Txt_Handle").Text = Cerchio.Handle.ToString().ToLower();
-                AutoCAD_Host.Controllo<Button>(F, "Btn_Cerca").PerformClick();
+                Controllo<TextBox>(F, "Txt_Handle").Text = Cerchio.Handle.ToString().ToLower();
+                Controllo<Button>(F, "Btn_Cerca").PerformClick();
             });
             Assert.True(Cerchio.Evidenziata);
             Assert.Equal(new[] { "_Zoom _w 9,1 11,3 ", "_Zoom 0.5xp " }, AutoCAD_Host.Documento.Comandi_Inviati);
 
-            AutoCAD_Host.Esegui("ELVOLOR_ID", new Entity[0], F => AutoCAD_Host.Controllo<Button>(F, "Btn_Cancella").PerformClick());
+            AutoCAD_Host.Esegui("ELVOLOR_ID", new Entity[0], F => Controllo<Button>(F, "Btn_Cancella").PerformClick());
             Assert.Empty(AutoCAD_Host.Entita<MText>());
-            Assert.Equal(Kernel_Lingua.cl.Str(197) + " 3 " + Kernel_Lingua.cl.Str(198), AutoCAD_Host.Messaggi.Single());
+            Assert.Equal(Kernel_Lingua.cl.Str(197) + " 3 " + Kernel_Lingua.cl.Str(198), string.Join(" | ", Visti));
         }
 
         // ELVOLOR_PREFERENZE opens the preferences; the review before the export ("ER"), changed and saved, is read
@@ -134,8 +135,8 @@ namespace ElvoLor.Tests
 
                 AutoCAD_Host.Esegui("ELVOLOR_PREFERENZE", new Entity[0], F =>
                 {
-                    AutoCAD_Host.Controllo<CheckBox>(F, "Chk_Riepilogo").Checked = !Prima;
-                    AutoCAD_Host.Evento(F, "BtnApplica_Click");
+                    Controllo<CheckBox>(F, "Chk_Riepilogo").Checked = !Prima;
+                    Evento(F, "BtnApplica_Click");
                 });
 
                 new RRD().SetPref("ER", Prima);
@@ -156,12 +157,10 @@ namespace ElvoLor.Tests
             Autodesk.AutoCAD.ApplicationServices.Document Disegno = AutoCAD_Host.Crea();
             string Percorso = Disegno.Database.Filename;
             Disegno.Database.Filename = "";
-            AutoCAD_Host.Esegui("ELVOLOR_MISURA_ENTITA", AutoCAD_Host.Entita<Circle>(), F => F.Close());
-            Assert.Equal(Kernel_Lingua.cl.Str(178), AutoCAD_Host.Messaggi.Single());
+            Assert.Equal(new[] { Kernel_Lingua.cl.Str(178) }, AutoCAD_Host.Esegui("ELVOLOR_MISURA_ENTITA", AutoCAD_Host.Entita<Circle>()));
             Disegno.Database.Filename = Percorso;
 
-            AutoCAD_Host.Esegui("ELVOLOR_ESPORTA", new Entity[0], F => F.Close());
-            Assert.Equal(Kernel_Lingua.cl.Str(186), AutoCAD_Host.Messaggi.Single());
+            Assert.Equal(new[] { Kernel_Lingua.cl.Str(186) }, AutoCAD_Host.Esegui("ELVOLOR_ESPORTA", new Entity[0]));
 
             MText Testo = new MText { Contents = "Nota" };
             using (Transaction Tr = Disegno.TransactionManager.StartTransaction())
@@ -170,8 +169,7 @@ namespace ElvoLor.Tests
                 ((BlockTableRecord)Tr.GetObject(Blocchi[BlockTableRecord.ModelSpace], OpenMode.ForWrite)).AppendEntity(Testo);
                 Tr.Commit();
             }
-            AutoCAD_Host.Esegui("ELVOLOR_MISURA_LAYER", new[] { Testo }, F => F.Close());
-            Assert.Equal(Kernel_Lingua.cl.Str(182) + "MTEXT" + Kernel_Lingua.cl.Str(183), AutoCAD_Host.Messaggi.Single());
+            Assert.Equal(new[] { Kernel_Lingua.cl.Str(182) + "MTEXT" + Kernel_Lingua.cl.Str(183) }, AutoCAD_Host.Esegui("ELVOLOR_MISURA_LAYER", new[] { Testo }));
         }
     }
 }

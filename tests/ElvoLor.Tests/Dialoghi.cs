@@ -8,8 +8,9 @@ namespace ElvoLor.Tests
 {
     // The user at the dialogs a job opens. A timer answers each message box (Yes/OK, or what Risposta gives for
     // its text) and hands each modal form, once shown, to Guida through BeginInvoke, so that the dialogs Guida
-    // opens are driven in turn; without Guida the form is closed. Past Secondi whatever is open is closed and
-    // the test fails.
+    // opens are driven in turn; without Guida the form is closed. Modeless forms are left alone unless Non_Modali.
+    // Past Secondi whatever is open is closed, Al_Limite (if any) runs every second from another thread to unblock
+    // a job that pumps no messages, and the test fails.
     internal static class Dialoghi
     {
         private const BindingFlags Campo = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
@@ -17,7 +18,7 @@ namespace ElvoLor.Tests
         // The text of each message box and the title of each other dialog, in the order shown.
         public static List<string> Visti = new List<string>();
 
-        public static List<string> Esegui(Action Azione, Action<Form> Guida = null, Func<string, DialogResult> Risposta = null, int Secondi = 30)
+        public static List<string> Esegui(Action Azione, Action<Form> Guida = null, Func<string, DialogResult> Risposta = null, int Secondi = 30, Action Al_Limite = null, bool Non_Modali = false)
         {
             List<string> Testi = Visti = new List<string>();
             HashSet<Form> Gestiti = new HashSet<Form>();
@@ -37,7 +38,7 @@ namespace ElvoLor.Tests
                     }
                     string Testo = Messaggio(F);
                     // A form is driven once its Load (which may pump messages) has ended.
-                    if (Gestiti.Contains(F) || Testo == null && !(F.Modal && (bool)typeof(Form).GetField("shown_raised", Campo).GetValue(F)))
+                    if (Gestiti.Contains(F) || Testo == null && !((F.Modal || Non_Modali) && (bool)typeof(Form).GetField("shown_raised", Campo).GetValue(F)))
                     {
                         continue;
                     }
@@ -67,6 +68,7 @@ namespace ElvoLor.Tests
                     }));
                 }
             };
+            System.Threading.Timer Guardia = new System.Threading.Timer(_ => { Scaduto = true; Al_Limite?.Invoke(); }, null, Secondi * 1000, 1000);
             Timer.Start();
             try
             {
@@ -76,6 +78,7 @@ namespace ElvoLor.Tests
             {
                 Timer.Stop();
                 Timer.Dispose();
+                Guardia.Dispose();
             }
             if (Scaduto)
             {

@@ -12,7 +12,7 @@ using WinForms = System.Windows.Forms;
 namespace ElvoLor.Tests
 {
     // The export's tests: the example host's model with measurement rules saved in its .dei as the add-in saves
-    // them, the command run as the host runs it, and a driver for its dialogs.
+    // them, the command run as the host runs it.
     internal static class Export_Comune
     {
         public static List<ElementId> Elementi<T>(UIApplication App) where T : Element
@@ -53,8 +53,9 @@ namespace ElvoLor.Tests
 
         // The model with its rules saved, preference "ER" (review the grid before the estimate is written) on as the
         // preferences dialog saves it, the Italian number format, and LANG for the Office program the export starts.
-        public static UIApplication Prepara(string Cartella)
+        public static UIApplication Prepara(out string Cartella)
         {
+            Cartella = Path.Combine(Path.GetTempPath(), "export-" + Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("LANG", "it_IT.UTF-8");
             UIApplication App = RevitHost.Modello.Crea(Cartella);
             Salva_Regole(App);
@@ -69,70 +70,15 @@ namespace ElvoLor.Tests
             return Elementi<Wall>(App).Concat(Elementi<Floor>(App)).ToList();
         }
 
-        public static T Controllo<T>(WinForms.Form F, string Nome) where T : WinForms.Control
-        {
-            return (T)F.Controls.Find(Nome, true)[0];
-        }
-
         // Tariff, description, the four values and the deduction flag of each grid row.
         public static List<string> Righe(WinForms.Form F)
         {
-            return Controllo<WinForms.DataGridView>(F, "GridElenco").Rows.Cast<WinForms.DataGridViewRow>()
+            return Dialoghi.Controllo<WinForms.DataGridView>(F, "GridElenco").Rows.Cast<WinForms.DataGridViewRow>()
                 .Select(R => string.Join(" | ", new[] { 3, 8, 10, 12, 14, 16, 18 }.Select(c => Convert.ToString(R.Cells[c].Value)))).ToList();
         }
 
-        public static string Cartella_Nuova()
-        {
-            return Path.Combine(Path.GetTempPath(), "export-" + Guid.NewGuid().ToString("N"));
-        }
-    }
-
-    // Plays the user at the dialogs: every form that appears is handed once to Azione, which returns the user's
-    // answer (posted, so that it runs outside the timer's tick and the dialogs it opens are met in turn) or null to
-    // close the form. Past the time limit every form is closed and any "ElvoLor - Office.exe" this process started
-    // is ended, so that no test can hang.
-    internal sealed class Export_Pilota : IDisposable
-    {
-        private readonly WinForms.Timer Orologio = new WinForms.Timer { Interval = 300 };
-        private readonly HashSet<WinForms.Form> Gestiti = new HashSet<WinForms.Form>();
-        private readonly Func<WinForms.Form, Action> Azione;
-        private readonly System.Threading.Timer Sentinella;
-        private readonly DateTime Limite;
-        public readonly List<string> Visti = new List<string>();
-        public bool Scaduto { get; private set; }
-
-        public Export_Pilota(Func<WinForms.Form, Action> Azione, int Secondi = 120)
-        {
-            this.Azione = Azione;
-            Limite = DateTime.Now.AddSeconds(Secondi);
-            Orologio.Tick += Passo;
-            Orologio.Start();
-            Sentinella = new System.Threading.Timer(_ => Termina_Office(), null, Secondi * 1000 + 5000, 5000);
-        }
-
-        private void Passo(object sender, EventArgs e)
-        {
-            foreach (WinForms.Form F in WinForms.Application.OpenForms.Cast<WinForms.Form>().ToList())
-            {
-                if (DateTime.Now > Limite)
-                {
-                    Scaduto = true;
-                    F.Close();
-                    continue;
-                }
-                if (!F.Visible || !Gestiti.Add(F)) continue;
-                Visti.Add(F.GetType().Name + ": " + F.Text + " " + Testo_Messaggio(F));
-                Action Risposta = Azione(F);
-                if (Risposta == null) F.Close(); else F.BeginInvoke(Risposta);
-            }
-        }
-
-        private static string Testo_Messaggio(WinForms.Form F)
-        {
-            return Convert.ToString(F.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(F));
-        }
-
-        private static void Termina_Office()
+        // Ends any "ElvoLor - Office.exe" this process started (the export waits on it without pumping messages).
+        public static void Termina_Office()
         {
             int Io = Process.GetCurrentProcess().Id;
             foreach (string Cartella in Directory.GetDirectories("/proc"))
@@ -150,13 +96,6 @@ namespace ElvoLor.Tests
                 {
                 }
             }
-        }
-
-        public void Dispose()
-        {
-            Orologio.Stop();
-            Orologio.Dispose();
-            Sentinella.Dispose();
         }
     }
 }

@@ -5,7 +5,6 @@ using System.Linq;
 using Autodesk.Revit.UI;
 using KernelDichiarazioni;
 using Xunit;
-using Xunit.Abstractions;
 using WinForms = System.Windows.Forms;
 using static ElvoLor.Tests.Export_Comune;
 
@@ -15,64 +14,43 @@ namespace ElvoLor.Tests
     // document written by "ElvoLor - Office.exe".
     public class Export_Tests
     {
-        private readonly ITestOutputHelper Uscita;
-        private List<string> Visti;
-
-        public Export_Tests(ITestOutputHelper Uscita)
+        // Runs the command with the user's answers: in the options dialog (when File_Office is given) the file, and Word
+        // when asked; every other form goes to Utente. Past two minutes the Office program is ended and the test fails.
+        private static Result Esporta(string Comando, UIApplication App, string File_Office, bool Word, Action<WinForms.Form> Utente)
         {
-            this.Uscita = Uscita;
-        }
-
-        // Runs the command with the user's answers: in the options dialog the file (and Word when asked), then
-        // Utente's in the review grid and in the dialogs it opens; the other dialogs are closed.
-        private Result Esporta(string Comando, UIApplication App, string File_Office, bool Word, Func<WinForms.Form, Action> Utente)
-        {
-            using (Export_Pilota P = new Export_Pilota(F =>
+            string Messaggio = "";
+            Result Esito = Result.Failed;
+            Dialoghi.Esegui(() => Esito = RevitHost.Comandi.Esegui(Comando, App, Selezione(App), ref Messaggio), F =>
             {
-                if (F is KernelSelezione.Form_Sel_Cmpt)
+                if (File_Office == null || !(F is KernelSelezione.Form_Sel_Cmpt))
                 {
-                    return () =>
-                    {
-                        if (Word) Controllo<WinForms.RadioButton>(F, "Chk_File_Word").Checked = true;
-                        Controllo<WinForms.TextBox>(F, "Txt_File_Generato_Office").Text = File_Office;
-                        Controllo<WinForms.Button>(F, "Btn_Prosegui").PerformClick();
-                    };
+                    Utente(F);
+                    return;
                 }
-                return Utente(F);
-            }))
-            {
-                string Messaggio = "";
-                Result Esito = RevitHost.Comandi.Esegui(Comando, App, Selezione(App), ref Messaggio);
-                Visti = P.Visti;
-                foreach (string V in Visti) Uscita.WriteLine(V);
-                Assert.False(P.Scaduto);
-                return Esito;
-            }
-        }
-
-        private static Func<WinForms.Form, Action> Nella_Griglia(Action<WinForms.Form> Azione)
-        {
-            return F => F is KernelElEntExp.Form_ElEntExp ? () => Azione(F) : (Action)null;
+                if (Word) Dialoghi.Controllo<WinForms.RadioButton>(F, "Chk_File_Word").Checked = true;
+                Dialoghi.Controllo<WinForms.TextBox>(F, "Txt_File_Generato_Office").Text = File_Office;
+                Clic(F, "Btn_Prosegui");
+            }, null, 120, Termina_Office);
+            return Esito;
         }
 
         private static void Clic(WinForms.Form F, string Pulsante)
         {
-            Controllo<WinForms.Button>(F, Pulsante).PerformClick();
+            Dialoghi.Controllo<WinForms.Button>(F, Pulsante).PerformClick();
         }
 
         [Fact]
         public void Esportazione_in_Excel_dalla_griglia()
         {
-            string Cartella = Cartella_Nuova();
-            UIApplication App = Prepara(Cartella);
+            UIApplication App = Prepara(out string Cartella);
             string Computo = Path.Combine(Cartella, "Computo.xlsx");
             List<string> Griglia = null;
 
-            Result Esito = Esporta("Kernel.BIM_Esporta_Misurazioni", App, Computo, false, Nella_Griglia(F =>
+            Result Esito = Esporta("Kernel.BIM_Esporta_Misurazioni", App, Computo, false, F =>
             {
                 Griglia = Righe(F);
                 Clic(F, "Btn_Genera_Computo");
-            }));
+            });
 
             Assert.Equal(Result.Succeeded, Esito);
             // The three outer walls (6, 4 and 6 m long, 3 m high), the window in the first one as a deduction,
@@ -96,11 +74,10 @@ namespace ElvoLor.Tests
         [Fact]
         public void Esportazione_in_Word()
         {
-            string Cartella = Cartella_Nuova();
-            UIApplication App = Prepara(Cartella);
+            UIApplication App = Prepara(out string Cartella);
             string Computo = Path.Combine(Cartella, "Computo.docx");
 
-            Result Esito = Esporta("Kernel.BIM_Esporta_Misurazioni", App, Computo, true, Nella_Griglia(F => Clic(F, "Btn_Genera_Computo")));
+            Result Esito = Esporta("Kernel.BIM_Esporta_Misurazioni", App, Computo, true, F => Clic(F, "Btn_Genera_Computo"));
 
             Assert.Equal(Result.Succeeded, Esito);
             List<string> Testo = GalraRo_Avvio.Paragrafi(Computo);
@@ -114,17 +91,16 @@ namespace ElvoLor.Tests
         [Fact]
         public void Esportazione_Quick()
         {
-            string Cartella = Cartella_Nuova();
-            UIApplication App = Prepara(Cartella);
+            UIApplication App = Prepara(out string Cartella);
             string Computo = Path.Combine(Cartella, "Computo.xlsx");
             // What an earlier export of the session leaves: the quick mode on and the file chosen then.
             Dichiarazioni_Globali.Qucik_Computo = true;
             Dichiarazioni_Globali.UltimoComputoGenerato = Computo;
 
-            Result Esito = Esporta("Kernel.BIM_Esporta_Misurazioni_Quick", App, "", false, F => null);
+            // No dialog: any form shown fails the test.
+            Result Esito = Esporta("Kernel.BIM_Esporta_Misurazioni_Quick", App, null, false, F => throw new InvalidOperationException(F.Text));
 
             Assert.Equal(Result.Succeeded, Esito);
-            Assert.DoesNotContain(Visti, V => V.StartsWith("Form_"));
             var Celle = GalraRo_Avvio.Celle(Computo, "Computo");
             Assert.Equal(new[] { "Muratura esterna - (IdEnt: 13)", "4,000", "Pavimento aula (IdEnt: -4)", "24,000" }, new[] { "C8", "E8", "C14", "E14" }.Select(c => Celle[c].Valore));
             Assert.EndsWith("* -1", Celle["H10"].Formula);
@@ -133,17 +109,17 @@ namespace ElvoLor.Tests
         [Fact]
         public void Griglia_copiata_negli_appunti()
         {
-            UIApplication App = Prepara(Cartella_Nuova());
+            UIApplication App = Prepara(out _);
             string Appunti = null;
 
-            Esporta("Kernel.BIM_Esporta_Misurazioni", App, "", false, Nella_Griglia(F =>
+            Esporta("Kernel.BIM_Esporta_Misurazioni", App, "", false, F =>
             {
                 Clic(F, "Btn_CopiaNegliAppunti");
                 Appunti = WinForms.Clipboard.GetText();
                 Clic(F, "Btn_Chiudi");
-            }));
+            });
 
-            Assert.Contains(Visti, V => V.Contains(Kernel_Lingua.cl.Str(4209)));
+            Assert.Contains(Kernel_Lingua.cl.Str(4209), Dialoghi.Visti);
             string[] Righe_Copiate = Appunti.Trim().Split('\n');
             Assert.Equal(5, Righe_Copiate.Length);
             Assert.Contains("\tVano finestra\tVano finestra - (IdEnt: 12)\t\t\t1,2\t1,2\t\t\t1,5\t1,5\tTrue\tTrue\t", Righe_Copiate[3]);
@@ -153,7 +129,7 @@ namespace ElvoLor.Tests
         [Fact]
         public void Ordinamento_personalizzato()
         {
-            UIApplication App = Prepara(Cartella_Nuova());
+            UIApplication App = Prepara(out _);
             List<string> Griglia = null;
 
             try
@@ -162,21 +138,16 @@ namespace ElvoLor.Tests
                 {
                     if (F is Ordinamento.Form_Ordinamento)
                     {
-                        return () =>
-                        {
-                            WinForms.DataGridView Chiavi = Controllo<WinForms.DataGridView>(F, "Griglia_Chiavi");
-                            Chiavi[0, 0].Value = true;
-                            Chiavi[1, 0].Value = Kernel_Lingua.cl.Str(1216);
-                            Chiavi[2, 0].Value = Kernel_Lingua.cl.Str(1201);
-                            Clic(F, "Btn_Salva");
-                        };
+                        WinForms.DataGridView Chiavi = Dialoghi.Controllo<WinForms.DataGridView>(F, "Griglia_Chiavi");
+                        Chiavi[0, 0].Value = true;
+                        Chiavi[1, 0].Value = Kernel_Lingua.cl.Str(1216);
+                        Chiavi[2, 0].Value = Kernel_Lingua.cl.Str(1201);
+                        Clic(F, "Btn_Salva");
+                        return;
                     }
-                    return Nella_Griglia(G =>
-                    {
-                        Clic(G, "Btn_Ordinamento");
-                        Griglia = Righe(G);
-                        Clic(G, "Btn_Chiudi");
-                    })(F);
+                    Clic(F, "Btn_Ordinamento");
+                    Griglia = Righe(F);
+                    Clic(F, "Btn_Chiudi");
                 });
             }
             finally

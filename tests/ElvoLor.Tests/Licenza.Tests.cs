@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using Autodesk.Revit.UI;
@@ -28,6 +29,13 @@ namespace ElvoLor.Tests
             Aiuto.Dispose();
         }
 
+        // CaricaModulo64Bit, as the add-in's start runs it, waits pumping messages until the modeless splash lets it
+        // go; Guida is the user there. Past the limit the wait is let go and the test fails.
+        private static List<string> Avvio(Action<Kernel.Form_SplashScreen> Guida)
+        {
+            return Dialoghi.Esegui(KernelMain.Form_Main.CaricaModulo64Bit, F => Guida((Kernel.Form_SplashScreen)F), null, 30, () => Form_Licenze.ftp.DialogoVisibile = false, true);
+        }
+
         [Fact]
         public void VerificaLicenza_con_prodotto_da_non_autorizzare_abilita_ogni_modulo()
         {
@@ -49,20 +57,19 @@ namespace ElvoLor.Tests
         {
             Assert.False(File.Exists(Dichiarazioni_Globali.Prg_Path + "Configuratore.exe"));
             Form_Licenze Dialogo = new Form_Licenze(false, "");
-            Func<string, Control> Controllo = Nome => Dialogo.Controls.Find(Nome, true)[0];
 
-            Aiuto.Esegui(() =>
+            List<string> Messaggi = Dialoghi.Esegui(() =>
             {
                 Dialogo.Show();
-                ((Button)Controllo("Btn_Richiedi")).PerformClick();
-                ((Button)Controllo("Btn_Introduci")).PerformClick();
-                Controllo("Text_Codice").Text = "lu12345678901234";
-                ((Button)Controllo("Btn_Avanti")).PerformClick();
-                Controllo("Text_Codice").Text = "wu1234clcsutente#esempio.it";
-                ((Button)Controllo("Btn_Avanti")).PerformClick();
-            }, null);
+                Dialoghi.Controllo<Button>(Dialogo, "Btn_Richiedi").PerformClick();
+                Dialoghi.Controllo<Button>(Dialogo, "Btn_Introduci").PerformClick();
+                Dialoghi.Controllo<TextBox>(Dialogo, "Text_Codice").Text = "lu12345678901234";
+                Dialoghi.Controllo<Button>(Dialogo, "Btn_Avanti").PerformClick();
+                Dialoghi.Controllo<TextBox>(Dialogo, "Text_Codice").Text = "wu1234clcsutente#esempio.it";
+                Dialoghi.Controllo<Button>(Dialogo, "Btn_Avanti").PerformClick();
+            });
 
-            Assert.Equal(new[] { Dichiarazioni_Globali.ConfiguratoreExeMancante, cl.Str(4741), cl.Str(4744) + "." + Form_Licenze.ftp.Errore_Cloud }, Aiuto.Messaggi);
+            Assert.Equal(new[] { Dichiarazioni_Globali.ConfiguratoreExeMancante, cl.Str(4741), cl.Str(4744) + "." + Form_Licenze.ftp.Errore_Cloud }, Messaggi);
             Assert.Contains(Aiuto.Server.Ricevute(), r => r.StartsWith("FTP USER "));
             Assert.False(Dialogo.IsDisposed);
             Assert.False(File.Exists(File_Licenza));
@@ -74,17 +81,17 @@ namespace ElvoLor.Tests
         {
             string Log = null;
 
-            Aiuto.Esegui(() => new Form_Licenze(true, ""), F =>
+            List<string> Visti = Dialoghi.Esegui(() => new Form_Licenze(true, ""), F =>
             {
-                F.Controls.Find("Txt_Pw_Admin", true)[0].Text = "amministratore";
-                ((Button)F.Controls.Find("Btn_Leggi", true)[0]).PerformClick();
-                Log = F.Controls.Find("Txt_Log", true)[0].Text;
+                Dialoghi.Controllo<TextBox>(F, "Txt_Pw_Admin").Text = "amministratore";
+                Dialoghi.Controllo<Button>(F, "Btn_Leggi").PerformClick();
+                Log = Dialoghi.Controllo<TextBox>(F, "Txt_Log").Text;
                 F.Close();
             });
 
             Assert.Equal(("\n  " + cl.Str(4721) + "\n\n  " + cl.Str(4722) + "!\n\n  " + cl.Str(4723) + "\n\n  " + cl.Str(4724) + ".")
                 .Replace("\n", Environment.NewLine), Log);
-            Assert.Empty(Aiuto.Messaggi);
+            Assert.Single(Visti);
         }
 
         [Fact]
@@ -93,9 +100,9 @@ namespace ElvoLor.Tests
             Kernel.Form_SplashScreen Splash = null;
             bool Campi_Dei_Visibili = false;
 
-            Aiuto.Esegui(KernelMain.Form_Main.CaricaModulo64Bit, F =>
+            List<string> Visti = Avvio(F =>
             {
-                Splash = (Kernel.Form_SplashScreen)F;
+                Splash = F;
                 Campi_Dei_Visibili = Splash.Txt_Dei_LogIn.Visible && Splash.Txt_Dei_Pw.Visible;
                 Splash.Txt_Dei_LogIn.Text = "";
                 Splash.Txt_Dei_Pw.Text = "";
@@ -105,7 +112,7 @@ namespace ElvoLor.Tests
             Assert.True(Campi_Dei_Visibili);
             Assert.False(Splash.Visible);
             Assert.False(Form_Licenze.ftp.DialogoVisibile);
-            Assert.Equal(new[] { cl.Str(5500) }, Aiuto.Messaggi);
+            Assert.Equal(new[] { "ElvoLor", cl.Str(5500) }, Visti);
             Assert.Equal("Dei_No", Dichiarazioni_Globali.Stato_Validità_Licenza);
             Assert.Empty(Aiuto.Server.Ricevute());
         }
@@ -113,26 +120,25 @@ namespace ElvoLor.Tests
         [Fact]
         public void Login_DEI_rifiutato_dal_portale_poi_logout_alla_chiusura()
         {
-            Aiuto.Esegui(KernelMain.Form_Main.CaricaModulo64Bit, F =>
+            List<string> Visti = Avvio(Splash =>
             {
-                Kernel.Form_SplashScreen Splash = (Kernel.Form_SplashScreen)F;
                 Splash.Txt_Dei_LogIn.Text = "utente.prova";
                 Splash.Txt_Dei_Pw.Text = "segreta";
                 Splash.Btn_Prosegui.PerformClick();
             });
 
             Assert.Equal(new[] { "DEI login " + Dati_Dei("utente.prova", "segreta") }, Aiuto.Server.Ricevute());
-            Assert.Equal(new[] { "Utente utente.prova non abilitato\n\n" + cl.Str(5508) }, Aiuto.Messaggi);
+            Assert.Equal(new[] { "ElvoLor", "Utente utente.prova non abilitato\n\n" + cl.Str(5508) }, Visti);
             Assert.Equal("Dei_No", Dichiarazioni_Globali.Stato_Validità_Licenza);
             Assert.False(Form_Licenze.ftp.DialogoVisibile);
 
             Result Esito = Result.Failed;
-            Aiuto.Esegui(() => Esito = new Kernel.Command().OnShutdown(null), null);
+            Visti = Dialoghi.Esegui(() => Esito = new Kernel.Command().OnShutdown(null));
 
             Assert.Equal(Result.Succeeded, Esito);
 
             Assert.Equal("DEI logout " + Dati_Dei("utente.prova"), Aiuto.Server.Ricevute()[1]);
-            Assert.Equal(1, Aiuto.Messaggi.Count);
+            Assert.Empty(Visti);
         }
     }
 }

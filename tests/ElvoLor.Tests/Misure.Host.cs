@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -11,7 +9,7 @@ using Autodesk.Revit.UI;
 namespace ElvoLor.Tests
 {
     // The measurement jobs as a user runs them: the example host's model with its file in a temp folder, a command run
-    // as the host runs it, and the dialogs it shows driven from a timer (message boxes answered and their texts kept).
+    // as the host runs it, its dialogs driven by Dialoghi.
     internal static class Misure_Host
     {
         public static string Cartella;
@@ -47,154 +45,68 @@ namespace ElvoLor.Tests
 
         public static string File_Dei => Path.Combine(Cartella, "Progetto.dei");
 
-        // Runs the command on the selection; each form it opens (not a message box) goes once to Guida, which drives it
-        // as a user would and closes it. Message boxes are answered OK or Yes and their text is kept.
-        // Anything still open after Secondi is closed, and the test fails.
-        public static Result Esegui(string Comando, IEnumerable<ElementId> Selezione, Action<Form> Guida, int Secondi = 30)
+        // Runs the command on the selection through the host, its dialogs driven by Dialoghi: each form it opens goes
+        // to Guida; message boxes are answered OK or Yes and their texts kept in Messaggi, the forms' types in Finestre.
+        public static Result Esegui(string Comando, IEnumerable<ElementId> Selezione, Action<Form> Guida)
         {
-            Messaggi.Clear();
+            Result Esito = Result.Failed;
+            List<string> Titoli = new List<string>();
             Finestre.Clear();
-            HashSet<Form> Viste = new HashSet<Form>();
-            Stopwatch Tempo = Stopwatch.StartNew();
-            bool Scaduto = false;
-            System.Windows.Forms.Timer Timer = new System.Windows.Forms.Timer { Interval = 100 };
-            Exception Errore = null;
-            Timer.Tick += (s, e) =>
-            {
-                foreach (Form Aperta in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (Tempo.Elapsed.TotalSeconds > Secondi)
-                    {
-                        Scaduto = true;
-                        if (Aperta.Modal)
-                        {
-                            Aperta.Dispose();
-                        }
-                        continue;
-                    }
-                    if (!Aperta.Visible || Viste.Contains(Aperta))
-                    {
-                        continue;
-                    }
-                    FieldInfo Testo = Aperta.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    if (Testo != null)
-                    {
-                        Viste.Add(Aperta);
-                        Messaggi.Add((string)Testo.GetValue(Aperta));
-                        Aperta.DialogResult = Risposta(Aperta);
-                        Aperta.Close();
-                    }
-                    else if (Aperta.Modal)
-                    {
-                        Viste.Add(Aperta);
-                        Finestre.Add(Aperta.GetType().Name);
-                        // Out of the tick: a timer does not tick again while its handler runs (Mono), and Guida may open dialogs.
-                        Aperta.BeginInvoke(new Action(() =>
-                        {
-                            try
-                            {
-                                Guida(Aperta);
-                            }
-                            catch (Exception Ecc)
-                            {
-                                Errore = Errore ?? Ecc;
-                                Aperta.Dispose();
-                            }
-                        }));
-                    }
-                }
-            };
-            Timer.Start();
-            try
+            List<string> Visti = Dialoghi.Esegui(() =>
             {
                 string Messaggio = "";
-                return RevitHost.Comandi.Esegui(Comando, App, Selezione.ToList(), ref Messaggio);
-            }
-            finally
+                Esito = RevitHost.Comandi.Esegui(Comando, App, Selezione.ToList(), ref Messaggio);
+            }, F =>
             {
-                Timer.Stop();
-                Timer.Dispose();
-                if (Errore != null)
-                {
-                    throw new Exception("Guida: " + Errore.Message, Errore);
-                }
-                if (Scaduto)
-                {
-                    throw new TimeoutException("Dialogo non chiuso; messaggi: " + string.Join(" | ", Messaggi));
-                }
-            }
-        }
-
-        private static DialogResult Risposta(Form Messaggio)
-        {
-            FieldInfo Pulsanti = Messaggio.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance);
-            MessageBoxButtons Tipo = (MessageBoxButtons)Pulsanti.GetValue(Messaggio);
-            return Tipo == MessageBoxButtons.YesNo || Tipo == MessageBoxButtons.YesNoCancel ? DialogResult.Yes : DialogResult.OK;
+                Titoli.Add(F.Text);
+                Finestre.Add(F.GetType().Name);
+                Guida(F);
+            });
+            Messaggi.Clear();
+            Messaggi.AddRange(Visti);
+            Titoli.ForEach(t => Messaggi.Remove(t));
+            return Esito;
         }
 
         // Opens the grid menu with its button and clicks the item with that text.
         public static void Voce_Menu(Form Finestra, string Testo)
         {
-            Evento(Finestra, "TgBtnGriglia_Click", Controllo<Control>(Finestra, "TgBtnGriglia"));
-            ContextMenuStrip Menu = (ContextMenuStrip)Finestra.GetType().GetField("MenuGridStrip", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(Finestra);
+            Dialoghi.Evento(Finestra, "TgBtnGriglia_Click", Dialoghi.Controllo<Control>(Finestra, "TgBtnGriglia"));
+            ContextMenuStrip Menu = (ContextMenuStrip)Finestra.GetType().GetField("MenuGridStrip", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Finestra);
             Menu.Items.Cast<ToolStripItem>().First(v => v.Text == Testo).Select();
-            Evento(Finestra, "MenuGridStrip_Click", Menu);
+            Dialoghi.Evento(Finestra, "MenuGridStrip_Click", Menu);
         }
 
         // "Aggiungi" from the grid menu, the rule's fields typed in, "Salva".
         public static void Nuova_Regola(Form Finestra, string Nome, string Tariffa, string Parti_Uguali = "", string Lunghezza = "$$p$Lunghezza$$", string HPeso = "$$p$Altezza non collegata$$")
         {
             Voce_Menu(Finestra, "Aggiungi");
-            Controllo<TextBox>(Finestra, "TxNomeFrm").Text = Nome;
-            Controllo<TextBox>(Finestra, "TxTariffa").Text = Tariffa;
-            Controllo<TextBox>(Finestra, "TxDescSintetica").Text = "Voce " + Tariffa;
-            Controllo<ComboBox>(Finestra, "TxUnMis").Text = "m2";
-            Controllo<TextBox>(Finestra, "TxPrezzo").Text = "45,50";
-            Controllo<TextBox>(Finestra, "TxParUg").Text = Parti_Uguali;
-            Controllo<TextBox>(Finestra, "TxLunghezza").Text = Lunghezza;
-            Controllo<TextBox>(Finestra, "TxHPeso").Text = HPeso;
-            Evento(Finestra, "BtnSalva_Click", Controllo<Control>(Finestra, "BtnSalva"));
+            Dialoghi.Controllo<TextBox>(Finestra, "TxNomeFrm").Text = Nome;
+            Dialoghi.Controllo<TextBox>(Finestra, "TxTariffa").Text = Tariffa;
+            Dialoghi.Controllo<TextBox>(Finestra, "TxDescSintetica").Text = "Voce " + Tariffa;
+            Dialoghi.Controllo<ComboBox>(Finestra, "TxUnMis").Text = "m2";
+            Dialoghi.Controllo<TextBox>(Finestra, "TxPrezzo").Text = "45,50";
+            Dialoghi.Controllo<TextBox>(Finestra, "TxParUg").Text = Parti_Uguali;
+            Dialoghi.Controllo<TextBox>(Finestra, "TxLunghezza").Text = Lunghezza;
+            Dialoghi.Controllo<TextBox>(Finestra, "TxHPeso").Text = HPeso;
+            Dialoghi.Evento(Finestra, "BtnSalva_Click", Dialoghi.Controllo<Control>(Finestra, "BtnSalva"));
         }
 
         // The grid as the user sees it: tariff, description and name of each row.
         public static string[] Righe(Form Finestra)
         {
-            return Controllo<DataGridView>(Finestra, "GridFormule").Rows.Cast<DataGridViewRow>().Where(r => r.Cells[2].Value != null && r.Cells[2].Value.ToString() != "")
+            return Dialoghi.Controllo<DataGridView>(Finestra, "GridFormule").Rows.Cast<DataGridViewRow>().Where(r => r.Cells[2].Value != null && r.Cells[2].Value.ToString() != "")
                 .Select(r => r.Cells[0].Value + "|" + r.Cells[1].Value + "|" + r.Cells[2].Value).ToArray();
         }
 
         // A click on the grid row showing the rule of that name.
         public static void Seleziona_Riga(Form Finestra, string Nome)
         {
-            DataGridView Griglia = Controllo<DataGridView>(Finestra, "GridFormule");
+            DataGridView Griglia = Dialoghi.Controllo<DataGridView>(Finestra, "GridFormule");
             DataGridViewRow Riga = Griglia.Rows.Cast<DataGridViewRow>().First(r => (r.Cells[2].Value ?? "").ToString() == Nome);
             Griglia.ClearSelection();
             Riga.Selected = true;
             Griglia.CurrentCell = Riga.Cells[2];
-        }
-
-        // The file dialog (Mono shows it as a form): the path typed in the name box, then "Open".
-        public static void Scegli_File(Form Dialogo, string Percorso)
-        {
-            List<Control> Tutti = new List<Control>();
-            Action<Control> Raccogli = null;
-            Raccogli = c => { foreach (Control Figlio in c.Controls) { Tutti.Add(Figlio); Raccogli(Figlio); } };
-            Raccogli(Dialogo);
-            Tutti.OfType<ComboBox>().First(c => c.Name == "fileNameComboBox" || c.DropDownStyle == ComboBoxStyle.DropDown).Text = Percorso;
-            Tutti.OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
-        }
-
-        // A control of the form by name, wherever it sits.
-        public static T Controllo<T>(Form Finestra, string Nome) where T : Control
-        {
-            return (T)Finestra.Controls.Find(Nome, true).First();
-        }
-
-        // Calls a handler of the form (private, as the designer wires it) the way its control's event would.
-        public static void Evento(object Oggetto, string Gestore, object Mittente = null)
-        {
-            MethodInfo Metodo = Oggetto.GetType().GetMethod(Gestore, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static);
-            Metodo.Invoke(Oggetto, Metodo.GetParameters().Length == 0 ? null : new object[] { Mittente, EventArgs.Empty });
         }
     }
 }

@@ -18,15 +18,15 @@ namespace ElvoLor.Tests
             Esegui("Kernel.BIM_Misurazione_Per_Famiglie", new[] { Muro.Id }, F =>
             {
                 Voce_Menu(F, "Aggiungi");
-                Controllo<TextBox>(F, "TxNomeFrm").Text = "Muratura esterna";
-                Controllo<TextBox>(F, "TxTariffa").Text = "A.01";
-                Controllo<TextBox>(F, "TxDescSintetica").Text = "Muratura in laterizio";
-                Controllo<ComboBox>(F, "TxUnMis").Text = "m2";
-                Controllo<TextBox>(F, "TxPrezzo").Text = "45,50";
-                Controllo<TextBox>(F, "TxLunghezza").Text = "$$p$Lunghezza$$";
-                Controllo<TextBox>(F, "TxHPeso").Text = "$$p$Altezza non collegata$$";
-                Controllo<CheckBox>(F, "ChkDetrazione_Strato").Checked = true;
-                Evento(F, "BtnSalva_Click", Controllo<Control>(F, "BtnSalva"));
+                Dialoghi.Controllo<TextBox>(F, "TxNomeFrm").Text = "Muratura esterna";
+                Dialoghi.Controllo<TextBox>(F, "TxTariffa").Text = "A.01";
+                Dialoghi.Controllo<TextBox>(F, "TxDescSintetica").Text = "Muratura in laterizio";
+                Dialoghi.Controllo<ComboBox>(F, "TxUnMis").Text = "m2";
+                Dialoghi.Controllo<TextBox>(F, "TxPrezzo").Text = "45,50";
+                Dialoghi.Controllo<TextBox>(F, "TxLunghezza").Text = "$$p$Lunghezza$$";
+                Dialoghi.Controllo<TextBox>(F, "TxHPeso").Text = "$$p$Altezza non collegata$$";
+                Dialoghi.Controllo<CheckBox>(F, "ChkDetrazione_Strato").Checked = true;
+                Dialoghi.Evento(F, "BtnSalva_Click", Dialoghi.Controllo<Control>(F, "BtnSalva"));
                 F.Close();
             });
             string Dei = File.ReadAllText(File_Dei);
@@ -51,7 +51,7 @@ namespace ElvoLor.Tests
             Esegui("Kernel.BIM_Misurazione_Per_Famiglie", new[] { Muro.Id }, F =>
             {
                 Nuova_Regola(F, "Muratura", "A.01", "2x");
-                Evento(F, "BtnAnnulla_Click", Controllo<Control>(F, "BtnAnnulla"));
+                Dialoghi.Evento(F, "BtnAnnulla_Click", Dialoghi.Controllo<Control>(F, "BtnAnnulla"));
                 F.Close();
             });
             Assert.Contains(Messaggi, m => m.StartsWith("Il campo 'Parti uguali' contiene un valore non valido"));
@@ -95,7 +95,7 @@ namespace ElvoLor.Tests
             {
                 if (F is Kernel.Form_Condividi_Misurazioni)
                 {
-                    Controllo<Button>(F, F.Text.Contains("Duplica") ? "BtnOk" : "BtnCorrente").PerformClick();
+                    Dialoghi.Controllo<Button>(F, F.Text.Contains("Duplica") ? "BtnOk" : "BtnCorrente").PerformClick();
                     return;
                 }
                 Seleziona_Riga(F, "Muratura");
@@ -139,11 +139,11 @@ namespace ElvoLor.Tests
             {
                 if (!(F is KernelMisurazioni.Form_Misurazioni_Dcl))
                 {
-                    Scegli_File(F, Origine);
+                    Dialoghi.Scegli_File(F, Origine);
                     return;
                 }
                 // A click on the grid first: Mono selects no row by itself where .NET selects the first.
-                Controllo<DataGridView>(F, "GridFormule").Rows[0].Selected = true;
+                Dialoghi.Controllo<DataGridView>(F, "GridFormule").Rows[0].Selected = true;
                 Voce_Menu(F, "Importa misurazioni della famiglia da altro progetto...");
                 Viste = Righe(F);
                 F.Close();
@@ -164,9 +164,9 @@ namespace ElvoLor.Tests
             {
                 if (F is Kernel.Form_Selezione_Materiali)
                 {
-                    DataGridView Lista = Controllo<DataGridView>(F, "Lista_Elementi");
+                    DataGridView Lista = Dialoghi.Controllo<DataGridView>(F, "Lista_Elementi");
                     Lista.CurrentCell = Lista.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[1].Value == "Laterizio").Cells[1];
-                    Evento(F, "Btn_OK_Click", Controllo<Control>(F, "Btn_OK"));
+                    Dialoghi.Evento(F, "Btn_OK_Click", Dialoghi.Controllo<Control>(F, "Btn_OK"));
                     return;
                 }
                 Nuova_Regola(F, "", "B.02");
@@ -201,35 +201,35 @@ namespace ElvoLor.Tests
                         ((Button)F.Controls[0]).PerformClick();
                         return;
                     }
-                    if (F is KernelMisurazioni.Form_Elenco_Wbs && Controllo<TreeView>(F, "ListaTreeView").Visible)
+                    if (F is KernelMisurazioni.Form_Elenco_Wbs && Dialoghi.Controllo<TreeView>(F, "ListaTreeView").Visible)
                     {
-                        TreeView Albero = Controllo<TreeView>(F, "ListaTreeView");
+                        TreeView Albero = Dialoghi.Controllo<TreeView>(F, "ListaTreeView");
                         Albero.ExpandAll();
                         Albero.SelectedNode = Albero.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => n.Text == "1.1 - Murature");
-                        Evento(F, "BtnSeleziona_Click");
+                        Dialoghi.Evento(F, "BtnSeleziona_Click");
                         return;
                     }
                     if (F is KernelMisurazioni.Form_Elenco_Wbs)
                     {
-                        DataGridView Lista = Controllo<DataGridView>(F, "Lista");
-                        Evento(F, "BtnAggiungi_Click");
+                        DataGridView Lista = Dialoghi.Controllo<DataGridView>(F, "Lista");
+                        Dialoghi.Evento(F, "BtnAggiungi_Click");
                         Passi.Add(File.ReadAllText(Cat));
                         Lista.CurrentCell = Lista.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[1].Value == "Opere murarie").Cells[1];
-                        Evento(F, "BtnModifica_Click");
+                        Dialoghi.Evento(F, "BtnModifica_Click");
                         Passi.Add(File.ReadAllText(Cat));
                         Lista.CurrentCell = Lista.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[1].Value == "Opere edili").Cells[1];
-                        Evento(F, "BtnCancella_Click");
+                        Dialoghi.Evento(F, "BtnCancella_Click");
                         Passi.Add(File.ReadAllText(Cat));
-                        Evento(F, "BtnChiudi_Click");
+                        Dialoghi.Evento(F, "BtnChiudi_Click");
                         return;
                     }
                     Nuova_Regola(F, "Muratura", "A.01");
                     Seleziona_Riga(F, "Muratura");
                     Voce_Menu(F, "Modifica");
-                    Evento(F, "BtnGestioneWBS_Click");
-                    Evento(F, "btnWBS_Click");
-                    Passi.Add(Controllo<TextBox>(F, "txWBS").Text);
-                    Evento(F, "BtnAnnulla_Click");
+                    Dialoghi.Evento(F, "BtnGestioneWBS_Click");
+                    Dialoghi.Evento(F, "btnWBS_Click");
+                    Passi.Add(Dialoghi.Controllo<TextBox>(F, "txWBS").Text);
+                    Dialoghi.Evento(F, "BtnAnnulla_Click");
                     F.Close();
                 });
             }
