@@ -19,7 +19,7 @@ namespace RevitHost
         private static readonly string[] Parametri_Tipo = { "a Codice di tariffa EP", "b Descrizione sintetica", "c Prezzo unitario", "d Unità di misura", "e SpCat: Tabella B" };
 
         /// <summary>
-        /// The document Cartella\Progetto.rvt, active in a new application (Italian, as the add-in
+        /// The document Cartella\progetto.rvt, active in a new application (Italian, as the add-in
         /// expects): levels Piano terra and Piano primo, phases, four materials, wall types Muro esterno
         /// 30 and Muro interno 12 (layered), a floor type; three walls on the ground floor and one on
         /// the first, a door and a window in the first wall, a floor, a room; project information; a
@@ -29,7 +29,7 @@ namespace RevitHost
         {
             Thread.CurrentThread.CurrentCulture = Italiano;
             Directory.CreateDirectory(Cartella);
-            Document Doc = new Document(Cartella.Replace('/', '\\').TrimEnd('\\') + "\\Progetto.rvt");
+            Document Doc = new Document(Cartella.Replace('/', '\\').TrimEnd('\\') + "\\progetto.rvt");
 
             ProjectInfo Info = Doc.Aggiungi(new ProjectInfo { Name = "Informazioni progetto" });
             string[][] Dati = { new[] { "Parte d'opera", "Edificio A" }, new[] { "Operatore", "Mario Rossi" }, new[] { "Committente", "Comune di Esempio" },

@@ -11,7 +11,7 @@ namespace RevitHost
         [STAThread]
         public static void Main(string[] Argomenti)
         {
-            string Cartella = Argomenti.Length > 0 ? Argomenti[0] : Path.Combine(Path.GetTempPath(), "ElvoLor-Esempio");
+            string Cartella = Argomenti.Length > 0 ? Argomenti[0] : Path.Combine(Path.GetTempPath(), "elvolor-esempio");
             Autodesk.Revit.UI.UIApplication App = Modello.Crea(Cartella);
             // The licence servers the add-in may reach are pointed at the stand-in on this machine, which refuses.
             using (Licenze.Server_Licenze Server = new Licenze.Server_Licenze())

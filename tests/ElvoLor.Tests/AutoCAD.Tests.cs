@@ -23,7 +23,7 @@ namespace ElvoLor.Tests
 
             AutoCAD_Host.Esegui("ELVOLOR_MISURA_ENTITA", new[] { Cerchio }, F => AutoCAD_Host.Nuova_Regola(F, "C.01", "$Area$"));
             AutoCAD_Host.Esegui("ELVOLOR_MISURA_LAYER", new[] { Linea }, F => AutoCAD_Host.Nuova_Regola(F, "M.01", "$Lung$"));
-            Assert.True(File.Exists(AutoCAD_Host.File_Dei), string.Join(" | ", Visti));
+            Assert.True(File.Exists(AutoCAD_Host.File_Dei), string.Join(" | ", Dialoghi.Visti));
 
             Dichiarazioni_Globali.FCarDb = false;
             Assert.True(RRD_Civil.LeggiDatabase_Civil());
@@ -101,11 +101,12 @@ namespace ElvoLor.Tests
             AutoCAD_Host.Salva_Regole();
             Circle Cerchio = AutoCAD_Host.Entita<Circle>()[0];
 
-            AutoCAD_Host.Esegui("ELVOLOR_ID", new Entity[0], F => Controllo<Button>(F, "Btn_Genera").PerformClick());
+            List<string> Visti = AutoCAD_Host.Esegui("ELVOLOR_ID", new Entity[0], F => Controllo<Button>(F, "Btn_Genera").PerformClick());
             List<MText> Etichette = AutoCAD_Host.Entita<MText>();
             Assert.Equal(AutoCAD_Host.Entita<Line>().Select(E => E.Handle.ToString()).Concat(new[] { Cerchio.Handle.ToString() }), Etichette.Select(E => E.Contents));
             Assert.Equal("10 2", Etichette[2].Location.X + " " + Etichette[2].Location.Y);
-            Assert.StartsWith(Kernel_Lingua.cl.Str(190) + " 3 ", string.Join(" | ", Visti));
+            // The form's title, then the one message.
+            Assert.StartsWith(Kernel_Lingua.cl.Str(190) + " 3 ", Visti.Skip(1).Single());
 
             AutoCAD_Host.Esegui("ELVOLOR_ID", new Entity[0], F =>
             {
@@ -115,9 +116,9 @@ namespace ElvoLor.Tests
             Assert.True(Cerchio.Evidenziata);
             Assert.Equal(new[] { "_Zoom _w 9,1 11,3 ", "_Zoom 0.5xp " }, AutoCAD_Host.Documento.Comandi_Inviati);
 
-            AutoCAD_Host.Esegui("ELVOLOR_ID", new Entity[0], F => Controllo<Button>(F, "Btn_Cancella").PerformClick());
+            Visti = AutoCAD_Host.Esegui("ELVOLOR_ID", new Entity[0], F => Controllo<Button>(F, "Btn_Cancella").PerformClick());
             Assert.Empty(AutoCAD_Host.Entita<MText>());
-            Assert.Equal(Kernel_Lingua.cl.Str(197) + " 3 " + Kernel_Lingua.cl.Str(198), string.Join(" | ", Visti));
+            Assert.Equal(Kernel_Lingua.cl.Str(197) + " 3 " + Kernel_Lingua.cl.Str(198), Visti.Skip(1).Single());
         }
 
         // ELVOLOR_PREFERENZE opens the preferences; the review before the export ("ER"), changed and saved, is read

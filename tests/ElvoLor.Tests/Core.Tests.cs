@@ -57,7 +57,7 @@ namespace ElvoLor.Tests
             RecCmpt Legame = Dichiarazioni_Globali.TblCmpt[1];
 
             Assert.True(Dichiarazioni_Globali.ScriviDatabase("Test"));
-            Assert.True(File.Exists(Path.Combine(Cartella, "Progetto.dei")));
+            Assert.True(File.Exists(Path.Combine(Cartella, "progetto.dei")));
             Svuota_Tabelle();
             Dichiarazioni_Globali.FileRec[2] = "";
             Dichiarazioni_Globali.Sincronizza_Capitoli = false;

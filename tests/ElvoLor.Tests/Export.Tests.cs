@@ -97,8 +97,8 @@ namespace ElvoLor.Tests
             Dichiarazioni_Globali.Qucik_Computo = true;
             Dichiarazioni_Globali.UltimoComputoGenerato = Computo;
 
-            // No dialog: any form shown fails the test.
-            Result Esito = Esporta("Kernel.BIM_Esporta_Misurazioni_Quick", App, null, false, F => throw new InvalidOperationException(F.Text));
+            // No answer from the user: the options dialog confirms itself; any form still open is closed (no file then).
+            Result Esito = Esporta("Kernel.BIM_Esporta_Misurazioni_Quick", App, null, false, F => F.Close());
 
             Assert.Equal(Result.Succeeded, Esito);
             var Celle = GalraRo_Avvio.Celle(Computo, "Computo");

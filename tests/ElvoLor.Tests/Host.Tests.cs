@@ -29,7 +29,7 @@ namespace ElvoLor.Tests
             Assert.Equal(Result.Succeeded, Esito);
             Assert.Contains(Finestre, t => t.Contains("Dati generali"));
             Assert.Equal(Muri, App.ActiveUIDocument.Selection.GetElementIds());
-            Assert.True(File.Exists(Path.Combine(Cartella, "Progetto.dei")));
+            Assert.True(File.Exists(Path.Combine(Cartella, "progetto.dei")));
         }
     }
 }

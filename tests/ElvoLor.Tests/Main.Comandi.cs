@@ -25,7 +25,7 @@ namespace ElvoLor.Tests
                 Controllo<TextBox>(F, "Txt_Comune").Text = "Roma";
                 Controllo<Button>(F, "Btn_OK").PerformClick();
             });
-            string Dei = File.ReadAllText(Path.Combine(Cartella, "Progetto.dei"));
+            string Dei = File.ReadAllText(Path.Combine(Cartella, "progetto.dei"));
             Assert.Contains("<Oggetto>Scuola media</Oggetto>", Dei);
             Assert.Contains("<Comune>Roma</Comune>", Dei);
 

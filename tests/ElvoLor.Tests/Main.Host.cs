@@ -61,7 +61,7 @@ namespace ElvoLor.Tests
                 Righe.Add("<i>" + (i + 1) + "</i><IdFrm>1</IdFrm><IdEnt>" + Id_Entita[i] + "</IdEnt><TipoEnt>E</TipoEnt><NumProgMis>" + (i + 1) + "</NumProgMis>");
             }
             Righe.Add("</TblCmpt>");
-            File.WriteAllLines(Path.Combine(Cartella, "Progetto.dei"), Righe);
+            File.WriteAllLines(Path.Combine(Cartella, "progetto.dei"), Righe);
         }
 
         // A recording xdg-open first in PATH, so that a shell start opens nothing; returns the file it writes to.

@@ -43,7 +43,7 @@ namespace ElvoLor.Tests
             return App;
         }
 
-        public static string File_Dei => Path.Combine(Cartella, "Progetto.dei");
+        public static string File_Dei => Path.Combine(Cartella, "progetto.dei");
 
         // Runs the command on the selection through the host, its dialogs driven by Dialoghi: each form it opens goes
         // to Guida; message boxes are answered OK or Yes and their texts kept in Messaggi, the forms' types in Finestre.

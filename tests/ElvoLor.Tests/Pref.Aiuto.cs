@@ -28,7 +28,7 @@ namespace ElvoLor.Tests
 
         // The model's .dei as Dichiarazioni_Globali.ScriviDatabase writes it: price items A.01 and B.02, formula 1 (on
         // A.01) used by the wall's type, formula 2 (on B.02) used by nothing.
-        public static string Scrivi_Dei(string Cartella, string Nome = "Progetto.dei")
+        public static string Scrivi_Dei(string Cartella, string Nome = "progetto.dei")
         {
             string Ep(int i, string Tariffa, string Descrizione, string Prezzo) => "<i>" + i + "</i><IdEP>" + i + "</IdEP><Tariffa>" + Tariffa + "</Tariffa><DesRidotta>" + Descrizione
                 + "</DesRidotta><DesBreve>" + Descrizione + "</DesBreve><DesEstesa>" + Descrizione + " estesa</DesEstesa><UnMisura>m²</UnMisura><Prezzo1>" + Prezzo

@@ -70,7 +70,7 @@ namespace ElvoLor.Tests
             using (Conserva("ElvoLor - Configurazioni Percorsi.xml"))
             {
                 UIApplication App = Nuovo_Modello(out string Dir, out Wall Muro);
-                File.WriteAllText(Path.Combine(Dir, "Progetto.rvt"), "");
+                File.WriteAllText(Path.Combine(Dir, "progetto.rvt"), "");
                 File.Delete(Path.Combine(Install, "ElvoLor - Configurazioni Percorsi.xml"));
                 Queue<string> Scelte = new Queue<string>(new[] { App.ActiveUIDocument.Document.PathName, Path.Combine(Dir, "Misure.dei"), Path.Combine(Dir, "Misure.cat"), Path.Combine(Dir, "Computo.xlsx") });
                 Dialoghi.Esegui(() => Preferenze(App), Finestra =>
@@ -279,7 +279,7 @@ namespace ElvoLor.Tests
                         Scegli_File(Finestra, Dcf);
                     }
                 });
-                Assert.Contains("<Listino_1>" + Dcf + "</Listino_1>", File.ReadAllText(Path.Combine(Dir, "Progetto.dei")));
+                Assert.Contains("<Listino_1>" + Dcf + "</Listino_1>", File.ReadAllText(Path.Combine(Dir, "progetto.dei")));
 
                 Dichiarazioni_Globali.FileRec[1] = "";
                 Dichiarazioni_Globali.Sincronizza_Capitoli = Dichiarazioni_Globali.Sincronizza_IMDO = false;
