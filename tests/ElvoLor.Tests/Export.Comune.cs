@@ -21,7 +21,7 @@ namespace ElvoLor.Tests
         }
 
         // The rules a user saves in Form_Misurazioni_Dcl: a wall row on the type "Muro esterno 30", the window's
-        // opening as a deduction (negative) on the wall that hosts it, a row on the floor; written to Progetto.dei.
+        // opening as a deduction (negative) on the wall that hosts it, a row on the floor; written to progetto.dei.
         public static void Salva_Regole(UIApplication App)
         {
             RRD rrd = new RRD();

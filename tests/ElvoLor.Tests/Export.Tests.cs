@@ -7,6 +7,7 @@ using KernelDichiarazioni;
 using Xunit;
 using WinForms = System.Windows.Forms;
 using static ElvoLor.Tests.Export_Comune;
+using static ElvoLor.Tests.Dialoghi;
 
 namespace ElvoLor.Tests
 {
@@ -20,15 +21,15 @@ namespace ElvoLor.Tests
         {
             string Messaggio = "";
             Result Esito = Result.Failed;
-            Dialoghi.Esegui(() => Esito = RevitHost.Comandi.Esegui(Comando, App, Selezione(App), ref Messaggio), F =>
+            Esegui(() => Esito = RevitHost.Comandi.Esegui(Comando, App, Selezione(App), ref Messaggio), F =>
             {
                 if (File_Office == null || !(F is KernelSelezione.Form_Sel_Cmpt))
                 {
                     Utente(F);
                     return;
                 }
-                if (Word) Dialoghi.Controllo<WinForms.RadioButton>(F, "Chk_File_Word").Checked = true;
-                Dialoghi.Controllo<WinForms.TextBox>(F, "Txt_File_Generato_Office").Text = File_Office;
+                if (Word) Controllo<WinForms.RadioButton>(F, "Chk_File_Word").Checked = true;
+                Controllo<WinForms.TextBox>(F, "Txt_File_Generato_Office").Text = File_Office;
                 Clic(F, "Btn_Prosegui");
             }, null, 120, Termina_Office);
             return Esito;
@@ -36,7 +37,7 @@ namespace ElvoLor.Tests
 
         private static void Clic(WinForms.Form F, string Pulsante)
         {
-            Dialoghi.Controllo<WinForms.Button>(F, Pulsante).PerformClick();
+            Controllo<WinForms.Button>(F, Pulsante).PerformClick();
         }
 
         [Fact]
@@ -119,7 +120,7 @@ namespace ElvoLor.Tests
                 Clic(F, "Btn_Chiudi");
             });
 
-            Assert.Contains(Kernel_Lingua.cl.Str(4209), Dialoghi.Visti);
+            Assert.Contains(Kernel_Lingua.cl.Str(4209), Visti);
             string[] Righe_Copiate = Appunti.Trim().Split('\n');
             Assert.Equal(5, Righe_Copiate.Length);
             Assert.Contains("\tVano finestra\tVano finestra - (IdEnt: 12)\t\t\t1,2\t1,2\t\t\t1,5\t1,5\tTrue\tTrue\t", Righe_Copiate[3]);
@@ -138,7 +139,7 @@ namespace ElvoLor.Tests
                 {
                     if (F is Ordinamento.Form_Ordinamento)
                     {
-                        WinForms.DataGridView Chiavi = Dialoghi.Controllo<WinForms.DataGridView>(F, "Griglia_Chiavi");
+                        WinForms.DataGridView Chiavi = Controllo<WinForms.DataGridView>(F, "Griglia_Chiavi");
                         Chiavi[0, 0].Value = true;
                         Chiavi[1, 0].Value = Kernel_Lingua.cl.Str(1216);
                         Chiavi[2, 0].Value = Kernel_Lingua.cl.Str(1201);

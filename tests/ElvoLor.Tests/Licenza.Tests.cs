@@ -7,6 +7,7 @@ using Kernel_Lingua;
 using KernelDichiarazioni;
 using License_Manager;
 using Xunit;
+using static ElvoLor.Tests.Dialoghi;
 
 namespace ElvoLor.Tests
 {
@@ -33,7 +34,7 @@ namespace ElvoLor.Tests
         // go; Guida is the user there. Past the limit the wait is let go and the test fails.
         private static List<string> Avvio(Action<Kernel.Form_SplashScreen> Guida)
         {
-            return Dialoghi.Esegui(KernelMain.Form_Main.CaricaModulo64Bit, F => Guida((Kernel.Form_SplashScreen)F), null, 30, () => Form_Licenze.ftp.DialogoVisibile = false, true);
+            return Esegui(KernelMain.Form_Main.CaricaModulo64Bit, F => Guida((Kernel.Form_SplashScreen)F), null, 30, () => Form_Licenze.ftp.DialogoVisibile = false, true);
         }
 
         [Fact]
@@ -58,15 +59,15 @@ namespace ElvoLor.Tests
             Assert.False(File.Exists(Dichiarazioni_Globali.Prg_Path + "Configuratore.exe"));
             Form_Licenze Dialogo = new Form_Licenze(false, "");
 
-            List<string> Messaggi = Dialoghi.Esegui(() =>
+            List<string> Messaggi = Esegui(() =>
             {
                 Dialogo.Show();
-                Dialoghi.Controllo<Button>(Dialogo, "Btn_Richiedi").PerformClick();
-                Dialoghi.Controllo<Button>(Dialogo, "Btn_Introduci").PerformClick();
-                Dialoghi.Controllo<TextBox>(Dialogo, "Text_Codice").Text = "lu12345678901234";
-                Dialoghi.Controllo<Button>(Dialogo, "Btn_Avanti").PerformClick();
-                Dialoghi.Controllo<TextBox>(Dialogo, "Text_Codice").Text = "wu1234clcsutente#esempio.it";
-                Dialoghi.Controllo<Button>(Dialogo, "Btn_Avanti").PerformClick();
+                Controllo<Button>(Dialogo, "Btn_Richiedi").PerformClick();
+                Controllo<Button>(Dialogo, "Btn_Introduci").PerformClick();
+                Controllo<TextBox>(Dialogo, "Text_Codice").Text = "lu12345678901234";
+                Controllo<Button>(Dialogo, "Btn_Avanti").PerformClick();
+                Controllo<TextBox>(Dialogo, "Text_Codice").Text = "wu1234clcsutente#esempio.it";
+                Controllo<Button>(Dialogo, "Btn_Avanti").PerformClick();
             });
 
             Assert.Equal(new[] { Dichiarazioni_Globali.ConfiguratoreExeMancante, cl.Str(4741), cl.Str(4744) + "." + Form_Licenze.ftp.Errore_Cloud }, Messaggi);
@@ -81,11 +82,11 @@ namespace ElvoLor.Tests
         {
             string Log = null;
 
-            List<string> Visti = Dialoghi.Esegui(() => new Form_Licenze(true, ""), F =>
+            List<string> Visti = Esegui(() => new Form_Licenze(true, ""), F =>
             {
-                Dialoghi.Controllo<TextBox>(F, "Txt_Pw_Admin").Text = "amministratore";
-                Dialoghi.Controllo<Button>(F, "Btn_Leggi").PerformClick();
-                Log = Dialoghi.Controllo<TextBox>(F, "Txt_Log").Text;
+                Controllo<TextBox>(F, "Txt_Pw_Admin").Text = "amministratore";
+                Controllo<Button>(F, "Btn_Leggi").PerformClick();
+                Log = Controllo<TextBox>(F, "Txt_Log").Text;
                 F.Close();
             });
 
@@ -133,7 +134,7 @@ namespace ElvoLor.Tests
             Assert.False(Form_Licenze.ftp.DialogoVisibile);
 
             Result Esito = Result.Failed;
-            Visti = Dialoghi.Esegui(() => Esito = new Kernel.Command().OnShutdown(null));
+            Visti = Esegui(() => Esito = new Kernel.Command().OnShutdown(null));
 
             Assert.Equal(Result.Succeeded, Esito);
 
