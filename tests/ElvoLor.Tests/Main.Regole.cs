@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Events;
 using Autodesk.Revit.UI;
 using KernelDichiarazioni;
 using Kernel_Lingua;
@@ -111,6 +112,30 @@ namespace ElvoLor.Tests
             Assert.Contains(cl.Str(1710), Testi);
             Assert.DoesNotContain("ElvoLor - Dati generali di progetto", Testi);
             Assert.Empty(Directory.GetFiles(Cartella, "*.dei"));
+        }
+        [Fact]
+        public void Conflitto_Di_Parametri_Condivisi_Confermato_Con_Un_Solo_Avviso()
+        {
+            // OnStartup subscribes the handler after the ribbon's WPF image, which Mono can't load: it is reached directly.
+            var Gestore = typeof(Kernel.Command).GetMethod("ControlledApplication_FailuresProcessing", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            Kernel.Command Comando = new Kernel.Command();
+            Func<string, FailuresProcessingEventArgs> Errore = Testo => new FailuresProcessingEventArgs(new List<FailureMessageAccessor> { new FailureMessageAccessor(Testo) });
+            FailuresProcessingEventArgs Conflitto = Errore("Il parametro condiviso X non è stato caricato perché risulterebbero in conflitto con il nome di un parametro");
+            FailuresProcessingEventArgs Secondo = Errore("The shared parameter Y was not loaded because it conflicts with the existing name Y");
+            FailuresProcessingEventArgs Altro = Errore("Muri sovrapposti");
+            Dichiarazioni_Globali.MessaggioParametriCondivisi = false;
+
+            List<string> Testi = Dialoghi.Esegui(() =>
+            {
+                foreach (FailuresProcessingEventArgs Argomenti in new[] { Conflitto, Secondo, Altro })
+                {
+                    Gestore.Invoke(Comando, new object[] { null, Argomenti });
+                }
+            });
+
+            Assert.Equal((FailureProcessingResult.ProceedWithCommit, FailureProcessingResult.ProceedWithCommit, FailureProcessingResult.Continue), (Conflitto.Risultato, Secondo.Risultato, Altro.Risultato));
+            Assert.Single(Testi);
+            Assert.Contains("il parametro condiviso x", Testi[0]);
         }
     }
 }
