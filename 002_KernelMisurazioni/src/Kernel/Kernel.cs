@@ -824,8 +824,7 @@ namespace Kernel
 
 
             string executingAssembly = Assembly.GetExecutingAssembly().Location;
-            // Uses the same fixed 17-character trim as the ribbon setup to find the install folder
-            // for the manual.
+            // Cuts the dll's file name off its path to find the install folder for the manual.
             KernelMain.Form_Main.Func_Guida(executingAssembly.Substring(0, executingAssembly.Length - IO_BIM.NomeDllprodotto.Length), IO_BIM.Manuale);
 
             transaction.Commit();
