@@ -34,8 +34,6 @@ namespace Autodesk.AutoCAD.Colors
         {
         }
 
-        public static Transparency Da_Blocco => new Transparency(1, 0);
-
         private Transparency(int Modo, byte Alpha)
         {
             this.Modo = Modo;

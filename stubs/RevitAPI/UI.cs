@@ -47,12 +47,6 @@ namespace Autodesk.Revit.ApplicationServices
     {
         public Lingua_Revit Language { get; set; } = Lingua_Revit.Italian;
         public event EventHandler<FailuresProcessingEventArgs> FailuresProcessing;
-
-        public FailureProcessingResult Elabora_Errori(FailuresProcessingEventArgs e)
-        {
-            FailuresProcessing?.Invoke(this, e);
-            return e.Risultato;
-        }
     }
 }
 

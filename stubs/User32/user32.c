@@ -9,5 +9,3 @@ int SetWindowPos(int hwnd, int hWndInsertAfter, int X, int Y, int Cx, int Cy, in
 int ShowWindow(intptr_t hwnd, int nCmdShow) { return 0; }
 intptr_t SetFocus(intptr_t hWnd) { return 0; }
 int SetForegroundWindow(intptr_t hWnd) { return 0; }
-long PostMessage(int hWnd, long wMsg, long wParam, long lParam) { return 0; }
-long SendMessage(intptr_t hWnd, int msg, int Param, const uint16_t *s) { return 0; }

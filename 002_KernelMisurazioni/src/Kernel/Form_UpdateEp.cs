@@ -1057,7 +1057,7 @@ namespace Kernel
                         string VocDcf;
 
                         // Here the listino is read 0-based up to Id_Listino_Dcf exclusive, unlike
-                        // Confronto_Valori's 1-based inclusive range.
+                        // Confronto_Valori's inclusive range.
                         for (i = 0; i < Id_Listino_Dcf; i++)
                         {
                             VocDcf = Listino_DCF[i].Tariffa;
