@@ -261,7 +261,7 @@ namespace ElvoLor.Tests
             {
                 UIApplication App = Nuovo_Modello(out string Dir, out Wall Muro);
                 new RRD().AggiornaContesto(new ExternalCommandData(App), null, false);
-                Array.Clear(Dichiarazioni_Globali.FileRec, 0, Dichiarazioni_Globali.FileRec.Length);
+                RRD_Revit.LeggiDatabase_Revit("T");
                 string Dcf = Path.Combine(Dir, "Listino.dcf");
                 File.WriteAllText(Dcf, "");
                 Dialoghi.Esegui(() => Evento(new KernelSelezione.Form_Sel_Cmpt(), "Btn_Capitoli_Click"), Finestra =>

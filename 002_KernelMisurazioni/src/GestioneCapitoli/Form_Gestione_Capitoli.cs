@@ -69,7 +69,6 @@ namespace GestioneCapitoli
 
             // Slots 1 to 5 of FileRec are read here, and each must be non-null because Trim is
             // called on it.
-            for (int n = 1; n < 6; n++) KernelDichiarazioni.Dichiarazioni_Globali.FileRec[n] = KernelDichiarazioni.Dichiarazioni_Globali.FileRec[n] ?? "";
             Txt_File_Dcf_1.Text = KernelDichiarazioni.Dichiarazioni_Globali.FileRec[1].Trim();
             Txt_File_Dcf_2.Text = KernelDichiarazioni.Dichiarazioni_Globali.FileRec[2].Trim();
             Txt_File_Dcf_3.Text = KernelDichiarazioni.Dichiarazioni_Globali.FileRec[3].Trim();

@@ -294,6 +294,10 @@ namespace KernelDichiarazioni
             Dichiarazioni_Globali.MaxEP = 0L;
             Dichiarazioni_Globali.MaxFrm = 0L;
             Dichiarazioni_Globali.MaxCmpt = 0L;
+            for (int n = 1; n < 6; n++)
+            {
+                Dichiarazioni_Globali.FileRec[n] = "";
+            }
             if (!File.Exists(NomeFile))
             {
                 Dichiarazioni_Globali.FCarDb = true;
