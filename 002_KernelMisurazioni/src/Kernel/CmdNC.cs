@@ -124,10 +124,7 @@ namespace Kernel
 
             string thisAssemblyPath = Assembly.GetExecutingAssembly().Location;
 
-            // The last 17 characters of the assembly path are cut off to reach its folder, so the
-            // assembly file name, extension included, must stay exactly 17 characters long or the
-            // Png folder path goes wrong.
-            string NomeDirPng = thisAssemblyPath.Substring(0, thisAssemblyPath.Length - 17)+ "Png\\";
+            string NomeDirPng = thisAssemblyPath.Substring(0, thisAssemblyPath.Length - BIM.IO_BIM.NomeDllprodotto.Length)+ "Png\\";
             string estensioneIMg = ".Png";
 
             // The button runs the Kernel.MainMenu class from this same assembly, so that type name

@@ -128,11 +128,8 @@ namespace Kernel
 
             RibbonPanel panel = application.CreateRibbonPanel("ElvoLor");
             string executingAssembly = Assembly.GetExecutingAssembly().Location;
-            // Keeps everything before the last 17 characters of the assembly path, so the file
-            // name is assumed to be exactly 17 characters long. A file name of any other length
-            // yields a wrong image folder, and the Uri built from it fails when the button image
-            // loads.
-            string path = executingAssembly.Substring(0, executingAssembly.Length - 17) + @"Png\";
+            // Cuts the dll's file name off its path to find the install folder of the images.
+            string path = executingAssembly.Substring(0, executingAssembly.Length - IO_BIM.NomeDllprodotto.Length) + @"Png\";
             string str3 = ".Png";
 
             KernelDichiarazioni.RRD.Url_Help_On_Line = new ContextualHelp(ContextualHelpType.Url, "https://support.example/assistenza/");

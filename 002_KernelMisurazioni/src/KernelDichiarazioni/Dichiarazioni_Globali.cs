@@ -2317,10 +2317,7 @@ namespace KernelDichiarazioni
                                 if (item.Text == Kernel_Lingua.cl.Str(1819) + "\nOffice")
                                 {
                                     string pathToImages = Assembly.GetExecutingAssembly().Location;
-                                    // The last 17 characters of the assembly path are cut off to
-                                    // reach its folder, which ties this to the assembly file name
-                                    // length.
-                                    pathToImages = pathToImages.Substring(0, pathToImages.Length - 17);
+                                    pathToImages = pathToImages.Substring(0, pathToImages.Length - BIM.IO_BIM.NomeDllprodotto.Length);
                                     string a = pathToImages + "Png\\";
                                     item.Text = Kernel_Lingua.cl.Str(1818) + Environment.NewLine + "Office";
                                     item.ToolTip = "Chiude il software di" + Environment.NewLine + "computo Office";
@@ -2333,7 +2330,7 @@ namespace KernelDichiarazioni
                                 if (item.Text == Kernel_Lingua.cl.Str(1819) + Environment.NewLine + "Office")
                                 {
                                     string pathToImages = Assembly.GetExecutingAssembly().Location;
-                                    pathToImages = pathToImages.Substring(0, pathToImages.Length - 17);
+                                    pathToImages = pathToImages.Substring(0, pathToImages.Length - BIM.IO_BIM.NomeDllprodotto.Length);
                                     string a = pathToImages + "Png\\";
                                     item.Text = Kernel_Lingua.cl.Str(1818) + Environment.NewLine + "Office";
                                     item.ToolTip = "Chiude il software di" + Environment.NewLine + "computo Office";
