@@ -304,7 +304,7 @@ namespace GalraRo
                         {
                             if (Fattori[k] != "")
                             {
-                                string Valore = ArrotondaSTR(Fattori[k]);
+                                string Valore = ArrotondaSTR(formule.RisolviQuadre(Fattori[k].Replace(CI_Decimale, CI_Separatore), Testi[6], "", Titolo));
                                 Foglio.Cells[Riga, 4 + k].Value = Valore;
                                 // The quantity formula multiplies columns 100-103, where a factor left out stays empty.
                                 Foglio.Cells[Riga, 100 + k].Value = Convert.ToDouble(Valore);
@@ -336,7 +336,7 @@ namespace GalraRo
                         string Fattori = "";
                         foreach (string Nome in new[] { "PartiUguali", "Lunghezza", "Larghezza", "HPeso" })
                         {
-                            string Valore = Leggi_Nodo(Misura, Nome) == "" ? "" : ArrotondaSTRWord(Leggi_Nodo(Misura, Nome), Decimali);
+                            string Valore = Leggi_Nodo(Misura, Nome) == "" ? "" : ArrotondaSTRWord(formule.RisolviQuadre(Leggi_Nodo(Misura, Nome).Replace(CI_Decimale, CI_Separatore), Testi[6], "", Titolo), Decimali);
                             if (Valore != "")
                             {
                                 // formule reads one product at a time, so each one gets its own brackets.

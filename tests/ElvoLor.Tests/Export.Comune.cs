@@ -20,8 +20,9 @@ namespace ElvoLor.Tests
             return new FilteredElementCollector(App.ActiveUIDocument.Document).OfClass(typeof(T)).ToElementIds().ToList();
         }
 
-        // The rules a user saves in Form_Misurazioni_Dcl: a wall row on the type "Muro esterno 30", the window's
-        // opening as a deduction (negative) on the wall that hosts it, a row on the floor; written to progetto.dei.
+        // The rules a user saves in Form_Misurazioni_Dcl: a wall row on the type "Muro esterno 30", one on "Muro interno 12"
+        // whose length is a formula, the window's opening as a deduction (negative) on the wall that hosts it, a row on
+        // the floor; written to progetto.dei.
         public static void Salva_Regole(UIApplication App)
         {
             RRD rrd = new RRD();
@@ -36,9 +37,11 @@ namespace ElvoLor.Tests
             long Ep_Pavimento = Dichiarazioni_Globali.CaricaEpDrop(Voce_Ep("B.02", "Pavimento in gres", "30"), null, "");
             long Muratura = rrd.CaricaFormula(-1, Ep_Muro, "Muratura", "", "Muratura esterna", "", "$Lung$", "", "", "$H$", false, true, "Muri", Fase, "", false);
             long Vano = rrd.CaricaFormula(-1, Ep_Muro, "Vano finestra", "", "Vano finestra", "", "1,2", "", "", "1,5", true, true, "Muri", Fase, "", false);
+            long Tramezzo = rrd.CaricaFormula(-1, Ep_Muro, "Tramezzo", "", "Tramezzo doppio", "", "$Lung$*2", "", "", "$H$", false, true, "Muri", Fase, "", false);
             long Pavimento = rrd.CaricaFormula(-1, Ep_Pavimento, "Pavimento", "", "Pavimento aula", "", "$Area$", "", "", "", false, false, "Pavimenti", Fase, "", false);
             Element Muro_1 = App.ActiveUIDocument.Document.GetElement(Elementi<Wall>(App)[0]);
             rrd.AssociaEntFrm("F", RRD_Revit.TrovaFamiglia("Muri", Muro_1), Muratura, "Muri", 1);
+            rrd.AssociaEntFrm("F", RRD_Revit.TrovaFamiglia("Muri", App.ActiveUIDocument.Document.GetElement(Elementi<Wall>(App)[2])), Tramezzo, "Muri", 1);
             rrd.AssociaEntFrm("E", Muro_1.Id.ToString(), Vano, "Muri", 2);
             rrd.AssociaEntFrm("E", Elementi<Floor>(App)[0].ToString(), Pavimento, "Pavimenti", 1);
             Assert.True(Dichiarazioni_Globali.ScriviDatabase(""));

@@ -44,32 +44,45 @@ namespace ElvoLor.Tests
         public void Esportazione_in_Excel_dalla_griglia()
         {
             UIApplication App = Prepara(out string Cartella);
-            string Computo = Path.Combine(Cartella, "Computo.xlsx");
             List<string> Griglia = null;
+            Result Esito = Result.Failed;
 
-            Result Esito = Esporta("Kernel.BIM_Esporta_Misurazioni", App, Computo, false, F =>
+            // From the host's window, which the dialogs disable while they are open; the options dialog keeps its
+            // default file, beside the model.
+            using (WinForms.Form Host = new RevitHost.Form_Host(App))
             {
-                Griglia = Righe(F);
-                Clic(F, "Btn_Genera_Computo");
-            });
+                Host.Show();
+                Esito = Esporta("Kernel.BIM_Esporta_Misurazioni", App, null, false, F =>
+                {
+                    if (F is KernelSelezione.Form_Sel_Cmpt)
+                    {
+                        Clic(F, "Btn_Prosegui");
+                        return;
+                    }
+                    Griglia = Righe(F);
+                    Clic(F, "Btn_Genera_Computo");
+                });
+                Assert.True(Host.Enabled);
+            }
 
             Assert.Equal(Result.Succeeded, Esito);
             // The three outer walls (6, 4 and 6 m long, 3 m high), the window in the first one as a deduction,
-            // the floor's 24 m²; the inner wall has no rule.
+            // the inner wall (4 m) with its length doubled by the rule's formula, the floor's 24 m².
             Assert.Equal(new[]
             {
                 "A.01 | Muratura esterna - (IdEnt: 12) |  | 6 |  | 3 | False",
                 "A.01 | Muratura esterna - (IdEnt: 13) |  | 4 |  | 3 | False",
                 "A.01 | Muratura esterna - (IdEnt: 15) |  | 6 |  | 3 | False",
                 "A.01 | Vano finestra - (IdEnt: 12) |  | 1,2 |  | 1,5 | True",
+                "A.01 | Tramezzo doppio - (IdEnt: 14) |  | 4*2 |  | 3 | False",
                 "B.02 | Pavimento aula |  | 24 |  |  | False",
             }, Griglia);
-            var Celle = GalraRo_Avvio.Celle(Computo, "Computo");
+            var Celle = GalraRo_Avvio.Celle(Path.Combine(Cartella, "progetto.XLSX"), "Computo");
             Assert.Equal(new[] { "A.01", "Muratura esterna - (IdEnt: 12)", "6,000", "3,000", "Muratura esterna - (IdEnt: 13)", "4,000", "Vano finestra - (IdEnt: 12)", "1,200", "1,500",
-                                 "B.02", "Pavimento aula (IdEnt: -4)", "24,000" },
-                         new[] { "B6", "C7", "E7", "G7", "C8", "E8", "C10", "E10", "G10", "B13", "C14", "E14" }.Select(c => Celle[c].Valore));
-            Assert.Equal(new[] { "PRODOTTO(R7C100;R7C101;R7C102;R7C103)", "PRODOTTO(R10C100;R10C101;R10C102;R10C103) * -1", "SOMMA(R7C8:R10C8)" },
-                         new[] { "H7", "H10", "H11" }.Select(c => Celle[c].Formula));
+                                 "Tramezzo doppio - (IdEnt: 14)", "8,000", "B.02", "Pavimento aula (IdEnt: -5)", "24,000" },
+                         new[] { "B6", "C7", "E7", "G7", "C8", "E8", "C10", "E10", "G10", "C11", "E11", "B14", "C15", "E15" }.Select(c => Celle[c].Valore));
+            Assert.Equal(new[] { "PRODOTTO(R7C100;R7C101;R7C102;R7C103)", "PRODOTTO(R10C100;R10C101;R10C102;R10C103) * -1", "SOMMA(R7C8:R11C8)" },
+                         new[] { "H7", "H10", "H12" }.Select(c => Celle[c].Formula));
         }
 
         [Fact]
@@ -84,9 +97,10 @@ namespace ElvoLor.Tests
             List<string> Testo = GalraRo_Avvio.Paragrafi(Computo);
             Assert.Contains("\t\tMuratura esterna - (IdEnt: 13)\t\t4,000\t\t3,000\t12,000", Testo);
             Assert.Contains("\t\tVano finestra - (IdEnt: 12)\t\t1,200\t\t1,500\t-1,800", Testo);
-            Assert.Contains("\t\tSommano m2\t\t\t\t\t46,200\t€ 45,50\t€ 2102,10", Testo);
-            Assert.Contains("\t\tPavimento aula (IdEnt: -4)\t\t24,000\t\t\t24,000", Testo);
-            Assert.Equal("\t\tTotale\t\t\t\t\t\t\t€ 2822,10", Testo.Last());
+            Assert.Contains("\t\tTramezzo doppio - (IdEnt: 14)\t\t8,000\t\t3,000\t24,000", Testo);
+            Assert.Contains("\t\tSommano m2\t\t\t\t\t70,200\t€ 45,50\t€ 3194,10", Testo);
+            Assert.Contains("\t\tPavimento aula (IdEnt: -5)\t\t24,000\t\t\t24,000", Testo);
+            Assert.Equal("\t\tTotale\t\t\t\t\t\t\t€ 3914,10", Testo.Last());
         }
 
         [Fact]
@@ -103,7 +117,7 @@ namespace ElvoLor.Tests
 
             Assert.Equal(Result.Succeeded, Esito);
             var Celle = GalraRo_Avvio.Celle(Computo, "Computo");
-            Assert.Equal(new[] { "Muratura esterna - (IdEnt: 13)", "4,000", "Pavimento aula (IdEnt: -4)", "24,000" }, new[] { "C8", "E8", "C14", "E14" }.Select(c => Celle[c].Valore));
+            Assert.Equal(new[] { "Muratura esterna - (IdEnt: 13)", "4,000", "Pavimento aula (IdEnt: -5)", "24,000" }, new[] { "C8", "E8", "C15", "E15" }.Select(c => Celle[c].Valore));
             Assert.EndsWith("* -1", Celle["H10"].Formula);
         }
 
@@ -122,9 +136,9 @@ namespace ElvoLor.Tests
 
             Assert.Contains(Kernel_Lingua.cl.Str(4209), Visti);
             string[] Righe_Copiate = Appunti.Trim().Split('\n');
-            Assert.Equal(5, Righe_Copiate.Length);
+            Assert.Equal(6, Righe_Copiate.Length);
             Assert.Contains("\tVano finestra\tVano finestra - (IdEnt: 12)\t\t\t1,2\t1,2\t\t\t1,5\t1,5\tTrue\tTrue\t", Righe_Copiate[3]);
-            Assert.Contains("\tB.02\tPavimento in gres\tm2\t30,00\tPavimento aula\tPavimento aula\t\t\t$Area$\t24\t", Righe_Copiate[4]);
+            Assert.Contains("\tB.02\tPavimento in gres\tm2\t30,00\tPavimento aula\tPavimento aula\t\t\t$Area$\t24\t", Righe_Copiate[5]);
         }
 
         [Fact]
@@ -157,7 +171,7 @@ namespace ElvoLor.Tests
             }
 
             // By description, descending.
-            Assert.Equal(new[] { "Vano finestra - (IdEnt: 12)", "Pavimento aula", "Muratura esterna - (IdEnt: 15)", "Muratura esterna - (IdEnt: 13)", "Muratura esterna - (IdEnt: 12)" },
+            Assert.Equal(new[] { "Vano finestra - (IdEnt: 12)", "Tramezzo doppio - (IdEnt: 14)", "Pavimento aula", "Muratura esterna - (IdEnt: 15)", "Muratura esterna - (IdEnt: 13)", "Muratura esterna - (IdEnt: 12)" },
                          Griglia.Select(R => R.Split('|')[1].Trim()));
         }
     }

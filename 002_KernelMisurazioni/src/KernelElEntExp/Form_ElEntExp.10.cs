@@ -200,6 +200,7 @@ namespace KernelElEntExp
         {
             TopMost = false;
             GeneraFileDiComputo(null);
+            DialogResult = DialogResult.Cancel;
         }
         #endregion
 

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using KernelDichiarazioni;
 using Kernel_Lingua;
 using System.IO;
+using System.Text.RegularExpressions;
 using static KernelSelezione.Form_Sel_Cmpt;
 using BIM;
 namespace KernelSelezione
@@ -425,18 +426,17 @@ namespace KernelSelezione
             }
             // The Office choice takes precedence over the file check above. Excel re-enables
             // Aggiorna even when the DCF path is missing; Word forces Sostituisci and disables
-            // Aggiorna. The whole path is upper-cased to swap the extension, so "Casa.docx"
-            // becomes "CASA.XLSX".
+            // Aggiorna.
             if (Chk_File_Excel.Checked)
             {
-                Txt_File_Generato_Office.Text = Txt_File_Generato_Office.Text.ToUpper().Replace(".DOCX", ".XLSX");
+                Txt_File_Generato_Office.Text = Regex.Replace(Txt_File_Generato_Office.Text, @"\.DOCX", ".XLSX", RegexOptions.IgnoreCase);
                 rB_Aggiorna.Enabled = true;
             }
             else
             {
                 if (Chk_File_Word.Checked)
                 {
-                    Txt_File_Generato_Office.Text = Txt_File_Generato_Office.Text.ToUpper().Replace(".XLSX", ".DOCX");
+                    Txt_File_Generato_Office.Text = Regex.Replace(Txt_File_Generato_Office.Text, @"\.XLSX", ".DOCX", RegexOptions.IgnoreCase);
                     rB_Sostituisci.Checked = true;
                     rB_Aggiorna.Enabled = false;
                 }
@@ -809,10 +809,10 @@ namespace KernelSelezione
             }
             if (this.Chk_File_Excel.Checked)
             {
-                Txt_File_Generato_Office.Text = Txt_File_Generato_Office.Text.ToUpper().Replace(".DOCX", ".XLSX");
+                Txt_File_Generato_Office.Text = Regex.Replace(Txt_File_Generato_Office.Text, @"\.DOCX", ".XLSX", RegexOptions.IgnoreCase);
             }
             else
-                if (this.Chk_File_Word.Checked) Txt_File_Generato_Office.Text = Txt_File_Generato_Office.Text.ToUpper().Replace(".XLSX", ".DOCX");
+                if (this.Chk_File_Word.Checked) Txt_File_Generato_Office.Text = Regex.Replace(Txt_File_Generato_Office.Text, @"\.XLSX", ".DOCX", RegexOptions.IgnoreCase);
         }
         private void ChkFiltroMEP_CheckedChanged(object sender, EventArgs e)
         {
