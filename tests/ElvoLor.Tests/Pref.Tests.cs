@@ -327,14 +327,15 @@ namespace ElvoLor.Tests
             Assert.Contains("'Lunghezza' da '1' a '9'", Suggerimento);
         }
 
-        // From the measurement form, the parameter picker of the length field: a double click on the wall's instance
-        // parameter returns it ("p$" and its name, with its value) and the field gets it as "$$p$Lunghezza$$".
+        // From the measurement form, the parameter picker of the length field, used first (no element given to the
+        // picker before): it lists the selected wall's parameters; a double click on its instance parameter returns it
+        // ("p$" and its name, with its value) and the field gets it as "$$p$Lunghezza$$".
         [Fact]
         public void Parametro_Scelto_Dal_Form_Misurazioni()
         {
             UIApplication App = Nuovo_Modello(out string Dir, out Wall Muro);
             new RRD().AggiornaContesto(new ExternalCommandData(App), null, false);
-            RRD.Istanza = Muro;
+            RRD.Istanza = null;
             Dichiarazioni_Globali.Tipo_Parametro_Revit_Visualizzabile = "";
             KernelMisurazioni.Form_Misurazioni_Dcl Misure = new KernelMisurazioni.Form_Misurazioni_Dcl('F', 0, "Muro esterno 30", "Muro esterno 30", false, "Muri");
             TextBox Lunghezza = Controllo<TextBox>(Misure, "TxLunghezza");

@@ -103,11 +103,16 @@ namespace KernelDichiarazioni
         }
 
         /// <summary>
-        /// Opens the parameter picker on RRD.Istanza and returns the chosen parameter ("p$" and
-        /// its name), "" when none is chosen.
+        /// Opens the parameter picker on the first selected element (RRD.Istanza) and returns the
+        /// chosen parameter ("p$" and its name), "" when none is chosen.
         /// </summary>
         public static string LeggiParametri(bool Tariffa, string Valori, bool IFC, bool MagiCAD, bool Istanza, bool Tipo)
         {
+            foreach (ElementId Id in RRD.Revit.UIDoc.Selection.GetElementIds())
+            {
+                RRD.Istanza = RRD.Revit.UIDoc.Document.GetElement(Id);
+                break;
+            }
             Dichiarazioni_Globali.ParametroSelezionato = "";
             Dichiarazioni_Globali.ValoreParametroSelezionato = "";
             Kernel.Form_Parametri Dialogo = new Kernel.Form_Parametri(Tariffa, IFC, MagiCAD, Istanza, Tipo);
