@@ -614,8 +614,8 @@ namespace Kernel
             this.Tab_1_MinMax.Text = "Intervallo";
             this.Tab_1_MinMax.UseVisualStyleBackColor = true;
             this.ChkCriterioMinMax_1.AutoSize = true; this.ChkCriterioMinMax_1.Location = new System.Drawing.Point(8, 8); this.ChkCriterioMinMax_1.Name = "ChkCriterioMinMax_1"; this.ChkCriterioMinMax_1.Text = "Applica";
-            this.Lbl_Range_1.AutoSize = true; this.Lbl_Range_1.Location = new System.Drawing.Point(8, 37); this.Lbl_Range_1.Name = "Lbl_Range_1"; this.Lbl_Range_1.Text = "";
-            this.Txt_Range_1.Location = new System.Drawing.Point(160, 34); this.Txt_Range_1.Name = "Txt_Range_1"; this.Txt_Range_1.Size = new System.Drawing.Size(300, 20);
+            this.Lbl_Range_1.Location = new System.Drawing.Point(8, 30); this.Lbl_Range_1.Name = "Lbl_Range_1"; this.Lbl_Range_1.Size = new System.Drawing.Size(200, 28); this.Lbl_Range_1.Text = "";
+            this.Txt_Range_1.Location = new System.Drawing.Point(210, 34); this.Txt_Range_1.Name = "Txt_Range_1"; this.Txt_Range_1.Size = new System.Drawing.Size(250, 20);
             this.Lbl_Range_Min_1.AutoSize = true; this.Lbl_Range_Min_1.Location = new System.Drawing.Point(8, 63); this.Lbl_Range_Min_1.Name = "Lbl_Range_Min_1"; this.Lbl_Range_Min_1.Text = "";
             this.Txt_Range_Min_1.Location = new System.Drawing.Point(160, 60); this.Txt_Range_Min_1.Name = "Txt_Range_Min_1"; this.Txt_Range_Min_1.Size = new System.Drawing.Size(300, 20);
             this.Lbl_Range_Max_1.AutoSize = true; this.Lbl_Range_Max_1.Location = new System.Drawing.Point(8, 89); this.Lbl_Range_Max_1.Name = "Lbl_Range_Max_1"; this.Lbl_Range_Max_1.Text = "";
@@ -654,7 +654,7 @@ namespace Kernel
             this.Lbl_Parametro_Minore_1.AutoSize = true; this.Lbl_Parametro_Minore_1.Location = new System.Drawing.Point(8, 37); this.Lbl_Parametro_Minore_1.Name = "Lbl_Parametro_Minore_1"; this.Lbl_Parametro_Minore_1.Text = "";
             this.Txt_Parametro_Minore_1.Location = new System.Drawing.Point(160, 34); this.Txt_Parametro_Minore_1.Name = "Txt_Parametro_Minore_1"; this.Txt_Parametro_Minore_1.Size = new System.Drawing.Size(300, 20);
             this.Lbl_Applica_Valore_Minimo_1.AutoSize = true; this.Lbl_Applica_Valore_Minimo_1.Location = new System.Drawing.Point(8, 63); this.Lbl_Applica_Valore_Minimo_1.Name = "Lbl_Applica_Valore_Minimo_1"; this.Lbl_Applica_Valore_Minimo_1.Text = "";
-            this.Txt_Valore_Minore_1.Location = new System.Drawing.Point(160, 60); this.Txt_Valore_Minore_1.Name = "Txt_Valore_Minore_1"; this.Txt_Valore_Minore_1.Size = new System.Drawing.Size(300, 20);
+            this.Txt_Valore_Minore_1.Location = new System.Drawing.Point(210, 60); this.Txt_Valore_Minore_1.Name = "Txt_Valore_Minore_1"; this.Txt_Valore_Minore_1.Size = new System.Drawing.Size(250, 20);
             //
             // Tab_1_Maggiore
             //
@@ -670,7 +670,7 @@ namespace Kernel
             this.Lbl_Parametro_Maggiore_1.AutoSize = true; this.Lbl_Parametro_Maggiore_1.Location = new System.Drawing.Point(8, 37); this.Lbl_Parametro_Maggiore_1.Name = "Lbl_Parametro_Maggiore_1"; this.Lbl_Parametro_Maggiore_1.Text = "";
             this.Txt_Parametro_Maggiore_1.Location = new System.Drawing.Point(160, 34); this.Txt_Parametro_Maggiore_1.Name = "Txt_Parametro_Maggiore_1"; this.Txt_Parametro_Maggiore_1.Size = new System.Drawing.Size(300, 20);
             this.Lbl_Applica_Valore_Maggiore_1.AutoSize = true; this.Lbl_Applica_Valore_Maggiore_1.Location = new System.Drawing.Point(8, 63); this.Lbl_Applica_Valore_Maggiore_1.Name = "Lbl_Applica_Valore_Maggiore_1"; this.Lbl_Applica_Valore_Maggiore_1.Text = "";
-            this.Txt_Valore_Maggiore_1.Location = new System.Drawing.Point(160, 60); this.Txt_Valore_Maggiore_1.Name = "Txt_Valore_Maggiore_1"; this.Txt_Valore_Maggiore_1.Size = new System.Drawing.Size(300, 20);
+            this.Txt_Valore_Maggiore_1.Location = new System.Drawing.Point(210, 60); this.Txt_Valore_Maggiore_1.Name = "Txt_Valore_Maggiore_1"; this.Txt_Valore_Maggiore_1.Size = new System.Drawing.Size(250, 20);
             //
             // Tab_1_Contiene
             //
@@ -686,7 +686,7 @@ namespace Kernel
             this.Lbl_Parametro_Contiene_1.AutoSize = true; this.Lbl_Parametro_Contiene_1.Location = new System.Drawing.Point(8, 37); this.Lbl_Parametro_Contiene_1.Name = "Lbl_Parametro_Contiene_1"; this.Lbl_Parametro_Contiene_1.Text = "";
             this.Txt_Parametro_Contiene_1.Location = new System.Drawing.Point(160, 34); this.Txt_Parametro_Contiene_1.Name = "Txt_Parametro_Contiene_1"; this.Txt_Parametro_Contiene_1.Size = new System.Drawing.Size(300, 20);
             this.Lbl_Applica_Valore_Contiene_1.AutoSize = true; this.Lbl_Applica_Valore_Contiene_1.Location = new System.Drawing.Point(8, 63); this.Lbl_Applica_Valore_Contiene_1.Name = "Lbl_Applica_Valore_Contiene_1"; this.Lbl_Applica_Valore_Contiene_1.Text = "";
-            this.Txt_Valore_Contiene_1.Location = new System.Drawing.Point(160, 60); this.Txt_Valore_Contiene_1.Name = "Txt_Valore_Contiene_1"; this.Txt_Valore_Contiene_1.Size = new System.Drawing.Size(300, 20);
+            this.Txt_Valore_Contiene_1.Location = new System.Drawing.Point(210, 60); this.Txt_Valore_Contiene_1.Name = "Txt_Valore_Contiene_1"; this.Txt_Valore_Contiene_1.Size = new System.Drawing.Size(250, 20);
             //
             // Tab_1_Non_Contiene
             //
@@ -702,7 +702,7 @@ namespace Kernel
             this.Lbl_Parametro_Non_Contiene_1.AutoSize = true; this.Lbl_Parametro_Non_Contiene_1.Location = new System.Drawing.Point(8, 37); this.Lbl_Parametro_Non_Contiene_1.Name = "Lbl_Parametro_Non_Contiene_1"; this.Lbl_Parametro_Non_Contiene_1.Text = "";
             this.Txt_Parametro_Non_Contiene_1.Location = new System.Drawing.Point(160, 34); this.Txt_Parametro_Non_Contiene_1.Name = "Txt_Parametro_Non_Contiene_1"; this.Txt_Parametro_Non_Contiene_1.Size = new System.Drawing.Size(300, 20);
             this.Lbl_Applica_Valore_Non_Contiene_1.AutoSize = true; this.Lbl_Applica_Valore_Non_Contiene_1.Location = new System.Drawing.Point(8, 63); this.Lbl_Applica_Valore_Non_Contiene_1.Name = "Lbl_Applica_Valore_Non_Contiene_1"; this.Lbl_Applica_Valore_Non_Contiene_1.Text = "";
-            this.Txt_Valore_Non_Contiene_1.Location = new System.Drawing.Point(160, 60); this.Txt_Valore_Non_Contiene_1.Name = "Txt_Valore_Non_Contiene_1"; this.Txt_Valore_Non_Contiene_1.Size = new System.Drawing.Size(300, 20);
+            this.Txt_Valore_Non_Contiene_1.Location = new System.Drawing.Point(210, 60); this.Txt_Valore_Non_Contiene_1.Name = "Txt_Valore_Non_Contiene_1"; this.Txt_Valore_Non_Contiene_1.Size = new System.Drawing.Size(250, 20);
             //
             // Tab_Gruppo_2
             //
@@ -732,8 +732,8 @@ namespace Kernel
             this.Tab_2_MinMax.Text = "Intervallo";
             this.Tab_2_MinMax.UseVisualStyleBackColor = true;
             this.ChkCriterioMinMax_2.AutoSize = true; this.ChkCriterioMinMax_2.Location = new System.Drawing.Point(8, 8); this.ChkCriterioMinMax_2.Name = "ChkCriterioMinMax_2"; this.ChkCriterioMinMax_2.Text = "Applica";
-            this.Lbl_Range_2.AutoSize = true; this.Lbl_Range_2.Location = new System.Drawing.Point(8, 37); this.Lbl_Range_2.Name = "Lbl_Range_2"; this.Lbl_Range_2.Text = "";
-            this.Txt_Range_2.Location = new System.Drawing.Point(160, 34); this.Txt_Range_2.Name = "Txt_Range_2"; this.Txt_Range_2.Size = new System.Drawing.Size(300, 20);
+            this.Lbl_Range_2.Location = new System.Drawing.Point(8, 30); this.Lbl_Range_2.Name = "Lbl_Range_2"; this.Lbl_Range_2.Size = new System.Drawing.Size(200, 28); this.Lbl_Range_2.Text = "";
+            this.Txt_Range_2.Location = new System.Drawing.Point(210, 34); this.Txt_Range_2.Name = "Txt_Range_2"; this.Txt_Range_2.Size = new System.Drawing.Size(250, 20);
             this.Lbl_Range_Min_2.AutoSize = true; this.Lbl_Range_Min_2.Location = new System.Drawing.Point(8, 63); this.Lbl_Range_Min_2.Name = "Lbl_Range_Min_2"; this.Lbl_Range_Min_2.Text = "";
             this.Txt_Range_Min_2.Location = new System.Drawing.Point(160, 60); this.Txt_Range_Min_2.Name = "Txt_Range_Min_2"; this.Txt_Range_Min_2.Size = new System.Drawing.Size(300, 20);
             this.Lbl_Range_Max_2.AutoSize = true; this.Lbl_Range_Max_2.Location = new System.Drawing.Point(8, 89); this.Lbl_Range_Max_2.Name = "Lbl_Range_Max_2"; this.Lbl_Range_Max_2.Text = "";
@@ -772,7 +772,7 @@ namespace Kernel
             this.Lbl_Parametro_Minore_2.AutoSize = true; this.Lbl_Parametro_Minore_2.Location = new System.Drawing.Point(8, 37); this.Lbl_Parametro_Minore_2.Name = "Lbl_Parametro_Minore_2"; this.Lbl_Parametro_Minore_2.Text = "";
             this.Txt_Parametro_Minore_2.Location = new System.Drawing.Point(160, 34); this.Txt_Parametro_Minore_2.Name = "Txt_Parametro_Minore_2"; this.Txt_Parametro_Minore_2.Size = new System.Drawing.Size(300, 20);
             this.Lbl_Applica_Valore_Minimo_2.AutoSize = true; this.Lbl_Applica_Valore_Minimo_2.Location = new System.Drawing.Point(8, 63); this.Lbl_Applica_Valore_Minimo_2.Name = "Lbl_Applica_Valore_Minimo_2"; this.Lbl_Applica_Valore_Minimo_2.Text = "";
-            this.Txt_Valore_Minore_2.Location = new System.Drawing.Point(160, 60); this.Txt_Valore_Minore_2.Name = "Txt_Valore_Minore_2"; this.Txt_Valore_Minore_2.Size = new System.Drawing.Size(300, 20);
+            this.Txt_Valore_Minore_2.Location = new System.Drawing.Point(210, 60); this.Txt_Valore_Minore_2.Name = "Txt_Valore_Minore_2"; this.Txt_Valore_Minore_2.Size = new System.Drawing.Size(250, 20);
             //
             // Tab_2_Maggiore
             //
@@ -788,7 +788,7 @@ namespace Kernel
             this.Lbl_Parametro_Maggiore_2.AutoSize = true; this.Lbl_Parametro_Maggiore_2.Location = new System.Drawing.Point(8, 37); this.Lbl_Parametro_Maggiore_2.Name = "Lbl_Parametro_Maggiore_2"; this.Lbl_Parametro_Maggiore_2.Text = "";
             this.Txt_Parametro_Maggiore_2.Location = new System.Drawing.Point(160, 34); this.Txt_Parametro_Maggiore_2.Name = "Txt_Parametro_Maggiore_2"; this.Txt_Parametro_Maggiore_2.Size = new System.Drawing.Size(300, 20);
             this.Lbl_Applica_Valore_Maggiore_2.AutoSize = true; this.Lbl_Applica_Valore_Maggiore_2.Location = new System.Drawing.Point(8, 63); this.Lbl_Applica_Valore_Maggiore_2.Name = "Lbl_Applica_Valore_Maggiore_2"; this.Lbl_Applica_Valore_Maggiore_2.Text = "";
-            this.Txt_Valore_Maggiore_2.Location = new System.Drawing.Point(160, 60); this.Txt_Valore_Maggiore_2.Name = "Txt_Valore_Maggiore_2"; this.Txt_Valore_Maggiore_2.Size = new System.Drawing.Size(300, 20);
+            this.Txt_Valore_Maggiore_2.Location = new System.Drawing.Point(210, 60); this.Txt_Valore_Maggiore_2.Name = "Txt_Valore_Maggiore_2"; this.Txt_Valore_Maggiore_2.Size = new System.Drawing.Size(250, 20);
             //
             // Tab_2_Contiene
             //
@@ -804,7 +804,7 @@ namespace Kernel
             this.Lbl_Parametro_Contiene_2.AutoSize = true; this.Lbl_Parametro_Contiene_2.Location = new System.Drawing.Point(8, 37); this.Lbl_Parametro_Contiene_2.Name = "Lbl_Parametro_Contiene_2"; this.Lbl_Parametro_Contiene_2.Text = "";
             this.Txt_Parametro_Contiene_2.Location = new System.Drawing.Point(160, 34); this.Txt_Parametro_Contiene_2.Name = "Txt_Parametro_Contiene_2"; this.Txt_Parametro_Contiene_2.Size = new System.Drawing.Size(300, 20);
             this.Lbl_Applica_Valore_Contiene_2.AutoSize = true; this.Lbl_Applica_Valore_Contiene_2.Location = new System.Drawing.Point(8, 63); this.Lbl_Applica_Valore_Contiene_2.Name = "Lbl_Applica_Valore_Contiene_2"; this.Lbl_Applica_Valore_Contiene_2.Text = "";
-            this.Txt_Valore_Contiene_2.Location = new System.Drawing.Point(160, 60); this.Txt_Valore_Contiene_2.Name = "Txt_Valore_Contiene_2"; this.Txt_Valore_Contiene_2.Size = new System.Drawing.Size(300, 20);
+            this.Txt_Valore_Contiene_2.Location = new System.Drawing.Point(210, 60); this.Txt_Valore_Contiene_2.Name = "Txt_Valore_Contiene_2"; this.Txt_Valore_Contiene_2.Size = new System.Drawing.Size(250, 20);
             //
             // Tab_2_Non_Contiene
             //
@@ -820,7 +820,7 @@ namespace Kernel
             this.Lbl_Parametro_Non_Contiene_2.AutoSize = true; this.Lbl_Parametro_Non_Contiene_2.Location = new System.Drawing.Point(8, 37); this.Lbl_Parametro_Non_Contiene_2.Name = "Lbl_Parametro_Non_Contiene_2"; this.Lbl_Parametro_Non_Contiene_2.Text = "";
             this.Txt_Parametro_Non_Contiene_2.Location = new System.Drawing.Point(160, 34); this.Txt_Parametro_Non_Contiene_2.Name = "Txt_Parametro_Non_Contiene_2"; this.Txt_Parametro_Non_Contiene_2.Size = new System.Drawing.Size(300, 20);
             this.Lbl_Applica_Valore_Non_Contiene_2.AutoSize = true; this.Lbl_Applica_Valore_Non_Contiene_2.Location = new System.Drawing.Point(8, 63); this.Lbl_Applica_Valore_Non_Contiene_2.Name = "Lbl_Applica_Valore_Non_Contiene_2"; this.Lbl_Applica_Valore_Non_Contiene_2.Text = "";
-            this.Txt_Valore_Non_Contiene_2.Location = new System.Drawing.Point(160, 60); this.Txt_Valore_Non_Contiene_2.Name = "Txt_Valore_Non_Contiene_2"; this.Txt_Valore_Non_Contiene_2.Size = new System.Drawing.Size(300, 20);
+            this.Txt_Valore_Non_Contiene_2.Location = new System.Drawing.Point(210, 60); this.Txt_Valore_Non_Contiene_2.Name = "Txt_Valore_Non_Contiene_2"; this.Txt_Valore_Non_Contiene_2.Size = new System.Drawing.Size(250, 20);
             //
             // Tab_Gruppo_3
             //
@@ -850,8 +850,8 @@ namespace Kernel
             this.Tab_3_MinMax.Text = "Intervallo";
             this.Tab_3_MinMax.UseVisualStyleBackColor = true;
             this.ChkCriterioMinMax_3.AutoSize = true; this.ChkCriterioMinMax_3.Location = new System.Drawing.Point(8, 8); this.ChkCriterioMinMax_3.Name = "ChkCriterioMinMax_3"; this.ChkCriterioMinMax_3.Text = "Applica";
-            this.Lbl_Range_3.AutoSize = true; this.Lbl_Range_3.Location = new System.Drawing.Point(8, 37); this.Lbl_Range_3.Name = "Lbl_Range_3"; this.Lbl_Range_3.Text = "";
-            this.Txt_Range_3.Location = new System.Drawing.Point(160, 34); this.Txt_Range_3.Name = "Txt_Range_3"; this.Txt_Range_3.Size = new System.Drawing.Size(300, 20);
+            this.Lbl_Range_3.Location = new System.Drawing.Point(8, 30); this.Lbl_Range_3.Name = "Lbl_Range_3"; this.Lbl_Range_3.Size = new System.Drawing.Size(200, 28); this.Lbl_Range_3.Text = "";
+            this.Txt_Range_3.Location = new System.Drawing.Point(210, 34); this.Txt_Range_3.Name = "Txt_Range_3"; this.Txt_Range_3.Size = new System.Drawing.Size(250, 20);
             this.Lbl_Range_Min_3.AutoSize = true; this.Lbl_Range_Min_3.Location = new System.Drawing.Point(8, 63); this.Lbl_Range_Min_3.Name = "Lbl_Range_Min_3"; this.Lbl_Range_Min_3.Text = "";
             this.Txt_Range_Min_3.Location = new System.Drawing.Point(160, 60); this.Txt_Range_Min_3.Name = "Txt_Range_Min_3"; this.Txt_Range_Min_3.Size = new System.Drawing.Size(300, 20);
             this.Lbl_Range_Max_3.AutoSize = true; this.Lbl_Range_Max_3.Location = new System.Drawing.Point(8, 89); this.Lbl_Range_Max_3.Name = "Lbl_Range_Max_3"; this.Lbl_Range_Max_3.Text = "";
@@ -890,7 +890,7 @@ namespace Kernel
             this.Lbl_Parametro_Minore_3.AutoSize = true; this.Lbl_Parametro_Minore_3.Location = new System.Drawing.Point(8, 37); this.Lbl_Parametro_Minore_3.Name = "Lbl_Parametro_Minore_3"; this.Lbl_Parametro_Minore_3.Text = "";
             this.Txt_Parametro_Minore_3.Location = new System.Drawing.Point(160, 34); this.Txt_Parametro_Minore_3.Name = "Txt_Parametro_Minore_3"; this.Txt_Parametro_Minore_3.Size = new System.Drawing.Size(300, 20);
             this.Lbl_Applica_Valore_Minimo_3.AutoSize = true; this.Lbl_Applica_Valore_Minimo_3.Location = new System.Drawing.Point(8, 63); this.Lbl_Applica_Valore_Minimo_3.Name = "Lbl_Applica_Valore_Minimo_3"; this.Lbl_Applica_Valore_Minimo_3.Text = "";
-            this.Txt_Valore_Minore_3.Location = new System.Drawing.Point(160, 60); this.Txt_Valore_Minore_3.Name = "Txt_Valore_Minore_3"; this.Txt_Valore_Minore_3.Size = new System.Drawing.Size(300, 20);
+            this.Txt_Valore_Minore_3.Location = new System.Drawing.Point(210, 60); this.Txt_Valore_Minore_3.Name = "Txt_Valore_Minore_3"; this.Txt_Valore_Minore_3.Size = new System.Drawing.Size(250, 20);
             //
             // Tab_3_Maggiore
             //
@@ -906,7 +906,7 @@ namespace Kernel
             this.Lbl_Parametro_Maggiore_3.AutoSize = true; this.Lbl_Parametro_Maggiore_3.Location = new System.Drawing.Point(8, 37); this.Lbl_Parametro_Maggiore_3.Name = "Lbl_Parametro_Maggiore_3"; this.Lbl_Parametro_Maggiore_3.Text = "";
             this.Txt_Parametro_Maggiore_3.Location = new System.Drawing.Point(160, 34); this.Txt_Parametro_Maggiore_3.Name = "Txt_Parametro_Maggiore_3"; this.Txt_Parametro_Maggiore_3.Size = new System.Drawing.Size(300, 20);
             this.Lbl_Applica_Valore_Maggiore_3.AutoSize = true; this.Lbl_Applica_Valore_Maggiore_3.Location = new System.Drawing.Point(8, 63); this.Lbl_Applica_Valore_Maggiore_3.Name = "Lbl_Applica_Valore_Maggiore_3"; this.Lbl_Applica_Valore_Maggiore_3.Text = "";
-            this.Txt_Valore_Maggiore_3.Location = new System.Drawing.Point(160, 60); this.Txt_Valore_Maggiore_3.Name = "Txt_Valore_Maggiore_3"; this.Txt_Valore_Maggiore_3.Size = new System.Drawing.Size(300, 20);
+            this.Txt_Valore_Maggiore_3.Location = new System.Drawing.Point(210, 60); this.Txt_Valore_Maggiore_3.Name = "Txt_Valore_Maggiore_3"; this.Txt_Valore_Maggiore_3.Size = new System.Drawing.Size(250, 20);
             //
             // Tab_3_Contiene
             //
@@ -922,7 +922,7 @@ namespace Kernel
             this.Lbl_Parametro_Contiene_3.AutoSize = true; this.Lbl_Parametro_Contiene_3.Location = new System.Drawing.Point(8, 37); this.Lbl_Parametro_Contiene_3.Name = "Lbl_Parametro_Contiene_3"; this.Lbl_Parametro_Contiene_3.Text = "";
             this.Txt_Parametro_Contiene_3.Location = new System.Drawing.Point(160, 34); this.Txt_Parametro_Contiene_3.Name = "Txt_Parametro_Contiene_3"; this.Txt_Parametro_Contiene_3.Size = new System.Drawing.Size(300, 20);
             this.Lbl_Applica_Valore_Contiene_3.AutoSize = true; this.Lbl_Applica_Valore_Contiene_3.Location = new System.Drawing.Point(8, 63); this.Lbl_Applica_Valore_Contiene_3.Name = "Lbl_Applica_Valore_Contiene_3"; this.Lbl_Applica_Valore_Contiene_3.Text = "";
-            this.Txt_Valore_Contiene_3.Location = new System.Drawing.Point(160, 60); this.Txt_Valore_Contiene_3.Name = "Txt_Valore_Contiene_3"; this.Txt_Valore_Contiene_3.Size = new System.Drawing.Size(300, 20);
+            this.Txt_Valore_Contiene_3.Location = new System.Drawing.Point(210, 60); this.Txt_Valore_Contiene_3.Name = "Txt_Valore_Contiene_3"; this.Txt_Valore_Contiene_3.Size = new System.Drawing.Size(250, 20);
             //
             // Tab_3_Non_Contiene
             //
@@ -938,7 +938,7 @@ namespace Kernel
             this.Lbl_Parametro_Non_Contiene_3.AutoSize = true; this.Lbl_Parametro_Non_Contiene_3.Location = new System.Drawing.Point(8, 37); this.Lbl_Parametro_Non_Contiene_3.Name = "Lbl_Parametro_Non_Contiene_3"; this.Lbl_Parametro_Non_Contiene_3.Text = "";
             this.Txt_Parametro_Non_Contiene_3.Location = new System.Drawing.Point(160, 34); this.Txt_Parametro_Non_Contiene_3.Name = "Txt_Parametro_Non_Contiene_3"; this.Txt_Parametro_Non_Contiene_3.Size = new System.Drawing.Size(300, 20);
             this.Lbl_Applica_Valore_Non_Contiene_3.AutoSize = true; this.Lbl_Applica_Valore_Non_Contiene_3.Location = new System.Drawing.Point(8, 63); this.Lbl_Applica_Valore_Non_Contiene_3.Name = "Lbl_Applica_Valore_Non_Contiene_3"; this.Lbl_Applica_Valore_Non_Contiene_3.Text = "";
-            this.Txt_Valore_Non_Contiene_3.Location = new System.Drawing.Point(160, 60); this.Txt_Valore_Non_Contiene_3.Name = "Txt_Valore_Non_Contiene_3"; this.Txt_Valore_Non_Contiene_3.Size = new System.Drawing.Size(300, 20);
+            this.Txt_Valore_Non_Contiene_3.Location = new System.Drawing.Point(210, 60); this.Txt_Valore_Non_Contiene_3.Name = "Txt_Valore_Non_Contiene_3"; this.Txt_Valore_Non_Contiene_3.Size = new System.Drawing.Size(250, 20);
             //
             // Tab_Gruppo_4
             //
@@ -968,8 +968,8 @@ namespace Kernel
             this.Tab_4_MinMax.Text = "Intervallo";
             this.Tab_4_MinMax.UseVisualStyleBackColor = true;
             this.ChkCriterioMinMax_4.AutoSize = true; this.ChkCriterioMinMax_4.Location = new System.Drawing.Point(8, 8); this.ChkCriterioMinMax_4.Name = "ChkCriterioMinMax_4"; this.ChkCriterioMinMax_4.Text = "Applica";
-            this.Lbl_Range_4.AutoSize = true; this.Lbl_Range_4.Location = new System.Drawing.Point(8, 37); this.Lbl_Range_4.Name = "Lbl_Range_4"; this.Lbl_Range_4.Text = "";
-            this.Txt_Range_4.Location = new System.Drawing.Point(160, 34); this.Txt_Range_4.Name = "Txt_Range_4"; this.Txt_Range_4.Size = new System.Drawing.Size(300, 20);
+            this.Lbl_Range_4.Location = new System.Drawing.Point(8, 30); this.Lbl_Range_4.Name = "Lbl_Range_4"; this.Lbl_Range_4.Size = new System.Drawing.Size(200, 28); this.Lbl_Range_4.Text = "";
+            this.Txt_Range_4.Location = new System.Drawing.Point(210, 34); this.Txt_Range_4.Name = "Txt_Range_4"; this.Txt_Range_4.Size = new System.Drawing.Size(250, 20);
             this.Lbl_Range_Min_4.AutoSize = true; this.Lbl_Range_Min_4.Location = new System.Drawing.Point(8, 63); this.Lbl_Range_Min_4.Name = "Lbl_Range_Min_4"; this.Lbl_Range_Min_4.Text = "";
             this.Txt_Range_Min_4.Location = new System.Drawing.Point(160, 60); this.Txt_Range_Min_4.Name = "Txt_Range_Min_4"; this.Txt_Range_Min_4.Size = new System.Drawing.Size(300, 20);
             this.Lbl_Range_Max_4.AutoSize = true; this.Lbl_Range_Max_4.Location = new System.Drawing.Point(8, 89); this.Lbl_Range_Max_4.Name = "Lbl_Range_Max_4"; this.Lbl_Range_Max_4.Text = "";
@@ -1008,7 +1008,7 @@ namespace Kernel
             this.Lbl_Parametro_Minore_4.AutoSize = true; this.Lbl_Parametro_Minore_4.Location = new System.Drawing.Point(8, 37); this.Lbl_Parametro_Minore_4.Name = "Lbl_Parametro_Minore_4"; this.Lbl_Parametro_Minore_4.Text = "";
             this.Txt_Parametro_Minore_4.Location = new System.Drawing.Point(160, 34); this.Txt_Parametro_Minore_4.Name = "Txt_Parametro_Minore_4"; this.Txt_Parametro_Minore_4.Size = new System.Drawing.Size(300, 20);
             this.Lbl_Applica_Valore_Minimo_4.AutoSize = true; this.Lbl_Applica_Valore_Minimo_4.Location = new System.Drawing.Point(8, 63); this.Lbl_Applica_Valore_Minimo_4.Name = "Lbl_Applica_Valore_Minimo_4"; this.Lbl_Applica_Valore_Minimo_4.Text = "";
-            this.Txt_Valore_Minore_4.Location = new System.Drawing.Point(160, 60); this.Txt_Valore_Minore_4.Name = "Txt_Valore_Minore_4"; this.Txt_Valore_Minore_4.Size = new System.Drawing.Size(300, 20);
+            this.Txt_Valore_Minore_4.Location = new System.Drawing.Point(210, 60); this.Txt_Valore_Minore_4.Name = "Txt_Valore_Minore_4"; this.Txt_Valore_Minore_4.Size = new System.Drawing.Size(250, 20);
             //
             // Tab_4_Maggiore
             //
@@ -1024,7 +1024,7 @@ namespace Kernel
             this.Lbl_Parametro_Maggiore_4.AutoSize = true; this.Lbl_Parametro_Maggiore_4.Location = new System.Drawing.Point(8, 37); this.Lbl_Parametro_Maggiore_4.Name = "Lbl_Parametro_Maggiore_4"; this.Lbl_Parametro_Maggiore_4.Text = "";
             this.Txt_Parametro_Maggiore_4.Location = new System.Drawing.Point(160, 34); this.Txt_Parametro_Maggiore_4.Name = "Txt_Parametro_Maggiore_4"; this.Txt_Parametro_Maggiore_4.Size = new System.Drawing.Size(300, 20);
             this.Lbl_Applica_Valore_Maggiore_4.AutoSize = true; this.Lbl_Applica_Valore_Maggiore_4.Location = new System.Drawing.Point(8, 63); this.Lbl_Applica_Valore_Maggiore_4.Name = "Lbl_Applica_Valore_Maggiore_4"; this.Lbl_Applica_Valore_Maggiore_4.Text = "";
-            this.Txt_Valore_Maggiore_4.Location = new System.Drawing.Point(160, 60); this.Txt_Valore_Maggiore_4.Name = "Txt_Valore_Maggiore_4"; this.Txt_Valore_Maggiore_4.Size = new System.Drawing.Size(300, 20);
+            this.Txt_Valore_Maggiore_4.Location = new System.Drawing.Point(210, 60); this.Txt_Valore_Maggiore_4.Name = "Txt_Valore_Maggiore_4"; this.Txt_Valore_Maggiore_4.Size = new System.Drawing.Size(250, 20);
             //
             // Tab_4_Contiene
             //
@@ -1040,7 +1040,7 @@ namespace Kernel
             this.Lbl_Parametro_Contiene_4.AutoSize = true; this.Lbl_Parametro_Contiene_4.Location = new System.Drawing.Point(8, 37); this.Lbl_Parametro_Contiene_4.Name = "Lbl_Parametro_Contiene_4"; this.Lbl_Parametro_Contiene_4.Text = "";
             this.Txt_Parametro_Contiene_4.Location = new System.Drawing.Point(160, 34); this.Txt_Parametro_Contiene_4.Name = "Txt_Parametro_Contiene_4"; this.Txt_Parametro_Contiene_4.Size = new System.Drawing.Size(300, 20);
             this.Lbl_Applica_Valore_Contiene_4.AutoSize = true; this.Lbl_Applica_Valore_Contiene_4.Location = new System.Drawing.Point(8, 63); this.Lbl_Applica_Valore_Contiene_4.Name = "Lbl_Applica_Valore_Contiene_4"; this.Lbl_Applica_Valore_Contiene_4.Text = "";
-            this.Txt_Valore_Contiene_4.Location = new System.Drawing.Point(160, 60); this.Txt_Valore_Contiene_4.Name = "Txt_Valore_Contiene_4"; this.Txt_Valore_Contiene_4.Size = new System.Drawing.Size(300, 20);
+            this.Txt_Valore_Contiene_4.Location = new System.Drawing.Point(210, 60); this.Txt_Valore_Contiene_4.Name = "Txt_Valore_Contiene_4"; this.Txt_Valore_Contiene_4.Size = new System.Drawing.Size(250, 20);
             //
             // Tab_4_Non_Contiene
             //
@@ -1056,7 +1056,7 @@ namespace Kernel
             this.Lbl_Parametro_Non_Contiene_4.AutoSize = true; this.Lbl_Parametro_Non_Contiene_4.Location = new System.Drawing.Point(8, 37); this.Lbl_Parametro_Non_Contiene_4.Name = "Lbl_Parametro_Non_Contiene_4"; this.Lbl_Parametro_Non_Contiene_4.Text = "";
             this.Txt_Parametro_Non_Contiene_4.Location = new System.Drawing.Point(160, 34); this.Txt_Parametro_Non_Contiene_4.Name = "Txt_Parametro_Non_Contiene_4"; this.Txt_Parametro_Non_Contiene_4.Size = new System.Drawing.Size(300, 20);
             this.Lbl_Applica_Valore_Non_Contiene_4.AutoSize = true; this.Lbl_Applica_Valore_Non_Contiene_4.Location = new System.Drawing.Point(8, 63); this.Lbl_Applica_Valore_Non_Contiene_4.Name = "Lbl_Applica_Valore_Non_Contiene_4"; this.Lbl_Applica_Valore_Non_Contiene_4.Text = "";
-            this.Txt_Valore_Non_Contiene_4.Location = new System.Drawing.Point(160, 60); this.Txt_Valore_Non_Contiene_4.Name = "Txt_Valore_Non_Contiene_4"; this.Txt_Valore_Non_Contiene_4.Size = new System.Drawing.Size(300, 20);
+            this.Txt_Valore_Non_Contiene_4.Location = new System.Drawing.Point(210, 60); this.Txt_Valore_Non_Contiene_4.Name = "Txt_Valore_Non_Contiene_4"; this.Txt_Valore_Non_Contiene_4.Size = new System.Drawing.Size(250, 20);
             //
             // Tab_Gruppo_5
             //
@@ -1086,8 +1086,8 @@ namespace Kernel
             this.Tab_5_MinMax.Text = "Intervallo";
             this.Tab_5_MinMax.UseVisualStyleBackColor = true;
             this.ChkCriterioMinMax_5.AutoSize = true; this.ChkCriterioMinMax_5.Location = new System.Drawing.Point(8, 8); this.ChkCriterioMinMax_5.Name = "ChkCriterioMinMax_5"; this.ChkCriterioMinMax_5.Text = "Applica";
-            this.Lbl_Range_5.AutoSize = true; this.Lbl_Range_5.Location = new System.Drawing.Point(8, 37); this.Lbl_Range_5.Name = "Lbl_Range_5"; this.Lbl_Range_5.Text = "";
-            this.Txt_Range_5.Location = new System.Drawing.Point(160, 34); this.Txt_Range_5.Name = "Txt_Range_5"; this.Txt_Range_5.Size = new System.Drawing.Size(300, 20);
+            this.Lbl_Range_5.Location = new System.Drawing.Point(8, 30); this.Lbl_Range_5.Name = "Lbl_Range_5"; this.Lbl_Range_5.Size = new System.Drawing.Size(200, 28); this.Lbl_Range_5.Text = "";
+            this.Txt_Range_5.Location = new System.Drawing.Point(210, 34); this.Txt_Range_5.Name = "Txt_Range_5"; this.Txt_Range_5.Size = new System.Drawing.Size(250, 20);
             this.Lbl_Range_Min_5.AutoSize = true; this.Lbl_Range_Min_5.Location = new System.Drawing.Point(8, 63); this.Lbl_Range_Min_5.Name = "Lbl_Range_Min_5"; this.Lbl_Range_Min_5.Text = "";
             this.Txt_Range_Min_5.Location = new System.Drawing.Point(160, 60); this.Txt_Range_Min_5.Name = "Txt_Range_Min_5"; this.Txt_Range_Min_5.Size = new System.Drawing.Size(300, 20);
             this.Lbl_Range_Max_5.AutoSize = true; this.Lbl_Range_Max_5.Location = new System.Drawing.Point(8, 89); this.Lbl_Range_Max_5.Name = "Lbl_Range_Max_5"; this.Lbl_Range_Max_5.Text = "";
@@ -1126,7 +1126,7 @@ namespace Kernel
             this.Lbl_Parametro_Minore_5.AutoSize = true; this.Lbl_Parametro_Minore_5.Location = new System.Drawing.Point(8, 37); this.Lbl_Parametro_Minore_5.Name = "Lbl_Parametro_Minore_5"; this.Lbl_Parametro_Minore_5.Text = "";
             this.Txt_Parametro_Minore_5.Location = new System.Drawing.Point(160, 34); this.Txt_Parametro_Minore_5.Name = "Txt_Parametro_Minore_5"; this.Txt_Parametro_Minore_5.Size = new System.Drawing.Size(300, 20);
             this.Lbl_Applica_Valore_Minimo_5.AutoSize = true; this.Lbl_Applica_Valore_Minimo_5.Location = new System.Drawing.Point(8, 63); this.Lbl_Applica_Valore_Minimo_5.Name = "Lbl_Applica_Valore_Minimo_5"; this.Lbl_Applica_Valore_Minimo_5.Text = "";
-            this.Txt_Valore_Minore_5.Location = new System.Drawing.Point(160, 60); this.Txt_Valore_Minore_5.Name = "Txt_Valore_Minore_5"; this.Txt_Valore_Minore_5.Size = new System.Drawing.Size(300, 20);
+            this.Txt_Valore_Minore_5.Location = new System.Drawing.Point(210, 60); this.Txt_Valore_Minore_5.Name = "Txt_Valore_Minore_5"; this.Txt_Valore_Minore_5.Size = new System.Drawing.Size(250, 20);
             //
             // Tab_5_Maggiore
             //
@@ -1142,7 +1142,7 @@ namespace Kernel
             this.Lbl_Parametro_Maggiore_5.AutoSize = true; this.Lbl_Parametro_Maggiore_5.Location = new System.Drawing.Point(8, 37); this.Lbl_Parametro_Maggiore_5.Name = "Lbl_Parametro_Maggiore_5"; this.Lbl_Parametro_Maggiore_5.Text = "";
             this.Txt_Parametro_Maggiore_5.Location = new System.Drawing.Point(160, 34); this.Txt_Parametro_Maggiore_5.Name = "Txt_Parametro_Maggiore_5"; this.Txt_Parametro_Maggiore_5.Size = new System.Drawing.Size(300, 20);
             this.Lbl_Applica_Valore_Maggiore_5.AutoSize = true; this.Lbl_Applica_Valore_Maggiore_5.Location = new System.Drawing.Point(8, 63); this.Lbl_Applica_Valore_Maggiore_5.Name = "Lbl_Applica_Valore_Maggiore_5"; this.Lbl_Applica_Valore_Maggiore_5.Text = "";
-            this.Txt_Valore_Maggiore_5.Location = new System.Drawing.Point(160, 60); this.Txt_Valore_Maggiore_5.Name = "Txt_Valore_Maggiore_5"; this.Txt_Valore_Maggiore_5.Size = new System.Drawing.Size(300, 20);
+            this.Txt_Valore_Maggiore_5.Location = new System.Drawing.Point(210, 60); this.Txt_Valore_Maggiore_5.Name = "Txt_Valore_Maggiore_5"; this.Txt_Valore_Maggiore_5.Size = new System.Drawing.Size(250, 20);
             //
             // Tab_5_Contiene
             //
@@ -1158,7 +1158,7 @@ namespace Kernel
             this.Lbl_Parametro_Contiene_5.AutoSize = true; this.Lbl_Parametro_Contiene_5.Location = new System.Drawing.Point(8, 37); this.Lbl_Parametro_Contiene_5.Name = "Lbl_Parametro_Contiene_5"; this.Lbl_Parametro_Contiene_5.Text = "";
             this.Txt_Parametro_Contiene_5.Location = new System.Drawing.Point(160, 34); this.Txt_Parametro_Contiene_5.Name = "Txt_Parametro_Contiene_5"; this.Txt_Parametro_Contiene_5.Size = new System.Drawing.Size(300, 20);
             this.Lbl_Applica_Valore_Contiene_5.AutoSize = true; this.Lbl_Applica_Valore_Contiene_5.Location = new System.Drawing.Point(8, 63); this.Lbl_Applica_Valore_Contiene_5.Name = "Lbl_Applica_Valore_Contiene_5"; this.Lbl_Applica_Valore_Contiene_5.Text = "";
-            this.Txt_Valore_Contiene_5.Location = new System.Drawing.Point(160, 60); this.Txt_Valore_Contiene_5.Name = "Txt_Valore_Contiene_5"; this.Txt_Valore_Contiene_5.Size = new System.Drawing.Size(300, 20);
+            this.Txt_Valore_Contiene_5.Location = new System.Drawing.Point(210, 60); this.Txt_Valore_Contiene_5.Name = "Txt_Valore_Contiene_5"; this.Txt_Valore_Contiene_5.Size = new System.Drawing.Size(250, 20);
             //
             // Tab_5_Non_Contiene
             //
@@ -1174,7 +1174,7 @@ namespace Kernel
             this.Lbl_Parametro_Non_Contiene_5.AutoSize = true; this.Lbl_Parametro_Non_Contiene_5.Location = new System.Drawing.Point(8, 37); this.Lbl_Parametro_Non_Contiene_5.Name = "Lbl_Parametro_Non_Contiene_5"; this.Lbl_Parametro_Non_Contiene_5.Text = "";
             this.Txt_Parametro_Non_Contiene_5.Location = new System.Drawing.Point(160, 34); this.Txt_Parametro_Non_Contiene_5.Name = "Txt_Parametro_Non_Contiene_5"; this.Txt_Parametro_Non_Contiene_5.Size = new System.Drawing.Size(300, 20);
             this.Lbl_Applica_Valore_Non_Contiene_5.AutoSize = true; this.Lbl_Applica_Valore_Non_Contiene_5.Location = new System.Drawing.Point(8, 63); this.Lbl_Applica_Valore_Non_Contiene_5.Name = "Lbl_Applica_Valore_Non_Contiene_5"; this.Lbl_Applica_Valore_Non_Contiene_5.Text = "";
-            this.Txt_Valore_Non_Contiene_5.Location = new System.Drawing.Point(160, 60); this.Txt_Valore_Non_Contiene_5.Name = "Txt_Valore_Non_Contiene_5"; this.Txt_Valore_Non_Contiene_5.Size = new System.Drawing.Size(300, 20);
+            this.Txt_Valore_Non_Contiene_5.Location = new System.Drawing.Point(210, 60); this.Txt_Valore_Non_Contiene_5.Name = "Txt_Valore_Non_Contiene_5"; this.Txt_Valore_Non_Contiene_5.Size = new System.Drawing.Size(250, 20);
             //
             // ChkParametriVuoti
             //
