@@ -15,7 +15,8 @@ namespace KernelMisurazioni
 			int H = 20;
 			try
 			{
-				H = (int)(this.TxNomeFrm.Height * 0.8d);
+				// Mono sizes a one-line text box by its font and draws no cell text in rows 0.8 of its height.
+				H = this.TxNomeFrm.Height;
 			}
 			catch
 			{
