@@ -330,6 +330,7 @@ namespace KernelMisurazioni
 				// A stale row index that is out of range throws, and the catch ignores it.
 				if (GridFormule_Riga_Ultima_Selezione > -1)
 				{
+					GridFormule.ClearSelection();
 					GridFormule.Rows[GridFormule_Riga_Ultima_Selezione].Selected = true;
 					GridFormule.FirstDisplayedScrollingRowIndex = GridFormule_Riga_Ultima_Selezione;
 				}

@@ -719,7 +719,9 @@ namespace KernelMisurazioni
             try
             {
 
-                // Selecting a row outside the grid throws, and the exception is ignored.
+                // Selecting a row outside the grid throws, and the exception is ignored. Mono keeps
+                // the rows selected before (its own row 0 among them) where .NET unselects them.
+                GridFormule.ClearSelection();
                 GridFormule.Rows[riga].Selected = true;
 
             }
