@@ -1692,8 +1692,8 @@ namespace KernelMisurazioni
 
             if (RbCategorie.Checked)
             {
-                KernelMisurazioni.Form_Elenco_Wbs.Voce = Kernel_Lingua.cl.TestoSuper_Categoria; // "SuperCategoria";
-                KernelMisurazioni.Form_Elenco_Wbs.Voci = Kernel_Lingua.cl.TestoSuper_Categorie; // "SuperCategorie";
+                KernelMisurazioni.Form_Elenco_Wbs.Voce = Kernel_Lingua.cl.TestoCategoria; // "Categoria";
+                KernelMisurazioni.Form_Elenco_Wbs.Voci = Kernel_Lingua.cl.TestoCategorie; // "Categorie";
                 KernelMisurazioni.Form_Elenco_Wbs.VociCompresse = "Categorie";
                 KernelMisurazioni.Form_Elenco_Wbs.Tag_Voce = "PweDGCategorie";
                 KernelMisurazioni.Form_Elenco_Wbs.Tag_Item = "DGCategorieItem";
@@ -1701,8 +1701,8 @@ namespace KernelMisurazioni
 
             if (RbSubCategorie.Checked)
             {
-                KernelMisurazioni.Form_Elenco_Wbs.Voce = Kernel_Lingua.cl.TestoSuper_Categoria; // "SuperCategoria";
-                KernelMisurazioni.Form_Elenco_Wbs.Voci = Kernel_Lingua.cl.TestoSuper_Categorie; // "SuperCategorie";
+                KernelMisurazioni.Form_Elenco_Wbs.Voce = Kernel_Lingua.cl.TestoSub_Categoria; // "SubCategoria";
+                KernelMisurazioni.Form_Elenco_Wbs.Voci = Kernel_Lingua.cl.TestoSub_Categorie; // "SubCategorie";
                 KernelMisurazioni.Form_Elenco_Wbs.VociCompresse = "SubCategorie";
                 KernelMisurazioni.Form_Elenco_Wbs.Tag_Voce = "PweDGSubCategorie";
                 KernelMisurazioni.Form_Elenco_Wbs.Tag_Item = "DGSubCategorieItem";
