@@ -185,7 +185,7 @@ namespace Autodesk.Revit.UI.Selection
         public Queue<ElementId> Scelte_Utente { get; } = new Queue<ElementId>();
 
         public ICollection<ElementId> GetElementIds() => new List<ElementId>(ids);
-        public void SetElementIds(ICollection<ElementId> elementIds) { ids = new List<ElementId>(elementIds); }
+        public void SetElementIds(ICollection<ElementId> elementIds) { ids = elementIds.Where(id => id != ElementId.InvalidElementId).ToList(); }
 
         public Reference PickObject(ObjectType objectType, string statusPrompt)
         {

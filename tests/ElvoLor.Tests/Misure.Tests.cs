@@ -37,11 +37,14 @@ namespace ElvoLor.Tests
             Assert.Contains("<Detrazione_Strato>True</Detrazione_Strato>", Dei);
             Assert.Contains("<IdFrm>1</IdFrm><IdEnt>Muri: Muro esterno 30</IdEnt><TipoEnt>Muri</TipoEnt>", Dei);
 
-            // A new session reads the rules back from the file.
+            // A new session reads the rules back from the file. Esci cancels the pick of another element and the next
+            // pass, finding the selection empty, says so and ends the command.
             KernelDichiarazioni.Dichiarazioni_Globali.FCarDb = false;
             string[] Viste = null;
-            Esegui("Kernel.BIM_Misurazione_Per_Famiglie", new[] { Muro.Id }, F => { Viste = Righe(F); F.Close(); });
+            var Esito = Esegui("Kernel.BIM_Misurazione_Per_Famiglie", new[] { Muro.Id }, F => { Viste = Righe(F); Dialoghi.Evento(F, "BtnSalva_Click", Dialoghi.Controllo<Control>(F, "BtnSalva")); });
             Assert.Equal(new[] { "A.01|Muratura in laterizio|Muratura esterna" }, Viste);
+            Assert.Equal(Autodesk.Revit.UI.Result.Succeeded, Esito);
+            Assert.Equal(new[] { "Selezionare almeno un elemento del progetto." }, Messaggi);
         }
 
         [Fact]
