@@ -162,6 +162,8 @@ namespace ElvoLor.Tests
         public void Per_Materiale()
         {
             Crea_Modello();
+            Esegui("Kernel.BIM_Misurazione_Per_Famiglie", new[] { Muro.Id }, F => { Nuova_Regola(F, "Muratura", "A.01"); F.Close(); });
+            Esegui("Kernel.BIM_Misurazione_Per_Istanza", new[] { Porta.Id }, F => { Nuova_Regola(F, "Porta interna", "C.03", "", "$$p$Larghezza$$", "$$p$Altezza$$"); F.Close(); });
             string[] Viste = null;
             Esegui("Kernel.BIM_Misurazione_Per_Materiali", new ElementId[0], F =>
             {
@@ -180,6 +182,9 @@ namespace ElvoLor.Tests
             Assert.Equal(new[] { "B.02|Voce B.02|" + Kernel_Lingua.cl.Confronto_Ep_Strati + Laterizio.Id + "$) (Global)" }, Viste);
             Assert.Contains("<NomeFrm>" + Kernel_Lingua.cl.Confronto_Ep_Strati + "Laterizio$) (Global)</NomeFrm>", Dei);
             Assert.Contains("<TipoEntita>Materiali</TipoEntita>", Dei);
+            // The other rules keep their types.
+            Assert.Contains("<TipoEntita>Muri</TipoEntita>", Dei);
+            Assert.Contains("<TipoEntita>Porte</TipoEntita>", Dei);
         }
 
         [Fact]

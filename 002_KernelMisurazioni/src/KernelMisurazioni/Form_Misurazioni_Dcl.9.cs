@@ -121,6 +121,7 @@ namespace KernelMisurazioni
 
 					bool xFg=false;
 					string TipoEn="";
+					string Tipo_Entita_Griglia=KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[d].TipoEntita;
 					if(Tipo=='F')
 					{
 						TipoEn=NomeFam;
@@ -130,10 +131,7 @@ namespace KernelMisurazioni
 						TipoEn=NomeFam;
                         ClTgSt = false;
                         xFg=false;
-                        // This writes to the shared formula table, not only to the grid: every
-                        // formula shown in material mode is permanently relabelled "Materiale
-                        // globale".
-                        KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[d].TipoEntita = "Materiale globale";
+                        Tipo_Entita_Griglia = "Materiale globale";
                     }
 					else
 						TipoEn=IdEnt;
@@ -182,7 +180,7 @@ namespace KernelMisurazioni
 					// A row is shown if its entity type matches the combo, if the combo holds the
 					// "all" entry (string 1779), or if the layer or component checks above
 					// succeeded.
-					if(KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[d].TipoEntita.Trim() == ComboTipoEntita_Tradotta() || CmbTipoEntita.Text.Trim() == Kernel_Lingua.cl.Str(1779) || ClTgSt || xFg)
+					if(Tipo_Entita_Griglia.Trim() == ComboTipoEntita_Tradotta() || CmbTipoEntita.Text.Trim() == Kernel_Lingua.cl.Str(1779) || ClTgSt || xFg)
 					{
 						// FlCarGriglia stays true while cells are written, presumably so grid
 						// change handlers can tell loading from editing; it has to be reset after
@@ -368,8 +366,8 @@ namespace KernelMisurazioni
                         ClMt = KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[d].NomeFrm;
                         if (ClMt != "" && ClMt.Length > Kernel_Lingua.cl.Confronto_Ep_Strati.Length && ClMt.Substring(0, Kernel_Lingua.cl.Confronto_Ep_Strati.Length).ToUpper() == Kernel_Lingua.cl.Confronto_Ep_Strati.ToUpper())
                         {
-                            if (KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[d].TipoEntita == "Materiali" || 
-                                KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[d].TipoEntita == "Materiale globale" ||
+                            if (Tipo_Entita_Griglia == "Materiali" || 
+                                Tipo_Entita_Griglia == "Materiale globale" ||
                                 KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[d].NomeFrm.Contains("(Global)"))
                             {
                                 RVar.FlCarGriglia = true;
