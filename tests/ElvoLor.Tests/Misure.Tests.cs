@@ -37,11 +37,14 @@ namespace ElvoLor.Tests
             Assert.Contains("<Detrazione_Strato>True</Detrazione_Strato>", Dei);
             Assert.Contains("<IdFrm>1</IdFrm><IdEnt>Muri: Muro esterno 30</IdEnt><TipoEnt>Muri</TipoEnt>", Dei);
 
-            // A new session reads the rules back from the file.
+            // A new session reads the rules back from the file. Esci cancels the pick of another element and the next
+            // pass, finding the selection empty, says so and ends the command.
             KernelDichiarazioni.Dichiarazioni_Globali.FCarDb = false;
             string[] Viste = null;
-            Esegui("Kernel.BIM_Misurazione_Per_Famiglie", new[] { Muro.Id }, F => { Viste = Righe(F); F.Close(); });
+            var Esito = Esegui("Kernel.BIM_Misurazione_Per_Famiglie", new[] { Muro.Id }, F => { Viste = Righe(F); Dialoghi.Evento(F, "BtnSalva_Click", Dialoghi.Controllo<Control>(F, "BtnSalva")); });
             Assert.Equal(new[] { "A.01|Muratura in laterizio|Muratura esterna" }, Viste);
+            Assert.Equal(Autodesk.Revit.UI.Result.Succeeded, Esito);
+            Assert.Equal(new[] { "Selezionare almeno un elemento del progetto." }, Messaggi);
         }
 
         [Fact]
@@ -159,6 +162,8 @@ namespace ElvoLor.Tests
         public void Per_Materiale()
         {
             Crea_Modello();
+            Esegui("Kernel.BIM_Misurazione_Per_Famiglie", new[] { Muro.Id }, F => { Nuova_Regola(F, "Muratura", "A.01"); F.Close(); });
+            Esegui("Kernel.BIM_Misurazione_Per_Istanza", new[] { Porta.Id }, F => { Nuova_Regola(F, "Porta interna", "C.03", "", "$$p$Larghezza$$", "$$p$Altezza$$"); F.Close(); });
             string[] Viste = null;
             Esegui("Kernel.BIM_Misurazione_Per_Materiali", new ElementId[0], F =>
             {
@@ -177,6 +182,9 @@ namespace ElvoLor.Tests
             Assert.Equal(new[] { "B.02|Voce B.02|" + Kernel_Lingua.cl.Confronto_Ep_Strati + Laterizio.Id + "$) (Global)" }, Viste);
             Assert.Contains("<NomeFrm>" + Kernel_Lingua.cl.Confronto_Ep_Strati + "Laterizio$) (Global)</NomeFrm>", Dei);
             Assert.Contains("<TipoEntita>Materiali</TipoEntita>", Dei);
+            // The other rules keep their types.
+            Assert.Contains("<TipoEntita>Muri</TipoEntita>", Dei);
+            Assert.Contains("<TipoEntita>Porte</TipoEntita>", Dei);
         }
 
         [Fact]
