@@ -56,10 +56,12 @@ namespace ElvoLor.Tests
 
         // The model with its rules saved, preference "ER" (review the grid before the estimate is written) on as the
         // preferences dialog saves it, the Italian number format, and LANG for the Office program the export starts;
-        // no Office file generated yet in the session.
+        // no Office file generated yet in the session, the category file in the install folder as the add-in's start
+        // (Form_Main.LoadPrg) leaves it.
         public static UIApplication Prepara(out string Cartella)
         {
             Dichiarazioni_Globali.UltimoComputoGenerato = Dichiarazioni_Globali.EstensioneFileDiComputoOffice = "";
+            RRD.VerificaPresenzaFileCat(RRD.SetPrgPath() + "ElvoLor.cat");
             Cartella = Path.Combine(Path.GetTempPath(), "export-" + Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("LANG", "it_IT.UTF-8");
             UIApplication App = RevitHost.Modello.Crea(Cartella);
