@@ -70,6 +70,7 @@ namespace GalraRo
                     {
                         solved = "[" + solved + "]";
                     }
+                    source = InVal;
                     sumPosition = VbInStrRev(source, "@Sum");
                     depth = 1;
                     inner = "";
@@ -92,7 +93,7 @@ namespace GalraRo
                         inner += character;
                         endPosition++;
                     }
-                    string.Concat(VbMid(source, 1, sumPosition - 1), solved, VbMid(source, endPosition + 1, -1));
+                    result = string.Concat(VbMid(source, 1, sumPosition - 1), solved, VbMid(source, endPosition + 1, -1));
                 }
                 else
                 {
@@ -122,7 +123,7 @@ namespace GalraRo
                     {
                         sumPosition = 1;
                     }
-                    result = "(" + VbMid(source, sumPosition + 6, endPosition - sumPosition - 6) + ")";
+                    result = "(" + source + ")";
                 }
             }
             catch (Exception)
@@ -262,10 +263,10 @@ namespace GalraRo
                 // Inner roots are rewritten first through recursion. "2*@Sqrt(9)" becomes
                 // "2*(9)^(0,5)".
                 string solved = SostituisciSQRT(inner);
-                int closePosition = (VbMid(teststr, 1, sqrtPosition - 1) + solved).Length + 7;
+                int closePosition = (VbMid(teststr, 1, sqrtPosition - 1) + inner).Length + 7;
                 string prefix = VbMid(teststr, 1, sqrtPosition - 1);
                 solved = "(" + solved + ")^(0,5)";
-                result = prefix + solved + VbMid(teststr, closePosition + 1, -1);
+                result = prefix + solved + SostituisciSQRT(VbMid(teststr, closePosition + 1, -1));
                 return result;
             }
             result = teststr;
@@ -276,8 +277,8 @@ namespace GalraRo
         {
             int bracketPosition = VbInStr(1, teststr, "[");
             string text = teststr;
-            // The first "[" group is matched across nesting and replaced by its evaluated value.
-            // Without square brackets, the text goes through round-bracket cleanup and then
+            // The first "[" group is matched across nesting and replaced by its evaluated value,
+            // and the rebuilt text is evaluated in turn. Without square brackets, the text goes through round-bracket cleanup and then
             // evaluation. Msg1 to Msg3 only feed the error dialog.
             if (bracketPosition > 0)
             {
@@ -305,6 +306,7 @@ namespace GalraRo
                 }
                 string solved = RisolviQuadre(inner, Msg1, Msg2, Msg3);
                 text = VbMid(teststr, 1, bracketPosition - 1) + solved + VbMid(teststr, position + 1, -1);
+                text = RisolviQuadre(text, Msg1, Msg2, Msg3);
             }
             else
             {
@@ -332,7 +334,7 @@ namespace GalraRo
                 {
                     result = VbLeft(result, result.Length - 1);
                     previous = "";
-                    while (current != ")" && hasOperator == 0)
+                    while (current != ")" && current != "" && hasOperator == 0)
                     {
                         previous += current;
                         current = VbLeft(rest, 1);
@@ -468,7 +470,7 @@ namespace GalraRo
                             character = "";
                         }
                     }
-                    if (character == "+" || character == "-")
+                    if (character == "+")
                     {
                         left = character + left;
                     }
@@ -532,7 +534,7 @@ namespace GalraRo
                     // Operator precedence makes this either a plain operand character or a sign as
                     // the first character. A leading sign is therefore taken into the right
                     // operand, so in "2*-3" the right operand is "-3".
-                    while (end <= Equaz.Length && character != "+" && character != "-" && character != "/" && character != "" || (character == "-" && right == "") || (character == "+" && right == ""))
+                    while (end <= Equaz.Length && character != "+" && character != "-" && character != "*" && character != "/" && character != "" || (character == "-" && right == "") || (character == "+" && right == ""))
                     {
                         right += character;
                         end++;
@@ -559,13 +561,16 @@ namespace GalraRo
                         result = "";
                         return result;
                     }
-                    // start pointed at the operator before the left operand. Stepping back drops
-                    // that operator, since value now carries its own sign. For "1+2*3", left is
-                    // "+2", value is "+6" and the text becomes "1+6".
-                    start--;
-                    if (value.Substring(0, 1) != "-")
+                    // start pointed at the operator before the left operand. When it is a sign,
+                    // stepping back drops it, since value now carries its own sign. For "1+2*3", left is
+                    // "+2", value is "+6" and the text becomes "1+6". A "/" there is kept.
+                    if (VbMid(Equaz, start, 1) != "/")
                     {
-                        value = "+" + value;
+                        start--;
+                        if (value.Substring(0, 1) != "-")
+                        {
+                            value = "+" + value;
+                        }
                     }
                     string before = "";
                     string after = "";
@@ -585,7 +590,7 @@ namespace GalraRo
                     string left = "";
                     int start = position - 1;
                     string character = VbMid(Equaz, start, 1);
-                    // Quotients are the last operator pass, so their operands stop only at a sign.
+                    // Quotients are the last operator pass, so their left operand stops only at a sign.
                     while (start > 0 && character != "+" && character != "-")
                     {
                         left = character + left;
@@ -606,7 +611,7 @@ namespace GalraRo
                     string right = "";
                     int end = position + 1;
                     character = VbMid(Equaz, end, 1);
-                    while (end <= Equaz.Length && character != "+" && character != "-" && character != "")
+                    while (end <= Equaz.Length && character != "+" && character != "-" && character != "/" && character != "" || (character == "-" && right == "") || (character == "+" && right == ""))
                     {
                         right += character;
                         end++;

@@ -339,8 +339,7 @@ namespace GalraRo
                             string Valore = Leggi_Nodo(Misura, Nome) == "" ? "" : ArrotondaSTRWord(formule.RisolviQuadre(Leggi_Nodo(Misura, Nome).Replace(CI_Decimale, CI_Separatore), Testi[6], "", Titolo), Decimali);
                             if (Valore != "")
                             {
-                                // formule reads one product at a time, so each one gets its own brackets.
-                                Prodotto_Fattori = Prodotto_Fattori == "" ? Valore : "(" + Prodotto_Fattori + "*" + Valore + ")";
+                                Prodotto_Fattori = Prodotto_Fattori == "" ? Valore : Prodotto_Fattori + "*" + Valore;
                             }
                             Fattori += "\t" + Valore;
                         }
