@@ -130,7 +130,7 @@ namespace GalraRo
 
                     MessageBox.Show("Elenco parametri simulati:\n\n" + Parametri[0].ToString() + "\n" + Parametri[1].ToString() + "\n" + Parametri[2].ToString() + "\n" + Parametri[3].ToString() + "\n" + Parametri[4].ToString() + "\n" + Parametri[5].ToString() + "\n" + Parametri[6].ToString() + "\n" + Parametri[7].ToString() + "\n" + Parametri[8].ToString() + "\n" + Parametri[9].ToString() + "\n" + Parametri[10].ToString() + "\n" + Parametri[11].ToString() + "\n" + Parametri[12].ToString() + "\n" + Parametri[13].ToString() + "\n" + Parametri[14].ToString() + "\n" + Parametri[15].ToString());
                 }
-                else
+                else if (Parametri[0] != "/DEBUGE" && Parametri[0] != "/DEBUGW")
                 {
 
                     // Every other single-argument launch ends here with the manual-launch message.
