@@ -71,6 +71,8 @@ namespace GalraRo
 
         public static CultureInfo Current_ci = null;
 
+        private static CultureInfo Current_UI_ci = null;
+
         public static Microsoft.Office.Interop.Excel.Application Applicazione_Excel = null;
 
         public static WordApp Applicazione_Word = null;
@@ -104,8 +106,8 @@ namespace GalraRo
                 {
                     // Restores the culture captured by New_Test_Conformità_Unita; Current_ci is
                     // reset in finally so a second call does nothing.
-                    Thread.CurrentThread.CurrentUICulture = Current_ci;
-                    Thread.CurrentThread.CurrentUICulture = Current_ci;
+                    Thread.CurrentThread.CurrentUICulture = Current_UI_ci ?? Current_ci;
+                    Thread.CurrentThread.CurrentUICulture = Current_UI_ci ?? Current_ci;
                     Thread.CurrentThread.CurrentCulture = Current_ci;
 
                 }
@@ -201,9 +203,10 @@ namespace GalraRo
 
         public static bool New_Test_Conformità_Unita()
         {
-            // Captures the UI culture before any change so Ripristino_Unita can put it back;
+            // Captures the culture and UI culture before any change so Ripristino_Unita can put them back;
             // cleared again below when no change is made, which makes restore a no-op.
-            Current_ci = Thread.CurrentThread.CurrentUICulture;
+            Current_ci = Thread.CurrentThread.CurrentCulture;
+            Current_UI_ci = Thread.CurrentThread.CurrentUICulture;
             // Despite the names, Win_Decimali holds the group (thousands) separator and Separatore
             // the decimal separator; the check requires "." for grouping and "," for decimals.
             Win_Decimali = NumberFormatInfo.CurrentInfo.NumberGroupSeparator.ToString().Trim();
