@@ -65,6 +65,7 @@ public static double Moltiplicazione(Microsoft.Office.Interop.Excel.Worksheet Fo
 		if(Conversione2!=0){if(Prodotto!=0){Prodotto=Prodotto*Conversione2;}else{Prodotto=Conversione2;}}
 		if(Conversione3!=0){if(Prodotto!=0){Prodotto=Prodotto*Conversione3;}else{Prodotto=Conversione3;}}
 		if(Conversione4!=0){if(Prodotto!=0){Prodotto=Prodotto*Conversione4;}else{Prodotto=Conversione4;}}
+		Prodotto=Prodotto*-1;
 		}
 
 	// Only negative rows are coloured. Columns 1 to 8 are coloured, up to the result cell.
