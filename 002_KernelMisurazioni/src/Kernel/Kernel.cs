@@ -36,14 +36,14 @@ namespace Kernel
                 Kernel_Lingua.cl.Assegnazione_Matrici_Lingue();
                 string str = "";
                 bool flag2 = false;
+                bool forzaCommit = false;
                 // Every failure message is checked. The matching is done on lower-cased text, so
                 // these phrases must stay lower case to match.
                 foreach (FailureMessageAccessor messageAccessor in e.GetFailuresAccessor().GetFailureMessages())
                 {
                     str = messageAccessor.GetDescriptionText().ToLower();
-                    // Reset for each message, so after the loop flag2 reflects only the last
-                    // message. An earlier matching message followed by a non-matching one does not
-                    // force the commit.
+                    // Reset for each message, so flag2 reflects only the current message. Any
+                    // matching message is kept in forzaCommit, which forces the commit.
                     flag2 = false;
                     if (str != "")
                     {
@@ -61,6 +61,7 @@ namespace Kernel
                         {
                             flag2 = true;
                         }
+                        forzaCommit |= flag2;
                         // The dialog is shown at most once per session, because the global flag is
                         // set right after and is never cleared here. Later conflicts are still
                         // committed, but silently.
@@ -78,7 +79,7 @@ namespace Kernel
                 // Asking for ProceedWithCommit lets the transaction commit despite the
                 // shared-parameter conflict instead of being rolled back. Other failures are left
                 // to the default handling.
-                if (flag2)
+                if (forzaCommit)
                 {
                     FailureProcessingResult continueWithCommit = FailureProcessingResult.ProceedWithCommit;
                     e.SetProcessingResult(continueWithCommit);
