@@ -125,6 +125,7 @@ namespace Kernel
             var np = new Form_Percorsi_File_Condivisi("New_Cloud");
             if (np.ShowDialog() == DialogResult.OK)
             {
+                DialogResult = DialogResult.OK;
                 Close();
                 Dispose();
             }
@@ -195,7 +196,7 @@ namespace Kernel
             // 
             this.BtnAttivaMappatura.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
-            this.BtnAttivaMappatura.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.BtnAttivaMappatura.DialogResult = System.Windows.Forms.DialogResult.None;
             this.BtnAttivaMappatura.Location = new System.Drawing.Point(14, 246);
             this.BtnAttivaMappatura.Margin = new System.Windows.Forms.Padding(2);
             this.BtnAttivaMappatura.Name = "BtnAttivaMappatura";
