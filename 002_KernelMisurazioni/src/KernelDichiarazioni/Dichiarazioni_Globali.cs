@@ -377,7 +377,7 @@ namespace KernelDichiarazioni
             // Category names are listed in every language the model window may run in, so
             // layered-element detection works whatever its interface language is; the match is
             // exact and case-sensitive.
-            if (TipoEnt == "Muri" || TipoEnt == "Walls" || TipoEnt == "Muros" || TipoEnt == "Wände" || TipoEnt == "Murs" || TipoEnt == "Pavimenti" || TipoEnt == "Solette" || TipoEnt == "Floors" || TipoEnt == "Geschossdecken" || TipoEnt == "Sols" || TipoEnt == "Fondazioni strutturali" || TipoEnt == "Fondations" || TipoEnt == "Fundamente" || TipoEnt == "Structural Foundations" || TipoEnt == "Cimentación estructural" || TipoEnt == "Controsoffitti" || TipoEnt == "Cellings" || TipoEnt == "Techos" || TipoEnt == "Decken" || TipoEnt == "Plafonds" || TipoEnt == "Tetti" || TipoEnt == "Roofs" || TipoEnt == "Cubiertas" || TipoEnt == "Dächer" || TipoEnt == "Toit" || TipoEnt == "Materiali" || TipoEnt == "Materials" || TipoEnt == "Materialien" || TipoEnt == "Matèriaux" || TipoEnt == "Dividi superficie" || TipoEnt == "Dividir cara" || TipoEnt == "Face splitter" || TipoEnt == "Split Face" || TipoEnt == "Fläche trennen" || TipoEnt == "Scinder la face")
+            if (TipoEnt == "Muri" || TipoEnt == "Walls" || TipoEnt == "Muros" || TipoEnt == "Wände" || TipoEnt == "Murs" || TipoEnt == "Pavimenti" || TipoEnt == "Solette" || TipoEnt == "Floors" || TipoEnt == "Geschossdecken" || TipoEnt == "Sols" || TipoEnt == "Fondazioni strutturali" || TipoEnt == "Fondations" || TipoEnt == "Fundamente" || TipoEnt == "Structural Foundations" || TipoEnt == "Cimentación estructural" || TipoEnt == "Controsoffitti" || TipoEnt == "Ceilings" || TipoEnt == "Techos" || TipoEnt == "Decken" || TipoEnt == "Plafonds" || TipoEnt == "Tetti" || TipoEnt == "Roofs" || TipoEnt == "Cubiertas" || TipoEnt == "Dächer" || TipoEnt == "Toit" || TipoEnt == "Materiali" || TipoEnt == "Materials" || TipoEnt == "Materialien" || TipoEnt == "Matèriaux" || TipoEnt == "Dividi superficie" || TipoEnt == "Dividir cara" || TipoEnt == "Face splitter" || TipoEnt == "Split Face" || TipoEnt == "Fläche trennen" || TipoEnt == "Scinder la face")
             {
                 return true;
             }
@@ -1044,25 +1044,25 @@ namespace KernelDichiarazioni
 
                                         if (Strings.Asc(SSNext) == 173)
                                         {
-                                            SS = "ú";
+                                            SS = "í";
                                             i++;
                                         }
 
                                         if (Strings.Asc(SSNext) == 186)
                                         {
-                                            SS = "È";
+                                            SS = "ú";
                                             i++;
                                         }
 
                                         if (Strings.Asc(SSNext) == 136)
                                         {
-                                            SS = "Ã";
+                                            SS = "È";
                                             i++;
                                         }
 
                                         if (Strings.Asc(SSNext) == 131)
                                         {
-                                            SS = "è";
+                                            SS = "Ã";
                                             i++;
                                         }
 
@@ -2518,17 +2518,17 @@ namespace KernelDichiarazioni
                     }
 
                     bool Valore2 = true;
-                    if (TrovEP.DesBreve == DescBreve)
+                    if (TblEP[K].DesBreve == DescBreve)
                     {
                         Valore2 = false;
                     }
 
-                    if (TrovEP.DesEstesa == DescEstesa)
+                    if (TblEP[K].DesEstesa == DescEstesa)
                     {
                         Valore2 = false;
                     }
 
-                    if (TrovEP.DesSintetica == DescSintetica)
+                    if (TblEP[K].DesSintetica == DescSintetica)
                     {
                         Valore2 = false;
                     }
