@@ -2896,7 +2896,7 @@ namespace KernelElEntExp
                                 {
                                     // The search starts at the super category section, so that a
                                     // chapter with the same short description cannot match first.
-                                    s1 = stringDCF.Substring(stringDCF.IndexOf("<PweDGSuperCategorie>"));
+                                    s1 = stringDCF.IndexOf("<PweDGSuperCategorie>") > -1 ? stringDCF.Substring(stringDCF.IndexOf("<PweDGSuperCategorie>")) : "";
                                     Posiz = s1.IndexOf("<DesSintetica>" + Str_Valore_Super_Cat + "</DesSintetica>");
                                     IDXS = "0";
                                     if (Posiz > -1)
@@ -2989,9 +2989,10 @@ namespace KernelElEntExp
                                 }
                                 else
                                 {
-                                    // This branch uses the literal "Nessuna", while the matching
-                                    // item was built with the localized label.
-                                    Str_Valore_Categorie = strPiano + " - C: " + "Nessuna";
+                                    // Without EscludiNessuna, a missing category is named with the
+                                    // localized "none" label so that it matches the item built for
+                                    // the level.
+                                    Str_Valore_Categorie = strPiano + " - C: " + Kernel_Lingua.cl.Str(1155);
                                 }
                             }
                             Str_Valore_Categorie = Str_Valore_Categorie.Trim();
@@ -3000,7 +3001,7 @@ namespace KernelElEntExp
                             {
                                 if (Dichiarazioni_Globali.Destinazione_Categoria == Kernel_Lingua.cl.TestoCategorie || Dichiarazioni_Globali.Destinazione_Categoria == Kernel_Lingua.cl.TestoCategoria)
                                 {
-                                    s2 = stringDCF.Substring(stringDCF.IndexOf("<PweDGCategorie>"));
+                                    s2 = stringDCF.IndexOf("<PweDGCategorie>") > -1 ? stringDCF.Substring(stringDCF.IndexOf("<PweDGCategorie>")) : "";
                                     Posiz = s2.IndexOf("<DesSintetica>" + Str_Valore_Categorie + "</DesSintetica>");
                                     IDX = "0";
                                     if (Posiz > -1)
@@ -3090,7 +3091,7 @@ namespace KernelElEntExp
                             {
                                 if (Dichiarazioni_Globali.Destinazione_Categoria == Kernel_Lingua.cl.TestoSub_Categorie || Dichiarazioni_Globali.Destinazione_Categoria == Kernel_Lingua.cl.TestoSub_Categoria)
                                 {
-                                    s3 = stringDCF.Substring(stringDCF.IndexOf("<PweDGSubCategorie>"));
+                                    s3 = stringDCF.IndexOf("<PweDGSubCategorie>") > -1 ? stringDCF.Substring(stringDCF.IndexOf("<PweDGSubCategorie>")) : "";
                                     Posiz = s3.IndexOf("<DesSintetica>" + Str_Valore_Sub_Categorie + "</DesSintetica>");
                                     IDXSS = "0";
                                     if (Posiz > -1)
