@@ -22,13 +22,13 @@ namespace KernelElEntExp
                 // both the "Entità incluse…" filter and the "ElvoLor <n>" group filters, so each
                 // run rebuilds them from scratch.
                 FilteredElementCollector colFilters = new FilteredElementCollector(RRD.Revit.Doc).OfClass(typeof(Autodesk.Revit.DB.SelectionFilterElement));
-                foreach (Element el in colFilters)
+                foreach (Element el in colFilters.ToList())
                 {
                     // The match is a substring match, so any filter whose name merely contains the
                     // word is deleted too.
                     if (el.Name.Contains("ElvoLor"))
                     {
-                        Autodesk.Revit.DB.SelectionFilterElement filter1 = (from f in colFilters.Cast<Autodesk.Revit.DB.SelectionFilterElement>() where f.Name == el.Name select f).First();
+                        Autodesk.Revit.DB.SelectionFilterElement filter1 = (Autodesk.Revit.DB.SelectionFilterElement)el;
                         RRD.Revit.Doc.Delete(filter1.Id);
                         filter1.Dispose();
                         filter1 = null;
@@ -236,6 +236,7 @@ namespace KernelElEntExp
                 // throws.
                 ItemVirgolettato = ItemVirgolettato.Replace("<EPItem ID=\"" + Id_Ta + "\">", "<EPItem ID=\"" + (Convert.ToInt32(Id_Ta) + DeltaId).ToString() + "\">");
                 StrutturaXmlVociDiEp += ItemVirgolettato;
+                int PosizioneItem = StrutturaXmlVociDiEp.Length - ItemVirgolettato.Length;
                 string Prefisso_Include = "";
 
                 MSXML2.IXMLDOMNodeList ListaAnalisiComposta = NodoEPDaLeggere.selectNodes("PweEPAnalisi/PweEPAR/EPARItem");
@@ -258,9 +259,13 @@ namespace KernelElEntExp
                                 continue;
                             }
 
-                            // String.Replace rewrites every matching IDEP in the whole accumulated
-                            // XML, not only in this item.
-                            StrutturaXmlVociDiEp = StrutturaXmlVociDiEp.Replace("<IDEP>" + IDEP + "</IDEP>", "<IDEP>" + (Convert.ToInt32(IDEP) + DeltaId).ToString() + "</IDEP>");
+                            // Only this component's IDEP, inside the current item, is rewritten.
+                            int PosIDEP = StrutturaXmlVociDiEp.IndexOf("<IDEP>" + IDEP + "</IDEP>", PosizioneItem, StringComparison.Ordinal);
+                            if (PosIDEP >= 0)
+                            {
+                                StrutturaXmlVociDiEp = StrutturaXmlVociDiEp.Remove(PosIDEP, ("<IDEP>" + IDEP + "</IDEP>").Length).Insert(PosIDEP, "<IDEP>" + (Convert.ToInt32(IDEP) + DeltaId).ToString() + "</IDEP>");
+                                PosizioneItem = PosIDEP + 1;
+                            }
 
                             NodoEPDaLeggere = DocSrcRoot.selectSingleNode("/PweDocumento/PweMisurazioni/PweElencoPrezzi/EPItem[@ID='" + IDEP + "']");
 
