@@ -768,8 +768,8 @@ namespace KernelElEntExp
                 Autodesk.Revit.DB.FilteredElementCollector Fec = new Autodesk.Revit.DB.FilteredElementCollector(Elem.Document);
                 Fec.OfClass(typeof(Autodesk.Revit.DB.View));
                 bool CollegatoView3d = false;
-                // Every 3D view is visited with no break. When TipoVar is false, each view that
-                // returns a bounding box adds this opening to the gross totals.
+                // The 3D views are visited until one returns a bounding box. When TipoVar is
+                // false, that view adds this opening to the gross totals.
                 foreach (Autodesk.Revit.DB.View View3D in Fec)
                 {
                     if (View3D.ViewType == Autodesk.Revit.DB.ViewType.ThreeD)
@@ -794,6 +794,7 @@ namespace KernelElEntExp
                             }
                             CollegatoView3d = true;
                             CarVarOk = true;
+                            break;
                         }
                         catch{}
                     }
