@@ -107,9 +107,9 @@ public partial class Form_ElEntExp : Form
                         {
                             if (cella.ColumnIndex > IDX_COL_ESP_CODICE_WBS)
                             {
-                                Testo = Testo.Replace(".", ",");
+                                Testo = Testo.Replace(",", ".");
                                 double dbl = 0;
-                                double.TryParse(Testo, out dbl);
+                                double.TryParse(Testo, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dbl);
                                 tabella_ordinamento_appo.Rows[tabella_ordinamento_appo.Rows.Count - 1][cella.ColumnIndex] = dbl;
                                 if (cella.ColumnIndex == IDX_COL_ESP_TARVAL_ORD && dbl == 0) // mode: TARIFFA
                                     Check_Tariffa = true;
