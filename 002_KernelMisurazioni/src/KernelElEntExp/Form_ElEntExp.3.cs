@@ -308,11 +308,11 @@ namespace KernelElEntExp
 
                         if (Parametro_Nome == "Lunghezza" || Parametro_Nome == "Longueur" || Parametro_Nome == "Length" || Parametro_Nome == "Longitud" || Parametro_Nome == "Länge") { this.FoAlte = parameter.AsDouble() * 0.3048; }
                         if (Parametro_Nome == "Volume" || Parametro_Nome == "Volumen") { this.FoVolu = parameter.AsDouble(); }
-                        // "Altura" and "Anchura" each match two of the tests in this loop, so one
-                        // such parameter sets both FoLung and FoLarg. The tests run in order, so
+                        // "Altura" sets FoLung and "Anchura" sets FoLarg, as in the other
+                        // languages. The tests run in order, so
                         // the last matching test decides each field.
-                        if (Parametro_Nome == "Anchura" || Parametro_Nome.ToLower() == "d") { this.FoLung = parameter.AsDouble() * 0.3048; }
-                        if (Parametro_Nome == "Altura"   || Parametro_Nome.ToLower() == "bf") { this.FoLarg = parameter.AsDouble() * 0.3048; }
+                        if (Parametro_Nome.ToLower() == "d") { this.FoLung = parameter.AsDouble() * 0.3048; }
+                        if (Parametro_Nome.ToLower() == "bf") { this.FoLarg = parameter.AsDouble() * 0.3048; }
                         //--------------------
                         if (Parametro_Nome == "Altezza"  || Parametro_Nome == "Hauteur" || Parametro_Nome == "Altura" || Parametro_Nome == "Height" || Parametro_Nome == "Höhe") { this.FoLung = parameter.AsDouble()  * 0.3048; }
                         if (Parametro_Nome == "Larghezza" || Parametro_Nome == "Largeur" || Parametro_Nome == "Width" || Parametro_Nome == "Anchura" || Parametro_Nome == "Breite") { this.FoLarg = parameter.AsDouble() * 0.3048; }
@@ -331,8 +331,8 @@ namespace KernelElEntExp
                         string Parametro_Nome = parameter.Definition.Name;
                         if (Parametro_Nome == "Lunghezza" || Parametro_Nome == "Longueur" || Parametro_Nome == "Length" || Parametro_Nome == "Longitud" || Parametro_Nome == "Länge") { this.FoAlte = parameter.AsDouble() * 0.3048; }
                         if (Parametro_Nome == "Volume" || Parametro_Nome == "Volumen") { this.FoVolu = parameter.AsDouble(); }
-                        if (Parametro_Nome == "Anchura" || Parametro_Nome.ToLower() == "d") { this.FoLung = parameter.AsDouble() * 0.3048; }
-                        if (Parametro_Nome == "Altura"  || Parametro_Nome.ToLower() == "bf" || Parametro_Nome.ToLower() == "width") { this.FoLarg = parameter.AsDouble() * 0.3048; }
+                        if (Parametro_Nome.ToLower() == "d") { this.FoLung = parameter.AsDouble() * 0.3048; }
+                        if (Parametro_Nome.ToLower() == "bf" || Parametro_Nome.ToLower() == "width") { this.FoLarg = parameter.AsDouble() * 0.3048; }
                         //--------------------
                         if (Parametro_Nome == "Altezza" || Parametro_Nome == "Hauteur" || Parametro_Nome == "Altura" || Parametro_Nome == "Height" || Parametro_Nome == "Höhe") { this.FoLung = parameter.AsDouble()  * 0.3048; }
                         if (Parametro_Nome == "Larghezza" || Parametro_Nome == "Largeur" || Parametro_Nome == "Width" || Parametro_Nome == "Anchura" || Parametro_Nome == "Breite") { this.FoLarg = parameter.AsDouble() * 0.3048; }
@@ -373,8 +373,8 @@ namespace KernelElEntExp
                         if (Parametro_Nome.ToLower() == "h") { this.FoLarg = parameter.AsDouble() * 0.3048; }
                         if (Parametro_Nome == "Lunghezza" || Parametro_Nome == "Longueur" || Parametro_Nome == "Length" || Parametro_Nome == "Longitud" || Parametro_Nome == "Länge") { this.FoAlte = parameter.AsDouble() * 0.3048; }
                         if (Parametro_Nome == "Volume" || Parametro_Nome == "Volumen") { this.FoVolu = parameter.AsDouble(); }
-                        if (Parametro_Nome == "Anchura" || Parametro_Nome.ToLower() == "d") { this.FoLung = parameter.AsDouble() * 0.3048; }
-                        if (Parametro_Nome == "Altura" || Parametro_Nome.ToLower() == "bf") { this.FoLarg = parameter.AsDouble() * 0.3048; }
+                        if (Parametro_Nome.ToLower() == "d") { this.FoLung = parameter.AsDouble() * 0.3048; }
+                        if (Parametro_Nome.ToLower() == "bf") { this.FoLarg = parameter.AsDouble() * 0.3048; }
                         if (Parametro_Nome.ToLower() == "od") { DiaCol = parameter.AsDouble() * 0.3048; }
                         if (Parametro_Nome.ToLower() == "t")  { DiaColTot = parameter.AsDouble() * 0.3048; }
                         //--------------------
@@ -394,8 +394,8 @@ namespace KernelElEntExp
                         if (Parametro_Nome.ToLower() == "h") { this.FoLarg = parameter.AsDouble() * 0.3048; }
                         if (Parametro_Nome == "Lunghezza" || Parametro_Nome == "Longueur" || Parametro_Nome == "Length" || Parametro_Nome == "Longitud" || Parametro_Nome == "Länge") { this.FoAlte = parameter.AsDouble() * 0.3048; }
                         if (Parametro_Nome == "Volume" || Parametro_Nome == "Volumen") { this.FoVolu = parameter.AsDouble(); }
-                        if (Parametro_Nome == "Anchura" || Parametro_Nome.ToLower() == "d") { this.FoLung = parameter.AsDouble() * 0.3048; }
-                        if (Parametro_Nome == "Altura"  || Parametro_Nome.ToLower() == "bf" || Parametro_Nome.ToLower() == "width") { this.FoLarg = parameter.AsDouble() * 0.3048; }
+                        if (Parametro_Nome.ToLower() == "d") { this.FoLung = parameter.AsDouble() * 0.3048; }
+                        if (Parametro_Nome.ToLower() == "bf" || Parametro_Nome.ToLower() == "width") { this.FoLarg = parameter.AsDouble() * 0.3048; }
                         if (Parametro_Nome.ToLower() == "od") { DiaCol = parameter.AsDouble() * 0.3048; }
                         if (Parametro_Nome.ToLower() == "t")  { DiaColTot = parameter.AsDouble() * 0.3048; }
                         //--------------------
@@ -403,10 +403,10 @@ namespace KernelElEntExp
                         if (Parametro_Nome == "Larghezza" || Parametro_Nome == "Largeur" || Parametro_Nome == "Width" || Parametro_Nome == "Anchura" || Parametro_Nome == "Breite") { this.FoLarg = parameter.AsDouble() * 0.3048; }
                     }
                 }
-                // The rectangular area and the volume are computed before the ring override below.
-                // When DiaCol is set, the volume is not recomputed afterwards.
+                // The rectangular area is computed before the ring override below.
+                // When DiaCol is set, the volume is computed after the ring override instead.
                 if (this.FoArea == 0) { this.FoArea = this.FoLung * this.FoLarg; }
-                if (this.FoVolu == 0) { this.FoVolu = this.FoAlte * this.FoArea; }
+                if (this.FoVolu == 0 && DiaCol <= 0) { this.FoVolu = this.FoAlte * this.FoArea; }
                 try
                 {
                     if (DiaCol > 0)
@@ -420,6 +420,7 @@ namespace KernelElEntExp
                         double area_esterno = (DiaCol / 2) * (DiaCol / 2) * Math.PI;
                         double area_interno = (DiaCol / 2 - DiaColTot) * (DiaCol / 2 - DiaColTot) * Math.PI;
                         FoArea = area_esterno - area_interno;
+                        if (this.FoVolu == 0) { this.FoVolu = this.FoAlte * this.FoArea; }
                     }
                 }
                 catch { }
@@ -552,22 +553,22 @@ namespace KernelElEntExp
                             Autodesk.Revit.DB.Parameter parameter = (Autodesk.Revit.DB.Parameter)parameterIterator.Current;
                             string Parametro_Nome = parameter.Definition.Name;
                             //------------------
-                            if (Parametro_Nome.ToLower().IndexOf("diametro") > 0 && parameter.AsDouble() > 0) { 
+                            if (Parametro_Nome.ToLower().IndexOf("diametro") >= 0 && parameter.AsDouble() > 0) { 
                                 this.FoLung = parameter.AsDouble() * 0.3048 / 2; 
                                 this.FoLarg = parameter.AsDouble() * 0.3048 / 2;
                                 this.FoArea = FoLung * FoLung * Math.PI;
                             }
-                            if (Parametro_Nome.ToLower().IndexOf("diameter") > 0 && parameter.AsDouble() > 0) {
+                            if (Parametro_Nome.ToLower().IndexOf("diameter") >= 0 && parameter.AsDouble() > 0) {
                                 this.FoLung = parameter.AsDouble() * 0.3048 / 2; 
                                 this.FoLarg = parameter.AsDouble() * 0.3048 / 2;
                                 this.FoArea = FoLung * FoLung * Math.PI;
                             }
-                            if (Parametro_Nome.ToLower().IndexOf("raggio") > 0 && parameter.AsDouble() > 0) {
+                            if (Parametro_Nome.ToLower().IndexOf("raggio") >= 0 && parameter.AsDouble() > 0) {
                                 this.FoLung = parameter.AsDouble() * 0.3048;
                                 this.FoLarg = parameter.AsDouble() * 0.3048;
                                 this.FoArea = FoLung * FoLung * Math.PI;
                             }
-                            if (Parametro_Nome.ToLower().IndexOf("radius") > 0 && parameter.AsDouble() > 0) {
+                            if (Parametro_Nome.ToLower().IndexOf("radius") >= 0 && parameter.AsDouble() > 0) {
                                 this.FoLung = parameter.AsDouble() * 0.3048;
                                 this.FoLarg = parameter.AsDouble() * 0.3048;
                                 this.FoArea = FoLung * FoLung * Math.PI;
