@@ -764,7 +764,7 @@ namespace KernelElEntExp
         string Start4 = this.SostituisciSQRT(Start1);
         // The 7 covers the six characters of "@SQRT(" and the closing ")". In the example, 2 + 1 +
         // 7 = 10, so the tail starts at position 11, which is "+1".
-        int Length = Convert.ToString(Dichiarazioni_Globali.VbMid(Start2, 1, num1 - 1) + Start4).Length + 7;
+        int Length = Convert.ToString(Dichiarazioni_Globali.VbMid(Start2, 1, num1 - 1) + Start1).Length + 7;
         string Start5 = "(" + Start4 + ")^(0,5)";
         str = Dichiarazioni_Globali.VbMid(Start2, 1, num1 - 1) + Start5 + Dichiarazioni_Globali.VbMid(Start2, Length + 1, -1);
       }
@@ -797,7 +797,7 @@ namespace KernelElEntExp
           str4 = "";
           // Reads up to the closing parenthesis. An operator inside means the group is an
           // expression rather than a single number, and num is set so the group is kept.
-          while (str3 != ")" && num == 0)
+          while (str3 != ")" && str3 != "" && num == 0)
           {
             str4 += str3;
             str3 = this.rrd.VbLeft(Start1, 1);
