@@ -54,7 +54,10 @@ namespace KernelElEntExp
                 }
 
                 // Recursion handles the nested groups one level at a time, so the depth of
-                // brackets sets the depth of the calls.
+                // brackets sets the depth of the calls. Inner groups are resolved first, so the
+                // inner text is evaluated once no "[" is left in it.
+                while (Dichiarazioni_Globali.VbInStr(1, Ris, "[") > 0)
+                    Ris = RisolviQuadre(Ris);
                 StrProgr = RisolviQuadre(Ris);
                 // Rebuilds the string as the text before "[", then the inner result, then the text
                 // after the matching "]". For "2*[3+4]" this gives "2*" + "7" + "".
@@ -143,7 +146,7 @@ namespace KernelElEntExp
                         RisTemp = RisolviEquazione(equazione);
                         // An inner failure stops the whole evaluation. Outside test mode it shows
                         // the current grid row so the faulty measurement can be found.
-                        if (RisTemp == "-1")
+                        if (RisTemp == "-1" || RisTemp == "")
                         {
                             if (!Dichiarazioni_Globali.TestMisurazione)
                             {
@@ -276,9 +279,9 @@ namespace KernelElEntExp
                             else
                                 Singolo = "";
                         }
-                        // A sign just before the base becomes part of it. So "-2^2" computes
-                        // (-2)^2 = 4, and the sign is consumed with the operand.
-                        if (Singolo == "+" || Singolo == "-")
+                        // A "+" just before the base becomes part of it. A "-" stays in the text
+                        // before the result, so "-2^2" gives -(2^2) = -4.
+                        if (Singolo == "+")
                             NumRis = Singolo + NumRis;
 
                         //controlliamo dopo il simbolo
@@ -353,6 +356,7 @@ namespace KernelElEntExp
                         while (ind2 <= Equaz.Length &&
                         (Singolo != "+"
                         && Singolo != "-"
+                        && Singolo != "*"
                         && Singolo != "/"
                         && Singolo != ""
                         ||
@@ -402,12 +406,15 @@ namespace KernelElEntExp
                         }
 
                         // Moves back past the sign that was absorbed into the left operand. That
-                        // sign is then replaced by RisStr, which carries its own sign.
-                        ind1 = ind1 - 1;//To correct (, +, -, *,/
+                        // sign is then replaced by RisStr, which carries its own sign. A "/"
+                        // before the left operand is kept.
+                        bool DopoDivisione = ind1 > 0 && Dichiarazioni_Globali.VbMid(Equaz, ind1, 1) == "/";
+                        if (!DopoDivisione)
+                            ind1 = ind1 - 1;//To correct (, +, -, *,/
                         // An explicit "+" keeps an operator between the rebuilt terms. For
                         // example, "2+3*4": the left operand is "+3", RisBefore is "2", RisStr is
                         // "+12", and the result is "2+12".
-                        if (RisStr.Substring(0, 1) != "-")
+                        if (!DopoDivisione && RisStr.Substring(0, 1) != "-")
                             RisStr = "+" + RisStr;
 
                         RisBefore = "";
@@ -454,7 +461,7 @@ namespace KernelElEntExp
                         RisFormul = "";
                         ind2 = IndDivisione + 1;
                         Singolo = Dichiarazioni_Globali.VbMid(Equaz, ind2, 1);
-                        while (ind2 <= Equaz.Length && (Singolo != "+" && Singolo != "-" && Singolo != ""))
+                        while (ind2 <= Equaz.Length && (Singolo != "+" && Singolo != "-" && Singolo != "/" && Singolo != "" || ((Singolo == "-" || Singolo == "+") && RisFormul == "")))
                         {
                             RisFormul = RisFormul + Singolo;
                             ind2++;
