@@ -764,7 +764,7 @@ namespace KernelElEntExp
                             foreach (Autodesk.Revit.DB.ElementId Id in Fw.GetMaterialIds(false))
                             {
                                 N = KernelDichiarazioni.RRD.Revit.Doc.GetElement(Id).Name;
-                                if (mt.Name == N)
+                                if (mt.Name == N && mt.Id.ToString() == TabMat.Trim())
                                 {
                                     FoMat = mt.Name;
                                     // Area is first asked for the material's painted faces. Only a
@@ -851,10 +851,10 @@ namespace KernelElEntExp
                     {
                         //Fondazioni
                         ElementId idPart = Elem.GetTypeId();
-                        // Foundation area and volume are read from the wall foundation type, not
-                        // from the placed element.
+                        // Foundation layers are read from the wall foundation type, while area and
+                        // volume are read from the placed element.
                         WallFoundationType EF = KernelDichiarazioni.RRD.Revit.UIDoc.Document.GetElement(idPart) as WallFoundationType;
-                        strucure = EF.GetCompoundStructure();
+                        strucure = EF != null ? EF.GetCompoundStructure() : null;
                         if ((strucure != null))
                         {
                             Q = strucure.LayerCount;
@@ -866,13 +866,13 @@ namespace KernelElEntExp
                                     {
                                         FoMat = mt.Name;
                                         FoSpes = strucure.GetLayerWidth(R) * 0.3048;
-                                        FoArea = EF.GetMaterialArea(mt.Id, true) * 0.3048 * 0.3048;
+                                        FoArea = Elem.GetMaterialArea(mt.Id, true) * 0.3048 * 0.3048;
                                         if (FoArea == 0)
                                         {
-                                            FoArea = EF.GetMaterialArea(mt.Id, false) * 0.3048 * 0.3048;
+                                            FoArea = Elem.GetMaterialArea(mt.Id, false) * 0.3048 * 0.3048;
                                         }
                                             AreaMis = AreaMis + FoArea;
-                                            FoVolu = FoVolu + (EF.GetMaterialVolume(mt.Id) * 0.3048 * 0.3048 * 0.3048);
+                                            FoVolu = FoVolu + (Elem.GetMaterialVolume(mt.Id) * 0.3048 * 0.3048 * 0.3048);
 
                                             bsvf = true;
                                             R = Q + 1;
@@ -881,7 +881,7 @@ namespace KernelElEntExp
                             }
                         }
                     }
-                    else if (NmCATA == "Controsoffitti" || NmCATA == "Plafonds" || NmCATA == "Cellings" || NmCATA == "Techos" || NmCATA == "Decken")
+                    else if (NmCATA == "Controsoffitti" || NmCATA == "Plafonds" || NmCATA == "Ceilings" || NmCATA == "Techos" || NmCATA == "Decken")
                     {
                         //Controsoffitti
                         Ceiling EC = Elem as Ceiling;
