@@ -68,7 +68,7 @@ namespace KernelElEntExp
                             {
                                 // The 14 characters compared here are the length of the opening
                                 // tag, so only lines that start with the tag are taken.
-                                if (temStr.ToUpper().Substring(0, 14) == "<DESSINTETICA>")
+                                if (temStr.Length >= 14 && temStr.ToUpper().Substring(0, 14) == "<DESSINTETICA>")
                                 {
                                     // Strips the 14-character opening tag and then the
                                     // 15-character closing tag. For example,
