@@ -261,8 +261,10 @@ namespace KernelElEntExp
                     {
                         // The cut point is the separator position plus two, so the extracted token
                         // ends with its closing "$$".
-                        if (ptmp.IndexOf("$$ $$p$") > -1) Frm = ptmp.Substring(0, ptmp.IndexOf("$$ $$p$") + 2);
-                        if (ptmp.IndexOf("$$ $$t$") > -1) Frm = ptmp.Substring(0, ptmp.IndexOf("$$ $$t$") + 2);
+                        int ip = ptmp.IndexOf("$$ $$p$");
+                        int it = ptmp.IndexOf("$$ $$t$");
+                        int sep = (ip > -1 && (it < 0 || ip < it)) ? ip : it;
+                        Frm = ptmp.Substring(0, sep + 2);
 
                         Val = LeggiValoreParametro(Frm, Elem, true, false);
 
@@ -270,8 +272,7 @@ namespace KernelElEntExp
 
                         DatiUsati = rs;
 
-                        if (ptmp.IndexOf("$$ $$p$") > -1) ptmp = ptmp.Substring(ptmp.IndexOf("$$ $$p$") + div).Trim();
-                        if (ptmp.IndexOf("$$ $$t$") > -1) ptmp = ptmp.Substring(ptmp.IndexOf("$$ $$t$") + div).Trim();                                                
+                        ptmp = ptmp.Substring(sep + div).Trim();
                     }
                     else
                     {
@@ -426,10 +427,10 @@ namespace KernelElEntExp
                     using (Autodesk.AutoCAD.DatabaseServices.Transaction tr = WDoc1.TransactionManager.StartTransaction())
                     {
                         tr.GetObject(WDoc1.Database.LayerTableId, OpenMode.ForRead);
-                        // The entity is opened for write inside a transaction that is disposed
+                        // The entity is opened for read inside a transaction that is disposed
                         // without Commit. The transaction is aborted on dispose, so no change made
                         // through it is kept.
-                        Autodesk.AutoCAD.DatabaseServices.Entity ent = tr.GetObject(objectIds[Ciclo], OpenMode.ForWrite) as Autodesk.AutoCAD.DatabaseServices.Entity;
+                        Autodesk.AutoCAD.DatabaseServices.Entity ent = tr.GetObject(objectIds[Ciclo], OpenMode.ForRead) as Autodesk.AutoCAD.DatabaseServices.Entity;
 
                         // The type is compared by its full name as text, so a rename of the Civil
                         // 3D class would silently stop this branch.
@@ -446,7 +447,7 @@ namespace KernelElEntExp
                         IdEnt = ent.Handle.ToString();
                         StrIdf = ent.Layer;
 
-                        string StrTipoBlocco = "";
+                        string StrTipoBlocco = ent is Autodesk.AutoCAD.DatabaseServices.BlockReference ? "BLOCCO" : "";
                         
                         if (StrTipoBlocco.ToUpper() == "BLOCCO" && KernelDichiarazioni.Dichiarazioni_Globali.Criteri_Blocchi > 1)
                         {
