@@ -38,7 +38,7 @@ namespace KernelElEntExp
           string str2 = "$" + Dichiarazioni_Globali.VbMid(nome, 1, num);
           // A double-dollar token has the form "$$ name $$": after the first '$' is dropped, nome
           // starts with "$", so str2 starts with "$$".
-          if (str2.Substring(0, 2) == "$$")
+          if (str2.StartsWith("$$", StringComparison.Ordinal))
           {
             // The name is taken from index 3 of nome up to the closing "$$" and trimmed, so it is
             // matched regardless of the spaces around it.
