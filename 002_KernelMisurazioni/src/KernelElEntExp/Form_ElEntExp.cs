@@ -320,8 +320,8 @@ namespace KernelElEntExp
 			{
 				// Width / 780 is integer division, so the scale factor is a whole number. Widths
 				// of 780 to 1559 px give 1 and 1560 to 2339 px give 2, which makes columns step in
-				// size instead of stretching smoothly.
-				double num2 = (double)Convert.ToInt32(this.GridElenco.Width / 780);
+				// size instead of stretching smoothly. A grid narrower than 780 px keeps 1.
+				double num2 = Math.Max(1, this.GridElenco.Width / 780);
 				bool visible = this.GridElenco.Visible;
 				if (visible)
 				{
