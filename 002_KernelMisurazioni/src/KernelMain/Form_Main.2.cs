@@ -89,7 +89,11 @@ namespace KernelMain
 					Dichiarazioni_Globali.Ultimo_Materiale_Nome_Selezionato = Form_SM.Lista_Elementi[1, Dichiarazioni_Globali.Riga_Ultimo_Materiale_Selezionato].Value.ToString();
 					string Ultimo_Materiale_Id_Selezionato = Form_SM.Lista_Elementi[2, Dichiarazioni_Globali.Riga_Ultimo_Materiale_Selezionato].Value.ToString();
 					System.Windows.Forms.Form Frm_Misurazioni = new Form_Misurazioni_Dcl('M', Dichiarazioni_Globali.CalcIdxTipo(Str_Per), Ultimo_Materiale_Id_Selezionato, Dichiarazioni_Globali.Ultimo_Materiale_Tipo_Selezionato + ": " + Dichiarazioni_Globali.Ultimo_Materiale_Nome_Selezionato, true, Ultimo_Materiale_Id_Selezionato);
-					if (New_Test_Conformità_Unita() == true) { return false; }
+					if (New_Test_Conformità_Unita() == true) {
+						trans_BIM_Misurazione_Per_Materiali.Commit();
+						trans_BIM_Misurazione_Per_Materiali.Dispose();
+						return false;
+					}
 					Frm_Misurazioni.ShowDialog();
 				} else {
 					// Cancelling the selection ends the loop without opening the measurement
@@ -309,7 +313,7 @@ namespace KernelMain
 				element_Id = Selezione_Famiglie_Nidificate(misuredElement, "I");
 				// When a different host id comes back, the command hands over to the family
 				// measurement. Loop_Misurazioni is reset first so that command's own loop runs.
-				if (element_Id != misuredElement.Id) {
+				if (element_Id != null && element_Id != misuredElement.Id) {
 					MessageBox.Show(cl.Str(4832), cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Information);
 					ICollection<ElementId> ElemIds = new List<ElementId>();
 					ElemIds.Add(element_Id);
@@ -585,7 +589,11 @@ namespace KernelMain
 				System.Windows.Forms.Form Frm_Misurazioni_2 = new Form_Misurazioni_Dcl('E', Dichiarazioni_Globali.CalcIdxTipo(Materiale_Componente), Str_Per, Identificativo_Oggetto_BIM, false, Materiale_Componente);
 				// The unit check runs before the dialog opens; when it fails the command returns
 				// false without showing it.
-				if (New_Test_Conformità_Unita() == true) { return false; }
+				if (New_Test_Conformità_Unita() == true) {
+					cl_trans_BIM_Misurazione_Per_Istanza.Commit();
+					cl_trans_BIM_Misurazione_Per_Istanza.Dispose();
+					return false;
+				}
 				Frm_Misurazioni_2.ShowDialog();
 
 				// Ripristino_Revit
