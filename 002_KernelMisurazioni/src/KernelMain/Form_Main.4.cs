@@ -312,10 +312,9 @@ namespace KernelMain
                         foreach (ElementId eID in Revit.UIDoc.Selection.GetElementIds())
                         {
                             String IdElemento = eID.IntegerValue.ToString();
-                            // This search covers the whole document, not just the view. It matches
-                            // on a substring of the tag text, so id 12 also matches a tag whose
-                            // text contains 123. Only the first match is deleted.
-                            IEnumerable<Element> f11 = new FilteredElementCollector(Revit.Doc).OfClass(typeof(IndependentTag)).Cast<IndependentTag>().Where(d => d.TagText.IndexOf(IdElemento) > -1);
+                            // This search covers the active view only and matches the label tags
+                            // that point at this element. Only the first match is deleted.
+                            IEnumerable<Element> f11 = new FilteredElementCollector(Revit.Doc, Revit.Doc.ActiveView.Id).OfClass(typeof(IndependentTag)).Cast<IndependentTag>().Where(d => d.Name.Equals(NomeFamiglia) && d.GetTaggedLocalElementIds().Contains(eID));
                             if (f11.Count() > 0)
                             {
                                 IndependentTag ITag = f11.First() as IndependentTag;
