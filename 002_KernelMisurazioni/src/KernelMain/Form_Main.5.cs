@@ -168,6 +168,8 @@ namespace KernelMain
             catch
             {
                //in caso di NO copia di qualche parametro.
+               FromDoc.Close(false);
+               throw;
             }
 
 
