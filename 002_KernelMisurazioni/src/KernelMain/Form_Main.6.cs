@@ -217,7 +217,7 @@ namespace KernelMain
 
                         // The entity is opened inside a transaction only to read its handle, layer
                         // and block name. The transaction is disposed without Commit.
-                        var ent = trans.GetObject(SelOids[0], Autodesk.AutoCAD.DatabaseServices.OpenMode.ForWrite) as Autodesk.AutoCAD.DatabaseServices.Entity;
+                        var ent = trans.GetObject(SelOids[0], Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead) as Autodesk.AutoCAD.DatabaseServices.Entity;
 
                         // A TIN volume surface is recognised by its runtime type name rather than
                         // its DXF name, and the type key and index are remapped to match.
