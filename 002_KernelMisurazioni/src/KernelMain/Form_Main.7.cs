@@ -501,7 +501,7 @@ namespace KernelMain
                     using (Autodesk.AutoCAD.DatabaseServices.Transaction Tr = ACAD_Document.TransactionManager.StartTransaction())
                     {
                         Tr.GetObject(ACAD_db.LayerTableId, OpenMode.ForRead);
-                        ACAD_Entity = Tr.GetObject(idarrayBungeStr[i], OpenMode.ForWrite) as Entity;
+                        ACAD_Entity = Tr.GetObject(idarrayBungeStr[i], OpenMode.ForRead) as Entity;
                         //
                         LinkedEntity = ACAD_Entity.Handle.ToString();
                         //
@@ -791,7 +791,7 @@ namespace KernelMain
                 {
                     // The id is compared in upper case on both sides, so a handle typed in lower
                     // case still matches.
-                    ACAD_Entity = ACAD_Transaction.GetObject(idarrayBungeStr[s], OpenMode.ForWrite) as Entity;
+                    ACAD_Entity = ACAD_Transaction.GetObject(idarrayBungeStr[s], OpenMode.ForRead) as Entity;
 
                     if (ACAD_Entity.Handle.ToString().ToUpper() == Id.ToUpper())
                     {
