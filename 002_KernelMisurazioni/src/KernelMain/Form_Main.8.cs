@@ -113,7 +113,7 @@ namespace KernelMain
                     {
                         LayerTable lt = (LayerTable)tr.GetObject(db.LayerTableId, OpenMode.ForRead, false);
 
-                        Entity dboj = tr.GetObject(Ids[0], OpenMode.ForWrite) as Entity;
+                        Entity dboj = tr.GetObject(Ids[0], OpenMode.ForRead) as Entity;
                         HandleSel = dboj.Handle.ToString();
                         if (dboj.GetType().ToString() == "Autodesk.Civil.DatabaseServices.TinVolumeSurface")
                         {
