@@ -100,6 +100,7 @@ namespace Autodesk.Revit.DB
         public Parameter get_Parameter(BuiltInParameter parameterId) => Parameters.FirstOrDefault(p => p.BuiltInParameter == parameterId);
 
         public BoundingBoxXYZ get_BoundingBox(View view) => Ingombro;
+        public bool CanBeHidden(View view) => Category != null;
         public Geometria_Elemento get_Geometry(Options options) => Ingombro == null ? null : new Geometria_Elemento(Ingombro);
 
         public void Imposta_Materiale(ElementId materialId, double area, double volume, bool pittura = false)

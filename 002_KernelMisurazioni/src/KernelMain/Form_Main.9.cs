@@ -49,10 +49,10 @@ namespace KernelMain
                   var listOfElemIds = selectedElemId.Distinct();
                   if ((Dichiarazioni_Globali.Visualizza_Entita_Associate == true) || (Dichiarazioni_Globali.Visualizza_Entita_Non_Associate == true))
                   {
-                      // Every collected element is unhidden first, so the per-element hides below
+                      // Every collected element that can be hidden is unhidden first, so the per-element hides below
                       // always start from a fully visible view rather than from earlier hides.
-                      List<ElementId> ie = isolatedElements.Select(x => x.Id).ToList();
-                      Revit.UIDoc.ActiveView.UnhideElements(ie);
+                      List<ElementId> ie = isolatedElements.Where(x => x.CanBeHidden(Revit.UIDoc.ActiveView)).Select(x => x.Id).ToList();
+                      if (ie.Count > 0) { Revit.UIDoc.ActiveView.UnhideElements(ie); }
                       foreach (var elemSet in listOfElemIds)
                          {
                               try
