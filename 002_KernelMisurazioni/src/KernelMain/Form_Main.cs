@@ -51,6 +51,8 @@ namespace KernelMain
 
         public bool VisMainModale = true;
 
+        private static System.Globalization.CultureInfo Current_Format_ci;
+
         public Form_Main()
         {
             InitializeComponent();
@@ -68,7 +70,7 @@ namespace KernelMain
             {
                 System.Threading.Thread.CurrentThread.CurrentUICulture = Dichiarazioni_Globali.Current_ci;
                 System.Threading.Thread.CurrentThread.CurrentUICulture = Dichiarazioni_Globali.Current_ci;
-                System.Threading.Thread.CurrentThread.CurrentCulture = Dichiarazioni_Globali.Current_ci;
+                System.Threading.Thread.CurrentThread.CurrentCulture = Current_Format_ci ?? Dichiarazioni_Globali.Current_ci;
             }
             catch
             {
@@ -87,6 +89,7 @@ namespace KernelMain
             // Saved before any change; Ripristino_Unita restores from this value and does nothing
             // while it is null.
             Dichiarazioni_Globali.Current_ci = System.Threading.Thread.CurrentThread.CurrentUICulture;
+            Current_Format_ci = System.Threading.Thread.CurrentThread.CurrentCulture;
 
             // Decimali holds the group separator and Separatore the decimal separator, the reverse
             // of what the names suggest. For example, an en-US thread gives Decimali "," and
