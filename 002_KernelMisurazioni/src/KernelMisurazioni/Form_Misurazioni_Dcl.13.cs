@@ -20,9 +20,8 @@ namespace KernelMisurazioni
 				if (GridFormule.DisplayedRowCount(includePartialRow: false) > 0)
 				{
 					KernelDichiarazioni.Dichiarazioni_Globali.Valore_Simulazione_Computo = 0.0;
-					// The quick-compute flag is saved here and put back after the loop, but the
-					// early returns inside the loop skip that restore and leave Qucik_Computo,
-					// Anteprima and TestMisurazione set to true.
+					// The quick-compute flag is saved here and put back after the loop, also when
+					// an early return leaves the loop.
 					bool qucik_Computo = KernelDichiarazioni.Dichiarazioni_Globali.Qucik_Computo;
 					KernelDichiarazioni.Dichiarazioni_Globali.Qucik_Computo = true;
 					KernelDichiarazioni.Dichiarazioni_Globali.Anteprima = true;
@@ -31,6 +30,8 @@ namespace KernelMisurazioni
 					// The loop body ends in break, so only the first selected element is
 					// simulated. With an empty selection the value stays 0 and the zero-result
 					// warning below is shown.
+					try
+					{
 					foreach (ElementId elementId in KernelDichiarazioni.RRD.Revit.UIDoc.Selection.GetElementIds())
 					{
 						KernelDichiarazioni.RRD.Simulazione_Elemento = KernelDichiarazioni.RRD.Revit.UIDoc.Document.GetElement(elementId);
@@ -55,10 +56,14 @@ namespace KernelMisurazioni
 						}
 						break;
 					}
+					}
+					finally
+					{
 					KernelDichiarazioni.Dichiarazioni_Globali.Contenuto_Simulazione_Nome_Formula = "";
 					KernelDichiarazioni.Dichiarazioni_Globali.Qucik_Computo = qucik_Computo;
 					KernelDichiarazioni.Dichiarazioni_Globali.TestMisurazione = false;
 					KernelDichiarazioni.Dichiarazioni_Globali.Anteprima = false;
+					}
 					// A zero result means the formula produced nothing for this element. In an
 					// automatic check the user may still choose to store it; in a check the user
 					// asked for (TestMisurazioneUtente), the method always returns false.
@@ -161,7 +166,8 @@ namespace KernelMisurazioni
 				return;
 			}
 			double num = KernelDichiarazioni.Dichiarazioni_Globali.Valore_Simulazione_Computo;
-			double num2 = Convert.ToDouble(TxPrezzo.Text);
+			double num2;
+			double.TryParse(TxPrezzo.Text, out num2);
 			double num3 = num * num2;
 			string text = KernelDichiarazioni.Dichiarazioni_Globali.Tronca(num, KernelDichiarazioni.Dichiarazioni_Globali.NDecExp).ToString();
 			string text2 = KernelDichiarazioni.Dichiarazioni_Globali.Tronca(num2, KernelDichiarazioni.Dichiarazioni_Globali.NDecExp).ToString();
