@@ -96,6 +96,7 @@ namespace KernelMisurazioni
             string NomeFormulaCorrente;
             bool TrovataFormula = false;
             bool DuplicazioneNonRidondante = false;
+            bool CopiaDaScrivere = false;
             string Nuovo_Nome;
             Nuovo_Nome = "";
             // Elenco is consumed as the loop runs, so the full list is kept here for the fallback
@@ -116,7 +117,7 @@ namespace KernelMisurazioni
                     ParzialeElenco = ParzialeElenco.Substring(ParzialeElenco.IndexOf(" (IdFr:") + 8);
                     ParzialeElenco = ParzialeElenco.Replace(")", "").Trim();
                     ParzialeElenco = ParzialeElenco.Replace("|", "").Trim();
-                    idxTbl = Convert.ToInt32(ParzialeElenco);
+                    idxTbl = (int)rrd.TrovaITblFrm(Convert.ToInt32(ParzialeElenco));
                     TrovataFormula = true;
                 }
                 Elenco = Elenco.Substring(Elenco.IndexOf("|") + 1);
@@ -218,14 +219,17 @@ namespace KernelMisurazioni
                                                     ChkDetrazione_Strato.Checked = false;
 
                                                     MenuVarStrip.Show(TgBtnGriglia, X);
+                                                    while (MenuVarStrip.Visible)
+                                                    {
+                                                        Application.DoEvents();
+                                                    }
 
                                                     // Show on a tool-strip drop-down returns without
-                                                    // waiting for a choice. The name is read after a
-                                                    // single DoEvents pass, so only a pick already
-                                                    // handled by then is seen. Otherwise TxNomeFrm is
+                                                    // waiting for a choice, so events are pumped until
+                                                    // the menu closes. If no item was picked, TxNomeFrm is
                                                     // still the blank set above and no copy is written.
                                                     // Other queued events, such as the clipboard timer
-                                                    // tick, can also run during this call.
+                                                    // tick, can also run while waiting.
                                                     Application.DoEvents();
                                                     Nuovo_Nome = TxNomeFrm.Text.Trim();
                                                     if (Nuovo_Nome != "" && Nuovo_Nome != VecchioNome)
@@ -250,6 +254,7 @@ namespace KernelMisurazioni
                                                             Nuovo_Nome = NomeBase + cl.Str(1784) + I.ToString() + ")";
                                                         }
                                                         DuplicazioneNonRidondante = true;
+                                                        CopiaDaScrivere = true;
                                                         // Setting the counter to MaxFrm makes the for loop
                                                         // stop after the copy below is written in this same
                                                         // iteration.
@@ -267,8 +272,9 @@ namespace KernelMisurazioni
                         // chose Nuovo_Nome and fills the slot at MaxFrm with the fields of the
                         // source row idxTbl. Here TipoEntita is taken from the source, whereas the
                         // fallback pass takes it from the combo.
-                        if (DuplicazioneNonRidondante)
+                        if (CopiaDaScrivere)
                         {
+                            CopiaDaScrivere = false;
                             KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[KernelDichiarazioni.Dichiarazioni_Globali.MaxFrm].NomeFrm = Nuovo_Nome;
                             KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[KernelDichiarazioni.Dichiarazioni_Globali.MaxFrm].TipoEntita = KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[idxTbl].TipoEntita;
                             KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[KernelDichiarazioni.Dichiarazioni_Globali.MaxFrm].IdFrm = KernelDichiarazioni.Dichiarazioni_Globali.MaxFrm;
@@ -334,6 +340,7 @@ namespace KernelMisurazioni
                         // Convert.ToInt32 throws out of the method.
                         idxTbl = Convert.ToInt32(ParzialeElenco);
                     }
+                    idxTbl = (int)rrd.TrovaITblFrm(idxTbl);
                     Elenco = Elenco.Substring(Elenco.IndexOf("|") + 1);
 
                     Nuovo_Nome = KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[idxTbl].NomeFrm;
@@ -541,11 +548,11 @@ namespace KernelMisurazioni
                             if (modtxt != "")
                             {
                                 // While TxTariffa is enabled the form counts as being edited, so
-                                // the import is refused. This handler does not clear the
-                                // clipboard; unless something else does, the same text is found
-                                // again on the next tick.
+                                // the import is refused. The clipboard is cleared first so the
+                                // same text is not found again on the next tick.
                                 if (this.TxTariffa.Enabled == true)
                                 {
+                                    Clipboard.Clear();
                                     _ = MessageBox.Show(this, "Non è possibile recepire la selezione 'ElvoLor on Line' perchè l'applicazione è attualmente in editazione.\n\nCompletare l'editazione e ripetere la selezione!", cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Stop);
                                     return;
                                 }
