@@ -103,11 +103,11 @@ namespace KernelMisurazioni
                         mmAvvia_Excel();
                         break;
                     case 8:
-                        // Reads column 1 of the first selected row, so a row must be selected when
-                        // item 8 is chosen. A background colour equal to the Misurazioni or
+                        // Reads column 1 of the first selected row when a row is selected;
+                        // with none selected the row counts as uncoloured. A background colour equal to the Misurazioni or
                         // Stratificazioni colour marks the row as one of those kinds, and it is
                         // always handled with "R".
-                        if ((GridFormule[1, GridFormule.SelectedRows[0].Index].Style.BackColor == Dichiarazioni_Globali.AssegnaColore(null, "Misurazioni")) || (GridFormule[1, GridFormule.SelectedRows[0].Index].Style.BackColor == Dichiarazioni_Globali.AssegnaColore(null, "Stratificazioni")))
+                        if (GridFormule.SelectedRows.Count > 0 && ((GridFormule[1, GridFormule.SelectedRows[0].Index].Style.BackColor == Dichiarazioni_Globali.AssegnaColore(null, "Misurazioni")) || (GridFormule[1, GridFormule.SelectedRows[0].Index].Style.BackColor == Dichiarazioni_Globali.AssegnaColore(null, "Stratificazioni"))))
                             mnAssegnaRimuoveMisurazione(true,"R");
                         else
                         {
@@ -122,7 +122,7 @@ namespace KernelMisurazioni
                     case 10:
                         // Item 10 runs the assign action with "C" on a coloured row, but loads
                         // family measurements on an uncoloured one.
-                        if ((GridFormule[1, GridFormule.SelectedRows[0].Index].Style.BackColor == Dichiarazioni_Globali.AssegnaColore(null, "Misurazioni")) || (GridFormule[1, GridFormule.SelectedRows[0].Index].Style.BackColor == Dichiarazioni_Globali.AssegnaColore(null, "Stratificazioni")))
+                        if (GridFormule.SelectedRows.Count > 0 && ((GridFormule[1, GridFormule.SelectedRows[0].Index].Style.BackColor == Dichiarazioni_Globali.AssegnaColore(null, "Misurazioni")) || (GridFormule[1, GridFormule.SelectedRows[0].Index].Style.BackColor == Dichiarazioni_Globali.AssegnaColore(null, "Stratificazioni"))))
                             mnAssegnaRimuoveMisurazione(true, "C");
                         else
                             mnCaricaMisurazioniFamiglia();
@@ -513,13 +513,13 @@ namespace KernelMisurazioni
             Intestazione_Menu = Kernel_Lingua.cl.Str(5022);
             // Units in this list select the area variable and header. Those in the next list
             // select volume. Any other unit leaves Tipo_Variabile empty and keeps header 5022.
-            if (TxUnMis.Text.ToLower() == "m2" || TxUnMis.Text.ToLower() == "mm2" || TxUnMis.Text.ToLower() == "cm2" || TxUnMis.Text.ToLower() == "mq" || TxUnMis.Text.ToLower() == "mc" || TxUnMis.Text.ToLower() == "m²" || TxUnMis.Text.ToLower() == "dm²")
+            if (TxUnMis.Text.ToLower() == "m2" || TxUnMis.Text.ToLower() == "mm2" || TxUnMis.Text.ToLower() == "cm2" || TxUnMis.Text.ToLower() == "mq" || TxUnMis.Text.ToLower() == "m²" || TxUnMis.Text.ToLower() == "dm²")
             {
                 MessaggioFinale = "";
                 Tipo_Variabile = "$Area$";
                 Intestazione_Menu = Kernel_Lingua.cl.Str(1892);  // variabile valore area prevista per l’intera misurazione (Area)
             }
-            if (TxUnMis.Text.ToLower() == "m3" || TxUnMis.Text.ToLower() == "mm3" || TxUnMis.Text.ToLower() == "cm3" || TxUnMis.Text.ToLower() == "m³")
+            if (TxUnMis.Text.ToLower() == "m3" || TxUnMis.Text.ToLower() == "mm3" || TxUnMis.Text.ToLower() == "cm3" || TxUnMis.Text.ToLower() == "mc" || TxUnMis.Text.ToLower() == "m³")
             {
                 MessaggioFinale = "";
                 Tipo_Variabile = "$Vol$";
