@@ -472,7 +472,8 @@ namespace KernelMisurazioni
 							num2 = Convert.ToInt32(text2);
 						}
 						text = text.Substring(text.IndexOf("|") + 1);
-						string nomeFrm = KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[num2].NomeFrm;
+						long num7 = rrd.TrovaITblFrm(num2);
+						string nomeFrm = (num7 > 0L) ? KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[num7].NomeFrm : "";
 						if (nomeFrm != "" && nomeFrm.Contains("(Global)"))
 						{
 							MessageBox.Show(this, "Non è possibile condividere misurazioni assegnate a 'Materiali globali' tali misurazioni potranno essere esclusivamente 'Duplicate'", Kernel_Lingua.cl.Str(101), MessageBoxButtons.OK, MessageBoxIcon.Hand);
