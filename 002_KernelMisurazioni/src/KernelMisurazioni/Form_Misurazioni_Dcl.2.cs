@@ -251,6 +251,7 @@ namespace KernelMisurazioni
                         break;
    
                 Dichiarazioni_Globali.TblEP[Idep].Prezzo1 = sPrezzo;
+                Dichiarazioni_Globali.MisurazioneMagiCAD = true;
                 break;
            }
             }
@@ -608,7 +609,7 @@ namespace KernelMisurazioni
             // and the menu returns to standard for the next row.
             if (TipoMenu == Kernel_Lingua.cl.Str(1775))
             {
-                this.GridFormule.Rows.Add();
+                i = this.GridFormule.Rows.Add();
 
                 this.GridFormule.Rows[i].Cells[Form_Misurazioni_Dcl.IDX_COL_TARIFFA].Style.BackColor =         
                     Dichiarazioni_Globali.AssegnaColore(null, "Stratificazioni");
