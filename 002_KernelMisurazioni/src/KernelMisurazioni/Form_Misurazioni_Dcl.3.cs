@@ -117,8 +117,8 @@ namespace KernelMisurazioni
                 }
                 TxNoteFrm.Text = KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[frm].Commento.Trim();
                 long eElenco_Prezzi = rrd.TrovaITblEP(KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[frm].IdEP);
-                eElenco_Prezzi = KernelDichiarazioni.Dichiarazioni_Globali.TblEP[eElenco_Prezzi].IdEP;
-                TxTariffa.Tag = eElenco_Prezzi;
+                long idElenco_Prezzi = KernelDichiarazioni.Dichiarazioni_Globali.TblEP[eElenco_Prezzi].IdEP;
+                TxTariffa.Tag = idElenco_Prezzi;
                 TxTariffa.Text = KernelDichiarazioni.Dichiarazioni_Globali.TblEP[eElenco_Prezzi].Tariffa.Trim();
                 TxDescSintetica.Text = KernelDichiarazioni.Dichiarazioni_Globali.TblEP[eElenco_Prezzi].DesSintetica.Trim();
                 TxDescBreve.Text = KernelDichiarazioni.Dichiarazioni_Globali.TblEP[eElenco_Prezzi].DesBreve.Trim();
@@ -356,7 +356,7 @@ namespace KernelMisurazioni
                                     Kernel_Lingua.cl.Str(100),
                                     MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
             }
-            if ((dlg == DialogResult.Yes) || BypassChkRemove)
+            if (dlg == DialogResult.Yes)
             {
                 if (FlStrato)
                 {
