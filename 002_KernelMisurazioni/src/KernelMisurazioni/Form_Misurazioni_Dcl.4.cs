@@ -456,6 +456,8 @@ namespace KernelMisurazioni
                     if (P <= 0 | Formula.IndexOf("count", 0) == 0)
                     {
                         P = Formula.IndexOf("count", 0) + 6;
+                        if (P > Strings.Len(Formula))
+                            P = Strings.Len(Formula);
                     }
                     if (P <= 0)
                     {
