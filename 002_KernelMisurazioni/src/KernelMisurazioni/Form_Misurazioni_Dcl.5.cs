@@ -88,7 +88,7 @@ namespace KernelMisurazioni
                     MenuVarStrip.Items.Add(Kernel_Lingua.cl.Str(2045) + VarApp);
                 }
             }
-            else if ((TipoEnt == "Controsoffitti") || (TipoEnt == "Cellings") || (TipoEnt == "Techos") || (TipoEnt == "Decken") || (TipoEnt == "Plafonds"))
+            else if ((TipoEnt == "Controsoffitti") || (TipoEnt == "Ceilings") || (TipoEnt == "Techos") || (TipoEnt == "Decken") || (TipoEnt == "Plafonds"))
             {
                 if (!TipoSel)
                 {
@@ -213,7 +213,7 @@ namespace KernelMisurazioni
                     }
                 }
                 // controsoffitti
-                else if ((TipoEnt == "Controsoffitti") || (TipoEnt == "Cellings") || (TipoEnt == "Techos") || (TipoEnt == "Decken") || (TipoEnt == "Plafonds"))
+                else if ((TipoEnt == "Controsoffitti") || (TipoEnt == "Ceilings") || (TipoEnt == "Techos") || (TipoEnt == "Decken") || (TipoEnt == "Plafonds"))
                 {
                     if (Vnel1 is Autodesk.Revit.DB.Ceiling)
                     {
@@ -376,7 +376,7 @@ namespace KernelMisurazioni
                         MenuVarStrip.Items.Add(Kernel_Lingua.cl.Str(2046) + VarApp);
                         MenuVarStrip.Items.Add("-");
                     }
-                    else if ((TipoEnt == "Controsoffitti") || (TipoEnt == "Cellings") || (TipoEnt == "Techos") || (TipoEnt == "Decken") || (TipoEnt == "Plafonds"))
+                    else if ((TipoEnt == "Controsoffitti") || (TipoEnt == "Ceilings") || (TipoEnt == "Techos") || (TipoEnt == "Decken") || (TipoEnt == "Plafonds"))
                     {
                         MenuVarStrip.Items.Add(Kernel_Lingua.cl.Str(2048) + VarApp);
                         MenuVarStrip.Items.Add("-");
@@ -451,7 +451,7 @@ namespace KernelMisurazioni
                 {
                     MenuVarStrip.Items.Add(Kernel_Lingua.cl.Str(2045) + VarApp);
                 }
-                else if ((TipoEnt == "Controsoffitti") || (TipoEnt == "Cellings") || (TipoEnt == "Techos") || (TipoEnt == "Decken") || (TipoEnt == "Plafonds"))
+                else if ((TipoEnt == "Controsoffitti") || (TipoEnt == "Ceilings") || (TipoEnt == "Techos") || (TipoEnt == "Decken") || (TipoEnt == "Plafonds"))
                 {
                     MenuVarStrip.Items.Add(Kernel_Lingua.cl.Str(2047) + VarApp);
                 }
@@ -576,7 +576,7 @@ namespace KernelMisurazioni
                     MenuVarStrip.Items.Add(Kernel_Lingua.cl.Str(2046) + VarApp);
                     break;
                 }
-                else if ((TipoEnt == "Controsoffitti") || (TipoEnt == "Cellings") || (TipoEnt == "Techos") || (TipoEnt == "Decken") || (TipoEnt == "Plafonds"))
+                else if ((TipoEnt == "Controsoffitti") || (TipoEnt == "Ceilings") || (TipoEnt == "Techos") || (TipoEnt == "Decken") || (TipoEnt == "Plafonds"))
                 {
                     MenuVarStrip.Items.Add(Kernel_Lingua.cl.Str(2048) + VarApp);
                     break;
@@ -665,7 +665,7 @@ namespace KernelMisurazioni
                     Det_Trovato = LeggiVerinceSuIstanza(Vnel1, Material_Id_old, MenuVarStrip, Appo, TipoEnt, TipoSel);
                     break;
                 }
-                else if ((TipoEnt == "Controsoffitti") || (TipoEnt == "Cellings") || (TipoEnt == "Techos") || (TipoEnt == "Decken") || (TipoEnt == "Plafonds"))
+                else if ((TipoEnt == "Controsoffitti") || (TipoEnt == "Ceilings") || (TipoEnt == "Techos") || (TipoEnt == "Decken") || (TipoEnt == "Plafonds"))
                 {
                     if (!(Vnel1 is Autodesk.Revit.DB.Ceiling))
                     {
