@@ -107,7 +107,7 @@ namespace KernelMisurazioni
                                 TipoEnt == "Muri" || TipoEnt == "Walls" || TipoEnt == "Muros" || TipoEnt == "Wände" ||
                                 TipoEnt == "Pavimenti" || TipoEnt == "Solette" || TipoEnt == "Floors" || TipoEnt == "Suelos" || TipoEnt == "Geschossdecken" ||
                                 TipoEnt == "Fondazioni strutturali" || TipoEnt == "Fondations" || TipoEnt == "Fundamente" || TipoEnt == "Structural Foundations" || TipoEnt == "Cimentación estructural" ||
-                                TipoEnt == "Controsoffitti" || TipoEnt == "Cellings" || TipoEnt == "Techos" || TipoEnt == "Decken" ||
+                                TipoEnt == "Controsoffitti" || TipoEnt == "Ceilings" || TipoEnt == "Techos" || TipoEnt == "Decken" ||
                                 TipoEnt == "Tetti" || TipoEnt == "Roofs" || TipoEnt == "Cubiertas" || TipoEnt == "Dächer" ||
                                 TipoEnt == "Murs" || TipoEnt == "Sols" || TipoEnt == "Plafonds" || TipoEnt == "Toit" || TipoEnt == "Scinder la face")
                                 ClTgSt = LeggiMaterialeIsolato(ClMt);
