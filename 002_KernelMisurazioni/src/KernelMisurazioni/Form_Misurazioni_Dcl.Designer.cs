@@ -106,7 +106,7 @@ namespace KernelMisurazioni
 
 			if (N > 7 && N < this.GridFormule.Rows.Count)
 			{
-				IdxSel = N;
+				IdxSel = this.TgBtnFiltro.Checked ? this.GridFormule.Rows.GetLastRow(DataGridViewElementStates.Visible) : N;
 			}
 
 			this.RVar.FlCarGriglia = false;
