@@ -641,16 +641,29 @@ namespace KernelMisurazioni
           
 
                     TxNoteFrm.Text = KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[IdFrm].Commento;
-                    IDEP = rrd.TrovaITblEP(KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[IdFrm].IdEP);
-                    IDEP = KernelDichiarazioni.Dichiarazioni_Globali.TblEP[IDEP].IdEP;
-                    TxTariffa.Tag = IDEP;
+                    long IEP = rrd.TrovaITblEP(KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[IdFrm].IdEP);
+                    if (IEP > 0)
+                    {
+                        IDEP = KernelDichiarazioni.Dichiarazioni_Globali.TblEP[IEP].IdEP;
+                        TxTariffa.Tag = IDEP;
 
-                    TxTariffa.Text = KernelDichiarazioni.Dichiarazioni_Globali.TblEP[IDEP].Tariffa;
-                    TxDescSintetica.Text = KernelDichiarazioni.Dichiarazioni_Globali.TblEP[IDEP].DesSintetica;
-                    TxDescBreve.Text = KernelDichiarazioni.Dichiarazioni_Globali.TblEP[IDEP].DesBreve;
-                    TxDescEstesa.Text = KernelDichiarazioni.Dichiarazioni_Globali.TblEP[IDEP].DesEstesa;
-                    TxUnMis.Text = KernelDichiarazioni.Dichiarazioni_Globali.TblEP[IDEP].UnMisura;
-                    TxPrezzo.Text = KernelDichiarazioni.Dichiarazioni_Globali.TblEP[IDEP].Prezzo1;
+                        TxTariffa.Text = KernelDichiarazioni.Dichiarazioni_Globali.TblEP[IEP].Tariffa;
+                        TxDescSintetica.Text = KernelDichiarazioni.Dichiarazioni_Globali.TblEP[IEP].DesSintetica;
+                        TxDescBreve.Text = KernelDichiarazioni.Dichiarazioni_Globali.TblEP[IEP].DesBreve;
+                        TxDescEstesa.Text = KernelDichiarazioni.Dichiarazioni_Globali.TblEP[IEP].DesEstesa;
+                        TxUnMis.Text = KernelDichiarazioni.Dichiarazioni_Globali.TblEP[IEP].UnMisura;
+                        TxPrezzo.Text = KernelDichiarazioni.Dichiarazioni_Globali.TblEP[IEP].Prezzo1;
+                    }
+                    else
+                    {
+                        TxTariffa.Tag = -1;
+                        TxTariffa.Text = "";
+                        TxDescSintetica.Text = "";
+                        TxDescBreve.Text = "";
+                        TxDescEstesa.Text = "";
+                        TxUnMis.Text = "";
+                        TxPrezzo.Text = "0,00";
+                    }
                     TxDescrizione.Text = KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[IdFrm].Descrizione;
                     TxIntestazione.Text = KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[IdFrm].Intestazione;
                     TxParUg.Text = KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[IdFrm].PartiUguali;
