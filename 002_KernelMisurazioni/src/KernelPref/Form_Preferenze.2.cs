@@ -82,9 +82,10 @@ if (ChkDetrazioniMurature.Checked == true)
 		return false;
 		}
 
-	// IsNumeric has already passed, so the conversion runs on numeric text. Only values above 10
+	// IsNumeric has already passed. Text that is not a whole number, and values below 0 or above 10,
 	// are rejected here.
-	if ( Convert.ToInt16(Txt_Decimali.Text) > 10 )
+	short nDec;
+	if ( !short.TryParse(Txt_Decimali.Text, out nDec) || nDec < 0 || nDec > 10 )
 		{
 		System.Windows.Forms.MessageBox.Show(this, cl.Str(1552), cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Information);
 		return false;
