@@ -114,5 +114,13 @@ namespace ElvoLor.Tests
             Assert.Equal(0, Avvia(Parametri));
             Assert.Contains("\t\tMuro\t2,0\t1,2\t\t3,2\t7,7", Paragrafi(File_Office(Parametri)));
         }
+
+        [Fact]
+        public void Fattori_scritti_come_formule()
+        {
+            string[] Parametri = Switch("Docx", Xpwe(Voce(1, Rigo("Formule", "2*3*4", "5-2^3", "8/2/2", "[1+[1+1]]*2", 0))));
+            Assert.Equal(0, Avvia(Parametri));
+            Assert.Contains("\t\tFormule\t24,00\t-3,00\t2,00\t6,00\t-864,00", Paragrafi(File_Office(Parametri)));
+        }
     }
 }
