@@ -189,6 +189,17 @@ namespace ElvoLor.Tests
         }
 
         [Fact]
+        public void Le_espressioni_delle_misure_si_risolvono()
+        {
+            string[] Risultati = null;
+            using (var F = new KernelElEntExp.Form_ElEntExp())
+            {
+                Dialoghi.Esegui(() => Risultati = new[] { "2*3*4", "5-2^3", "8/2/2", "6/-(1+2)", "[3+[1+1]]" }.Select(F.RisolviQuadre).ToArray());
+            }
+            Assert.Equal(new[] { "24", "-3", "2", "-2", "5" }, Risultati);
+        }
+
+        [Fact]
         public void Ogni_form_si_costruisce_senza_risorse_mancanti()
         {
             var Errori = new System.Collections.Generic.List<string>();
