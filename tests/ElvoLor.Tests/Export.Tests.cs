@@ -11,7 +11,7 @@ using static ElvoLor.Tests.Dialoghi;
 
 namespace ElvoLor.Tests
 {
-    // K6: the export of quantities from its commands, through the options dialog and the review grid, to the
+    // The export of quantities from its commands, through the options dialog and the review grid, to the
     // document written by "ElvoLor - Office.exe".
     public class Export_Tests
     {

@@ -226,7 +226,7 @@ namespace ElvoLor.Tests
                 UIApplication App = Nuovo_Modello(out string Dir, out Wall Muro);
                 try
                 {
-                    // After the change Func_Preferenze rebuilds the ribbon, whose WPF images Mono cannot load (GUIDE).
+                    // After the change Func_Preferenze rebuilds the ribbon, whose WPF images Mono cannot load (see the README).
                     Assert.Throws<FileNotFoundException>(() => Dialoghi.Esegui(() => Preferenze(App), Finestra =>
                     {
                         if (Finestra is KernelPref.Form_Preferenze)
