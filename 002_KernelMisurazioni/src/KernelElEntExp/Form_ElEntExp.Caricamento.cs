@@ -209,7 +209,7 @@ namespace KernelElEntExp
                 NomePianoCorrente = "";
             }
 
-            string descChiave = GridElenco[8, Riga].Value.ToString();
+            string descChiave = GridElenco[IDX_COL_ESP_DESCVAL, Riga].Value.ToString();
             if (descChiave.Contains(" -" + Dichiarazioni_Globali.Prefisso_Revit_Find))
                 descChiave = descChiave.Substring(0, descChiave.IndexOf(" -" + Dichiarazioni_Globali.Prefisso_Revit_Find));
             if (descChiave.Contains(Dichiarazioni_Globali.Prefisso_Revit_Find))

@@ -27,10 +27,10 @@ namespace KernelElEntExp
             //---
             IndiceIntestazioni = 1;
 
-            if (GridElenco[0, 0].Value == null) return;
+            if (GridElenco[IDX_COL_ESP_IDORD, 0].Value == null) return;
 
             //Indicatore dell'ultima intestazione
-            PvcV = GridElenco[0, 0].Value.ToString();
+            PvcV = GridElenco[IDX_COL_ESP_IDORD, 0].Value.ToString();
 
             Indici[0, IndiceIntestazioni] = 0;
             Indici[1, IndiceIntestazioni] = 1;
@@ -44,10 +44,10 @@ namespace KernelElEntExp
                 KernelMain.Form_Main.Aggiorna_Progress_Bar(StBar, Frm_Status_Bar);
                 try
                 {
-                    if (PvcV != GridElenco[0, I].Value.ToString() || (I == GridElenco.Rows.Count - 1))
+                    if (PvcV != GridElenco[IDX_COL_ESP_IDORD, I].Value.ToString() || (I == GridElenco.Rows.Count - 1))
                     {
                         Indici[1, IndiceIntestazioni] = I - 1;
-                        if(I == GridElenco.Rows.Count - 1 && (PvcV == GridElenco[0, I].Value.ToString()))
+                        if(I == GridElenco.Rows.Count - 1 && (PvcV == GridElenco[IDX_COL_ESP_IDORD, I].Value.ToString()))
                         {
                             Indici[1, IndiceIntestazioni] = Indici[1, IndiceIntestazioni] + 1;
                         }
@@ -57,7 +57,7 @@ namespace KernelElEntExp
                         Indici[0, IndiceIntestazioni] = I;
                         Indici[1, IndiceIntestazioni] = I;
                         Indici[2, IndiceIntestazioni] = 1;
-                        PvcV = GridElenco[0, I].Value.ToString();
+                        PvcV = GridElenco[IDX_COL_ESP_IDORD, I].Value.ToString();
                     }
 
                     while (KernelDichiarazioni.Dichiarazioni_Globali.VbInStr(1, GridElenco[IDX_COL_ESP_PUVAL, I].Value.ToString().ToUpper(), "@SQRT") > 0)
@@ -75,14 +75,14 @@ namespace KernelElEntExp
                         GridElenco[IDX_COL_ESP_LARVAL, I].Value = SostituisciSQRT(GridElenco[IDX_COL_ESP_LARVAL, I].Value.ToString());
                     }
 
-                    while (KernelDichiarazioni.Dichiarazioni_Globali.VbInStr(1, GridElenco[16, I].Value.ToString().ToUpper(), "@SQRT") > 0)
+                    while (KernelDichiarazioni.Dichiarazioni_Globali.VbInStr(1, GridElenco[IDX_COL_ESP_ALTVAL, I].Value.ToString().ToUpper(), "@SQRT") > 0)
                     {
-                        GridElenco[16, I].Value = SostituisciSQRT(GridElenco[16, I].Value.ToString());
+                        GridElenco[IDX_COL_ESP_ALTVAL, I].Value = SostituisciSQRT(GridElenco[IDX_COL_ESP_ALTVAL, I].Value.ToString());
                     }
                 }
                 catch (System.Exception ex)
                 {
-                    string _CopiaInClipboard = GridElenco[2, I].Value.ToString();
+                    string _CopiaInClipboard = GridElenco[IDX_COL_ESP_IDCAD, I].Value.ToString();
                     if (_CopiaInClipboard.Contains("="))
                     {
                         _CopiaInClipboard = _CopiaInClipboard.Substring(_CopiaInClipboard.LastIndexOf("=") + 1);
@@ -90,17 +90,17 @@ namespace KernelElEntExp
                         Clipboard.SetText(_CopiaInClipboard);
                     }
 
-                    string _FormuParziale = GridElenco[4, I].Value.ToString();
-                    string _FormuVal = GridElenco[9, I].Value.ToString(); // Formula misura
+                    string _FormuParziale = GridElenco[IDX_COL_ESP_DESC, I].Value.ToString();
+                    string _FormuVal = GridElenco[IDX_COL_ESP_PUVAR, I].Value.ToString(); // Formula misura
                     string _FormuLuVal = GridElenco[IDX_COL_ESP_LUNVAR, I].Value.ToString(); // Formula Lunghezza
                     string _FormuLaVal = GridElenco[IDX_COL_ESP_LARVAL, I].Value.ToString(); // Formula Larghezza calcolata
-                    string _FormuAlVal = GridElenco[16, I].Value.ToString(); // Formula Altezza calcolata
+                    string _FormuAlVal = GridElenco[IDX_COL_ESP_ALTVAL, I].Value.ToString(); // Formula Altezza calcolata
 
                     System.Windows.Forms.MessageBox.Show(this, "Err. n° 38" + Environment.NewLine +
                                                  Environment.NewLine + Kernel_Lingua.cl.Str(349) + Environment.NewLine +
                                                  Environment.NewLine + "'" + _FormuParziale + "'" + Environment.NewLine +
                                                  Environment.NewLine + Kernel_Lingua.cl.Str(350) + _FormuVal + Environment.NewLine + Kernel_Lingua.cl.Str(351) + _FormuLuVal + Environment.NewLine + Kernel_Lingua.cl.Str(352) + _FormuLaVal + Environment.NewLine + Kernel_Lingua.cl.Str(353) + _FormuAlVal + Environment.NewLine + Environment.NewLine +
-                                                 "Nome del Tipo e IdEnt Revit: " + GridElenco[2, I].Value.ToString() + Environment.NewLine + Environment.NewLine +
+                                                 "Nome del Tipo e IdEnt Revit: " + GridElenco[IDX_COL_ESP_IDCAD, I].Value.ToString() + Environment.NewLine + Environment.NewLine +
                                                  "IdEnt Revit: " + _CopiaInClipboard + " (Copiato negli appunti di Windows)" + Environment.NewLine + Environment.NewLine +
                                                  "Index (TblFrm): " + I + Environment.NewLine + Environment.NewLine + Kernel_Lingua.cl.Str(319) + Environment.NewLine + Environment.NewLine + ex.Message + Environment.NewLine + Environment.NewLine + "ElvoLor" + Kernel_Lingua.cl.Str(354), Kernel_Lingua.cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Error);
 
@@ -147,10 +147,10 @@ namespace KernelElEntExp
 
                     PvcF = "";
 
-                    if (KernelDichiarazioni.Dichiarazioni_Globali.VbInStr(1, GridElenco[16, I].Value.ToString().ToUpper(), "@COUNT") > 0)
+                    if (KernelDichiarazioni.Dichiarazioni_Globali.VbInStr(1, GridElenco[IDX_COL_ESP_ALTVAL, I].Value.ToString().ToUpper(), "@COUNT") > 0)
                     {
-                        PvcF = GridElenco[16, I].Value.ToString().Replace("@Count", KernelDichiarazioni.Dichiarazioni_Globali.Tronca(Indici[2, IndiceIntestazioni], KernelDichiarazioni.Dichiarazioni_Globali.NDecExp).ToString());
-                        GridElenco[16, I].Value = PvcF;
+                        PvcF = GridElenco[IDX_COL_ESP_ALTVAL, I].Value.ToString().Replace("@Count", KernelDichiarazioni.Dichiarazioni_Globali.Tronca(Indici[2, IndiceIntestazioni], KernelDichiarazioni.Dichiarazioni_Globali.NDecExp).ToString());
+                        GridElenco[IDX_COL_ESP_ALTVAL, I].Value = PvcF;
                     }
                 }
 
@@ -183,7 +183,7 @@ namespace KernelElEntExp
                         PvcV = RisolviFor(PvcV, IDX_COL_ESP_LARVAL, Indici[0, IndiceIntestazioni], Indici[1, IndiceIntestazioni], 1);
                     }
 
-                    PvcV = GridElenco[16, I].Value.ToString();
+                    PvcV = GridElenco[IDX_COL_ESP_ALTVAL, I].Value.ToString();
 
                     if (KernelDichiarazioni.Dichiarazioni_Globali.VbInStr(1, PvcV.ToUpper(), "@SUM") > 0)
                     {
@@ -214,11 +214,11 @@ namespace KernelElEntExp
 
                             KernelMain.Form_Main.Aggiorna_Progress_Bar(StBar, Frm_Status_Bar); // Per: Intestazioni uguali dal numero 6888 (Per: # Formula di SUM) che Clona le linee 33942/44541 (Il programma si blocca quando compila).
 
-                            if ((GridElenco[3, I].Value.ToString() == GridElenco[3, _Avanzamento].Value.ToString()) &&
+                            if ((GridElenco[IDX_COL_ESP_TARIFFA, I].Value.ToString() == GridElenco[IDX_COL_ESP_TARIFFA, _Avanzamento].Value.ToString()) &&
                                 (GridElenco[IDX_COL_ESP_PUVAL, I].Value.ToString() == GridElenco[IDX_COL_ESP_PUVAL, _Avanzamento].Value.ToString()) &&
                                 (GridElenco[IDX_COL_ESP_LUNVAL, I].Value.ToString() == GridElenco[IDX_COL_ESP_LUNVAL, _Avanzamento].Value.ToString()) &&
                                 (GridElenco[IDX_COL_ESP_LARVAL, I].Value.ToString() == GridElenco[IDX_COL_ESP_LARVAL, _Avanzamento].Value.ToString()) &&
-                                (GridElenco[16, I].Value.ToString() == GridElenco[16, _Avanzamento].Value.ToString()))
+                                (GridElenco[IDX_COL_ESP_ALTVAL, I].Value.ToString() == GridElenco[IDX_COL_ESP_ALTVAL, _Avanzamento].Value.ToString()))
                             {
                                 HoModificato = true;
                                 _FinePrezzi = _Avanzamento;
@@ -240,7 +240,7 @@ namespace KernelElEntExp
                             GridElenco[IDX_COL_ESP_PUVAL, _NumeroRigaDaSviluppare].Value = RisolviQuadre(GridElenco[IDX_COL_ESP_PUVAL, _NumeroRigaDaSviluppare].Value.ToString());
                         }
 
-                        GridElenco[IDX_COL_ESP_PUVAL, _NumeroRigaDaSviluppare].Value = RCharExp(GridElenco[IDX_COL_ESP_PUVAL, _NumeroRigaDaSviluppare].Value.ToString(), GridElenco[2, _NumeroRigaDaSviluppare].Value.ToString());
+                        GridElenco[IDX_COL_ESP_PUVAL, _NumeroRigaDaSviluppare].Value = RCharExp(GridElenco[IDX_COL_ESP_PUVAL, _NumeroRigaDaSviluppare].Value.ToString(), GridElenco[IDX_COL_ESP_IDCAD, _NumeroRigaDaSviluppare].Value.ToString());
 
                         GridElenco[IDX_COL_ESP_LUNVAL, _NumeroRigaDaSviluppare].Value = RisolviParentesi(GridElenco[IDX_COL_ESP_LUNVAL, _NumeroRigaDaSviluppare].Value.ToString()); //Toglie gli spazi dentro le parentesi
                         while (KernelDichiarazioni.Dichiarazioni_Globali.VbInStr(1, GridElenco[IDX_COL_ESP_LUNVAL, _NumeroRigaDaSviluppare].Value.ToString(), "[") > 0)
@@ -248,7 +248,7 @@ namespace KernelElEntExp
                             GridElenco[IDX_COL_ESP_LUNVAL, _NumeroRigaDaSviluppare].Value = RisolviQuadre(GridElenco[IDX_COL_ESP_LUNVAL, _NumeroRigaDaSviluppare].Value.ToString());
                         }
 
-                        GridElenco[IDX_COL_ESP_LUNVAL, _NumeroRigaDaSviluppare].Value = RCharExp(GridElenco[IDX_COL_ESP_LUNVAL, _NumeroRigaDaSviluppare].Value.ToString(), GridElenco[2, _NumeroRigaDaSviluppare].Value.ToString());
+                        GridElenco[IDX_COL_ESP_LUNVAL, _NumeroRigaDaSviluppare].Value = RCharExp(GridElenco[IDX_COL_ESP_LUNVAL, _NumeroRigaDaSviluppare].Value.ToString(), GridElenco[IDX_COL_ESP_IDCAD, _NumeroRigaDaSviluppare].Value.ToString());
 
                         GridElenco[IDX_COL_ESP_LARVAL, _NumeroRigaDaSviluppare].Value = RisolviParentesi(GridElenco[IDX_COL_ESP_LARVAL, _NumeroRigaDaSviluppare].Value.ToString()); //Toglie gli spazi dentro le parentesi
                         while (KernelDichiarazioni.Dichiarazioni_Globali.VbInStr(1, GridElenco[IDX_COL_ESP_LARVAL, _NumeroRigaDaSviluppare].Value.ToString(), "[") > 0)
@@ -256,30 +256,30 @@ namespace KernelElEntExp
                             GridElenco[IDX_COL_ESP_LARVAL, _NumeroRigaDaSviluppare].Value = RisolviQuadre(GridElenco[IDX_COL_ESP_LARVAL, _NumeroRigaDaSviluppare].Value.ToString());
                         }
 
-                        GridElenco[IDX_COL_ESP_LARVAL, _NumeroRigaDaSviluppare].Value = RCharExp(GridElenco[IDX_COL_ESP_LARVAL, _NumeroRigaDaSviluppare].Value.ToString(), GridElenco[2, _NumeroRigaDaSviluppare].Value.ToString());
+                        GridElenco[IDX_COL_ESP_LARVAL, _NumeroRigaDaSviluppare].Value = RCharExp(GridElenco[IDX_COL_ESP_LARVAL, _NumeroRigaDaSviluppare].Value.ToString(), GridElenco[IDX_COL_ESP_IDCAD, _NumeroRigaDaSviluppare].Value.ToString());
 
-                        GridElenco[16, _NumeroRigaDaSviluppare].Value = RisolviParentesi(GridElenco[16, _NumeroRigaDaSviluppare].Value.ToString()); //Toglie gli spazi dentro le parentesi
-                        while (KernelDichiarazioni.Dichiarazioni_Globali.VbInStr(1, GridElenco[16, _NumeroRigaDaSviluppare].Value.ToString(), "[") > 0)
+                        GridElenco[IDX_COL_ESP_ALTVAL, _NumeroRigaDaSviluppare].Value = RisolviParentesi(GridElenco[IDX_COL_ESP_ALTVAL, _NumeroRigaDaSviluppare].Value.ToString()); //Toglie gli spazi dentro le parentesi
+                        while (KernelDichiarazioni.Dichiarazioni_Globali.VbInStr(1, GridElenco[IDX_COL_ESP_ALTVAL, _NumeroRigaDaSviluppare].Value.ToString(), "[") > 0)
                         {
-                            GridElenco[16, _NumeroRigaDaSviluppare].Value = RisolviQuadre(GridElenco[16, _NumeroRigaDaSviluppare].Value.ToString());
+                            GridElenco[IDX_COL_ESP_ALTVAL, _NumeroRigaDaSviluppare].Value = RisolviQuadre(GridElenco[IDX_COL_ESP_ALTVAL, _NumeroRigaDaSviluppare].Value.ToString());
                         }
 
-                        GridElenco[16, _NumeroRigaDaSviluppare].Value = RCharExp(GridElenco[16, _NumeroRigaDaSviluppare].Value.ToString(), GridElenco[2, _NumeroRigaDaSviluppare].Value.ToString());
+                        GridElenco[IDX_COL_ESP_ALTVAL, _NumeroRigaDaSviluppare].Value = RCharExp(GridElenco[IDX_COL_ESP_ALTVAL, _NumeroRigaDaSviluppare].Value.ToString(), GridElenco[IDX_COL_ESP_IDCAD, _NumeroRigaDaSviluppare].Value.ToString());
 
                         if (GridElenco[IDX_COL_ESP_ALTVAR, _NumeroRigaDaSviluppare].Value.ToString().ToUpper().Contains("@INT"))
                         {
                             //Pulisce dal vb.net
-                            GridElenco[16, _NumeroRigaDaSviluppare].Value = GridElenco[16, _NumeroRigaDaSviluppare].Value.ToString().ToUpper().Replace("@INT", "").Trim();
-                            Scomponi(16, _NumeroRigaDaSviluppare, "[", true);
-                            Scomponi(16, _NumeroRigaDaSviluppare, "(", true);
-                            Scomponi(16, _NumeroRigaDaSviluppare, "*", true);
-                            Scomponi(16, _NumeroRigaDaSviluppare, "/", true);
-                            Scomponi(16, _NumeroRigaDaSviluppare, "+", true);
-                            Scomponi(16, _NumeroRigaDaSviluppare, "-", true);
+                            GridElenco[IDX_COL_ESP_ALTVAL, _NumeroRigaDaSviluppare].Value = GridElenco[IDX_COL_ESP_ALTVAL, _NumeroRigaDaSviluppare].Value.ToString().ToUpper().Replace("@INT", "").Trim();
+                            Scomponi(IDX_COL_ESP_ALTVAL, _NumeroRigaDaSviluppare, "[", true);
+                            Scomponi(IDX_COL_ESP_ALTVAL, _NumeroRigaDaSviluppare, "(", true);
+                            Scomponi(IDX_COL_ESP_ALTVAL, _NumeroRigaDaSviluppare, "*", true);
+                            Scomponi(IDX_COL_ESP_ALTVAL, _NumeroRigaDaSviluppare, "/", true);
+                            Scomponi(IDX_COL_ESP_ALTVAL, _NumeroRigaDaSviluppare, "+", true);
+                            Scomponi(IDX_COL_ESP_ALTVAL, _NumeroRigaDaSviluppare, "-", true);
 
                             if (GridElenco[IDX_COL_ESP_ALTVAR, _NumeroRigaDaSviluppare].Value.ToString().ToUpper().Contains("@INT"))
                             {
-                                GridElenco[16, _NumeroRigaDaSviluppare].Value = SostituisciINT(GridElenco[16, _NumeroRigaDaSviluppare].Value.ToString());
+                                GridElenco[IDX_COL_ESP_ALTVAL, _NumeroRigaDaSviluppare].Value = SostituisciINT(GridElenco[IDX_COL_ESP_ALTVAL, _NumeroRigaDaSviluppare].Value.ToString());
                             }
                         }
 
@@ -317,7 +317,7 @@ namespace KernelElEntExp
                             }
                         }
 
-                        if (GridElenco[9, _NumeroRigaDaSviluppare].Value.ToString().ToUpper().Contains("@INT"))
+                        if (GridElenco[IDX_COL_ESP_PUVAR, _NumeroRigaDaSviluppare].Value.ToString().ToUpper().Contains("@INT"))
                         {
                             //Pulisce dal vb.net
                             GridElenco[IDX_COL_ESP_PUVAL, _NumeroRigaDaSviluppare].Value = GridElenco[IDX_COL_ESP_PUVAL, _NumeroRigaDaSviluppare].Value.ToString().ToUpper().Replace("@INT", "").Trim();
@@ -328,7 +328,7 @@ namespace KernelElEntExp
                             Scomponi(IDX_COL_ESP_PUVAL, _NumeroRigaDaSviluppare, "+", true);
                             Scomponi(IDX_COL_ESP_PUVAL, _NumeroRigaDaSviluppare, "-", true);
 
-                            if (GridElenco[9, _NumeroRigaDaSviluppare].Value.ToString().ToUpper().Contains("@INT"))
+                            if (GridElenco[IDX_COL_ESP_PUVAR, _NumeroRigaDaSviluppare].Value.ToString().ToUpper().Contains("@INT"))
                             {
                                 GridElenco[IDX_COL_ESP_PUVAL, _NumeroRigaDaSviluppare].Value = SostituisciINT(GridElenco[IDX_COL_ESP_PUVAL, _NumeroRigaDaSviluppare].Value.ToString());
                             }
@@ -345,7 +345,7 @@ namespace KernelElEntExp
                         GridElenco[IDX_COL_ESP_PUVAL, I].Value = RisolviQuadre(GridElenco[IDX_COL_ESP_PUVAL, I].Value.ToString());
                     }
 
-                    GridElenco[IDX_COL_ESP_PUVAL, I].Value = RCharExp(GridElenco[IDX_COL_ESP_PUVAL, I].Value.ToString(), GridElenco[2, I].Value.ToString());
+                    GridElenco[IDX_COL_ESP_PUVAL, I].Value = RCharExp(GridElenco[IDX_COL_ESP_PUVAL, I].Value.ToString(), GridElenco[IDX_COL_ESP_IDCAD, I].Value.ToString());
 
                     GridElenco[IDX_COL_ESP_LUNVAL, I].Value = RisolviParentesi(GridElenco[IDX_COL_ESP_LUNVAL, I].Value.ToString()); // Toglie gli spazi dentro le parentesi
 
@@ -354,7 +354,7 @@ namespace KernelElEntExp
                         GridElenco[IDX_COL_ESP_LUNVAL, I].Value = RisolviQuadre(GridElenco[IDX_COL_ESP_LUNVAL, I].Value.ToString());
                     }
 
-                    GridElenco[IDX_COL_ESP_LUNVAL, I].Value = RCharExp(GridElenco[IDX_COL_ESP_LUNVAL, I].Value.ToString(), GridElenco[2, I].Value.ToString());
+                    GridElenco[IDX_COL_ESP_LUNVAL, I].Value = RCharExp(GridElenco[IDX_COL_ESP_LUNVAL, I].Value.ToString(), GridElenco[IDX_COL_ESP_IDCAD, I].Value.ToString());
 
                     GridElenco[IDX_COL_ESP_LARVAL, I].Value = RisolviParentesi(GridElenco[IDX_COL_ESP_LARVAL, I].Value.ToString()); // Toglie gli spazi dentro le parentesi
 
@@ -363,30 +363,30 @@ namespace KernelElEntExp
                         GridElenco[IDX_COL_ESP_LARVAL, I].Value = RisolviQuadre(GridElenco[IDX_COL_ESP_LARVAL, I].Value.ToString());
                     }
 
-                    GridElenco[IDX_COL_ESP_LARVAL, I].Value = RCharExp(GridElenco[IDX_COL_ESP_LARVAL, I].Value.ToString(), GridElenco[2, I].Value.ToString());
+                    GridElenco[IDX_COL_ESP_LARVAL, I].Value = RCharExp(GridElenco[IDX_COL_ESP_LARVAL, I].Value.ToString(), GridElenco[IDX_COL_ESP_IDCAD, I].Value.ToString());
 
-                    GridElenco[16, I].Value = RisolviParentesi(GridElenco[16, I].Value.ToString()); // Toglie gli spazi dentro le parentesi
+                    GridElenco[IDX_COL_ESP_ALTVAL, I].Value = RisolviParentesi(GridElenco[IDX_COL_ESP_ALTVAL, I].Value.ToString()); // Toglie gli spazi dentro le parentesi
 
-                    while (KernelDichiarazioni.Dichiarazioni_Globali.VbInStr(1, GridElenco[16, I].Value.ToString(), "[") > 0)
+                    while (KernelDichiarazioni.Dichiarazioni_Globali.VbInStr(1, GridElenco[IDX_COL_ESP_ALTVAL, I].Value.ToString(), "[") > 0)
                     {
-                        GridElenco[16, I].Value = RisolviQuadre(GridElenco[16, I].Value.ToString());
+                        GridElenco[IDX_COL_ESP_ALTVAL, I].Value = RisolviQuadre(GridElenco[IDX_COL_ESP_ALTVAL, I].Value.ToString());
                     }
-                    GridElenco[16, I].Value = RCharExp(GridElenco[16, I].Value.ToString(), GridElenco[2, I].Value.ToString());
+                    GridElenco[IDX_COL_ESP_ALTVAL, I].Value = RCharExp(GridElenco[IDX_COL_ESP_ALTVAL, I].Value.ToString(), GridElenco[IDX_COL_ESP_IDCAD, I].Value.ToString());
 
                     if (GridElenco[IDX_COL_ESP_ALTVAR, I].Value.ToString().ToUpper().Contains("@INT"))
                     {
                         //Pulisce dal vb.net
-                        GridElenco[16, I].Value = GridElenco[16, I].Value.ToString().ToUpper().Replace("@INT", "").Trim();
-                        Scomponi(16, I, "[", true);
-                        Scomponi(16, I, "(", true);
-                        Scomponi(16, I, "*", true);
-                        Scomponi(16, I, "/", true);
-                        Scomponi(16, I, "+", true);
-                        Scomponi(16, I, "-", true);
+                        GridElenco[IDX_COL_ESP_ALTVAL, I].Value = GridElenco[IDX_COL_ESP_ALTVAL, I].Value.ToString().ToUpper().Replace("@INT", "").Trim();
+                        Scomponi(IDX_COL_ESP_ALTVAL, I, "[", true);
+                        Scomponi(IDX_COL_ESP_ALTVAL, I, "(", true);
+                        Scomponi(IDX_COL_ESP_ALTVAL, I, "*", true);
+                        Scomponi(IDX_COL_ESP_ALTVAL, I, "/", true);
+                        Scomponi(IDX_COL_ESP_ALTVAL, I, "+", true);
+                        Scomponi(IDX_COL_ESP_ALTVAL, I, "-", true);
 
                         if (GridElenco[IDX_COL_ESP_ALTVAR, I].Value.ToString().ToUpper().Contains("@INT"))
                         {
-                            GridElenco[16, I].Value = SostituisciINT(GridElenco[16, I].Value.ToString());
+                            GridElenco[IDX_COL_ESP_ALTVAL, I].Value = SostituisciINT(GridElenco[IDX_COL_ESP_ALTVAL, I].Value.ToString());
                         }
                     }
 
@@ -424,7 +424,7 @@ namespace KernelElEntExp
                         }
                     }
 
-                    if (GridElenco[9, I].Value.ToString().ToUpper().Contains("@INT"))
+                    if (GridElenco[IDX_COL_ESP_PUVAR, I].Value.ToString().ToUpper().Contains("@INT"))
                     {
                         //Pulisce dal vb.net
                         GridElenco[IDX_COL_ESP_PUVAL, I].Value = GridElenco[IDX_COL_ESP_PUVAL, I].Value.ToString().ToUpper().Replace("@INT", "").Trim();
@@ -435,7 +435,7 @@ namespace KernelElEntExp
                         Scomponi(IDX_COL_ESP_PUVAL, I, "+", true);
                         Scomponi(IDX_COL_ESP_PUVAL, I, "-", true);
 
-                        if (GridElenco[9, I].Value.ToString().ToUpper().Contains("@INT"))
+                        if (GridElenco[IDX_COL_ESP_PUVAR, I].Value.ToString().ToUpper().Contains("@INT"))
                         {
                             GridElenco[IDX_COL_ESP_PUVAL, I].Value = SostituisciINT(GridElenco[IDX_COL_ESP_PUVAL, I].Value.ToString());
                         }
@@ -452,7 +452,7 @@ namespace KernelElEntExp
                             GridElenco[IDX_COL_ESP_PUVAL, I].Value = GridElenco[IDX_COL_ESP_PUVAL, _NumeroRigaDaSviluppare].Value.ToString();
                             GridElenco[IDX_COL_ESP_LUNVAL, I].Value = GridElenco[IDX_COL_ESP_LUNVAL, _NumeroRigaDaSviluppare].Value.ToString();
                             GridElenco[IDX_COL_ESP_LARVAL, I].Value = GridElenco[IDX_COL_ESP_LARVAL, _NumeroRigaDaSviluppare].Value.ToString();
-                            GridElenco[16, I].Value = GridElenco[16, _NumeroRigaDaSviluppare].Value.ToString();
+                            GridElenco[IDX_COL_ESP_ALTVAL, I].Value = GridElenco[IDX_COL_ESP_ALTVAL, _NumeroRigaDaSviluppare].Value.ToString();
                             I++;
                             KernelMain.Form_Main.Aggiorna_Progress_Bar(StBar, Frm_Status_Bar);
                         }
@@ -472,8 +472,8 @@ namespace KernelElEntExp
                     GridElenco[IDX_COL_ESP_PUVAL_ORD, I].Value = GridElenco[IDX_COL_ESP_PUVAL, I].Value.ToString().Replace(",", "."); //Risolto bug di ordinamento, prima non venivano calcolate tutte le posizioni, poi ho capito che era colpa della sostituzione con le virgole. Ottimo così.... metodo usato in terzo come exp valore
                     GridElenco[IDX_COL_ESP_LUNVAL_ORD, I].Value = GridElenco[IDX_COL_ESP_LUNVAL, I].Value.ToString().Replace(",", ".");
                     GridElenco[IDX_COL_ESP_LARVAL_ORD, I].Value = GridElenco[IDX_COL_ESP_LARVAL, I].Value.ToString().Replace(",", ".");
-                    GridElenco[IDX_COL_ESP_ALTVAL_ORD, I].Value = GridElenco[16, I].Value.ToString().Replace(",", ".");
-                    GridElenco[IDX_COL_ESP_TARVAL_ORD, I].Value = GridElenco[3, I].Value.ToString().Replace(",", ".");
+                    GridElenco[IDX_COL_ESP_ALTVAL_ORD, I].Value = GridElenco[IDX_COL_ESP_ALTVAL, I].Value.ToString().Replace(",", ".");
+                    GridElenco[IDX_COL_ESP_TARVAL_ORD, I].Value = GridElenco[IDX_COL_ESP_TARIFFA, I].Value.ToString().Replace(",", ".");
                     GridElenco[IDX_COL_ESP_PROGVAL_ORD, I].Value = GridElenco[IDX_COL_ESP_PROGMIS, I].Value.ToString().Replace(",", ".");
                 }
             }
@@ -516,7 +516,7 @@ namespace KernelElEntExp
                 GridElenco[Colonna, Riga].Value = _pSub1;
             }
             // riporto nelle stringhe i caratteri delle virgolette e del punto e virgola
-            GridElenco[Colonna, Riga].Value = RCharExp(GridElenco[Colonna, Riga].Value.ToString(), GridElenco[2, Riga].Value.ToString());
+            GridElenco[Colonna, Riga].Value = RCharExp(GridElenco[Colonna, Riga].Value.ToString(), GridElenco[IDX_COL_ESP_IDCAD, Riga].Value.ToString());
         }
 
         public string Rileva_Id_Wbs(string NomeFile, string VoceDaLeggere, string Valore)

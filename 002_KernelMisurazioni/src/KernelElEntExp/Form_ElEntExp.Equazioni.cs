@@ -160,23 +160,23 @@ namespace KernelElEntExp
                                 MessageBox.Show(this,
                                     "Dettaglio dell'errore:\n\n" +
                                     "Nome Formula (se disponibile include anche l'ID oggetto Revit):\n\t" +
-                                    GridElenco[1, indRow].Value.ToString() + "\n\n" +
+                                    GridElenco[IDX_COL_ESP_IDUNIV, indRow].Value.ToString() + "\n\n" +
                                     "Tag BIM  (se disponibile include anche l'ID oggetto Revit):\n\t" +
-                                    GridElenco[2, indRow].Value.ToString() + "\n\n" +
+                                    GridElenco[IDX_COL_ESP_IDCAD, indRow].Value.ToString() + "\n\n" +
                                     "Tariffa o Articolo:\n\t" +
-                                    GridElenco[3, indRow].Value.ToString() + "\n\n" +
+                                    GridElenco[IDX_COL_ESP_TARIFFA, indRow].Value.ToString() + "\n\n" +
                                     "Descrizione EP:\n\t" +
-                                    GridElenco[4, indRow].Value.ToString() + "\n\n" +
+                                    GridElenco[IDX_COL_ESP_DESC, indRow].Value.ToString() + "\n\n" +
                                     "UM\n\t" +
-                                    GridElenco[5, indRow].Value.ToString() + "\n\n" +
+                                    GridElenco[IDX_COL_ESP_UNMIS, indRow].Value.ToString() + "\n\n" +
                                     "Prezzo:\n\t" +
-                                    GridElenco[6, indRow].Value.ToString() + "\n\n" +
+                                    GridElenco[IDX_COL_ESP_PREZZO, indRow].Value.ToString() + "\n\n" +
                                     "Descrizione della misurazione:\n\t" +
-                                    GridElenco[7, indRow].Value.ToString() + "\n\n" +
+                                    GridElenco[IDX_COL_ESP_DESCVAR, indRow].Value.ToString() + "\n\n" +
                                     "Valore:\n\t" +
-                                    GridElenco[8, indRow].Value.ToString() + "\n\n" +
+                                    GridElenco[IDX_COL_ESP_DESCVAL, indRow].Value.ToString() + "\n\n" +
                                     "Parti uguali:\n\t" +
-                                    GridElenco[9, indRow].Value.ToString() + "\n\n" +
+                                    GridElenco[IDX_COL_ESP_PUVAR, indRow].Value.ToString() + "\n\n" +
                                     "Valore:\n\t" +
                                     GridElenco[IDX_COL_ESP_PUVAL, indRow].Value.ToString() + "\n\n" +
                                     "Lunghezza:\n\t" +
@@ -190,7 +190,7 @@ namespace KernelElEntExp
                                     "H/Peso:\n\t" +
                                     GridElenco[IDX_COL_ESP_ALTVAR, indRow].Value.ToString() + "\n\n" +
                                     "Valore:\n\t" +
-                                    GridElenco[16, indRow].Value.ToString(),
+                                    GridElenco[IDX_COL_ESP_ALTVAL, indRow].Value.ToString(),
                                     cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
                             else

@@ -83,7 +83,7 @@ public partial class Form_ElEntExp : Form
                                             int PosDietro = Testo.IndexOf("$$") + 2;
                                             string Dietro = Testo.Substring(PosDietro);
                                             Testo = Testo.Substring(0, PosDietro);
-                                            string Id = GridElenco[2, Riga_Esportata].Value.ToString();
+                                            string Id = GridElenco[IDX_COL_ESP_IDCAD, Riga_Esportata].Value.ToString();
                                             if (Id.Contains("="))
                                             {
                                                 Id = Id.Substring(Id.LastIndexOf("=") + 1);
@@ -443,7 +443,7 @@ public partial class Form_ElEntExp : Form
 
             for (j = 0; j <= k; j++)
             {
-                STR = GridElenco[8, j].Value.ToString().Trim();
+                STR = GridElenco[IDX_COL_ESP_DESCVAL, j].Value.ToString().Trim();
                 if (STR != "" && !STR.Contains(KernelDichiarazioni.Dichiarazioni_Globali.Prefisso_Revit_Find))
                 {
                     if (j == 0)
@@ -460,7 +460,7 @@ public partial class Form_ElEntExp : Form
                         }
                     }
                     if (!STR.Contains(KernelDichiarazioni.Dichiarazioni_Globali.Prefisso_Revit_Find.Trim()))
-                        GridElenco[8, j].Value = STR + KernelDichiarazioni.Dichiarazioni_Globali.Prefisso_Revit_Find + "-" + Id.ToString() + ")";
+                        GridElenco[IDX_COL_ESP_DESCVAL, j].Value = STR + KernelDichiarazioni.Dichiarazioni_Globali.Prefisso_Revit_Find + "-" + Id.ToString() + ")";
                 }
             }
 

@@ -214,14 +214,14 @@ namespace KernelElEntExp
             Riga = GridElenco.Rows.Count - 1;
 
             // Descrizione (colonna 7)
-            GridElenco[7, Riga].Value = Dichiarazioni_Globali.TblFrm[(int)IFrm].Descrizione;
-            GridElenco[7, Riga].Style.BackColor = COL;
-            GridElenco[7, Riga].Style.ForeColor = FCOL;
-            GridElenco[7, Riga].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            GridElenco[IDX_COL_ESP_DESCVAR, Riga].Value = Dichiarazioni_Globali.TblFrm[(int)IFrm].Descrizione;
+            GridElenco[IDX_COL_ESP_DESCVAR, Riga].Style.BackColor = COL;
+            GridElenco[IDX_COL_ESP_DESCVAR, Riga].Style.ForeColor = FCOL;
+            GridElenco[IDX_COL_ESP_DESCVAR, Riga].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
 
             // Descrizione scomposta (colonna 8)
-            GridElenco[8, Riga].Value = Scomponi_FormulaCAD(Dichiarazioni_Globali.TblFrm[(int)IFrm].Descrizione, Elem, false, false);
-            GridElenco[8, Riga].Style.BackColor = COL;
+            GridElenco[IDX_COL_ESP_DESCVAL, Riga].Value = Scomponi_FormulaCAD(Dichiarazioni_Globali.TblFrm[(int)IFrm].Descrizione, Elem, false, false);
+            GridElenco[IDX_COL_ESP_DESCVAL, Riga].Style.BackColor = COL;
 
             // Valore "Multiriga = True" & Revit Find
             var desc = Dichiarazioni_Globali.TblFrm[(int)IFrm].Descrizione;
@@ -253,11 +253,11 @@ namespace KernelElEntExp
                         desc = (Dichiarazioni_Globali.Prefisso_Revit_Find + Elem.Handle.ToString().ToLower() + ")").Trim();
 
                     desc = Scomponi_FormulaCAD(desc, Elem, false, false);
-                    GridElenco[8, Riga].Value = desc;
+                    GridElenco[IDX_COL_ESP_DESCVAL, Riga].Value = desc;
                 }
                 else
                 {
-                    GridElenco[8, Riga].Value = Scomponi_FormulaCAD(desc, Elem, false, false);
+                    GridElenco[IDX_COL_ESP_DESCVAL, Riga].Value = Scomponi_FormulaCAD(desc, Elem, false, false);
                 }
             }
             else
@@ -274,7 +274,7 @@ namespace KernelElEntExp
                 desc = desc.Replace(" -$IdEn$", "");
                 desc = desc.Replace("$IdEn$", "");
                 desc = desc.Trim();
-                GridElenco[8, Riga].Value = Scomponi_FormulaCAD(desc, Elem, false, false);
+                GridElenco[IDX_COL_ESP_DESCVAL, Riga].Value = Scomponi_FormulaCAD(desc, Elem, false, false);
             }
 
             // Piano WBS selezionato
@@ -304,7 +304,7 @@ namespace KernelElEntExp
                 // elements with the same description share one key. The " -" form is tried first
                 // so the separator goes too. The bare prefix covers a description that was empty
                 // before the tail was added.
-                var descChiave = GridElenco[8, Riga].Value.ToString();
+                var descChiave = GridElenco[IDX_COL_ESP_DESCVAL, Riga].Value.ToString();
                 if (descChiave.Contains(" -" + Dichiarazioni_Globali.Prefisso_Revit_Find))
                     descChiave = descChiave.Substring(0, descChiave.IndexOf(" -" + Dichiarazioni_Globali.Prefisso_Revit_Find));
                 if (descChiave.Contains(Dichiarazioni_Globali.Prefisso_Revit_Find))
@@ -312,7 +312,7 @@ namespace KernelElEntExp
 
                 // The key concatenates with no separators. For example, plan "", tariff "A.01",
                 // IdFrm 12 and description "Wall" give "A.0112Wall".
-                GridElenco[0, Riga].Value = NomePianoCorrente + Dichiarazioni_Globali.TblEP[(int)IEp].Tariffa + IdFrm + descChiave;
+                GridElenco[IDX_COL_ESP_IDORD, Riga].Value = NomePianoCorrente + Dichiarazioni_Globali.TblEP[(int)IEp].Tariffa + IdFrm + descChiave;
             }
             else
             {
@@ -334,67 +334,67 @@ namespace KernelElEntExp
                     NomePianoCorrente = "";
                 }
 
-                var descChiave = GridElenco[8, Riga].Value.ToString();
+                var descChiave = GridElenco[IDX_COL_ESP_DESCVAL, Riga].Value.ToString();
                 if (descChiave.Contains(" -" + Dichiarazioni_Globali.Prefisso_Revit_Find))
                     descChiave = descChiave.Substring(0, descChiave.IndexOf(" -" + Dichiarazioni_Globali.Prefisso_Revit_Find));
                 if (descChiave.Contains(Dichiarazioni_Globali.Prefisso_Revit_Find))
                     descChiave = descChiave.Substring(0, descChiave.IndexOf(Dichiarazioni_Globali.Prefisso_Revit_Find));
 
                 // The same key as above, plus "_" and the phase code, such as "A.0112Wall_X1".
-                GridElenco[0, Riga].Value = NomePianoCorrente + Dichiarazioni_Globali.TblEP[(int)IEp].Tariffa + IdFrm + descChiave + "_" + Codice_Wbs.Trim();
+                GridElenco[IDX_COL_ESP_IDORD, Riga].Value = NomePianoCorrente + Dichiarazioni_Globali.TblEP[(int)IEp].Tariffa + IdFrm + descChiave + "_" + Codice_Wbs.Trim();
             }
 
             // Concatenazioni WBS
             if (Codice_Wbs_Super != "")
-                GridElenco[0, Riga].Value += "_" + Codice_Wbs_Super.Trim();
+                GridElenco[IDX_COL_ESP_IDORD, Riga].Value += "_" + Codice_Wbs_Super.Trim();
             if (Codice_Wbs_Cat != "")
-                GridElenco[0, Riga].Value += "_" + Codice_Wbs_Cat.Trim();
+                GridElenco[IDX_COL_ESP_IDORD, Riga].Value += "_" + Codice_Wbs_Cat.Trim();
             if (Codice_Wbs_Sub != "")
-                GridElenco[0, Riga].Value += "_" + Codice_Wbs_Sub.Trim();
+                GridElenco[IDX_COL_ESP_IDORD, Riga].Value += "_" + Codice_Wbs_Sub.Trim();
 
-            GridElenco[0, Riga].Style.BackColor = COL;
-            GridElenco[0, Riga].Style.ForeColor = FCOL;
-            GridElenco[0, Riga].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            GridElenco[IDX_COL_ESP_IDORD, Riga].Style.BackColor = COL;
+            GridElenco[IDX_COL_ESP_IDORD, Riga].Style.ForeColor = FCOL;
+            GridElenco[IDX_COL_ESP_IDORD, Riga].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
 
             // Codice Vista (colonna 1)
-            GridElenco[1, Riga].Value = IdUniv;
-            GridElenco[1, Riga].Style.BackColor = COL;
-            GridElenco[1, Riga].Style.ForeColor = FCOL;
-            GridElenco[1, Riga].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            GridElenco[IDX_COL_ESP_IDUNIV, Riga].Value = IdUniv;
+            GridElenco[IDX_COL_ESP_IDUNIV, Riga].Style.BackColor = COL;
+            GridElenco[IDX_COL_ESP_IDUNIV, Riga].Style.ForeColor = FCOL;
+            GridElenco[IDX_COL_ESP_IDUNIV, Riga].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
 
             // GUID (colonna 2)
-            GridElenco[2, Riga].Value = IdDato;
-            GridElenco[2, Riga].Style.BackColor = COL;
-            GridElenco[2, Riga].Style.ForeColor = FCOL;
-            GridElenco[2, Riga].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            GridElenco[IDX_COL_ESP_IDCAD, Riga].Value = IdDato;
+            GridElenco[IDX_COL_ESP_IDCAD, Riga].Style.BackColor = COL;
+            GridElenco[IDX_COL_ESP_IDCAD, Riga].Style.ForeColor = FCOL;
+            GridElenco[IDX_COL_ESP_IDCAD, Riga].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
 
             // Tariffa (3), Descr.Sintetica (4), U.M. (5)
-            GridElenco[3, Riga].Value = Dichiarazioni_Globali.TblEP[(int)IEp].Tariffa;
-            GridElenco[3, Riga].Style.BackColor = COL;
-            GridElenco[3, Riga].Style.ForeColor = FCOL;
-            GridElenco[3, Riga].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            GridElenco[IDX_COL_ESP_TARIFFA, Riga].Value = Dichiarazioni_Globali.TblEP[(int)IEp].Tariffa;
+            GridElenco[IDX_COL_ESP_TARIFFA, Riga].Style.BackColor = COL;
+            GridElenco[IDX_COL_ESP_TARIFFA, Riga].Style.ForeColor = FCOL;
+            GridElenco[IDX_COL_ESP_TARIFFA, Riga].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
 
-            GridElenco[4, Riga].Value = Dichiarazioni_Globali.TblEP[(int)IEp].DesSintetica;
-            GridElenco[4, Riga].Style.BackColor = COL;
-            GridElenco[4, Riga].Style.ForeColor = FCOL;
-            GridElenco[4, Riga].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            GridElenco[IDX_COL_ESP_DESC, Riga].Value = Dichiarazioni_Globali.TblEP[(int)IEp].DesSintetica;
+            GridElenco[IDX_COL_ESP_DESC, Riga].Style.BackColor = COL;
+            GridElenco[IDX_COL_ESP_DESC, Riga].Style.ForeColor = FCOL;
+            GridElenco[IDX_COL_ESP_DESC, Riga].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
 
-            GridElenco[5, Riga].Value = Dichiarazioni_Globali.TblEP[(int)IEp].UnMisura;
-            GridElenco[5, Riga].Style.BackColor = COL;
-            GridElenco[5, Riga].Style.ForeColor = FCOL;
-            GridElenco[5, Riga].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            GridElenco[IDX_COL_ESP_UNMIS, Riga].Value = Dichiarazioni_Globali.TblEP[(int)IEp].UnMisura;
+            GridElenco[IDX_COL_ESP_UNMIS, Riga].Style.BackColor = COL;
+            GridElenco[IDX_COL_ESP_UNMIS, Riga].Style.ForeColor = FCOL;
+            GridElenco[IDX_COL_ESP_UNMIS, Riga].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
 
             // Prezzo1 (6) arrotondato a 2
-            GridElenco[6, Riga].Value = Dichiarazioni_Globali.ArrotondaSTR(Dichiarazioni_Globali.TblEP[(int)IEp].Prezzo1, 2);
-            GridElenco[6, Riga].Style.BackColor = COL;
-            GridElenco[6, Riga].Style.ForeColor = FCOL;
-            GridElenco[6, Riga].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            GridElenco[IDX_COL_ESP_PREZZO, Riga].Value = Dichiarazioni_Globali.ArrotondaSTR(Dichiarazioni_Globali.TblEP[(int)IEp].Prezzo1, 2);
+            GridElenco[IDX_COL_ESP_PREZZO, Riga].Style.BackColor = COL;
+            GridElenco[IDX_COL_ESP_PREZZO, Riga].Style.ForeColor = FCOL;
+            GridElenco[IDX_COL_ESP_PREZZO, Riga].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
 
             // Parti Uguali (9) + valore calcolato (10)
-            GridElenco[9, Riga].Value = Dichiarazioni_Globali.TblFrm[(int)IFrm].PartiUguali;
-            GridElenco[9, Riga].Style.BackColor = COL;
-            GridElenco[9, Riga].Style.ForeColor = FCOL;
-            GridElenco[9, Riga].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            GridElenco[IDX_COL_ESP_PUVAR, Riga].Value = Dichiarazioni_Globali.TblFrm[(int)IFrm].PartiUguali;
+            GridElenco[IDX_COL_ESP_PUVAR, Riga].Style.BackColor = COL;
+            GridElenco[IDX_COL_ESP_PUVAR, Riga].Style.ForeColor = FCOL;
+            GridElenco[IDX_COL_ESP_PUVAR, Riga].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
 
             // Dots become commas before evaluation, so formula numbers are written with a comma as
             // decimal separator.
@@ -434,10 +434,10 @@ namespace KernelElEntExp
 
             // Column 16 is addressed by number here and in the zero check below. Both must change
             // together.
-            GridElenco[16, Riga].Value = Scomponi_FormulaCAD(Dichiarazioni_Globali.TblFrm[(int)IFrm].HPeso.Replace(".", ","), Elem, true, true);
-            GridElenco[16, Riga].Style.BackColor = COL;
-            GridElenco[16, Riga].Style.ForeColor = FCOL;
-            GridElenco[16, Riga].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            GridElenco[IDX_COL_ESP_ALTVAL, Riga].Value = Scomponi_FormulaCAD(Dichiarazioni_Globali.TblFrm[(int)IFrm].HPeso.Replace(".", ","), Elem, true, true);
+            GridElenco[IDX_COL_ESP_ALTVAL, Riga].Style.BackColor = COL;
+            GridElenco[IDX_COL_ESP_ALTVAL, Riga].Style.ForeColor = FCOL;
+            GridElenco[IDX_COL_ESP_ALTVAL, Riga].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
 
             // Multiriga (17)
             GridElenco[IDX_COL_ESP_MULTIR, Riga].Value = Dichiarazioni_Globali.TblFrm[(int)IFrm].Multiriga.ToString();
@@ -498,7 +498,7 @@ namespace KernelElEntExp
                 StrTestVal = GridElenco[IDX_COL_ESP_PUVAL, Riga].EditedFormattedValue.ToString();
                 StrVal1 = GridElenco[IDX_COL_ESP_LUNVAL, Riga].EditedFormattedValue.ToString();
                 StrVal2 = GridElenco[IDX_COL_ESP_LARVAL, Riga].EditedFormattedValue.ToString();
-                StrVal3 = GridElenco[16, Riga].EditedFormattedValue.ToString();
+                StrVal3 = GridElenco[IDX_COL_ESP_ALTVAL, Riga].EditedFormattedValue.ToString();
 
                 if (StrTestVal != "") TestVal = Convert.ToDouble(StrTestVal);
                 if (StrVal1 != "") Val1 = Convert.ToDouble(StrVal1);

@@ -280,7 +280,7 @@ namespace KernelElEntExp
                                     // Column 3 of the grid holds the tariff code of the
                                     // computation row, optionally followed by the article prefix
                                     // and its text.
-                                    RigoComputazione = GridElenco[3, Righe].Value.ToString();
+                                    RigoComputazione = GridElenco[IDX_COL_ESP_TARIFFA, Righe].Value.ToString();
                                     Prefisso_Include = "";
 
                                     if (Dichiarazioni_Globali.Computa_Articoli && RigoComputazione.Contains(Dichiarazioni_Globali.Prefisso_Articolo))
@@ -348,7 +348,7 @@ namespace KernelElEntExp
 
                         for (int Righe = 0; Righe < nr; Righe++)
                         {
-                            RigoComputazione = GridElenco[3, Righe].Value.ToString();
+                            RigoComputazione = GridElenco[IDX_COL_ESP_TARIFFA, Righe].Value.ToString();
                             Prefisso_Include = "";
 
                             if (Dichiarazioni_Globali.Computa_Articoli && RigoComputazione.Contains(Dichiarazioni_Globali.Prefisso_Articolo))

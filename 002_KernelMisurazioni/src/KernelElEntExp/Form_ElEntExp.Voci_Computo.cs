@@ -134,7 +134,7 @@ namespace KernelElEntExp
         {
             string Id_Cad;
             string EsportaStrCat = "";
-            Id_Cad = this.GridElenco[3, Riga_Esportata].Value.ToString();
+            Id_Cad = this.GridElenco[IDX_COL_ESP_TARIFFA, Riga_Esportata].Value.ToString();
             long le = 0;
             // The price list entry is looked up by the CAD id from grid column 3.
             le = Dichiarazioni_Globali.TrovaEPTariffa(Id_Cad);
@@ -236,13 +236,13 @@ namespace KernelElEntExp
             // These values come from the first row of the item. Every look-ahead row is compared
             // against them to decide whether it continues the same item.
             Direzione = this.GridElenco[IDX_COL_ESP_PIANO, Riga_Esportata].Value.ToString();
-            Id_Cad = this.GridElenco[3, Riga_Esportata].Value.ToString();
+            Id_Cad = this.GridElenco[IDX_COL_ESP_TARIFFA, Riga_Esportata].Value.ToString();
             WBS_Super_Cat = this.GridElenco[IDX_COL_ESP_WBS_SUPER_CAT, Riga_Esportata].Value.ToString();
             WBS_Cat = this.GridElenco[IDX_COL_ESP_WBS_CAT, Riga_Esportata].Value.ToString();
             WBS_Sub_Cat = this.GridElenco[IDX_COL_ESP_WBS_SUB_CAT, Riga_Esportata].Value.ToString();
             Codice_WBS = this.GridElenco[IDX_COL_ESP_CODICE_WBS, Riga_Esportata].Value.ToString();
             Ordinamento = this.GridElenco[IDX_COL_ESP_ORDINAMENTO, Riga_Esportata].Value.ToString();
-            Convert4 = this.GridElenco[8, Riga_Esportata].Value.ToString();
+            Convert4 = this.GridElenco[IDX_COL_ESP_DESCVAL, Riga_Esportata].Value.ToString();
             if (Convert4 != "")
             {
                 if (Convert4.Contains(Dichiarazioni_Globali.Prefisso_Revit_Find.Trim()))
@@ -267,7 +267,7 @@ namespace KernelElEntExp
                     try
                     {
                         // Devo recuperare il nome della formula di misurazione dalla colonna 1 del Grid!!
-                        Pezzo = this.GridElenco[1, Riga_Esportata].Value.ToString();
+                        Pezzo = this.GridElenco[IDX_COL_ESP_IDUNIV, Riga_Esportata].Value.ToString();
                         if (Pezzo != "")
                         {
                             // Column 1 holds text ending in "=<formula id>". For example, "... =
@@ -304,7 +304,7 @@ namespace KernelElEntExp
                                             EsportaStrCat += "<IdCad>";
                                             // The header row carries the raw column 2 text as
                                             // IdCad, not just the part after "=".
-                                            EsportaStrCat += this.GridElenco[2, Riga_Esportata].Value.ToString();
+                                            EsportaStrCat += this.GridElenco[IDX_COL_ESP_IDCAD, Riga_Esportata].Value.ToString();
                                             EsportaStrCat += "</IdCad></RGItem>";
                                             Righe_Esportate += 1;
                                         }
@@ -319,7 +319,7 @@ namespace KernelElEntExp
                 }
                 // From here on one RGItem is written for the current row.
                 EsportaStrCat = EsportaStrCat + "<RGItem ID=\"" + Righe_Esportate.ToString() + "\" ><IDVV>-2</IDVV>";
-                Descrizione = this.GridElenco[8, Riga_Esportata].Value.ToString();
+                Descrizione = this.GridElenco[IDX_COL_ESP_DESCVAL, Riga_Esportata].Value.ToString();
                 Descrizione = rrd.SostituisciAMP(Dichiarazioni_Globali.TestSTR(Descrizione));
                 EsportaStrCat = EsportaStrCat + "<Descrizione>" + PrefissoRigoMis + Descrizione + "</Descrizione>";
                 NuovaVoce = PrefissoRigoMis + Descrizione;
@@ -363,7 +363,7 @@ namespace KernelElEntExp
                 Convert3 = rrd.SostituisciAMP(Dichiarazioni_Globali.TestSTR(Convert3));
                 EsportaStrCat = EsportaStrCat + "<Larghezza>" + Convert3 + "</Larghezza>";
                 // Column 16 feeds HPeso. Its font color is also tested below to mark deductions.
-                Convert4 = this.GridElenco[16, Riga_Esportata].Value.ToString();
+                Convert4 = this.GridElenco[IDX_COL_ESP_ALTVAL, Riga_Esportata].Value.ToString();
                 Convert4 = Converti_Stringa(Convert4);
                 if (Convert4 == "Err")
                 {
@@ -377,7 +377,7 @@ namespace KernelElEntExp
                 // The row counts as a deduction (Flags 1) when the negative column says true, or
                 // when the HPeso cell is painted in the deductions color. Either condition is
                 // enough.
-                if ((this.GridElenco[IDX_COL_ESP_NEG, Riga_Esportata].Value.ToString().ToLower() == "true") || (this.GridElenco[16, Riga_Esportata].Style.ForeColor == Dichiarazioni_Globali.AssegnaColore(null, "Detrazioni")))
+                if ((this.GridElenco[IDX_COL_ESP_NEG, Riga_Esportata].Value.ToString().ToLower() == "true") || (this.GridElenco[IDX_COL_ESP_ALTVAL, Riga_Esportata].Style.ForeColor == Dichiarazioni_Globali.AssegnaColore(null, "Detrazioni")))
                 {
                     EsportaStrCat += "<Flags>1</Flags>";
                 }
@@ -385,7 +385,7 @@ namespace KernelElEntExp
                 {
                     EsportaStrCat += "<Flags>0</Flags>";
                 };
-                Pezzo = this.GridElenco[1, Riga_Esportata].Value.ToString();
+                Pezzo = this.GridElenco[IDX_COL_ESP_IDUNIV, Riga_Esportata].Value.ToString();
 
                 String FecadId;
 
@@ -398,7 +398,7 @@ namespace KernelElEntExp
                 // alcuni dati della riga esportata mi forniscono gia
                 // altri valori (Riga_Esportata + 1) lo uso solo per
                 // i confronti in if
-                Pezzo = this.GridElenco[0, Riga_Esportata].Value.ToString();
+                Pezzo = this.GridElenco[IDX_COL_ESP_IDORD, Riga_Esportata].Value.ToString();
                 Id_Multiriga = this.GridElenco[IDX_COL_ESP_MULTIR, Riga_Esportata].Value.ToString();
 
                 // Look-ahead only happens when a next row exists. On the last row the else branch
@@ -415,9 +415,9 @@ namespace KernelElEntExp
                     // Riga_Esportata now points at the next row. The "- 1" indexes below refer
                     // back to the row just written.
                     Riga_Esportata += 1;
-                    ID_Cad_1 = this.GridElenco[3, Riga_Esportata].Value.ToString();
+                    ID_Cad_1 = this.GridElenco[IDX_COL_ESP_TARIFFA, Riga_Esportata].Value.ToString();
                     String Id_Multiriga_1 = this.GridElenco[IDX_COL_ESP_MULTIR, Riga_Esportata].Value.ToString();
-                    String Pezzo1 = this.GridElenco[0, Riga_Esportata].Value.ToString();
+                    String Pezzo1 = this.GridElenco[IDX_COL_ESP_IDORD, Riga_Esportata].Value.ToString();
                     WBS_Super_Cat_1 = this.GridElenco[IDX_COL_ESP_WBS_SUPER_CAT, Riga_Esportata].Value.ToString();
                     WBS_Cat_1 = this.GridElenco[IDX_COL_ESP_WBS_CAT, Riga_Esportata].Value.ToString();
                     WBS_Sub_Cat_1 = this.GridElenco[IDX_COL_ESP_WBS_SUB_CAT, Riga_Esportata].Value.ToString();
@@ -433,7 +433,7 @@ namespace KernelElEntExp
                         {
                             if (Dichiarazioni_Globali.Revit_Find == true)
                             {
-                                Out_DimDefImg = this.GridElenco[8, Riga_Esportata - 1].Value.ToString();
+                                Out_DimDefImg = this.GridElenco[IDX_COL_ESP_DESCVAL, Riga_Esportata - 1].Value.ToString();
                                 if (Out_DimDefImg != "")
                                 {
                                     if (Out_DimDefImg.Contains(Dichiarazioni_Globali.Prefisso_Revit_Find + "-"))
@@ -445,7 +445,7 @@ namespace KernelElEntExp
                                         Out_DimDefImg = Out_DimDefImg.Substring(Out_DimDefImg.IndexOf(Dichiarazioni_Globali.Prefisso_Revit_Find + "-") + 8).Trim();
                                         Out_DimDefImg = Out_DimDefImg.Replace(")", "").Trim();
                                         String FecadIdz;
-                                        FecadIdz = this.GridElenco[2, Riga_Esportata - 1].Value.ToString();
+                                        FecadIdz = this.GridElenco[IDX_COL_ESP_IDCAD, Riga_Esportata - 1].Value.ToString();
                                         FecadIdz = FecadIdz.Substring(FecadIdz.LastIndexOf("=") + 1).Trim();
                                         Out_DimDefImg = Out_DimDefImg + ";" + FecadIdz;
                                     };
@@ -461,7 +461,7 @@ namespace KernelElEntExp
                                         EsportaStrCat = EsportaStrCat.Replace("<Descrizione></Descrizione>",
                                         "<Descrizione>" + Dichiarazioni_Globali.Prefisso_Revit_Find.Trim() + " " + Out_DimDefImg + ")</Descrizione>");
                                         String FecadIdzz;
-                                        FecadIdzz = this.GridElenco[2, Riga_Esportata - 1].Value.ToString();
+                                        FecadIdzz = this.GridElenco[IDX_COL_ESP_IDCAD, Riga_Esportata - 1].Value.ToString();
                                         FecadIdzz = FecadIdzz.Substring(FecadIdzz.LastIndexOf("=") + 1).Trim();
                                         Out_DimDefImg = Out_DimDefImg + ";" + FecadIdzz;
                                     }
@@ -479,7 +479,7 @@ namespace KernelElEntExp
                         {
                             if (Dichiarazioni_Globali.Revit_Find == true)
                             {
-                                Out_DimDefImg = this.GridElenco[8, Riga_Esportata - 1].Value.ToString();
+                                Out_DimDefImg = this.GridElenco[IDX_COL_ESP_DESCVAL, Riga_Esportata - 1].Value.ToString();
                                 if (Out_DimDefImg != "")
                                 {
                                     if (Out_DimDefImg.Contains(Dichiarazioni_Globali.Prefisso_Revit_Find + "-"))
@@ -487,7 +487,7 @@ namespace KernelElEntExp
                                         Out_DimDefImg = Out_DimDefImg.Substring(Out_DimDefImg.IndexOf(Dichiarazioni_Globali.Prefisso_Revit_Find + "-") + 8).Trim();
                                         Out_DimDefImg = Out_DimDefImg.Replace(")", "").Trim();
                                         String FecadIdz;
-                                        FecadIdz = this.GridElenco[2, Riga_Esportata - 1].Value.ToString();
+                                        FecadIdz = this.GridElenco[IDX_COL_ESP_IDCAD, Riga_Esportata - 1].Value.ToString();
                                         FecadIdz = FecadIdz.Substring(FecadIdz.LastIndexOf("=") + 1).Trim();
                                         Out_DimDefImg = Out_DimDefImg + ";" + FecadIdz;
                                     };
@@ -500,7 +500,7 @@ namespace KernelElEntExp
                                         EsportaStrCat = EsportaStrCat.Replace("<Descrizione></Descrizione>",
                                         "<Descrizione>" + Dichiarazioni_Globali.Prefisso_Revit_Find.Trim() + " " + Out_DimDefImg + ")</Descrizione>");
                                         String FecadIdzz;
-                                        FecadIdzz = this.GridElenco[2, Riga_Esportata - 1].Value.ToString();
+                                        FecadIdzz = this.GridElenco[IDX_COL_ESP_IDCAD, Riga_Esportata - 1].Value.ToString();
                                         FecadIdzz = FecadIdzz.Substring(FecadIdzz.LastIndexOf("=") + 1).Trim();
                                         Out_DimDefImg = Out_DimDefImg + ";" + FecadIdzz;
                                     }
@@ -516,7 +516,7 @@ namespace KernelElEntExp
                         {
                             if (Dichiarazioni_Globali.Revit_Find == true)
                             {
-                                Out_DimDefImg = this.GridElenco[8, Riga_Esportata - 1].Value.ToString();
+                                Out_DimDefImg = this.GridElenco[IDX_COL_ESP_DESCVAL, Riga_Esportata - 1].Value.ToString();
                                 if (Out_DimDefImg != "")
                                 {
                                     if (Out_DimDefImg.Contains(Dichiarazioni_Globali.Prefisso_Revit_Find + "-"))
@@ -524,7 +524,7 @@ namespace KernelElEntExp
                                         Out_DimDefImg = Out_DimDefImg.Substring(Out_DimDefImg.IndexOf(Dichiarazioni_Globali.Prefisso_Revit_Find + "-") + 8).Trim();
                                         Out_DimDefImg = Out_DimDefImg.Replace(")", "").Trim();
                                         String FecadIdz;
-                                        FecadIdz = this.GridElenco[2, Riga_Esportata - 1].Value.ToString();
+                                        FecadIdz = this.GridElenco[IDX_COL_ESP_IDCAD, Riga_Esportata - 1].Value.ToString();
                                         FecadIdz = FecadIdz.Substring(FecadIdz.LastIndexOf("=") + 1).Trim();
                                         Out_DimDefImg = Out_DimDefImg + ";" + FecadIdz;
                                     };
@@ -537,7 +537,7 @@ namespace KernelElEntExp
                                         EsportaStrCat = EsportaStrCat.Replace("<Descrizione></Descrizione>",
                                         "<Descrizione>" + Dichiarazioni_Globali.Prefisso_Revit_Find.Trim() + " " + Out_DimDefImg + ")</Descrizione>");
                                         String FecadIdzz;
-                                        FecadIdzz = this.GridElenco[2, Riga_Esportata - 1].Value.ToString();
+                                        FecadIdzz = this.GridElenco[IDX_COL_ESP_IDCAD, Riga_Esportata - 1].Value.ToString();
                                         FecadIdzz = FecadIdzz.Substring(FecadIdzz.LastIndexOf("=") + 1).Trim();
                                         Out_DimDefImg = Out_DimDefImg + ";" + FecadIdzz;
                                     }
@@ -546,12 +546,12 @@ namespace KernelElEntExp
                             // Skips forward over every row with the same key and collects each
                             // row's Revit id into Out_DimDefImg. The loop stops before the last
                             // grid row, which is handled next.
-                            while ((Pezzo == this.GridElenco[0, Riga_Esportata].Value.ToString()) && (Riga_Esportata < (this.GridElenco.Rows.Count - 1)))
+                            while ((Pezzo == this.GridElenco[IDX_COL_ESP_IDORD, Riga_Esportata].Value.ToString()) && (Riga_Esportata < (this.GridElenco.Rows.Count - 1)))
                             {
                                 /* Gestione Revit X ID Rigo esportato */
                                 if (Dichiarazioni_Globali.Revit_Find == true)
                                 {
-                                    FecadIdSeq = this.GridElenco[2, Riga_Esportata + 0].Value.ToString();
+                                    FecadIdSeq = this.GridElenco[IDX_COL_ESP_IDCAD, Riga_Esportata + 0].Value.ToString();
                                     if (FecadIdSeq != "")
                                     {
                                         if (FecadIdSeq.Contains("="))
@@ -565,12 +565,12 @@ namespace KernelElEntExp
                             }
                             // The run reaches the end of the grid. The last row's id is added and
                             // the export ends.
-                            if ((Pezzo == this.GridElenco[0, Riga_Esportata].Value.ToString()) && (Riga_Esportata == (this.GridElenco.Rows.Count - 1)))
+                            if ((Pezzo == this.GridElenco[IDX_COL_ESP_IDORD, Riga_Esportata].Value.ToString()) && (Riga_Esportata == (this.GridElenco.Rows.Count - 1)))
                             {
                                 /* Gestione Revit X ID Rigo esportato */
                                 if (Dichiarazioni_Globali.Revit_Find == true)
                                 {
-                                    FecadIdSeq = this.GridElenco[2, Riga_Esportata + 0].Value.ToString();
+                                    FecadIdSeq = this.GridElenco[IDX_COL_ESP_IDCAD, Riga_Esportata + 0].Value.ToString();
                                     if (FecadIdSeq != "")
                                     {
                                         if (FecadIdSeq.Contains("="))
@@ -583,19 +583,19 @@ namespace KernelElEntExp
                                 Ciclo_i = righeTotali;
                                 break;
                             }
-                            else if (Id_Cad != this.GridElenco[3, Riga_Esportata].Value.ToString())
+                            else if (Id_Cad != this.GridElenco[IDX_COL_ESP_TARIFFA, Riga_Esportata].Value.ToString())
                             {
                                 /* Gestione Revit X ID Rigo esportato */
                                 if (Dichiarazioni_Globali.Revit_Find == true)
                                 {
-                                    FecadIdSeq = this.GridElenco[2, Riga_Esportata + 0].Value.ToString();
+                                    FecadIdSeq = this.GridElenco[IDX_COL_ESP_IDCAD, Riga_Esportata + 0].Value.ToString();
                                     if (FecadIdSeq != "")
                                     {
                                         if (FecadIdSeq.Contains("="))
                                         {
                                             FecadIdSeq = FecadIdSeq.Substring(FecadIdSeq.LastIndexOf("=") + 1).Trim();
                                         }
-                                        String tmpdel = this.GridElenco[8, Riga_Esportata].Value.ToString();
+                                        String tmpdel = this.GridElenco[IDX_COL_ESP_DESCVAL, Riga_Esportata].Value.ToString();
                                         if (tmpdel != "")
                                         {
                                             if (tmpdel.Contains(Dichiarazioni_Globali.Prefisso_Revit_Find + "-"))
@@ -624,7 +624,7 @@ namespace KernelElEntExp
                                 {
                                     if (Dichiarazioni_Globali.Revit_Find == true)
                                     {
-                                        Out_DimDefImg = this.GridElenco[8, Riga_Esportata - 1].Value.ToString();
+                                        Out_DimDefImg = this.GridElenco[IDX_COL_ESP_DESCVAL, Riga_Esportata - 1].Value.ToString();
                                         if (Out_DimDefImg != "")
                                         {
                                             if (Out_DimDefImg.Contains(Dichiarazioni_Globali.Prefisso_Revit_Find + "-"))
@@ -632,7 +632,7 @@ namespace KernelElEntExp
                                                 Out_DimDefImg = Out_DimDefImg.Substring(Out_DimDefImg.IndexOf(Dichiarazioni_Globali.Prefisso_Revit_Find + "-") + 8).Trim();
                                                 Out_DimDefImg = Out_DimDefImg.Replace(")", "").Trim();
                                                 String FecadIdz;
-                                                FecadIdz = this.GridElenco[2, Riga_Esportata - 1].Value.ToString();
+                                                FecadIdz = this.GridElenco[IDX_COL_ESP_IDCAD, Riga_Esportata - 1].Value.ToString();
                                                 FecadIdz = FecadIdz.Substring(FecadIdz.LastIndexOf("=") + 1).Trim();
                                                 Out_DimDefImg = Out_DimDefImg + ";" + FecadIdz;
                                             };
@@ -645,7 +645,7 @@ namespace KernelElEntExp
                                                 EsportaStrCat = EsportaStrCat.Replace("<Descrizione></Descrizione>",
                                                 "<Descrizione>" + Dichiarazioni_Globali.Prefisso_Revit_Find.Trim() + " " + Out_DimDefImg + ")</Descrizione>");
                                                 String FecadIdzz;
-                                                FecadIdzz = this.GridElenco[2, Riga_Esportata - 1].Value.ToString();
+                                                FecadIdzz = this.GridElenco[IDX_COL_ESP_IDCAD, Riga_Esportata - 1].Value.ToString();
                                                 FecadIdzz = FecadIdzz.Substring(FecadIdzz.LastIndexOf("=") + 1).Trim();
                                                 Out_DimDefImg = Out_DimDefImg + ";" + FecadIdzz;
                                             }
@@ -661,7 +661,7 @@ namespace KernelElEntExp
                                 {
                                     if (Dichiarazioni_Globali.Revit_Find == true)
                                     {
-                                        Out_DimDefImg = this.GridElenco[8, Riga_Esportata - 1].Value.ToString();
+                                        Out_DimDefImg = this.GridElenco[IDX_COL_ESP_DESCVAL, Riga_Esportata - 1].Value.ToString();
                                         if (Out_DimDefImg != "")
                                         {
                                             if (Out_DimDefImg.Contains(Dichiarazioni_Globali.Prefisso_Revit_Find + "-"))
@@ -669,7 +669,7 @@ namespace KernelElEntExp
                                                 Out_DimDefImg = Out_DimDefImg.Substring(Out_DimDefImg.IndexOf(Dichiarazioni_Globali.Prefisso_Revit_Find + "-") + 8).Trim();
                                                 Out_DimDefImg = Out_DimDefImg.Replace(")", "").Trim();
                                                 String FecadIdz;
-                                                FecadIdz = this.GridElenco[2, Riga_Esportata - 1].Value.ToString();
+                                                FecadIdz = this.GridElenco[IDX_COL_ESP_IDCAD, Riga_Esportata - 1].Value.ToString();
                                                 FecadIdz = FecadIdz.Substring(FecadIdz.LastIndexOf("=") + 1).Trim();
                                                 Out_DimDefImg = Out_DimDefImg + ";" + FecadIdz;
                                             };
@@ -682,7 +682,7 @@ namespace KernelElEntExp
                                                 EsportaStrCat = EsportaStrCat.Replace("<Descrizione></Descrizione>",
                                                 "<Descrizione>" + Dichiarazioni_Globali.Prefisso_Revit_Find.Trim() + " " + Out_DimDefImg + ")</Descrizione>");
                                                 String FecadIdzz;
-                                                FecadIdzz = this.GridElenco[2, Riga_Esportata - 1].Value.ToString();
+                                                FecadIdzz = this.GridElenco[IDX_COL_ESP_IDCAD, Riga_Esportata - 1].Value.ToString();
                                                 FecadIdzz = FecadIdzz.Substring(FecadIdzz.LastIndexOf("=") + 1).Trim();
                                                 Out_DimDefImg = Out_DimDefImg + ";" + FecadIdzz;
                                             }
@@ -714,7 +714,7 @@ namespace KernelElEntExp
                         if (Id_Multiriga != "True")
                         {
                             /* Gestione Revit X ID Rigo esportato */
-                            Out_DimDefImg = this.GridElenco[8, Riga_Esportata - 1].Value.ToString();
+                            Out_DimDefImg = this.GridElenco[IDX_COL_ESP_DESCVAL, Riga_Esportata - 1].Value.ToString();
                             if (Out_DimDefImg != "")
                             {
                                 if (Out_DimDefImg.Contains(Dichiarazioni_Globali.Prefisso_Revit_Find + "-"))
@@ -722,7 +722,7 @@ namespace KernelElEntExp
                                     Out_DimDefImg = Out_DimDefImg.Substring(Out_DimDefImg.IndexOf(Dichiarazioni_Globali.Prefisso_Revit_Find + "-") + 8).Trim();
                                     Out_DimDefImg = Out_DimDefImg.Replace(")", "").Trim();
                                     String FecadIdz;
-                                    FecadIdz = this.GridElenco[2, Riga_Esportata - 1].Value.ToString();
+                                    FecadIdz = this.GridElenco[IDX_COL_ESP_IDCAD, Riga_Esportata - 1].Value.ToString();
                                     FecadIdz = FecadIdz.Substring(FecadIdz.LastIndexOf("=") + 1).Trim();
                                     Out_DimDefImg = Out_DimDefImg + ";" + FecadIdz;
                                 }
@@ -735,7 +735,7 @@ namespace KernelElEntExp
                                     EsportaStrCat = EsportaStrCat.Replace("<Descrizione></Descrizione>",
                                     "<Descrizione>" + Dichiarazioni_Globali.Prefisso_Revit_Find.Trim() + " " + Out_DimDefImg + ")</Descrizione>");
                                     String FecadIdzz;
-                                    FecadIdzz = this.GridElenco[2, Riga_Esportata - 1].Value.ToString();
+                                    FecadIdzz = this.GridElenco[IDX_COL_ESP_IDCAD, Riga_Esportata - 1].Value.ToString();
                                     FecadIdzz = FecadIdzz.Substring(FecadIdzz.LastIndexOf("=") + 1).Trim();
                                     Out_DimDefImg = Out_DimDefImg + ";" + FecadIdzz;
                                 }
@@ -765,7 +765,7 @@ namespace KernelElEntExp
                         /* Gestione Revit X ID Rigo esportato */
                         if (Dichiarazioni_Globali.Revit_Find == true)
                         {
-                            Out_DimDefImg = this.GridElenco[8, Riga_Esportata].Value.ToString();
+                            Out_DimDefImg = this.GridElenco[IDX_COL_ESP_DESCVAL, Riga_Esportata].Value.ToString();
                             if (Out_DimDefImg != "")
                             {
                                 if (Out_DimDefImg.Contains(Dichiarazioni_Globali.Prefisso_Revit_Find + "-"))
@@ -773,7 +773,7 @@ namespace KernelElEntExp
                                     Out_DimDefImg = Out_DimDefImg.Substring(Out_DimDefImg.IndexOf(Dichiarazioni_Globali.Prefisso_Revit_Find + "-") + 8).Trim();
                                     Out_DimDefImg = Out_DimDefImg.Replace(")", "").Trim();
                                     String FecadIdz;
-                                    FecadIdz = this.GridElenco[2, Riga_Esportata].Value.ToString();
+                                    FecadIdz = this.GridElenco[IDX_COL_ESP_IDCAD, Riga_Esportata].Value.ToString();
                                     FecadIdz = FecadIdz.Substring(FecadIdz.LastIndexOf("=") + 1).Trim();
                                     Out_DimDefImg = Out_DimDefImg + ";" + FecadIdz;
                                 };
@@ -786,7 +786,7 @@ namespace KernelElEntExp
                                     EsportaStrCat = EsportaStrCat.Replace("<Descrizione></Descrizione>",
                                     "<Descrizione>" + Dichiarazioni_Globali.Prefisso_Revit_Find.Trim() + " " + Out_DimDefImg + ")</Descrizione>");
                                     String FecadIdzz;
-                                    FecadIdzz = this.GridElenco[2, Riga_Esportata].Value.ToString();
+                                    FecadIdzz = this.GridElenco[IDX_COL_ESP_IDCAD, Riga_Esportata].Value.ToString();
                                     FecadIdzz = FecadIdzz.Substring(FecadIdzz.LastIndexOf("=") + 1).Trim();
                                     Out_DimDefImg = Out_DimDefImg + ";" + FecadIdzz;
                                 }
@@ -846,7 +846,7 @@ namespace KernelElEntExp
         /// </summary>
         public string LeggiParametriRevitRigoComuneCondiviso(string StrEsp, int IdFrm)
         {
-            string Pz = GridElenco[2, Riga_Esportata].Value.ToString();
+            string Pz = GridElenco[IDX_COL_ESP_IDCAD, Riga_Esportata].Value.ToString();
             Pz = Pz.Trim();
             if (Pz.Contains("="))
             {
