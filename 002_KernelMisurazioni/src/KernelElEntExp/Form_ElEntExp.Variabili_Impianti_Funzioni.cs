@@ -259,8 +259,8 @@ namespace KernelElEntExp
       // Only Space elements get this check; other elements go straight to reading.
       if (Elem is Space && ((Elem as Space).Area <= 0.0 || (Elem as Space).Location == null || (Elem as Space).Volume <= 0.0))
         return false;
-      double num1 = 0.0;
-      double num2 = 0.0;
+      double AltezzaNonDelimitata = 0.0;
+      double AltezzaCalcolo = 0.0;
       try
       {
         ParameterSet parameters = Elem.Parameters;
@@ -280,15 +280,15 @@ namespace KernelElEntExp
             if (name == "Volume" || name == "Volumen")
               this.FoVolu = current.AsDouble() * 0.3048 * 0.3048 * 0.3048;
             if (name == "Altezza non delimitata" || name == "Unbounded Height" || name == "Altura sin límites")
-              num1 = current.AsDouble() * 0.3048;
+              AltezzaNonDelimitata = current.AsDouble() * 0.3048;
             if (name == "Altezza Locale" || name == "Altezza di calcolo" || name == "Computation Height" || name == "Altura de cálculo" || name == "Altura desconectada")
-              num2 = current.AsDouble() * 0.3048;
+              AltezzaCalcolo = current.AsDouble() * 0.3048;
           }
           // Height order is computation height, then unbounded height, then volume over area,
           // where a 0 means missing or zero. Example: 30 m³ over 12 m² gives 2.5 m.
-          this.FoAlte = num2;
+          this.FoAlte = AltezzaCalcolo;
           if (this.FoAlte.Equals(0.0))
-            this.FoAlte = num1;
+            this.FoAlte = AltezzaNonDelimitata;
           if (!this.FoArea.Equals(0.0) && this.FoAlte.Equals(0.0))
             this.FoAlte = this.FoVolu / this.FoArea;
         }
@@ -621,82 +621,82 @@ namespace KernelElEntExp
 
     private string RisolviFor(string InVal, int Co, int Rst, int Ren, long PSum)
     {
-      string str1 = "";
+      string Risultato = "";
       try
       {
         // The last @SUM in the text is taken, which for nested calls is the innermost one.
-        int num1 = this.rrd.VbInStrRev(InVal.ToUpper(), "@SUM");
-        if (num1 > 0)
+        int PosizioneSum = this.rrd.VbInStrRev(InVal.ToUpper(), "@SUM");
+        if (PosizioneSum > 0)
         {
           // Five characters tell "@SUMC" from "@SUM(". The C form has its resolved text wrapped in
           // square brackets.
-          string Start1 = Dichiarazioni_Globali.VbMid(InVal, num1, 5);
-          int num2 = 1;
-          string str2 = "";
+          string TipoSum = Dichiarazioni_Globali.VbMid(InVal, PosizioneSum, 5);
+          int Profondita = 1;
+          string Argomento = "";
           // The depth starts at 1 for the open parenthesis already passed, and the argument ends
-          // at the matching ")". Setting Start2 past the end stops the loop.
-          for (int Start2 = num1 + 6; Start2 <= InVal.Length; ++Start2)
+          // at the matching ")". Setting Posizione past the end stops the loop.
+          for (int Posizione = PosizioneSum + 6; Posizione <= InVal.Length; ++Posizione)
           {
-            string Start3 = Dichiarazioni_Globali.VbMid(InVal, Start2, 1);
-            if (Start3 == ")")
-              --num2;
-            if (Start3 == "(")
-              ++num2;
-            if (num2 > 0)
-              str2 += Start3;
+            string Carattere = Dichiarazioni_Globali.VbMid(InVal, Posizione, 1);
+            if (Carattere == ")")
+              --Profondita;
+            if (Carattere == "(")
+              ++Profondita;
+            if (Profondita > 0)
+              Argomento += Carattere;
             else
-              Start2 = InVal.Length + 1;
+              Posizione = InVal.Length + 1;
           }
           // Resolves the argument first, so the text written back into the rows is already
           // expanded.
-          string str3 = this.RisolviFor(str2, Co, Rst, Ren, PSum);
-          if (Strings.UCase(Start1) == "@SUMC")
-            str3 = "[" + str3 + "]";
-          for (int index1 = Rst; index1 <= Ren; ++index1)
+          string ArgomentoRisolto = this.RisolviFor(Argomento, Co, Rst, Ren, PSum);
+          if (Strings.UCase(TipoSum) == "@SUMC")
+            ArgomentoRisolto = "[" + ArgomentoRisolto + "]";
+          for (int Riga = Rst; Riga <= Ren; ++Riga)
           {
-            string str4 = this.GridElenco[Co, index1].Value.ToString();
-            int num3 = this.rrd.VbInStrRev(str4.ToUpper(), "@SUM");
-            int num4 = 1;
-            string str5 = "";
-            int index2;
-            for (index2 = num3 + 6; index2 <= str4.Length; ++index2)
+            string TestoCella = this.GridElenco[Co, Riga].Value.ToString();
+            int PosizioneSumCella = this.rrd.VbInStrRev(TestoCella.ToUpper(), "@SUM");
+            int ProfonditaCella = 1;
+            string ArgomentoCella = "";
+            int FineCella;
+            for (FineCella = PosizioneSumCella + 6; FineCella <= TestoCella.Length; ++FineCella)
             {
-              string Start4 = Dichiarazioni_Globali.VbMid(str4, index2, 1);
-              if (Start4 == ")")
-                --num4;
-              if (Start4 == "(")
-                ++num4;
-              if (num4 <= 0)
+              string CarattereCella = Dichiarazioni_Globali.VbMid(TestoCella, FineCella, 1);
+              if (CarattereCella == ")")
+                --ProfonditaCella;
+              if (CarattereCella == "(")
+                ++ProfonditaCella;
+              if (ProfonditaCella <= 0)
                 break;
-              str5 += Start4;
+              ArgomentoCella += CarattereCella;
             }
-            this.GridElenco[Co, index1].Value = (object) (Dichiarazioni_Globali.VbMid(str4, 1, num3 - 1) + str3 + Dichiarazioni_Globali.VbMid(str4, index2 + 1, -1));
+            this.GridElenco[Co, Riga].Value = Dichiarazioni_Globali.VbMid(TestoCella, 1, PosizioneSumCella - 1) + ArgomentoRisolto + Dichiarazioni_Globali.VbMid(TestoCella, FineCella + 1, -1);
           }
         }
         else
         {
-          for (int index3 = Rst; index3 <= Ren; ++index3)
+          for (int Riga = Rst; Riga <= Ren; ++Riga)
           {
-            string str7 = this.GridElenco[Co, index3].Value.ToString();
-            int num5 = this.rrd.VbInStrRev(str7.ToUpper(), "@SUM");
-            int num6 = 1;
-            int index4;
-            for (index4 = num5 + 6; index4 <= str7.Length; ++index4)
+            string TestoCella = this.GridElenco[Co, Riga].Value.ToString();
+            int PosizioneSumCella = this.rrd.VbInStrRev(TestoCella.ToUpper(), "@SUM");
+            int ProfonditaCella = 1;
+            int FineCella;
+            for (FineCella = PosizioneSumCella + 6; FineCella <= TestoCella.Length; ++FineCella)
             {
-              string Start5 = Dichiarazioni_Globali.VbMid(str7, index4, 1);
-              if (Start5 == ")")
-                --num6;
-              if (Start5 == "(")
-                ++num6;
-              if (num6 == 0)
+              string CarattereCella = Dichiarazioni_Globali.VbMid(TestoCella, FineCella, 1);
+              if (CarattereCella == ")")
+                --ProfonditaCella;
+              if (CarattereCella == "(")
+                ++ProfonditaCella;
+              if (ProfonditaCella == 0)
                 break;
             }
-            if (num5 < 1)
-              num5 = 1;
-            if (str1 == "")
-              str1 = "(" + Dichiarazioni_Globali.VbMid(str7, num5 + 6, index4 - num5 - 6) + ")";
+            if (PosizioneSumCella < 1)
+              PosizioneSumCella = 1;
+            if (Risultato == "")
+              Risultato = "(" + Dichiarazioni_Globali.VbMid(TestoCella, PosizioneSumCella + 6, FineCella - PosizioneSumCella - 6) + ")";
             else
-              str1 = str1 + "+(" + Dichiarazioni_Globali.VbMid(str7, num5 + 6, index4 - num5 - 6) + ")";
+              Risultato = Risultato + "+(" + Dichiarazioni_Globali.VbMid(TestoCella, PosizioneSumCella + 6, FineCella - PosizioneSumCella - 6) + ")";
           }
         }
       }
@@ -705,7 +705,7 @@ namespace KernelElEntExp
       }
       // Any failure inside is swallowed, so this returns the text built so far, possibly empty.
       // Grid rows already rewritten stay as they are.
-      return str1;
+      return Risultato;
     }
 
     public string SostituisciINT(string teststr)
@@ -739,38 +739,38 @@ namespace KernelElEntExp
 
     public string SostituisciSQRT(string teststr)
     {
-      int num1 = Dichiarazioni_Globali.VbInStr(1, teststr.ToUpper(), "@SQRT");
-      string str;
-      if (num1 > 0)
+      int PosizioneSqrt = Dichiarazioni_Globali.VbInStr(1, teststr.ToUpper(), "@SQRT");
+      string Risultato;
+      if (PosizioneSqrt > 0)
       {
-        string Start1 = "";
-        string Start2 = teststr;
-        int num2 = 1;
-        // num1 + 6 is the first character after "@SQRT(". The depth starts at 1 for that open
-        // parenthesis, and the argument ends where the depth falls to 0.
-        for (int index = num1 + 6; index <= teststr.Length; ++index)
+        string Argomento = "";
+        string Testo = teststr;
+        int Profondita = 1;
+        // PosizioneSqrt + 6 is the first character after "@SQRT(". The depth starts at 1 for that
+        // open parenthesis, and the argument ends where the depth falls to 0.
+        for (int index = PosizioneSqrt + 6; index <= teststr.Length; ++index)
         {
-          string Start3 = Dichiarazioni_Globali.VbMid(teststr, index, 1);
-          if (Start3 == ")")
-            --num2;
-          if (Start3 == "(")
-            ++num2;
-          if (num2 > 0)
-            Start1 += Start3;
+          string Carattere = Dichiarazioni_Globali.VbMid(teststr, index, 1);
+          if (Carattere == ")")
+            --Profondita;
+          if (Carattere == "(")
+            ++Profondita;
+          if (Profondita > 0)
+            Argomento += Carattere;
           else
             index = teststr.Length + 1;
         }
         // The argument is rewritten first, so an @SQRT nested inside it is converted too.
-        string Start4 = this.SostituisciSQRT(Start1);
+        string ArgomentoRisolto = this.SostituisciSQRT(Argomento);
         // The 7 covers the six characters of "@SQRT(" and the closing ")". In the example, 2 + 1 +
         // 7 = 10, so the tail starts at position 11, which is "+1".
-        int Length = Convert.ToString(Dichiarazioni_Globali.VbMid(Start2, 1, num1 - 1) + Start1).Length + 7;
-        string Start5 = "(" + Start4 + ")^(0,5)";
-        str = Dichiarazioni_Globali.VbMid(Start2, 1, num1 - 1) + Start5 + Dichiarazioni_Globali.VbMid(Start2, Length + 1, -1);
+        int Fine = (Dichiarazioni_Globali.VbMid(Testo, 1, PosizioneSqrt - 1) + Argomento).Length + 7;
+        string Potenza = "(" + ArgomentoRisolto + ")^(0,5)";
+        Risultato = Dichiarazioni_Globali.VbMid(Testo, 1, PosizioneSqrt - 1) + Potenza + Dichiarazioni_Globali.VbMid(Testo, Fine + 1, -1);
       }
       else
-        str = teststr;
-      return str;
+        Risultato = teststr;
+      return Risultato;
     }
 
     /// <summary>
@@ -779,61 +779,62 @@ namespace KernelElEntExp
     /// </summary>
     public string RisolviParentesi(string teststr)
     {
-      string str1 = "";
-      string str2 = teststr;
-      // str3 is the current character, str4 the one before it, and Start1 the text not yet read.
-      // The first character is taken here so the loop can look one step back.
-      string str3 = this.rrd.VbLeft(str2, 1);
-      string Start1 = Dichiarazioni_Globali.VbMid(str2, 2, -1);
-      string str4 = "";
-      int num = 0;
-      for (int Start2 = 2; Start2 <= teststr.Length + 1; ++Start2)
+      string Risultato = "";
+      string Testo = teststr;
+      // Carattere is the current character, Precedente the one before it, and Resto the text not
+      // yet read. The first character is taken here so the loop can look one step back.
+      string Carattere = this.rrd.VbLeft(Testo, 1);
+      string Resto = Dichiarazioni_Globali.VbMid(Testo, 2, -1);
+      string Precedente = "";
+      int OperatoreTrovato = 0;
+      for (int Posizione = 2; Posizione <= teststr.Length + 1; ++Posizione)
       {
         // Only a "(" followed by a minus or a digit starts the check. That "(" was already
         // appended, so it is dropped first.
-        if (str4 == "(" && (str3 == "-" || str3.CompareTo("0") >= 0 && str3.CompareTo("9") <= 0))
+        if (Precedente == "(" && (Carattere == "-" || Carattere.CompareTo("0") >= 0 && Carattere.CompareTo("9") <= 0))
         {
-          str1 = this.rrd.VbLeft(str1, str1.Length - 1);
-          str4 = "";
+          Risultato = this.rrd.VbLeft(Risultato, Risultato.Length - 1);
+          Precedente = "";
           // Reads up to the closing parenthesis. An operator inside means the group is an
-          // expression rather than a single number, and num is set so the group is kept.
-          while (str3 != ")" && str3 != "" && num == 0)
+          // expression rather than a single number, and OperatoreTrovato is set so the group is
+          // kept.
+          while (Carattere != ")" && Carattere != "" && OperatoreTrovato == 0)
           {
-            str4 += str3;
-            str3 = this.rrd.VbLeft(Start1, 1);
-            Start1 = Dichiarazioni_Globali.VbMid(Start1, 2, -1);
-            if (str3 == "+" || str3 == "-" || str3 == "*" || str3 == "/")
-              num = 1;
+            Precedente += Carattere;
+            Carattere = this.rrd.VbLeft(Resto, 1);
+            Resto = Dichiarazioni_Globali.VbMid(Resto, 2, -1);
+            if (Carattere == "+" || Carattere == "-" || Carattere == "*" || Carattere == "/")
+              OperatoreTrovato = 1;
           }
           // When an operator was found, the group is written back with its "(" and the operator
           // just read, and scanning goes on from there.
-          if (num == 0)
+          if (OperatoreTrovato == 0)
           {
-            string str5 = this.rrd.VbRight(str1, 1);
+            string SegnoPrecedente = this.rrd.VbRight(Risultato, 1);
             // The same sign on both sides, as in "-(-2)", becomes "+2". Opposite signs, as in
             // "+(-2)", become "-2".
-            if (str5 == this.rrd.VbLeft(str4, 1))
-              str1 = this.rrd.VbLeft(str1, str1.Length - 1) + "+" + this.rrd.VbRight(str4, str4.Length - 1);
-            else if ((str5 == "+" || str5 == "-") && (this.rrd.VbLeft(str4, 1) == "+" || this.rrd.VbLeft(str4, 1) == "-"))
-              str1 = this.rrd.VbLeft(str1, str1.Length - 1) + "-" + this.rrd.VbRight(str4, str4.Length - 1);
+            if (SegnoPrecedente == this.rrd.VbLeft(Precedente, 1))
+              Risultato = this.rrd.VbLeft(Risultato, Risultato.Length - 1) + "+" + this.rrd.VbRight(Precedente, Precedente.Length - 1);
+            else if ((SegnoPrecedente == "+" || SegnoPrecedente == "-") && (this.rrd.VbLeft(Precedente, 1) == "+" || this.rrd.VbLeft(Precedente, 1) == "-"))
+              Risultato = this.rrd.VbLeft(Risultato, Risultato.Length - 1) + "-" + this.rrd.VbRight(Precedente, Precedente.Length - 1);
             else
-              str1 += str4;
+              Risultato += Precedente;
           }
           else
-            str1 = str1 + "(" + str4 + str3;
-          num = 0;
+            Risultato = Risultato + "(" + Precedente + Carattere;
+          OperatoreTrovato = 0;
         }
         else
-          str1 += str3;
-        str4 = str3;
-        str3 = this.rrd.VbLeft(Start1, 1);
-        Start1 = Dichiarazioni_Globali.VbMid(Start1, 2, -1);
+          Risultato += Carattere;
+        Precedente = Carattere;
+        Carattere = this.rrd.VbLeft(Resto, 1);
+        Resto = Dichiarazioni_Globali.VbMid(Resto, 2, -1);
         // Stops once both the current character and the rest are empty, so the loop bound alone
         // does not end the scan.
-        if (Start1 == "" && str3 == "")
+        if (Resto == "" && Carattere == "")
           break;
       }
-      return str1;
+      return Risultato;
     }
   }
 }
