@@ -110,7 +110,7 @@ namespace KernelElEntExp
             string Str;
             long ID;
             System.IO.StreamWriter writer;
-            DateTime d1;
+            DateTime DataOdierna;
             string DataMeasurement;
             string TipoDocXml = "";
             string stipodoc;
@@ -183,10 +183,10 @@ namespace KernelElEntExp
                                         FormAttesa.Close();
                                         FormAttesa.Dispose();
 
-                                        string NomeFile2 = NomeFileTarName + i.ToString() + ".xpwe";
+                                        string NomeFileConvertito = NomeFileTarName + i.ToString() + ".xpwe";
 
                                         DOMDocument60Class ODoc = new DOMDocument60Class();
-                                        ODoc.load(NomeFile2);
+                                        ODoc.load(NomeFileConvertito);
                                         root = ODoc.documentElement;
                                         // An empty root means the file could not be loaded or
                                         // parsed. The file is reported and skipped, and the
@@ -201,17 +201,17 @@ namespace KernelElEntExp
                                             
                                             nodeList = null;
                                             nodeList = root.selectNodes("/PweDocumento/PweDatiGenerali/PweDGCapitoliCategorie/PweDGSuperCapitoli/DGSuperCapitoliItem");
-                                            System.Windows.Forms.ProgressBar pb2 = FormProgresso.Controls[0] as System.Windows.Forms.ProgressBar;
+                                            System.Windows.Forms.ProgressBar pbProgresso = FormProgresso.Controls[0] as System.Windows.Forms.ProgressBar;
                                             FormProgresso.Text = "Sincronizza il file " + NomeFile;
 
-                                            pb2.Minimum = 1;
+                                            pbProgresso.Minimum = 1;
                                             // The bar maximum comes from the super chapter count.
                                             // With 5 items, NumCapitoli is 6 and the maximum is
                                             // (6-2)*3 = 12.
                                             int NumCapitoli = nodeList.length + 1;
-                                            pb2.Maximum = (NumCapitoli - 2) * 3;
-                                            pb2.Value = 1;
-                                            pb2.Step = 1;
+                                            pbProgresso.Maximum = (NumCapitoli - 2) * 3;
+                                            pbProgresso.Value = 1;
+                                            pbProgresso.Step = 1;
 
                                             FormProgresso.TopMost = true;
                                             FormProgresso.Text = "Sincronizza il file " + NomeFile;
@@ -492,7 +492,7 @@ namespace KernelElEntExp
                                                             ImpAttSuper[sp] = "";
                                                         }
                                                         sp++;
-                                                        KernelMain.Form_Main.Aggiorna_Progress_Bar(pb2, FormProgresso);
+                                                        KernelMain.Form_Main.Aggiorna_Progress_Bar(pbProgresso, FormProgresso);
                                                     }
                                                 }
                                             }
@@ -761,7 +761,7 @@ namespace KernelElEntExp
                                                             ImpAtt[cp] = "";
                                                         }
                                                         cp++;
-                                                        KernelMain.Form_Main.Aggiorna_Progress_Bar(pb2, FormProgresso);
+                                                        KernelMain.Form_Main.Aggiorna_Progress_Bar(pbProgresso, FormProgresso);
                                                     }
                                                 }
                                             }
@@ -1030,7 +1030,7 @@ namespace KernelElEntExp
                                                             ImpAttSub[scp] = "";
                                                         }
                                                         scp++;
-                                                        KernelMain.Form_Main.Aggiorna_Progress_Bar(pb2, FormProgresso);
+                                                        KernelMain.Form_Main.Aggiorna_Progress_Bar(pbProgresso, FormProgresso);
                                                     }
                                                 }
                                             }
@@ -1053,19 +1053,19 @@ namespace KernelElEntExp
                                                 if (desc != "")
                                                 {
                                                     string tar_str = desc;
-                                                    for (int y22 = 0; y22 < GridElenco.RowCount; y22++)
+                                                    for (int RigaGriglia = 0; RigaGriglia < GridElenco.RowCount; RigaGriglia++)
                                                     {
                                                         // Column 3 holds the tariff code. When article
                                                         // computing is on, the article suffix starting at
                                                         // the prefix is cut off before the comparison.
-                                                        tar_str = GridElenco[3, y22].Value.ToString().Trim();
+                                                        tar_str = GridElenco[3, RigaGriglia].Value.ToString().Trim();
                                                         if (Dichiarazioni_Globali.Computa_Articoli && tar_str.Contains(Dichiarazioni_Globali.Prefisso_Articolo))
                                                         {
                                                             tar_str = tar_str.Substring(0, tar_str.IndexOf(Dichiarazioni_Globali.Prefisso_Articolo)).Trim();
                                                         }
                                                         if (tar_str == desc)
                                                         {
-                                                            sst = GridElenco[1, y22].Value.ToString();
+                                                            sst = GridElenco[1, RigaGriglia].Value.ToString();
                                                             if (sst != "")
                                                             {
                                                                 // Column 1 ends with "=<index>". The number after
@@ -1262,17 +1262,17 @@ namespace KernelElEntExp
             string Piano;
             /////////////////////////// iNIZIO Creazione file XPWE
 
-            int i1;
+            int RigaElenco;
             Posiz = 0;
 
             // CreateText overwrites an existing file of the same name.
             writer = System.IO.File.CreateText(NomeFileXPWE);
 
 
-            d1 = System.DateTime.Now;
+            DataOdierna = System.DateTime.Now;
             // The date is day/month/year without zero padding, so day 5 of month 3 is written as
             // 5/3/ followed by the year.
-            DataMeasurement = d1.Day.ToString() + "/" + d1.Month.ToString() + "/" + d1.Year.ToString();
+            DataMeasurement = DataOdierna.Day.ToString() + "/" + DataOdierna.Month.ToString() + "/" + DataOdierna.Year.ToString();
 
 
             strDemo = "";
@@ -2051,16 +2051,16 @@ namespace KernelElEntExp
             if (Dichiarazioni_Globali.Gestione_Wbs_Multilivello && Dichiarazioni_Globali.ZalviRa_RP_Pro)
             {
                 long ii;
-                string StrTmp3;
+                string StrWbs;
                 ii = 3;
-                StrTmp3 = "";
+                StrWbs = "";
                 if (Dichiarazioni_Globali.Workset_LeggiValori("II"))
                 {
-                    StrTmp3 = Dichiarazioni_Globali.Workset_NomeFileWbs;
+                    StrWbs = Dichiarazioni_Globali.Workset_NomeFileWbs;
                 }
                 else
                 {
-                    StrTmp3 = Dichiarazioni_Globali.Prg_Path + "ElvoLor.wbs";
+                    StrWbs = Dichiarazioni_Globali.Prg_Path + "ElvoLor.wbs";
                 }
 
                 bool WbsModeAttivo = true;
@@ -2075,10 +2075,10 @@ namespace KernelElEntExp
                 }
 
                 //Scriviamo la lista dei Wbs
-                StrTmp3 = "<PweDGWBS></PweDGWBS>";
+                StrWbs = "<PweDGWBS></PweDGWBS>";
                 // The multilevel WBS section is written empty. The WBS file name and WBS_Mode.txt
                 // are read but do not change this output.
-                writer.WriteLine(StrTmp3);
+                writer.WriteLine(StrWbs);
             }
 
             if (EsisteUnCap && Dichiarazioni_Globali.Sincronizza_Analisi)
@@ -2111,16 +2111,16 @@ namespace KernelElEntExp
 
             Riga_Esportata = 1;
             string tmp_analisi = "";
-            string tmp_analisi2 = "";
-            string tmp_analisi3 = "";
+            string StrutturaXmlAnalisi = "";
+            string StrutturaXmlVociDiEp = "";
 
             // This is the base offset for analysis IDs that come from a source price list. l
             // counts, over the files merged so far, each analysed entry's rows plus one.
             Int64 mode_anal_id = Dichiarazioni_Globali.MaxEP + l;
 
-            for (i1 = 0; i1 < NumRig; i1++)
+            for (RigaElenco = 0; RigaElenco < NumRig; RigaElenco++)
             {
-                Riga_Esportata = i1;
+                Riga_Esportata = RigaElenco;
                 // A new entry starts only when the tariff differs from the previous row's.
                 // Duplicate tariffs that are not next to each other produce repeated EPItems.
                 if (stringa1 != GridElenco[3, Riga_Esportata].Value.ToString())
@@ -2358,11 +2358,11 @@ namespace KernelElEntExp
                             string Tar_STR;
 
                             string Article_STR;
-                            DOMDocument60Class XML_d1 = new DOMDocument60Class();
+                            DOMDocument60Class XML_Listino = new DOMDocument60Class();
 
                             NomeFileTarName = Dichiarazioni_Globali.Prg_Path + "Doc_Origine_";
 
-                            tmp_analisi3 = "";
+                            StrutturaXmlVociDiEp = "";
 
                             // The merged sources are the slots 1 to 5 of FileRec, each converted
                             // earlier to Doc_Origine_<n>.xpwe.
@@ -2372,8 +2372,8 @@ namespace KernelElEntExp
                                 NomeFileTar = Dichiarazioni_Globali.FileRec[i].Trim();
                                 if (System.IO.File.Exists(NomeFileTarName + i.ToString() + ".xpwe"))
                                 {
-                                    XML_d1.load(NomeFileTarName + i.ToString() + ".xpwe");
-                                    var root = XML_d1.documentElement;
+                                    XML_Listino.load(NomeFileTarName + i.ToString() + ".xpwe");
+                                    var root = XML_Listino.documentElement;
 
                                     if (root == null)
                                     {
@@ -2392,11 +2392,11 @@ namespace KernelElEntExp
                                                 {
                                                     if (nodeList.length > 0)
                                                     {
-                                                        tmp_analisi2 = "<PweEPAnalisi><PweEPAR>";
+                                                        StrutturaXmlAnalisi = "<PweEPAnalisi><PweEPAR>";
 
-                                                        foreach (IXMLDOMNode nItem3 in nodeList)
+                                                        foreach (IXMLDOMNode nItemAnalisi in nodeList)
                                                         {
-                                                            string IDStringVec = nItem3.selectSingleNode("IDEP").text.ToString();
+                                                            string IDStringVec = nItemAnalisi.selectSingleNode("IDEP").text.ToString();
                                                             // The analysis row references a resource by the ID
                                                             // it has in the source file. That resource's EPItem
                                                             // is used to read its tariff.
@@ -2410,9 +2410,9 @@ namespace KernelElEntExp
 
                                                                 NumRig = GridElenco.Rows.Count;
 
-                                                                for (int y1 = 0; y1 < NumRig; y1++)
+                                                                for (int RigaGriglia = 0; RigaGriglia < NumRig; RigaGriglia++)
                                                                 {
-                                                                    string tar_str = GridElenco[3, y1].Value.ToString();
+                                                                    string tar_str = GridElenco[3, RigaGriglia].Value.ToString();
                                                                     tmp_analisi = "";
                                                                     if (Dichiarazioni_Globali.Computa_Articoli && tar_str.Contains(Dichiarazioni_Globali.Prefisso_Articolo))
                                                                     {
@@ -2427,13 +2427,13 @@ namespace KernelElEntExp
                                                                     if (Article_STR == tar_str)
                                                                     {
                                                                         N = Dichiarazioni_Globali.TrovaEPTariffa(Article_STR);
-                                                                        // Setting y1 past the row count stops the search at
+                                                                        // Setting RigaGriglia past the row count stops the search at
                                                                         // the first matching grid row.
-                                                                        y1 = NumRig + 1;
+                                                                        RigaGriglia = NumRig + 1;
                                                                     }
                                                                 }
                                                             }
-                                                            ststr = nItem3.xml;
+                                                            ststr = nItemAnalisi.xml;
 
                                                             if (N > -1)
                                                             {
@@ -2446,7 +2446,7 @@ namespace KernelElEntExp
                                                                 // type is recorded so that it can be added after
                                                                 // that entry's Tariffa once the whole list is built.
                                                                 ststr = ststr.Replace("<IDEP>" + IDStringVec + "</IDEP>", "<IDEP>" + N.ToString() + "</IDEP>");
-                                                                tmp_analisi2 += ststr;
+                                                                StrutturaXmlAnalisi += ststr;
 
                                                             }
                                                             else
@@ -2457,18 +2457,18 @@ namespace KernelElEntExp
                                                                 // IDEP of 12 becomes 542, so it cannot collide with
                                                                 // an ID taken from TblEP.
                                                                 ststr = ststr.Replace("<IDEP>" + IDStringVec + "</IDEP>", "<IDEP>" + (Convert.ToInt32(IDStringVec) + mode_anal_id).ToString() + "</IDEP>");
-                                                                tmp_analisi2 += ststr;
-                                                                tmp_analisi3 = CicloRicorsivoAnalisi(root, IDStringVec, tmp_analisi3, mode_anal_id, stringa1, Tar_STR, NomeFileTar);
+                                                                StrutturaXmlAnalisi += ststr;
+                                                                StrutturaXmlVociDiEp = CicloRicorsivoAnalisi(root, IDStringVec, StrutturaXmlVociDiEp, mode_anal_id, stringa1, Tar_STR, NomeFileTar);
 
                                                             }
 
                                                         }
 
-                                                        tmp_analisi2 += "</PweEPAR></PweEPAnalisi></" + "EPItem" + ">";
+                                                        StrutturaXmlAnalisi += "</PweEPAR></PweEPAnalisi></" + "EPItem" + ">";
                                                         // Each completed analysis is placed before the
                                                         // resources collected by the recursive copy, so the
                                                         // entry's own closing tag comes first.
-                                                        tmp_analisi3 = tmp_analisi2 + tmp_analisi3;
+                                                        StrutturaXmlVociDiEp = StrutturaXmlAnalisi + StrutturaXmlVociDiEp;
                                                     }
                                                 }
                                             }
@@ -2477,7 +2477,7 @@ namespace KernelElEntExp
 
                                 }
                             }
-                            Str += tmp_analisi3;
+                            Str += StrutturaXmlVociDiEp;
                             // "</EPItem>" is 9 characters long. The item is closed here only if
                             // the analysis block did not already end with its own closing tag, so
                             // it is never closed twice.
@@ -2512,7 +2512,7 @@ namespace KernelElEntExp
 
             if (Dichiarazioni_Globali.Gestione_Wbs_Multilivello && Dichiarazioni_Globali.ZalviRa_RP_Pro)
             {
-                if (EsisteUnCap && tmp_analisi3.Trim() != "")
+                if (EsisteUnCap && StrutturaXmlVociDiEp.Trim() != "")
                 {
                     System.Windows.Forms.MessageBox.Show("E' stato generato un computo PriMus in formato Xpwe o Xml e avente una o più voci analizzate." + "\n\n" + "In questo contesto si consiglia di selezionare in PriMus l'opzione di Ricalcolo dei totali' per sincronizzare le singole voci con i relativi listini di riferimento.", Kernel_Lingua.cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
@@ -2532,7 +2532,7 @@ namespace KernelElEntExp
             }
             // The price list is held back and written only at the end, because line generation may
             // still change shared state before the file is closed.
-            string StrTmp2 = Str;
+            string StrElencoPrezzi = Str;
             Str = "";
             //VOCI DI COMPUTO INIZIO
             StringSuperCategoria = "";
@@ -2547,7 +2547,7 @@ namespace KernelElEntExp
             string Str_Valore_Categorie = "";
             string Str_Valore_Sub_Categorie = "";
             Posiz = 0;
-            int Supp2 = 1;
+            int IdVoceComputo = 1;
 
             if (!System.IO.File.Exists(Dichiarazioni_Globali.Prg_Path + "Ordinamento.xml"))
             {
@@ -2728,9 +2728,9 @@ namespace KernelElEntExp
                 StrCodice_WBS = GridElenco[IDX_COL_ESP_CODICE_WBS, Riga_Esportata].Value.ToString();
                 StrCodice_WBS = StrCodice_WBS.Trim();
                 string strPiano = "";
-                string s1 = "";
-                string s2 = "";
-                string s3 = "";
+                string strRicercaSuperCat = "";
+                string strRicercaCat = "";
+                string strRicercaSubCat = "";
                 if (rrd.NPiani == 0)
                 {
                     Str_Valore_Super_Cat = StringSuperCategoria;
@@ -2749,26 +2749,26 @@ namespace KernelElEntExp
                         {
                             // "<PweDGSuperCategorie>" is 21 characters long, so the search starts
                             // just after the opening tag.
-                            s1 = stringDCF.Substring(Posiz + 21);
-                            Posiz = s1.IndexOf("</PweDGSuperCategorie>");
+                            strRicercaSuperCat = stringDCF.Substring(Posiz + 21);
+                            Posiz = strRicercaSuperCat.IndexOf("</PweDGSuperCategorie>");
                             if (Posiz > -1)
                             {
                                 // The section is cut before its closing tag so that a name match
                                 // cannot reach into the next section.
-                                s1 = s1.Substring(0, Posiz - 23);
-                                Posiz = s1.IndexOf("<DesSintetica>" + StringSuperCategoria.Trim() + "</DesSintetica>");
+                                strRicercaSuperCat = strRicercaSuperCat.Substring(0, Posiz - 23);
+                                Posiz = strRicercaSuperCat.IndexOf("<DesSintetica>" + StringSuperCategoria.Trim() + "</DesSintetica>");
                                 if (Posiz > -1)
                                 {
-                                    s1 = s1.Substring(0, Posiz);
-                                    Posiz = s1.LastIndexOf("<DGSuperCategorieItem ID=");
+                                    strRicercaSuperCat = strRicercaSuperCat.Substring(0, Posiz);
+                                    Posiz = strRicercaSuperCat.LastIndexOf("<DGSuperCategorieItem ID=");
                                     if (Posiz > -1)
                                     {
                                         // "<DGSuperCategorieItem ID=" is 25 characters long, so
                                         // +26 also skips the opening quote. The substring up to
                                         // ">" minus one then drops the closing quote: ID="7">
                                         // gives 7.
-                                        s1 = s1.Substring(Posiz + 26);
-                                        IDXS = s1.Substring(0, s1.IndexOf(">") - 1);
+                                        strRicercaSuperCat = strRicercaSuperCat.Substring(Posiz + 26);
+                                        IDXS = strRicercaSuperCat.Substring(0, strRicercaSuperCat.IndexOf(">") - 1);
                                     }
                                 }
                             }
@@ -2785,23 +2785,23 @@ namespace KernelElEntExp
                         Posiz = stringDCF.IndexOf("<PweDGCategorie>");
                         if (Posiz > -1)
                         {
-                            s2 = stringDCF.Substring(Posiz + 15);
-                            Posiz = s2.IndexOf("</PweDGCategorie>");
+                            strRicercaCat = stringDCF.Substring(Posiz + 15);
+                            Posiz = strRicercaCat.IndexOf("</PweDGCategorie>");
                             if (Posiz > -1)
                             {
-                                s2 = s2.Substring(0, Posiz - 18);
-                                Posiz = s2.IndexOf("<DesSintetica>" + StringCategoria.Trim() + "</DesSintetica>");
+                                strRicercaCat = strRicercaCat.Substring(0, Posiz - 18);
+                                Posiz = strRicercaCat.IndexOf("<DesSintetica>" + StringCategoria.Trim() + "</DesSintetica>");
                                 if (Posiz > -1)
                                 {
-                                    s2 = s2.Substring(0, Posiz);
-                                    Posiz = s2.LastIndexOf("<DGCategorieItem ID=");
+                                    strRicercaCat = strRicercaCat.Substring(0, Posiz);
+                                    Posiz = strRicercaCat.LastIndexOf("<DGCategorieItem ID=");
                                     if (Posiz > -1)
                                     {
                                         // "<DGCategorieItem ID=" is 20 characters long, and +21
                                         // also skips the opening quote. The end index drops the
                                         // closing quote.
-                                        s2 = s2.Substring(Posiz + 21);
-                                        IDX = s2.Substring(0, s2.IndexOf(">") - 1);
+                                        strRicercaCat = strRicercaCat.Substring(Posiz + 21);
+                                        IDX = strRicercaCat.Substring(0, strRicercaCat.IndexOf(">") - 1);
                                     }
                                 }
                             }
@@ -2818,23 +2818,23 @@ namespace KernelElEntExp
                         if (Posiz > -1)
                         {
                             // "<PweDGSubCategorie>" is 19 characters long.
-                            s3 = stringDCF.Substring(Posiz + 19);
-                            Posiz = s3.IndexOf("</PweDGSubCategorie>");
+                            strRicercaSubCat = stringDCF.Substring(Posiz + 19);
+                            Posiz = strRicercaSubCat.IndexOf("</PweDGSubCategorie>");
                             if (Posiz > -1)
                             {
-                                s3 = s3.Substring(0, Posiz - 21);
-                                Posiz = s3.IndexOf("<DesSintetica>" + StringSubCategoria.Trim() + "</DesSintetica>");
+                                strRicercaSubCat = strRicercaSubCat.Substring(0, Posiz - 21);
+                                Posiz = strRicercaSubCat.IndexOf("<DesSintetica>" + StringSubCategoria.Trim() + "</DesSintetica>");
                                 if (Posiz > -1)
                                 {
-                                    s3 = s3.Substring(0, Posiz);
-                                    Posiz = s3.LastIndexOf("<DGSubCategorieItem ID=");
+                                    strRicercaSubCat = strRicercaSubCat.Substring(0, Posiz);
+                                    Posiz = strRicercaSubCat.LastIndexOf("<DGSubCategorieItem ID=");
                                     if (Posiz > -1)
                                     {
                                         // "<DGSubCategorieItem ID=" is 23 characters long, and +24
                                         // also skips the opening quote. The ID is read up to the
                                         // closing quote.
-                                        s3 = s3.Substring(Posiz + 24);
-                                        IDXSS = s3.Substring(0, s3.IndexOf(">") - 1);
+                                        strRicercaSubCat = strRicercaSubCat.Substring(Posiz + 24);
+                                        IDXSS = strRicercaSubCat.Substring(0, strRicercaSubCat.IndexOf(">") - 1);
                                     }
                                 }
                             }
@@ -2845,7 +2845,7 @@ namespace KernelElEntExp
 
                     // Super category, category and subcategory IDs of "0" tell
                     // GestisciVoceDiComputo that the line has no assignment at that level.
-                    Str += GestisciVoceDiComputo(IDXS, IDX, IDXSS, DataMeasurement, Supp2, strstr, strDemo, Riga_Esportata, StrCodice_WBS, "A");
+                    Str += GestisciVoceDiComputo(IDXS, IDX, IDXSS, DataMeasurement, IdVoceComputo, strstr, strDemo, Riga_Esportata, StrCodice_WBS, "A");
                 }
                 else
                 {
@@ -2896,22 +2896,22 @@ namespace KernelElEntExp
                                 {
                                     // The search starts at the super category section, so that a
                                     // chapter with the same short description cannot match first.
-                                    s1 = stringDCF.IndexOf("<PweDGSuperCategorie>") > -1 ? stringDCF.Substring(stringDCF.IndexOf("<PweDGSuperCategorie>")) : "";
-                                    Posiz = s1.IndexOf("<DesSintetica>" + Str_Valore_Super_Cat + "</DesSintetica>");
+                                    strRicercaSuperCat = stringDCF.IndexOf("<PweDGSuperCategorie>") > -1 ? stringDCF.Substring(stringDCF.IndexOf("<PweDGSuperCategorie>")) : "";
+                                    Posiz = strRicercaSuperCat.IndexOf("<DesSintetica>" + Str_Valore_Super_Cat + "</DesSintetica>");
                                     IDXS = "0";
                                     if (Posiz > -1)
                                     {
-                                        s1 = s1.Substring(0, Posiz);
+                                        strRicercaSuperCat = strRicercaSuperCat.Substring(0, Posiz);
 
-                                        Posiz = s1.LastIndexOf("<DGSuperCategorieItem ID=");
+                                        Posiz = strRicercaSuperCat.LastIndexOf("<DGSuperCategorieItem ID=");
                                         if (Posiz > -1)
                                         {
                                             // Here the cut stops right after "ID=", so the quote
                                             // is still the first character. Substring(1, index of
                                             // ">" minus 2) takes only the digits: "7"> gives 7.
-                                            s1 = s1.Substring(Posiz + 25);
+                                            strRicercaSuperCat = strRicercaSuperCat.Substring(Posiz + 25);
 
-                                            IDXS = s1.Substring(1, s1.IndexOf(">") - 2);
+                                            IDXS = strRicercaSuperCat.Substring(1, strRicercaSuperCat.IndexOf(">") - 2);
                                             // Setting y past NPiani ends the level loop once the
                                             // first matching level has supplied an ID.
                                             y = rrd.NPiani + 1;
@@ -2924,16 +2924,16 @@ namespace KernelElEntExp
                                     IDXS = "0";
                                     if (Posiz > -1)
                                     {
-                                        s1 = stringDCF.Substring(0, Posiz);
-                                        Posiz = s1.LastIndexOf("<DGSuperCategorieItem ID=");
+                                        strRicercaSuperCat = stringDCF.Substring(0, Posiz);
+                                        Posiz = strRicercaSuperCat.LastIndexOf("<DGSuperCategorieItem ID=");
                                         if (Posiz > -1)
                                         {
-                                            // s1 was a prefix of stringDCF that starts at index 0,
+                                            // strRicercaSuperCat was a prefix of stringDCF that starts at index 0,
                                             // so Posiz is also valid in stringDCF. The tail is
                                             // taken from the full string so that the closing ">"
                                             // is still present.
-                                            s1 = stringDCF.Substring(Posiz + 25);
-                                            IDXS = s1.Substring(1, s1.IndexOf(">") - 2);
+                                            strRicercaSuperCat = stringDCF.Substring(Posiz + 25);
+                                            IDXS = strRicercaSuperCat.Substring(1, strRicercaSuperCat.IndexOf(">") - 2);
                                             y = rrd.NPiani + 1;
                                         }
                                     }
@@ -2945,12 +2945,12 @@ namespace KernelElEntExp
                                 IDXS = "0";
                                 if (Posiz > -1)
                                 {
-                                    s1 = stringDCF.Substring(0, Posiz);
-                                    Posiz = s1.LastIndexOf("<DGSuperCategorieItem ID=");
+                                    strRicercaSuperCat = stringDCF.Substring(0, Posiz);
+                                    Posiz = strRicercaSuperCat.LastIndexOf("<DGSuperCategorieItem ID=");
                                     if (Posiz > -1)
                                     {
-                                        s1 = stringDCF.Substring(Posiz + 25);
-                                        IDXS = s1.Substring(1, s1.IndexOf(">") - 2);
+                                        strRicercaSuperCat = stringDCF.Substring(Posiz + 25);
+                                        IDXS = strRicercaSuperCat.Substring(1, strRicercaSuperCat.IndexOf(">") - 2);
                                         y = rrd.NPiani + 1;
                                     }
                                 }
@@ -3001,17 +3001,17 @@ namespace KernelElEntExp
                             {
                                 if (Dichiarazioni_Globali.Destinazione_Categoria == Kernel_Lingua.cl.TestoCategorie || Dichiarazioni_Globali.Destinazione_Categoria == Kernel_Lingua.cl.TestoCategoria)
                                 {
-                                    s2 = stringDCF.IndexOf("<PweDGCategorie>") > -1 ? stringDCF.Substring(stringDCF.IndexOf("<PweDGCategorie>")) : "";
-                                    Posiz = s2.IndexOf("<DesSintetica>" + Str_Valore_Categorie + "</DesSintetica>");
+                                    strRicercaCat = stringDCF.IndexOf("<PweDGCategorie>") > -1 ? stringDCF.Substring(stringDCF.IndexOf("<PweDGCategorie>")) : "";
+                                    Posiz = strRicercaCat.IndexOf("<DesSintetica>" + Str_Valore_Categorie + "</DesSintetica>");
                                     IDX = "0";
                                     if (Posiz > -1)
                                     {
-                                        s2 = s2.Substring(0, Posiz);
-                                        Posiz = s2.LastIndexOf("<DGCategorieItem ID=");
+                                        strRicercaCat = strRicercaCat.Substring(0, Posiz);
+                                        Posiz = strRicercaCat.LastIndexOf("<DGCategorieItem ID=");
                                         if (Posiz > -1)
                                         {
-                                            s2 = s2.Substring(Posiz + 20);
-                                            IDX = s2.Substring(1, s2.IndexOf(">") - 2);
+                                            strRicercaCat = strRicercaCat.Substring(Posiz + 20);
+                                            IDX = strRicercaCat.Substring(1, strRicercaCat.IndexOf(">") - 2);
                                             y = rrd.NPiani + 1;
                                         }
                                     }
@@ -3022,12 +3022,12 @@ namespace KernelElEntExp
                                     IDX = "0";
                                     if (Posiz > -1)
                                     {
-                                        s2 = stringDCF.Substring(0, Posiz);
-                                        Posiz = s2.LastIndexOf("<DGCategorieItem ID=");
+                                        strRicercaCat = stringDCF.Substring(0, Posiz);
+                                        Posiz = strRicercaCat.LastIndexOf("<DGCategorieItem ID=");
                                         if (Posiz > -1)
                                         {
-                                            s2 = stringDCF.Substring(Posiz + 20);
-                                            IDX = s2.Substring(1, s2.IndexOf(">") - 2);
+                                            strRicercaCat = stringDCF.Substring(Posiz + 20);
+                                            IDX = strRicercaCat.Substring(1, strRicercaCat.IndexOf(">") - 2);
                                             y = rrd.NPiani + 1;
                                         }
                                     }
@@ -3039,12 +3039,12 @@ namespace KernelElEntExp
                                 IDX = "0";
                                 if (Posiz > -1)
                                 {
-                                    s2 = stringDCF.Substring(0, Posiz);
-                                    Posiz = s2.LastIndexOf("<DGCategorieItem ID=");
+                                    strRicercaCat = stringDCF.Substring(0, Posiz);
+                                    Posiz = strRicercaCat.LastIndexOf("<DGCategorieItem ID=");
                                     if (Posiz > -1)
                                     {
-                                        s2 = stringDCF.Substring(Posiz + 20);
-                                        IDX = s2.Substring(1, s2.IndexOf(">") - 2);
+                                        strRicercaCat = stringDCF.Substring(Posiz + 20);
+                                        IDX = strRicercaCat.Substring(1, strRicercaCat.IndexOf(">") - 2);
                                         y = rrd.NPiani + 1;
                                     }
                                 }
@@ -3091,17 +3091,17 @@ namespace KernelElEntExp
                             {
                                 if (Dichiarazioni_Globali.Destinazione_Categoria == Kernel_Lingua.cl.TestoSub_Categorie || Dichiarazioni_Globali.Destinazione_Categoria == Kernel_Lingua.cl.TestoSub_Categoria)
                                 {
-                                    s3 = stringDCF.IndexOf("<PweDGSubCategorie>") > -1 ? stringDCF.Substring(stringDCF.IndexOf("<PweDGSubCategorie>")) : "";
-                                    Posiz = s3.IndexOf("<DesSintetica>" + Str_Valore_Sub_Categorie + "</DesSintetica>");
+                                    strRicercaSubCat = stringDCF.IndexOf("<PweDGSubCategorie>") > -1 ? stringDCF.Substring(stringDCF.IndexOf("<PweDGSubCategorie>")) : "";
+                                    Posiz = strRicercaSubCat.IndexOf("<DesSintetica>" + Str_Valore_Sub_Categorie + "</DesSintetica>");
                                     IDXSS = "0";
                                     if (Posiz > -1)
                                     {
-                                        s3 = s3.Substring(0, Posiz);
-                                        Posiz = s3.LastIndexOf("<DGSubCategorieItem ID=");
+                                        strRicercaSubCat = strRicercaSubCat.Substring(0, Posiz);
+                                        Posiz = strRicercaSubCat.LastIndexOf("<DGSubCategorieItem ID=");
                                         if (Posiz > -1)
                                         {
-                                            s3 = s3.Substring(Posiz + 23);
-                                            IDXSS = s3.Substring(1, s3.IndexOf(">") - 2);
+                                            strRicercaSubCat = strRicercaSubCat.Substring(Posiz + 23);
+                                            IDXSS = strRicercaSubCat.Substring(1, strRicercaSubCat.IndexOf(">") - 2);
                                             y = rrd.NPiani + 1;
                                         }
                                     }
@@ -3112,12 +3112,12 @@ namespace KernelElEntExp
                                     IDXSS = "0";
                                     if (Posiz > -1)
                                     {
-                                        s3 = stringDCF.Substring(0, Posiz);
-                                        Posiz = s3.LastIndexOf("<DGSubCategorieItem ID=");
+                                        strRicercaSubCat = stringDCF.Substring(0, Posiz);
+                                        Posiz = strRicercaSubCat.LastIndexOf("<DGSubCategorieItem ID=");
                                         if (Posiz > -1)
                                         {
-                                            s3 = stringDCF.Substring(Posiz + 23);
-                                            IDXSS = s3.Substring(1, s3.IndexOf(">") - 2);
+                                            strRicercaSubCat = stringDCF.Substring(Posiz + 23);
+                                            IDXSS = strRicercaSubCat.Substring(1, strRicercaSubCat.IndexOf(">") - 2);
                                             y = rrd.NPiani + 1;
                                         }
                                     }
@@ -3129,22 +3129,22 @@ namespace KernelElEntExp
                                 IDXSS = "0";
                                 if (Posiz > -1)
                                 {
-                                    s3 = stringDCF.Substring(0, Posiz);
-                                    Posiz = s3.LastIndexOf("<DGSubCategorieItem ID=");
+                                    strRicercaSubCat = stringDCF.Substring(0, Posiz);
+                                    Posiz = strRicercaSubCat.LastIndexOf("<DGSubCategorieItem ID=");
                                     if (Posiz > -1)
                                     {
-                                        s3 = stringDCF.Substring(Posiz + 23);
-                                        IDXSS = s3.Substring(1, s3.IndexOf(">") - 2);
+                                        strRicercaSubCat = stringDCF.Substring(Posiz + 23);
+                                        IDXSS = strRicercaSubCat.Substring(1, strRicercaSubCat.IndexOf(">") - 2);
                                         y = rrd.NPiani + 1;
                                     }
                                 }
                             }
                         }
                     }
-                    // Supp2 counts the lines written in the level mode and is passed through to
+                    // IdVoceComputo counts the lines written in the level mode and is passed through to
                     // number them.
-                    Str += GestisciVoceDiComputo(IDXS, IDX, IDXSS, DataMeasurement, Supp2, strstr, strDemo, Riga_Esportata, StrCodice_WBS, "B");
-                    Supp2++;
+                    Str += GestisciVoceDiComputo(IDXS, IDX, IDXSS, DataMeasurement, IdVoceComputo, strstr, strDemo, Riga_Esportata, StrCodice_WBS, "B");
+                    IdVoceComputo++;
                 }
 
                 Ciclo_i++;
@@ -3182,7 +3182,7 @@ namespace KernelElEntExp
 
             // The price list is written before the measurement lines, which closes PweElencoPrezzi
             // inside PweMisurazioni as the format requires.
-            writer.WriteLine(StrTmp2 + "</PweElencoPrezzi>");
+            writer.WriteLine(StrElencoPrezzi + "</PweElencoPrezzi>");
             Str += "</PweVociComputo></PweMisurazioni></" + "PweDocumento" + ">";
             writer.WriteLine(Str);
             // The XPWE file must be closed before it is copied for the Office helper below.
@@ -3220,7 +3220,7 @@ namespace KernelElEntExp
                 string NomeFileOffice = "";
                 try
                 {
-                    NomeFilexpwe = (string)Dichiarazioni_Globali.RkParametri.GetValue("Ultimo file Office generato", "").ToString().Trim();
+                    NomeFilexpwe = Dichiarazioni_Globali.RkParametri.GetValue("Ultimo file Office generato", "").ToString().Trim();
                 }
                 catch
                 {
@@ -3332,7 +3332,7 @@ namespace KernelElEntExp
                             if (System.IO.File.Exists(NomeFileTemplate_X64))
                             {
 
-                                Process process2 = new System.Diagnostics.Process
+                                Process processX64 = new System.Diagnostics.Process
                                 {
                                     StartInfo =
                                                 {
@@ -3342,10 +3342,10 @@ namespace KernelElEntExp
                                                     FileName = "\""+ NomeFileTemplate_X64 +"\""
                                                 }
                                 };
-                                process2.Start();
+                                processX64.Start();
 
-                                process2.WaitForExit();
-                                ExitCode = process2.ExitCode;
+                                processX64.WaitForExit();
+                                ExitCode = processX64.ExitCode;
                                 if (ExitCode > 0)
                                 {
                                     ErrMsg = "";

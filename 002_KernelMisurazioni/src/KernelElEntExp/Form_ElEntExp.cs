@@ -298,15 +298,13 @@ namespace KernelElEntExp
 			Visible = true;
 			ResizeGridEsp();
 			// If GestisciIcona returns false, the form closes.
-			bool flag = !Dichiarazioni_Globali.GestisciIcona(this, true);
-			if (flag)
+			if (!Dichiarazioni_Globali.GestisciIcona(this, true))
 			{
 				Close();
 			}
 			// The custom ordering is applied only when Ordinamento.xml exists in the program
 			// folder.
-			bool flag2 = File.Exists(Dichiarazioni_Globali.Prg_Path + "Ordinamento.xml");
-			if (flag2)
+			if (File.Exists(Dichiarazioni_Globali.Prg_Path + "Ordinamento.xml"))
 			{
 				OrdinamentoPersonalizzato("A");
 			}
@@ -315,15 +313,13 @@ namespace KernelElEntExp
 		public void ResizeGridEsp()
 		{
 			// Sizing is skipped entirely while TestMisurazione is set.
-			bool flag = Dichiarazioni_Globali.TestMisurazione;
-			if (!flag)
+			if (!Dichiarazioni_Globali.TestMisurazione)
 			{
 				// Width / 780 is integer division, so the scale factor is a whole number. Widths
 				// of 780 to 1559 px give 1 and 1560 to 2339 px give 2, which makes columns step in
 				// size instead of stretching smoothly. A grid narrower than 780 px keeps 1.
-				double num2 = Math.Max(1, this.GridElenco.Width / 780);
-				bool visible = this.GridElenco.Visible;
-				if (visible)
+				double fattoreScala = Math.Max(1, this.GridElenco.Width / 780);
+				if (this.GridElenco.Visible)
 				{
 					// Zero width hides the ordering and universal id columns while keeping them in
 					// the grid.
@@ -331,21 +327,21 @@ namespace KernelElEntExp
 					this.GridElenco.Columns[1].Width = 0;
 					// Base widths match the LAR_COL_* constants and are multiplied by the
 					// whole-number scale factor.
-					this.GridElenco.Columns[2].Width = (int)(53.0 * num2);
-					this.GridElenco.Columns[3].Width = (int)(46.0 * num2);
-					this.GridElenco.Columns[4].Width = (int)(125.0 * num2);
-					this.GridElenco.Columns[5].Width = (int)(40.0 * num2);
-					this.GridElenco.Columns[6].Width = (int)(40.0 * num2);
-					this.GridElenco.Columns[7].Width = (int)(65.0 * num2);
-					this.GridElenco.Columns[8].Width = (int)(60.0 * num2);
-					this.GridElenco.Columns[9].Width = (int)(53.0 * num2);
-					this.GridElenco.Columns[10].Width = (int)(53.0 * num2);
-					this.GridElenco.Columns[11].Width = (int)(53.0 * num2);
-					this.GridElenco.Columns[12].Width = (int)(53.0 * num2);
-					this.GridElenco.Columns[13].Width = (int)(53.0 * num2);
-					this.GridElenco.Columns[14].Width = (int)(53.0 * num2);
-					this.GridElenco.Columns[15].Width = (int)(53.0 * num2);
-					this.GridElenco.Columns[16].Width = (int)(53.0 * num2);
+					this.GridElenco.Columns[2].Width = (int)(53.0 * fattoreScala);
+					this.GridElenco.Columns[3].Width = (int)(46.0 * fattoreScala);
+					this.GridElenco.Columns[4].Width = (int)(125.0 * fattoreScala);
+					this.GridElenco.Columns[5].Width = (int)(40.0 * fattoreScala);
+					this.GridElenco.Columns[6].Width = (int)(40.0 * fattoreScala);
+					this.GridElenco.Columns[7].Width = (int)(65.0 * fattoreScala);
+					this.GridElenco.Columns[8].Width = (int)(60.0 * fattoreScala);
+					this.GridElenco.Columns[9].Width = (int)(53.0 * fattoreScala);
+					this.GridElenco.Columns[10].Width = (int)(53.0 * fattoreScala);
+					this.GridElenco.Columns[11].Width = (int)(53.0 * fattoreScala);
+					this.GridElenco.Columns[12].Width = (int)(53.0 * fattoreScala);
+					this.GridElenco.Columns[13].Width = (int)(53.0 * fattoreScala);
+					this.GridElenco.Columns[14].Width = (int)(53.0 * fattoreScala);
+					this.GridElenco.Columns[15].Width = (int)(53.0 * fattoreScala);
+					this.GridElenco.Columns[16].Width = (int)(53.0 * fattoreScala);
 					// Columns 17–25 (multiplier, negative flag, progressive, floor, WBS and sort
 					// data) are hidden by zero width. Columns from 26 up are left as designed.
 					this.GridElenco.Columns[17].Width = 0;
@@ -368,22 +364,20 @@ namespace KernelElEntExp
 					this.GridTitolo.Columns[4].Width = this.GridElenco.Columns[11].Width + this.GridElenco.Columns[12].Width;
 					this.GridTitolo.Columns[5].Width = this.GridElenco.Columns[13].Width + this.GridElenco.Columns[14].Width;
 					this.GridTitolo.Columns[6].Width = this.GridElenco.Columns[15].Width + this.GridElenco.Columns[16].Width;
-					int num3 = this.GridTitolo.Columns[0].Width + this.GridTitolo.Columns[1].Width + this.GridTitolo.Columns[2].Width + this.GridTitolo.Columns[3].Width + this.GridTitolo.Columns[4].Width + this.GridTitolo.Columns[5].Width + this.GridTitolo.Columns[6].Width;
-					bool flag3 = num3 < this.GridTitolo.Width;
-					if (flag3)
+					int larghezzaColonneTitolo = this.GridTitolo.Columns[0].Width + this.GridTitolo.Columns[1].Width + this.GridTitolo.Columns[2].Width + this.GridTitolo.Columns[3].Width + this.GridTitolo.Columns[4].Width + this.GridTitolo.Columns[5].Width + this.GridTitolo.Columns[6].Width;
+					if (larghezzaColonneTitolo < this.GridTitolo.Width)
 					{
 						// Give the leftover width, plus one pixel, to the last visible column of
 						// both grids by the same amount so they stay aligned. For example, a 900
 						// px title grid with 853 px of columns adds 48 px to each.
-						this.GridElenco.Columns[16].Width = this.GridElenco.Columns[16].Width + this.GridTitolo.Width - num3 + 1;
-						this.GridTitolo.Columns[6].Width = this.GridTitolo.Columns[6].Width + this.GridTitolo.Width - num3 + 1;
+						this.GridElenco.Columns[16].Width = this.GridElenco.Columns[16].Width + this.GridTitolo.Width - larghezzaColonneTitolo + 1;
+						this.GridTitolo.Columns[6].Width = this.GridTitolo.Columns[6].Width + this.GridTitolo.Width - larghezzaColonneTitolo + 1;
 					}
 					// Estimate whether a vertical scrollbar will appear, assuming every row is as
 					// tall as the first. Count > 1 keeps Rows[0] valid. The list's description
 					// column gives up 12 px, and in the header that 12 px moves from column 1 to
 					// the last column so it covers the scrollbar strip.
-					bool flag2 = this.GridElenco.Rows.Count > 1 && this.GridElenco.Rows.Count * this.GridElenco.Rows[0].Height >= this.GridElenco.Height;
-					if (flag2)
+					if (this.GridElenco.Rows.Count > 1 && this.GridElenco.Rows.Count * this.GridElenco.Rows[0].Height >= this.GridElenco.Height)
 					{
 						this.GridElenco.Columns[4].Width = this.GridElenco.Columns[4].Width - 12;
 						this.GridTitolo.Columns[1].Width = this.GridTitolo.Columns[1].Width - 12;
@@ -401,245 +395,206 @@ namespace KernelElEntExp
 		/// </summary>
 		public bool LeggiParametriDaEntitaPersonalizzata(Element Elem)
 		{
-			bool flag = false;
-			string text = "";
-			bool flag2 = Elem != null;
-			bool flag3 = flag2;
-			if (flag3)
+			bool parametroTrovato = false;
+			string nomeTipo = "";
+			if (Elem != null)
 			{
 				try
 				{
-					text = Elem.GetType().ToString();
+					nomeTipo = Elem.GetType().ToString();
 					// Compares the exact runtime type name, so only FamilyInstance itself passes,
 					// not a subclass. Both namespace spellings are accepted.
-					bool flag4 = text == "Autodesk.Revit.Elements.FamilyInstance" || text == "Autodesk.Revit.DB.FamilyInstance";
-					bool flag5 = flag4;
-					if (flag5)
+					if (nomeTipo == "Autodesk.Revit.Elements.FamilyInstance" || nomeTipo == "Autodesk.Revit.DB.FamilyInstance")
 					{
 						// Each name test runs on its own. When several parameters write the same
 						// field, the one the iterator reaches last wins. "Width", "Thickness",
 						// "Centerline Spacing" and the foundation thickness all write FoSpes, and
 						// "Longitud" matches both the length and the conduit-length tests.
 						ParameterSet parameters = Elem.Parameters;
-						bool flag6 = !parameters.IsEmpty;
-						bool flag7 = flag6;
-						if (flag7)
+						if (!parameters.IsEmpty)
 						{
-							double num = 0.0;
-							double num2 = 0.0;
-							double num3 = 0.0;
+							double inizioEstrusione = 0.0;
+							double fineEstrusione = 0.0;
+							double lunghezzaEstrusione = 0.0;
 							ParameterSetIterator parameterSetIterator = parameters.ForwardIterator();
 							while (parameterSetIterator.MoveNext())
 							{
 								Parameter parameter = (Parameter)parameterSetIterator.Current;
 								string name = parameter.Definition.Name;
-								bool flag8 = name == "Larghezza" || name == "Largeur" || name == "Width" || name == "Anchura" || name == "Breite";
-								if (flag8)
+								if (name == "Larghezza" || name == "Largeur" || name == "Width" || name == "Anchura" || name == "Breite")
 								{
 									// Every length is converted from feet to metres by 0.3048, so
 									// 10 ft becomes 3.048 m. Areas use the factor squared (100 sq
 									// ft becomes 9.290304 m²) and volumes use it cubed.
 									FoSpes = parameter.AsDouble() * 0.3048;
-									flag = true;
+									parametroTrovato = true;
 								}
-								bool flag9 = name == "Lunghezza" || name == "Longueur" || name == "Length" || name == "Longitud" || name == "Länge";
-								if (flag9)
+								if (name == "Lunghezza" || name == "Longueur" || name == "Length" || name == "Longitud" || name == "Länge")
 								{
 									FoLung = parameter.AsDouble() * 0.3048;
-									flag = true;
+									parametroTrovato = true;
 								}
 								// "Area" also matches the Italian and English names.
-								bool flag10 = name == "Area" || name == "Surface" || name == "Área" || name == "Fläche";
-								if (flag10)
+								if (name == "Area" || name == "Surface" || name == "Área" || name == "Fläche")
 								{
 									FoArea = parameter.AsDouble() * 0.3048 * 0.3048;
-									flag = true;
+									parametroTrovato = true;
 								}
-								bool flag11 = name == "Altezza non collegata" || name == "Hauteur non contrainte" || name == "Unconnected Height" || name == "Altura desconectada" || name == "Nicht verknüpfte Höhe";
-								if (flag11)
+								if (name == "Altezza non collegata" || name == "Hauteur non contrainte" || name == "Unconnected Height" || name == "Altura desconectada" || name == "Nicht verknüpfte Höhe")
 								{
 									FoAlte = parameter.AsDouble() * 0.3048;
-									flag = true;
+									parametroTrovato = true;
 								}
-								bool flag12 = name == "Volume" || name == "Volumen";
-								if (flag12)
+								if (name == "Volume" || name == "Volumen")
 								{
 									FoVolu = parameter.AsDouble() * 0.3048 * 0.3048 * 0.3048;
-									flag = true;
+									parametroTrovato = true;
 								}
 								// "Schwelle/Brüstung" also matches the sill-height test below, so
 								// it sets both FoSLaE and FoAlDa.
-								bool flag13 = name == "Soglia Sporgenza Anteriore" || name == "Soglia Sporgenza Anteriore" || name == "Schwelle/Brüstung";
-								if (flag13)
+								if (name == "Soglia Sporgenza Anteriore" || name == "Soglia Sporgenza Anteriore" || name == "Schwelle/Brüstung")
 								{
 									FoSLaE = parameter.AsDouble() * 0.3048;
-									flag = true;
+									parametroTrovato = true;
 								}
-								bool flag14 = name == "Spessore" || name == "Epaisseur" || name == "Thickness" || name == "Grosor" || name == "Dicke";
-								if (flag14)
+								if (name == "Spessore" || name == "Epaisseur" || name == "Thickness" || name == "Grosor" || name == "Dicke")
 								{
 									FoSpes = parameter.AsDouble() * 0.3048;
-									flag = true;
+									parametroTrovato = true;
 								}
-								bool flag15 = name == "Altezza soglia" || name == "Altura de antepecho" || name == "Sill Height" || name == "Schwelle/Brüstung";
-								if (flag15)
+								if (name == "Altezza soglia" || name == "Altura de antepecho" || name == "Sill Height" || name == "Schwelle/Brüstung")
 								{
 									FoAlDa = parameter.AsDouble() * 0.3048;
-									flag = true;
+									parametroTrovato = true;
 								}
-								bool flag16 = name == "Perimetro" || name == "Périmètre" || name == "Perímetro" || name == "Perimeter" || name == "Umfang";
-								if (flag16)
+								if (name == "Perimetro" || name == "Périmètre" || name == "Perímetro" || name == "Perimeter" || name == "Umfang")
 								{
 									FoPeri = parameter.AsDouble() * 0.3048;
-									flag = true;
+									parametroTrovato = true;
 								}
-								bool flag17 = name == "Altezza massima del colmo" || name == "Altura de cumbrera máxima" || name == "Maximum Ridge Height" || name == "Fisthöhe von Ebene";
-								if (flag17)
+								if (name == "Altezza massima del colmo" || name == "Altura de cumbrera máxima" || name == "Maximum Ridge Height" || name == "Fisthöhe von Ebene")
 								{
 									FoAlte = parameter.AsDouble() * 0.3048;
-									flag = true;
+									parametroTrovato = true;
 								}
-								bool flag18 = name == "Altezza effettiva alzata" || name == "Altura de contrahuella real" || name == "Actual Riser Height" || name == "Tatsächliche Stufenhöhe";
-								if (flag18)
+								if (name == "Altezza effettiva alzata" || name == "Altura de contrahuella real" || name == "Actual Riser Height" || name == "Tatsächliche Stufenhöhe")
 								{
 									FoSSpE = parameter.AsDouble() * 0.3048;
-									flag = true;
+									parametroTrovato = true;
 								}
-								bool flag19 = name == "Profondità reale pedata" || name == "Profondità effettiva pedata" || name == "Profundidad de huella real" || name == "Actual Tread Depth" || name == "Tatsächliche Auftrittsbreite";
-								if (flag19)
+								if (name == "Profondità reale pedata" || name == "Profondità effettiva pedata" || name == "Profundidad de huella real" || name == "Actual Tread Depth" || name == "Tatsächliche Auftrittsbreite")
 								{
 									FoSLuE = parameter.AsDouble() * 0.3048;
-									flag = true;
+									parametroTrovato = true;
 								}
-								bool flag20 = name == "Numero di alzate effettivamente presenti" || name == "Número de contrahuellas real" || name == "Actual Number of Risers" || name == "Tatsächliche Anzahl an Steigungen";
-								if (flag20)
+								if (name == "Numero di alzate effettivamente presenti" || name == "Número de contrahuellas real" || name == "Actual Number of Risers" || name == "Tatsächliche Anzahl an Steigungen")
 								{
 									// The riser count is stored as a plain number with no unit
 									// conversion. It shares FoAlDa with the sill height.
-									FoAlDa = (double)parameter.AsInteger();
-									flag = true;
+									FoAlDa = parameter.AsInteger();
+									parametroTrovato = true;
 								}
-								bool flag21 = name == "Profondità reale pedata" || name == "Profondità effettiva pedata" || name == "Profundidad de huella real" || name == "Actual Tread Depth" || name == "Tatsächliche Auftrittsbreite";
-								if (flag21)
+								if (name == "Profondità reale pedata" || name == "Profondità effettiva pedata" || name == "Profundidad de huella real" || name == "Actual Tread Depth" || name == "Tatsächliche Auftrittsbreite")
 								{
 									FoSLuE = parameter.AsDouble() * 0.3048;
-									flag = true;
+									parametroTrovato = true;
 								}
-								bool flag22 = name == "Profondità" || name == "Profundidad" || name == "Depth" || name == "Tiefe";
-								if (flag22)
+								if (name == "Profondità" || name == "Profundidad" || name == "Depth" || name == "Tiefe")
 								{
 									FoLung = parameter.AsDouble() * 0.3048;
-									flag = true;
+									parametroTrovato = true;
 								}
-								bool flag23 = name == "Altezza" || name == "Hauteur" || name == "Altezza della pianta" || name == "Altura" || name == "Height" || name == "Höhe";
-								if (flag23)
+								if (name == "Altezza" || name == "Hauteur" || name == "Altezza della pianta" || name == "Altura" || name == "Height" || name == "Höhe")
 								{
 									FoAlte = parameter.AsDouble() * 0.3048;
-									flag = true;
+									parametroTrovato = true;
 								}
-								bool flag24 = name == "Numero" || name == "Número" || name == "Number";
-								if (flag24)
+								if (name == "Numero" || name == "Número" || name == "Number")
 								{
 									FoNoVa = parameter.AsString();
-									flag = true;
+									parametroTrovato = true;
 								}
-								bool flag25 = name == "Perimetro" || name == "Périmètre" || name == "Perímetro" || name == "Perimeter" || name == "Umfang";
-								if (flag25)
+								if (name == "Perimetro" || name == "Périmètre" || name == "Perímetro" || name == "Perimeter" || name == "Umfang")
 								{
 									FoPeri = parameter.AsDouble() * 0.3048;
-									flag = true;
+									parametroTrovato = true;
 								}
-								bool flag26 = name == "Altezza non delimitata" || name == "Altura sin límites" || name == "Unbounded Height";
-								if (flag26)
+								if (name == "Altezza non delimitata" || name == "Altura sin límites" || name == "Unbounded Height")
 								{
-									double num4 = parameter.AsDouble() * 0.3048;
-									flag = true;
+									double altezzaNonDelimitata = parameter.AsDouble() * 0.3048;
+									parametroTrovato = true;
 								}
-								bool flag27 = name == "Altezza Locale" || name == "Height";
-								if (flag27)
+								if (name == "Altezza Locale" || name == "Height")
 								{
-									double num5 = parameter.AsDouble() * 0.3048;
-									flag = true;
+									double altezzaLocale = parameter.AsDouble() * 0.3048;
+									parametroTrovato = true;
 								}
-								bool flag28 = name == "Spessore fondazione" || name == "Spessore fondazione";
-								if (flag28)
+								if (name == "Spessore fondazione" || name == "Spessore fondazione")
 								{
 									FoSpes = parameter.AsDouble() * 0.3048;
-									flag = true;
+									parametroTrovato = true;
 								}
-								bool flag29 = name == "Numero di righe" || name == "Number of Lines" || name == "Número de líneas";
-								if (flag29)
+								if (name == "Numero di righe" || name == "Number of Lines" || name == "Número de líneas")
 								{
 									FoNoVa = parameter.AsInteger().ToString();
-									flag = true;
+									parametroTrovato = true;
 								}
-								bool flag30 = name == "Spaziatura linea d'asse" || name == "Centerline Spacing" || name == "Espaciado de eje";
-								if (flag30)
+								if (name == "Spaziatura linea d'asse" || name == "Centerline Spacing" || name == "Espaciado de eje")
 								{
 									FoSpes = parameter.AsDouble() * 0.3048;
-									flag = true;
+									parametroTrovato = true;
 								}
-								bool flag31 = name == "Spaziatura fissa" || name == "Fixed Spacing" || name == "Espaciado fijo";
-								if (flag31)
+								if (name == "Spaziatura fissa" || name == "Fixed Spacing" || name == "Espaciado fijo")
 								{
 									FoSLuE = parameter.AsDouble() * 0.3048;
-									flag = true;
+									parametroTrovato = true;
 								}
-								bool flag32 = name == "Spaziatura massima" || name == "Maximum Spacing" || name == "Espaciado máximo";
-								if (flag32)
+								if (name == "Spaziatura massima" || name == "Maximum Spacing" || name == "Espaciado máximo")
 								{
 									FoSLaE = parameter.AsDouble() * 0.3048;
-									flag = true;
+									parametroTrovato = true;
 								}
-								bool flag33 = name == "Spaziatura di sgombro" || name == "Clear Spacing" || name == "Espaciado libre";
-								if (flag33)
+								if (name == "Spaziatura di sgombro" || name == "Clear Spacing" || name == "Espaciado libre")
 								{
 									FoSSpE = parameter.AsDouble() * 0.3048;
-									flag = true;
+									parametroTrovato = true;
 								}
-								bool flag34 = name == "Offset di altezza da livello" || name == "Height Offset From Level" || name == "Desfase de altura desde nivel";
-								if (flag34)
+								if (name == "Offset di altezza da livello" || name == "Height Offset From Level" || name == "Desfase de altura desde nivel")
 								{
 									FoAlte = parameter.AsDouble() * 0.3048;
-									flag = true;
+									parametroTrovato = true;
 								}
-								bool flag35 = name == "Diametro" || name == "Diameter" || name == "Diámetro";
-								if (flag35)
+								if (name == "Diametro" || name == "Diameter" || name == "Diámetro")
 								{
 									FoDiam = parameter.AsDouble() * 0.3048;
-									flag = true;
+									parametroTrovato = true;
 								}
-								bool flag36 = name == "Diametro (dimensione commerciale)" || name == "Diameter(Trade Size)" || name == "Diámetro (tamaño comercial)";
-								if (flag36)
+								if (name == "Diametro (dimensione commerciale)" || name == "Diameter(Trade Size)" || name == "Diámetro (tamaño comercial)")
 								{
 									FoDiam = parameter.AsDouble() * 0.3048;
-									flag = true;
+									parametroTrovato = true;
 								}
-								bool flag37 = name == "Lunghezza del taglio" || name == "Lunghezza del taglio";
-								if (flag37)
+								if (name == "Lunghezza del taglio" || name == "Lunghezza del taglio")
 								{
 									FoLung = parameter.AsDouble() * 0.3048;
-									flag = true;
+									parametroTrovato = true;
 								}
-								bool flag38 = name == "Lunghezza tubo protettivo" || name == "Conduit Length" || name == "Longitud";
-								if (flag38)
+								if (name == "Lunghezza tubo protettivo" || name == "Conduit Length" || name == "Longitud")
 								{
 									FoLung = parameter.AsDouble() * 0.3048;
-									flag = true;
+									parametroTrovato = true;
 								}
-								bool flag39 = name == "Inizio estrusione" || name == "Inicio de extrusión" || name == "Extrusion Start" || name == "Extrusionsbeginn";
-								if (flag39)
+								if (name == "Inizio estrusione" || name == "Inicio de extrusión" || name == "Extrusion Start" || name == "Extrusionsbeginn")
 								{
 									// Extrusion bounds stay in feet until their difference is
 									// converted below.
-									num = parameter.AsDouble();
-									flag = true;
+									inizioEstrusione = parameter.AsDouble();
+									parametroTrovato = true;
 								}
-								bool flag40 = name == "Fine estrusione" || name == "Final de extrusión" || name == "Extrusion End" || name == "Extrusionsende";
-								if (flag40)
+								if (name == "Fine estrusione" || name == "Final de extrusión" || name == "Extrusion End" || name == "Extrusionsende")
 								{
-									num2 = parameter.AsDouble();
-									flag = true;
+									fineEstrusione = parameter.AsDouble();
+									parametroTrovato = true;
 								}
 								// This runs after every parameter, not once at the end. As soon as
 								// either extrusion value is non-zero, the difference replaces
@@ -647,18 +602,14 @@ namespace KernelElEntExp
 								// ft, or 0.9144 m.
 								try
 								{
-									num3 = num2 - num;
-									bool flag41 = num3 < 0.0;
-									bool flag42 = flag41;
-									if (flag42)
+									lunghezzaEstrusione = fineEstrusione - inizioEstrusione;
+									if (lunghezzaEstrusione < 0.0)
 									{
-										num3 *= -1.0;
+										lunghezzaEstrusione *= -1.0;
 									}
-									bool flag43 = num3 != 0.0;
-									bool flag44 = flag43;
-									if (flag44)
+									if (lunghezzaEstrusione != 0.0)
 									{
-										FoLung = num3 * 0.3048;
+										FoLung = lunghezzaEstrusione * 0.3048;
 									}
 								}
 								catch
@@ -672,7 +623,7 @@ namespace KernelElEntExp
 				{
 				}
 			}
-			return flag;
+			return parametroTrovato;
 		}
 	}
 }
