@@ -31,37 +31,37 @@ namespace KernelMisurazioni
 				{
 					rrd.SetXY("XMis", base.Left);
 					rrd.SetXY("YMis", base.Top);
-					Form form = new Kernel.Form_Drag_Drop();
-					form.Controls[1].Text = TxTariffa.Text.Trim() + " - " + TxDescSintetica.Text.Trim() + " - " + TxUnMis.Text.Trim() + " - " + TxPrezzo.Text.Trim();
-					DialogResult dialogResult = form.ShowDialog();
-					if (dialogResult == DialogResult.Cancel)
+					Form Finestra = new Kernel.Form_Drag_Drop();
+					Finestra.Controls[1].Text = TxTariffa.Text.Trim() + " - " + TxDescSintetica.Text.Trim() + " - " + TxUnMis.Text.Trim() + " - " + TxPrezzo.Text.Trim();
+					DialogResult Risposta = Finestra.ShowDialog();
+					if (Risposta == DialogResult.Cancel)
 					{
 						KernelDichiarazioni.Dichiarazioni_Globali.AggiornaVoceEsistente = "Cancel";
 					}
-					if (DialogResult.No == dialogResult)
+					if (DialogResult.No == Risposta)
 					{
 						KernelDichiarazioni.Dichiarazioni_Globali.AggiornaVoceEsistente = "Nuova";
 					}
-					if (DialogResult.Yes == dialogResult || dialogResult == DialogResult.OK)
+					if (DialogResult.Yes == Risposta || Risposta == DialogResult.OK)
 					{
-						int num = -1;
+						int RigaSelezionata = -1;
 						if (GridFormule.RowCount > 0)
 						{
 							try
 							{
-								num = GridFormule.SelectedCells[IDX_COL_TARIFFA].RowIndex;
+								RigaSelezionata = GridFormule.SelectedCells[IDX_COL_TARIFFA].RowIndex;
 							}
 							catch {}
 						}
-						if (num > -1)
+						if (RigaSelezionata > -1)
 						{
-							long num2 = Convert.ToInt32(GridFormule[IDX_COL_IDFRM, num].Value);
-							if (num2 > 0L)
+							long IdFormula = Convert.ToInt32(GridFormule[IDX_COL_IDFRM, RigaSelezionata].Value);
+							if (IdFormula > 0L)
 							{
-								num2 = rrd.TrovaITblFrm(num2);
-								if (num2 > 0L)
+								IdFormula = rrd.TrovaITblFrm(IdFormula);
+								if (IdFormula > 0L)
 								{
-									if (KernelDichiarazioni.Dichiarazioni_Globali.VerificaDetrazione(KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[num2].NomeFrm))
+									if (KernelDichiarazioni.Dichiarazioni_Globali.VerificaDetrazione(KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[IdFormula].NomeFrm))
 									{
 										MessageBox.Show(this, Kernel_Lingua.cl.Str(5026), Kernel_Lingua.cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 									}
@@ -90,56 +90,55 @@ namespace KernelMisurazioni
 							ea_Grid.Effect = DragDropEffects.Copy;
 						}
 						Clipboard.Clear();
-						string text = "";
-						string text2 = "";
-						string text3 = "";
-						string text4 = "";
-						string text5 = "";
-						string text6 = "";
-						string text7 = "";
-						string text8 = "\t";
-						text2 = StrXml.Substring(0, StrXml.IndexOf(text8)).Trim();
-						if (text2.Trim() == "")
+						string NuovoXml = "";
+						string CodiceTariffa = "";
+						string DesRidotta = "";
+						string CampoUnMisura = "";
+						string QuartoCampo = "";
+						string UnMisura = "";
+						string Prezzo = "";
+						string Separatore = "\t";
+						CodiceTariffa = StrXml.Substring(0, StrXml.IndexOf(Separatore)).Trim();
+						if (CodiceTariffa.Trim() == "")
 						{
 							MessageBox.Show(this, Kernel_Lingua.cl.Str(1586), Kernel_Lingua.cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						}
 						else
 						{
-							Regex regex = new Regex(text8);
-							int num3 = 0;
-							foreach (object obj in regex.Matches(StrXml))
+							Regex regex = new Regex(Separatore);
+							int NumeroTabulazioni = 0;
+							foreach (Match Corrispondenza in regex.Matches(StrXml))
 							{
-								Match match = (Match)obj;
-								num3++;
+								NumeroTabulazioni++;
 							}
-							if (num3 > 6)
+							if (NumeroTabulazioni > 6)
 							{
 								MessageBox.Show(this, Kernel_Lingua.cl.Str(2054), Kernel_Lingua.cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							}
 							Kernel_CRB.Listino_CRB = false;
 							try
 							{
-								string text9 = "";
-								string text10 = "";
-								if (num3 == 6)
+								string NumeroCRB = "";
+								string TipoCRB = "";
+								if (NumeroTabulazioni == 6)
 								{
-									text9 = StrXml.Substring(0, StrXml.IndexOf(text8)).Trim();
-									text10 = StrXml.Substring(StrXml.IndexOf(text8) + 1).Trim();
-									text10 = text10.Substring(0, text10.IndexOf(text8)).Trim();
-									if (text9 != "" && Convert.ToInt32(text9) > 0 && (text10.ToUpper() == "H" || text10.ToUpper() == "T"))
+									NumeroCRB = StrXml.Substring(0, StrXml.IndexOf(Separatore)).Trim();
+									TipoCRB = StrXml.Substring(StrXml.IndexOf(Separatore) + 1).Trim();
+									TipoCRB = TipoCRB.Substring(0, TipoCRB.IndexOf(Separatore)).Trim();
+									if (NumeroCRB != "" && Convert.ToInt32(NumeroCRB) > 0 && (TipoCRB.ToUpper() == "H" || TipoCRB.ToUpper() == "T"))
 									{
 										Kernel_CRB.Listino_CRB = true;
-										StrXml = StrXml.Substring(StrXml.IndexOf(text8) + 1);
-										StrXml = StrXml.Substring(StrXml.IndexOf(text8) + 1);
-										text2 = StrXml.Substring(0, StrXml.IndexOf(text8)).Trim();
-										text2 = string.Concat(new string[]
+										StrXml = StrXml.Substring(StrXml.IndexOf(Separatore) + 1);
+										StrXml = StrXml.Substring(StrXml.IndexOf(Separatore) + 1);
+										CodiceTariffa = StrXml.Substring(0, StrXml.IndexOf(Separatore)).Trim();
+										CodiceTariffa = string.Concat(new string[]
 										{
 											"[",
-											text9,
+											NumeroCRB,
 											"_",
-											text10,
+											TipoCRB,
 											"] ",
-											text2
+											CodiceTariffa
 										});
 									}
 								}
@@ -148,30 +147,30 @@ namespace KernelMisurazioni
 							Kernel_CRB.Listino_CRB = false;
 							if (Kernel_CRB.Listino_CRB)
 							{
-								StrXml = StrXml.Substring(StrXml.IndexOf(text8) + 1);
-								text3 = StrXml.Substring(0, StrXml.IndexOf(text8));
+								StrXml = StrXml.Substring(StrXml.IndexOf(Separatore) + 1);
+								DesRidotta = StrXml.Substring(0, StrXml.IndexOf(Separatore));
 								try
 								{
-									if (text3 != "" && text3.Substring(0, 1) == "\"")
+									if (DesRidotta != "" && DesRidotta.Substring(0, 1) == "\"")
 									{
-										text3 = text3.Substring(1);
-										if (text3.Substring(text3.Length - 1, 1) == "\"")
+										DesRidotta = DesRidotta.Substring(1);
+										if (DesRidotta.Substring(DesRidotta.Length - 1, 1) == "\"")
 										{
-											text3 = text3.Substring(0, text3.Length - 1);
+											DesRidotta = DesRidotta.Substring(0, DesRidotta.Length - 1);
 										}
 									}
 								}
 								catch {}
-								StrXml = StrXml.Substring(StrXml.IndexOf(text8) + 1);
-								text4 = StrXml.Substring(0, StrXml.IndexOf(text8));
+								StrXml = StrXml.Substring(StrXml.IndexOf(Separatore) + 1);
+								CampoUnMisura = StrXml.Substring(0, StrXml.IndexOf(Separatore));
 								try
 								{
-									if (text4 != "" && text4.Substring(0, 1) == "\"")
+									if (CampoUnMisura != "" && CampoUnMisura.Substring(0, 1) == "\"")
 									{
-										text4 = text4.Substring(1);
-										if (text4.Substring(text4.Length - 1, 1) == "\"")
+										CampoUnMisura = CampoUnMisura.Substring(1);
+										if (CampoUnMisura.Substring(CampoUnMisura.Length - 1, 1) == "\"")
 										{
-											text4 = text4.Substring(0, text4.Length - 1);
+											CampoUnMisura = CampoUnMisura.Substring(0, CampoUnMisura.Length - 1);
 										}
 									}
 								}
@@ -183,48 +182,48 @@ namespace KernelMisurazioni
 								{
 									StrXml = StrXml.Replace("€", "â‚¬ ");
 								}
-								if (num3 > 5 && !StrXml.Contains("â‚¬ "))
+								if (NumeroTabulazioni > 5 && !StrXml.Contains("â‚¬ "))
 								{
 									MessageBox.Show(this, Kernel_Lingua.cl.Str(2054), Kernel_Lingua.cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 								}
-								StrXml = StrXml.Substring(StrXml.IndexOf(text8) + 1);
-								text3 = StrXml.Substring(0, StrXml.IndexOf(text8));
+								StrXml = StrXml.Substring(StrXml.IndexOf(Separatore) + 1);
+								DesRidotta = StrXml.Substring(0, StrXml.IndexOf(Separatore));
 								try
 								{
-									if (text3 != "" && text3.Substring(0, 1) == "\"")
+									if (DesRidotta != "" && DesRidotta.Substring(0, 1) == "\"")
 									{
-										text3 = text3.Substring(1);
-										if (text3.Substring(text3.Length - 1, 1) == "\"")
+										DesRidotta = DesRidotta.Substring(1);
+										if (DesRidotta.Substring(DesRidotta.Length - 1, 1) == "\"")
 										{
-											text3 = text3.Substring(0, text3.Length - 1);
+											DesRidotta = DesRidotta.Substring(0, DesRidotta.Length - 1);
 										}
 									}
 								}
 								catch {}
-								StrXml = StrXml.Substring(StrXml.IndexOf(text8) + 1);
-								text4 = StrXml.Substring(0, StrXml.IndexOf(text8));
+								StrXml = StrXml.Substring(StrXml.IndexOf(Separatore) + 1);
+								CampoUnMisura = StrXml.Substring(0, StrXml.IndexOf(Separatore));
 								try
 								{
-									if (text4 != "" && text4.Substring(0, 1) == "\"")
+									if (CampoUnMisura != "" && CampoUnMisura.Substring(0, 1) == "\"")
 									{
-										text4 = text4.Substring(1);
-										if (text4.Substring(text4.Length - 1, 1) == "\"")
+										CampoUnMisura = CampoUnMisura.Substring(1);
+										if (CampoUnMisura.Substring(CampoUnMisura.Length - 1, 1) == "\"")
 										{
-											text4 = text4.Substring(0, text4.Length - 1);
+											CampoUnMisura = CampoUnMisura.Substring(0, CampoUnMisura.Length - 1);
 										}
 									}
 								}
 								catch {}
-								StrXml = StrXml.Substring(StrXml.IndexOf(text8) + 1);
-								text5 = StrXml.Substring(0, StrXml.IndexOf(text8));
+								StrXml = StrXml.Substring(StrXml.IndexOf(Separatore) + 1);
+								QuartoCampo = StrXml.Substring(0, StrXml.IndexOf(Separatore));
 								try
 								{
-									if (text5 != "" && text5.Substring(0, 1) == "\"")
+									if (QuartoCampo != "" && QuartoCampo.Substring(0, 1) == "\"")
 									{
-										text5 = text5.Substring(1);
-										if (text5.Substring(text5.Length - 1, 1) == "\"")
+										QuartoCampo = QuartoCampo.Substring(1);
+										if (QuartoCampo.Substring(QuartoCampo.Length - 1, 1) == "\"")
 										{
-											text5 = text5.Substring(0, text5.Length - 1);
+											QuartoCampo = QuartoCampo.Substring(0, QuartoCampo.Length - 1);
 										}
 									}
 								}
@@ -232,28 +231,28 @@ namespace KernelMisurazioni
 							}
 							if (StrXml.Contains("â‚¬ "))
 							{
-								text6 = text4;
-								text7 = StrXml.Replace("â‚¬ ", "").Trim();
-								if (text7.Contains(text8))
+								UnMisura = CampoUnMisura;
+								Prezzo = StrXml.Replace("â‚¬ ", "").Trim();
+								if (Prezzo.Contains(Separatore))
 								{
-									text7 = text7.Substring(0, text7.IndexOf(text8));
+									Prezzo = Prezzo.Substring(0, Prezzo.IndexOf(Separatore));
 								}
-								if (text7 == "")
+								if (Prezzo == "")
 								{
-									text7 = "0";
+									Prezzo = "0";
 								}
-								text7 = text7.Replace(".", ",");
-								text = "<SourceNome>ElvoLor</SourceNome>";
-								text = text + "<Tariffa>" + text2 + "</Tariffa>";
-								text = text + "<DesRidotta>" + text3 + "</DesRidotta>";
-								text += "<DesEstesa></DesEstesa>";
-								text += "<DesBreve></DesBreve>";
-								text = text + "<UnMisura>" + text6 + "</UnMisura>";
-								text = text + "<Prezzo1>" + text7 + "</Prezzo1>";
-								text += "</PweDocumento>";
+								Prezzo = Prezzo.Replace(".", ",");
+								NuovoXml = "<SourceNome>ElvoLor</SourceNome>";
+								NuovoXml = NuovoXml + "<Tariffa>" + CodiceTariffa + "</Tariffa>";
+								NuovoXml = NuovoXml + "<DesRidotta>" + DesRidotta + "</DesRidotta>";
+								NuovoXml += "<DesEstesa></DesEstesa>";
+								NuovoXml += "<DesBreve></DesBreve>";
+								NuovoXml = NuovoXml + "<UnMisura>" + UnMisura + "</UnMisura>";
+								NuovoXml = NuovoXml + "<Prezzo1>" + Prezzo + "</Prezzo1>";
+								NuovoXml += "</PweDocumento>";
 								Sorgente = "ElvoLor";
 							}
-							StrXml = text;
+							StrXml = NuovoXml;
 						}
 					}
 				}
@@ -266,13 +265,13 @@ namespace KernelMisurazioni
 				{
 					try
 					{
-						string text11 = ea_Grid.Data.GetData(DataFormats.Text).ToString().Trim();
-						if (text11.IndexOf("Computi in Cloud") <= -1)
+						string TestoTrascinato = ea_Grid.Data.GetData(DataFormats.Text).ToString().Trim();
+						if (TestoTrascinato.IndexOf("Computi in Cloud") <= -1)
 						{
 							MessageBox.Show(this, Kernel_Lingua.cl.Str(2042) + "Record empty", Kernel_Lingua.cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 							return;
 						}
-						StrXml = text11;
+						StrXml = TestoTrascinato;
 						Sorgente = "CIC";
 					}
 					catch (Exception ex2)
@@ -284,43 +283,43 @@ namespace KernelMisurazioni
 			}
 			if (GridFormule.Enabled)
 			{
-				long num4 = KernelDichiarazioni.Dichiarazioni_Globali.CaricaEpDrop(StrXml, this, "");
+				long IdEP = KernelDichiarazioni.Dichiarazioni_Globali.CaricaEpDrop(StrXml, this, "");
 				TxNomeFrm.Tag = 0;
 				TxTariffa.Tag = 0;
-				if (num4 != -1L)
+				if (IdEP != -1L)
 				{
 					if (KernelDichiarazioni.Dichiarazioni_Globali.AggiornaVoceEsistente != "Nuova")
 					{
 						Archivio_Criterio_Ordinamento();
-						int num5 = 0;
+						int RigaSelezionata = 0;
 						try
 						{
-							num5 = GridFormule.SelectedCells[1].RowIndex;
+							RigaSelezionata = GridFormule.SelectedCells[1].RowIndex;
 						}
 						catch
 						{
 							KernelDichiarazioni.Dichiarazioni_Globali.AggiornaVoceEsistente = "Nuova";
 						}
-						if (num5 < 1)
+						if (RigaSelezionata < 1)
 						{
 							MessageBox.Show(this, Kernel_Lingua.cl.Str(1782), Kernel_Lingua.cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							KernelDichiarazioni.Dichiarazioni_Globali.AggiornaVoceEsistente = "Nuova";
 							return;
 						}
-						if (GridFormule.Rows[num5].Height == 0)
+						if (GridFormule.Rows[RigaSelezionata].Height == 0)
 						{
 							MessageBox.Show(this, Kernel_Lingua.cl.Str(1789), Kernel_Lingua.cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							KernelDichiarazioni.Dichiarazioni_Globali.AggiornaVoceEsistente = "Nuova";
 							return;
 						}
-						long num6 = Convert.ToInt32(GridFormule[IDX_COL_IDFRM, num5].Value);
-						if (num6 > 0L)
+						long IdFormula = Convert.ToInt32(GridFormule[IDX_COL_IDFRM, RigaSelezionata].Value);
+						if (IdFormula > 0L)
 						{
-							num6 = rrd.TrovaITblFrm(num6);
-							if (num6 > 0L)
+							IdFormula = rrd.TrovaITblFrm(IdFormula);
+							if (IdFormula > 0L)
 							{
-								KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[num6].IdEP = num4;
-								KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[num6].Commento = KernelDichiarazioni.Dichiarazioni_Globali.TrovaInXml("Articolo", StrXml);
+								KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[IdFormula].IdEP = IdEP;
+								KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[IdFormula].Commento = KernelDichiarazioni.Dichiarazioni_Globali.TrovaInXml("Articolo", StrXml);
 								KernelDichiarazioni.Dichiarazioni_Globali.ScriviDatabase("H");
 							}
 						}
@@ -332,7 +331,7 @@ namespace KernelMisurazioni
 					}
 					EnableEdit(true, Tipo);
 					TipoMenu = "Standard";
-					AggiungiRigoMisurazioni(num4);
+					AggiungiRigoMisurazioni(IdEP);
 					if (CmbTipoEntita.Text.Trim().ToUpper() == "MURI" || CmbTipoEntita.Text.Trim().ToUpper() == "MUROS" || CmbTipoEntita.Text.Trim().ToUpper() == "WALLS" || CmbTipoEntita.Text.Trim() == "Wände" || CmbTipoEntita.Text.Trim().ToUpper() == "MURS")
 					{
 						ChkDetrazione_Strato.Checked = true;
@@ -394,22 +393,22 @@ namespace KernelMisurazioni
 			{
 				nomeFam = IdEnt;
 			}
-			int num = 0;
+			int RigaSelezionata = 0;
 			for (int i = 0; i < GridFormule.Rows.Count; i++)
 			{
 				if (GridFormule[1, i].Selected && GridFormule[1, i].Visible)
 				{
-					num = i;
+					RigaSelezionata = i;
 					i = GridFormule.Rows.Count + 1;
 				}
 			}
-			if (num == 0)
+			if (RigaSelezionata == 0)
 			{
 				Tariffa = "";
 				TxNomeFrm.Text = "";
 			}
-			DialogResult dialogResult = new Kernel.Form_Condividi_Misurazioni(KernelDichiarazioni.RRD_Revit.Traduci(CmbTipoEntita.Text.Trim(), true), Tipo, IdFrm, Tariffa, TxNomeFrm.Text, Azione, CmbTipoEntita.Text, nomeFam, IdFrmOrig).ShowDialog();
-			if (dialogResult == DialogResult.Cancel)
+			DialogResult Risposta = new Kernel.Form_Condividi_Misurazioni(KernelDichiarazioni.RRD_Revit.Traduci(CmbTipoEntita.Text.Trim(), true), Tipo, IdFrm, Tariffa, TxNomeFrm.Text, Azione, CmbTipoEntita.Text, nomeFam, IdFrmOrig).ShowDialog();
+			if (Risposta == DialogResult.Cancel)
 			{
 				return false;
 			}
@@ -417,7 +416,7 @@ namespace KernelMisurazioni
 			{
 				return true;
 			}
-			if (dialogResult == DialogResult.Yes)
+			if (Risposta == DialogResult.Yes)
 			{
 				if (Tipo.ToString() == "F")
 				{
@@ -446,69 +445,69 @@ namespace KernelMisurazioni
 				}
 				return true;
 			}
-			if (dialogResult != DialogResult.OK)
+			if (Risposta != DialogResult.OK)
 			{
 				return false;
 			}
 			if (KernelDichiarazioni.Dichiarazioni_Globali.ElencoFormuleCondivise != "")
 			{
-				string text2 = "";
-				string text = KernelDichiarazioni.Dichiarazioni_Globali.ElencoFormuleCondivise;
+				string Voce = "";
+				string Elenco = KernelDichiarazioni.Dichiarazioni_Globali.ElencoFormuleCondivise;
 				if (Azione == "Condividi")
 				{
-					while (text.Contains("|"))
+					while (Elenco.Contains("|"))
 					{
-						text2 = text.Substring(0, text.IndexOf("|")).Trim();
-						int num2 = 0;
-						if (text2.Contains(" (IdFr:"))
+						Voce = Elenco.Substring(0, Elenco.IndexOf("|")).Trim();
+						int IdFormula = 0;
+						if (Voce.Contains(" (IdFr:"))
 						{
-							text2 = text2.Substring(text2.IndexOf(" (IdFr:") + 8);
-							text2 = text2.Replace(")", "").Trim();
-							text2 = text2.Replace("|", "").Trim();
-							num2 = Convert.ToInt32(text2);
+							Voce = Voce.Substring(Voce.IndexOf(" (IdFr:") + 8);
+							Voce = Voce.Replace(")", "").Trim();
+							Voce = Voce.Replace("|", "").Trim();
+							IdFormula = Convert.ToInt32(Voce);
 						}
 						else
 						{
-							num2 = Convert.ToInt32(text2);
+							IdFormula = Convert.ToInt32(Voce);
 						}
-						text = text.Substring(text.IndexOf("|") + 1);
-						long num7 = rrd.TrovaITblFrm(num2);
-						string nomeFrm = (num7 > 0L) ? KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[num7].NomeFrm : "";
-						if (nomeFrm != "" && nomeFrm.Contains("(Global)"))
+						Elenco = Elenco.Substring(Elenco.IndexOf("|") + 1);
+						long IndiceTabella = rrd.TrovaITblFrm(IdFormula);
+						string NomeFormula = (IndiceTabella > 0L) ? KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[IndiceTabella].NomeFrm : "";
+						if (NomeFormula != "" && NomeFormula.Contains("(Global)"))
 						{
 							MessageBox.Show(this, "Non è possibile condividere misurazioni assegnate a 'Materiali globali' tali misurazioni potranno essere esclusivamente 'Duplicate'", Kernel_Lingua.cl.Str(101), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 							return false;
 						}
 					}
 				}
-				bool flag = true;
-				text = KernelDichiarazioni.Dichiarazioni_Globali.ElencoFormuleCondivise;
-				while (text.Contains("|"))
+				bool AssociazioneRiuscita = true;
+				Elenco = KernelDichiarazioni.Dichiarazioni_Globali.ElencoFormuleCondivise;
+				while (Elenco.Contains("|"))
 				{
-					text2 = text.Substring(0, text.IndexOf("|")).Trim();
-					int idFrm2 = 0;
-					if (text2.Contains(" (IdFr:"))
+					Voce = Elenco.Substring(0, Elenco.IndexOf("|")).Trim();
+					int IdFormula = 0;
+					if (Voce.Contains(" (IdFr:"))
 					{
-						text2 = text2.Substring(text2.IndexOf(" (IdFr:") + 8);
-						text2 = text2.Replace(")", "").Trim();
-						text2 = text2.Replace("|", "").Trim();
-						idFrm2 = Convert.ToInt32(text2);
+						Voce = Voce.Substring(Voce.IndexOf(" (IdFr:") + 8);
+						Voce = Voce.Replace(")", "").Trim();
+						Voce = Voce.Replace("|", "").Trim();
+						IdFormula = Convert.ToInt32(Voce);
 					}
 					else
 					{
-						idFrm2 = Convert.ToInt32(text2);
+						IdFormula = Convert.ToInt32(Voce);
 					}
-					text = text.Substring(text.IndexOf("|") + 1);
-					if (Tipo.ToString() == "F" && !rrd.AssociaEntFrm(Tipo.ToString(), lblSpecificaEntita_Nascosta.Text.Trim(), idFrm2, ComboTipoEntita_Tradotta(), Numero_Progressivo_Configurato))
+					Elenco = Elenco.Substring(Elenco.IndexOf("|") + 1);
+					if (Tipo.ToString() == "F" && !rrd.AssociaEntFrm(Tipo.ToString(), lblSpecificaEntita_Nascosta.Text.Trim(), IdFormula, ComboTipoEntita_Tradotta(), Numero_Progressivo_Configurato))
 					{
-						flag = false;
+						AssociazioneRiuscita = false;
 					}
-					if (Tipo.ToString() == "E" && !rrd.AssociaEntFrm(Tipo.ToString(), lblSpecificaEntita_Nascosta.Text.Substring(4).Trim(), idFrm2, ComboTipoEntita_Tradotta(), Numero_Progressivo_Configurato))
+					if (Tipo.ToString() == "E" && !rrd.AssociaEntFrm(Tipo.ToString(), lblSpecificaEntita_Nascosta.Text.Substring(4).Trim(), IdFormula, ComboTipoEntita_Tradotta(), Numero_Progressivo_Configurato))
 					{
-						flag = false;
+						AssociazioneRiuscita = false;
 					}
 				}
-				if (!flag)
+				if (!AssociazioneRiuscita)
 				{
 					if (Tipo.ToString() == "F")
 					{
@@ -543,28 +542,28 @@ namespace KernelMisurazioni
 		{
 			try
 			{
-				string text = "";
+				string TestoMep = "";
 				if (Elenco_Misure_Mep_Selezionate != "")
 				{
-					int num = 0;
+					int NumeroSeparatori = 0;
 					for (int i = 0; i < Elenco_Misure_Mep_Selezionate.Length; i++)
 					{
 						if (Elenco_Misure_Mep_Selezionate.Substring(i, 1) == "|")
 						{
-							num++;
+							NumeroSeparatori++;
 						}
 					}
-					if (num > 0)
+					if (NumeroSeparatori > 0)
 					{
 						this.toolTip1.InitialDelay = 50;
 						this.toolTip1.AutoPopDelay = 50000;
-						text = Elenco_Misure_Mep_Selezionate.Replace("$$I_MEP$", "");
-						text = text.Replace("$$F_MEP$", "");
-						text = text.Trim();
-						text = text.Substring(1);
-						text = text.Replace("|", " mm" + Environment.NewLine);
-						this.toolTip1.SetToolTip(this.Lbl_MEP, text);
-						this.Lbl_MEP.Text = "MEP (" + (num - 1).ToString() + ")";
+						TestoMep = Elenco_Misure_Mep_Selezionate.Replace("$$I_MEP$", "");
+						TestoMep = TestoMep.Replace("$$F_MEP$", "");
+						TestoMep = TestoMep.Trim();
+						TestoMep = TestoMep.Substring(1);
+						TestoMep = TestoMep.Replace("|", " mm" + Environment.NewLine);
+						this.toolTip1.SetToolTip(this.Lbl_MEP, TestoMep);
+						this.Lbl_MEP.Text = "MEP (" + (NumeroSeparatori - 1).ToString() + ")";
 					}
 					else
 					{
@@ -581,13 +580,13 @@ namespace KernelMisurazioni
 				{
 					try
 					{
-						string text2 = this.TxCondizioni.Text.Trim();
-						if (text2.Length > 0)
+						string TestoCondizioni = this.TxCondizioni.Text.Trim();
+						if (TestoCondizioni.Length > 0)
 						{
-							string text3 = this.Scomponi_Tool_Tip(text2);
+							string TestoToolTip = this.Scomponi_Tool_Tip(TestoCondizioni);
 							this.toolTip1.InitialDelay = 50;
 							this.toolTip1.AutoPopDelay = 50000;
-							this.toolTip1.SetToolTip(this.Lbl_Param_TxTariffa, text3);
+							this.toolTip1.SetToolTip(this.Lbl_Param_TxTariffa, TestoToolTip);
 						}
 						else
 						{

@@ -309,102 +309,102 @@ namespace KernelMisurazioni
         }
 
         /// <summary>
-        /// Switches the formula fields between edit mode (flag true) and browse mode. The grid, the
+        /// Switches the formula fields between edit mode (Abilita true) and browse mode. The grid, the
         /// filter and the grid toggle get the opposite state, so the selected row cannot change
         /// while editing. Tipo here is the parameter, which hides the static field of the same
         /// name.
         /// </summary>
-        public void EnableEdit(bool flag, Char Tipo)
+        public void EnableEdit(bool Abilita, Char Tipo)
         {
-            TxNomeFrm.Enabled = flag;
-            // BackColor is set to rrd.COL_BIANCO in both modes; only Enabled follows flag.
+            TxNomeFrm.Enabled = Abilita;
+            // BackColor is set to rrd.COL_BIANCO in both modes; only Enabled follows Abilita.
             TxNomeFrm.BackColor = rrd.COL_BIANCO;
-            TxNoteFrm.Enabled = flag;
+            TxNoteFrm.Enabled = Abilita;
             TxNoteFrm.BackColor = rrd.COL_BIANCO;
-            TxTariffa.Enabled = flag;
+            TxTariffa.Enabled = Abilita;
             TxTariffa.BackColor = rrd.COL_BIANCO;
-            TxDescSintetica.Enabled = flag;
+            TxDescSintetica.Enabled = Abilita;
             TxDescSintetica.BackColor = rrd.COL_BIANCO;
-            TxDescBreve.Enabled = flag;
+            TxDescBreve.Enabled = Abilita;
             TxDescBreve.BackColor = rrd.COL_BIANCO;
-            TxDescEstesa.Enabled = flag;
+            TxDescEstesa.Enabled = Abilita;
             TxDescEstesa.BackColor = rrd.COL_BIANCO;
-            TxUnMis.Enabled = flag;
+            TxUnMis.Enabled = Abilita;
             TxUnMis.BackColor = rrd.COL_BIANCO;
-            TxPrezzo.Enabled = flag;
+            TxPrezzo.Enabled = Abilita;
             TxPrezzo.BackColor = rrd.COL_BIANCO;
-            TxDescrizione.Enabled = flag;
+            TxDescrizione.Enabled = Abilita;
             TxDescrizione.BackColor = rrd.COL_BIANCO;
-            TxParUg.Enabled = flag;
+            TxParUg.Enabled = Abilita;
             TxParUg.BackColor = rrd.COL_BIANCO;
-            TxIntestazione.Enabled = flag;
+            TxIntestazione.Enabled = Abilita;
             TxIntestazione.BackColor = rrd.COL_BIANCO;
-            TxLunghezza.Enabled = flag;
+            TxLunghezza.Enabled = Abilita;
             TxLunghezza.BackColor = rrd.COL_BIANCO;
-            TxLarghezza.Enabled = flag;
+            TxLarghezza.Enabled = Abilita;
             TxLarghezza.BackColor = rrd.COL_BIANCO;
-            TxHPeso.Enabled = flag;
+            TxHPeso.Enabled = Abilita;
             TxHPeso.BackColor = rrd.COL_BIANCO;
-            CmbMultirigo.Enabled = flag;
+            CmbMultirigo.Enabled = Abilita;
             CmbMultirigo.BackColor = rrd.COL_BIANCO;
-            CmbSegno.Enabled = flag;
+            CmbSegno.Enabled = Abilita;
             CmbSegno.BackColor = rrd.COL_BIANCO;
-            CmbSuperCategorie.Enabled = flag;
+            CmbSuperCategorie.Enabled = Abilita;
 
-            CmbCategorie.Enabled = flag;
-            CmbSubCategorie.Enabled = flag;
+            CmbCategorie.Enabled = Abilita;
+            CmbSubCategorie.Enabled = Abilita;
 
-            txWBS.Enabled = flag;
-            Lbl_Param_WBS.Enabled = flag;
-            btnWBS.Enabled = flag;
-            BtnGestioneWBS.Enabled = flag;
-            lblPiu.Enabled = flag;
-            lblMeno.Enabled = flag;
-            lblPer.Enabled = flag;
-            lblDiviso.Enabled = flag;
-            lblPotenza.Enabled = flag;
-            lblParTonde.Enabled = flag;
-            lblParQuarde.Enabled = flag;
+            txWBS.Enabled = Abilita;
+            Lbl_Param_WBS.Enabled = Abilita;
+            btnWBS.Enabled = Abilita;
+            BtnGestioneWBS.Enabled = Abilita;
+            lblPiu.Enabled = Abilita;
+            lblMeno.Enabled = Abilita;
+            lblPer.Enabled = Abilita;
+            lblDiviso.Enabled = Abilita;
+            lblPotenza.Enabled = Abilita;
+            lblParTonde.Enabled = Abilita;
+            lblParQuarde.Enabled = Abilita;
 
-            lblVariabili.Enabled = flag;
-            BtnAnnulla.Enabled = flag;
+            lblVariabili.Enabled = Abilita;
+            BtnAnnulla.Enabled = Abilita;
 
-            ChkDetrazione_Strato.Enabled = flag;
+            ChkDetrazione_Strato.Enabled = Abilita;
 
-            GridFormule.Enabled = !flag;
-            TgBtnFiltro.Enabled = !flag;
-            TgBtnGriglia.Enabled = !flag;
+            GridFormule.Enabled = !Abilita;
+            TgBtnFiltro.Enabled = !Abilita;
+            TgBtnGriglia.Enabled = !Abilita;
 
-            rbCostruzioni.Enabled = flag;
-            rbDemolizioni.Enabled = flag;
-            LblStratificazione.Enabled = flag;
+            rbCostruzioni.Enabled = Abilita;
+            rbDemolizioni.Enabled = Abilita;
+            LblStratificazione.Enabled = Abilita;
 
-            Lbl_Param_TxDescrizione.Enabled = flag;
-            Lbl_Param_TxIntestazione.Enabled = flag;
-            Lbl_Param_TxNote.Enabled = flag;
-            Lbl_Param_TxHPeso.Enabled = flag;
-            Lbl_Param_TxLarghezza.Enabled = flag;
-            Lbl_Param_TxLunghezza.Enabled = flag;
-            Lbl_Param_TxParUg.Enabled = flag;
-            Lbl_Param_TxTariffa.Enabled = flag;
-            Lbl_SuperCategorie.Enabled = flag;
-            Lbl_Categorie.Enabled = flag;
-            Lbl_SubCategorie.Enabled = flag;
-            CmbSuperCategorie.Enabled = flag;
-            CmbCategorie.Enabled = flag;
-            CmbSubCategorie.Enabled = flag;
-            txWBS.Enabled = flag;
-            Lbl_Param_WBS.Enabled = flag;
-            btnWBS.Enabled = flag;
-            BtnGestioneWBS.Enabled = flag;
-            Lbl_MEP.Enabled = flag;
+            Lbl_Param_TxDescrizione.Enabled = Abilita;
+            Lbl_Param_TxIntestazione.Enabled = Abilita;
+            Lbl_Param_TxNote.Enabled = Abilita;
+            Lbl_Param_TxHPeso.Enabled = Abilita;
+            Lbl_Param_TxLarghezza.Enabled = Abilita;
+            Lbl_Param_TxLunghezza.Enabled = Abilita;
+            Lbl_Param_TxParUg.Enabled = Abilita;
+            Lbl_Param_TxTariffa.Enabled = Abilita;
+            Lbl_SuperCategorie.Enabled = Abilita;
+            Lbl_Categorie.Enabled = Abilita;
+            Lbl_SubCategorie.Enabled = Abilita;
+            CmbSuperCategorie.Enabled = Abilita;
+            CmbCategorie.Enabled = Abilita;
+            CmbSubCategorie.Enabled = Abilita;
+            txWBS.Enabled = Abilita;
+            Lbl_Param_WBS.Enabled = Abilita;
+            btnWBS.Enabled = Abilita;
+            BtnGestioneWBS.Enabled = Abilita;
+            Lbl_MEP.Enabled = Abilita;
 
-            BtnIngrandisci.Enabled = flag;
-            BtnIngrandisciIntestazione.Enabled = flag;
+            BtnIngrandisci.Enabled = Abilita;
+            BtnIngrandisciIntestazione.Enabled = Abilita;
 
-            BtnDetrazione.Enabled = flag;
+            BtnDetrazione.Enabled = Abilita;
 
-            BtnSalva.Enabled = flag;
+            BtnSalva.Enabled = Abilita;
             BtnSalva.Text = Kernel_Lingua.cl.Str(1986);
             toolTip1.SetToolTip(BtnSalva, Kernel_Lingua.cl.Str(1747));
 
@@ -421,7 +421,7 @@ namespace KernelMisurazioni
 
 
                 BtnSalva.Enabled = true;
-                if (flag)
+                if (Abilita)
                 {
                     toolTip1.SetToolTip(BtnSalva, Kernel_Lingua.cl.Str(1747));
 
@@ -461,12 +461,12 @@ namespace KernelMisurazioni
             // Checks the static TipoEnt, not the Tipo parameter.
             if (KernelDichiarazioni.Dichiarazioni_Globali.VerificaEntitaPerStratificazione(TipoEnt))
             {
-                LblStratificazione.Enabled = flag;
+                LblStratificazione.Enabled = Abilita;
                 TxUnMis.Focus();
             }
 
             // BtnMagiCAD is available only outside edit mode.
-            if (flag)
+            if (Abilita)
             {
 
                 BtnMagiCAD.Enabled = false;
