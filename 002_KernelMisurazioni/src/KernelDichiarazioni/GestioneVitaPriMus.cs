@@ -26,7 +26,7 @@ namespace KernelDichiarazioni
         {
             Application.DoEvents();
             Process[] processesByName = Process.GetProcessesByName(NomePriMus);
-            int num = 0;
+            int idElemento = 0;
             if (processesByName.Length == 0)
             {
                 IO_BIM.MyNewTimer.Stop();
@@ -44,31 +44,31 @@ namespace KernelDichiarazioni
                 {
                     if (Dichiarazioni_Globali.Revit_Find && Clipboard.GetText() != "")
                     {
-                        string text = "";
-                        text = Clipboard.GetText();
-                        if (!string.IsNullOrEmpty(text))
+                        string testoAppunti = "";
+                        testoAppunti = Clipboard.GetText();
+                        if (!string.IsNullOrEmpty(testoAppunti))
                         {
-                            text = text.Trim();
+                            testoAppunti = testoAppunti.Trim();
                             // If the prefix matches only with a leading space, a space is added so
                             // that the later searches find the prefix.
-                            if ((" " + text).IndexOf(Dichiarazioni_Globali.Prefisso_Revit_Find) > -1)
+                            if ((" " + testoAppunti).IndexOf(Dichiarazioni_Globali.Prefisso_Revit_Find) > -1)
                             {
-                                text = " " + text;
+                                testoAppunti = " " + testoAppunti;
                             }
-                            if (text.IndexOf(Dichiarazioni_Globali.Prefisso_Revit_Find) > -1)
+                            if (testoAppunti.IndexOf(Dichiarazioni_Globali.Prefisso_Revit_Find) > -1)
                             {
-                                int length = 0;
+                                int lunghezzaPrefisso = 0;
                                 try
                                 {
-                                    length = Dichiarazioni_Globali.Prefisso_Revit_Find.Length;
+                                    lunghezzaPrefisso = Dichiarazioni_Globali.Prefisso_Revit_Find.Length;
                                     // Multi-line clipboard text, or text with the prefix more than
                                     // once, is left untouched and not parsed.
-                                    if (text.Contains(Environment.NewLine))
+                                    if (testoAppunti.Contains(Environment.NewLine))
                                     {
                                         return;
                                     }
-                                    int posizione = text.IndexOf(Dichiarazioni_Globali.Prefisso_Revit_Find);
-                                    string resto = text.Substring(posizione + length);
+                                    int posizione = testoAppunti.IndexOf(Dichiarazioni_Globali.Prefisso_Revit_Find);
+                                    string resto = testoAppunti.Substring(posizione + lunghezzaPrefisso);
                                     if (resto.Contains(Environment.NewLine))
                                     {
                                         return;
@@ -77,7 +77,7 @@ namespace KernelDichiarazioni
                                     {
                                         return;
                                     }
-                                    text = text.Substring(text.IndexOf(Dichiarazioni_Globali.Prefisso_Revit_Find)).Trim();
+                                    testoAppunti = testoAppunti.Substring(testoAppunti.IndexOf(Dichiarazioni_Globali.Prefisso_Revit_Find)).Trim();
                                     string etichettaId = " (Id Muro: ";
                                     if (Dichiarazioni_Globali.Codice_Lingua == "it-IT")
                                     {
@@ -99,27 +99,27 @@ namespace KernelDichiarazioni
                                     {
                                         etichettaId = " (Id Wand: ";
                                     }
-                                    if (text.IndexOf(etichettaId) > -1)
+                                    if (testoAppunti.IndexOf(etichettaId) > -1)
                                     {
                                         // Cuts off the localized "(Id ...:" label and the one
                                         // character before it. The label follows the current
                                         // language code and defaults to the Italian form.
-                                        text = text.Substring(0, text.IndexOf(etichettaId) - 1);
+                                        testoAppunti = testoAppunti.Substring(0, testoAppunti.IndexOf(etichettaId) - 1);
                                     }
-                                    text = text.Substring(length - 1).Trim();
-                                    text = text.Replace(")", "").Trim();
+                                    testoAppunti = testoAppunti.Substring(lunghezzaPrefisso - 1).Trim();
+                                    testoAppunti = testoAppunti.Replace(")", "").Trim();
                                     // Only a nonzero integer clears the clipboard and triggers a
                                     // selection. Clearing stops the next tick from selecting the
                                     // same element again. Any other text stays on the clipboard
                                     // and is parsed again on each tick.
-                                    num = 0;
-                                    if (int.TryParse(text, out num) && num != 0)
+                                    idElemento = 0;
+                                    if (int.TryParse(testoAppunti, out idElemento) && idElemento != 0)
                                     {
                                         Clipboard.Clear();
-                                        Seleziona_Revit(num);
+                                        Seleziona_Revit(idElemento);
                                     }
-                                    num = 0;
-                                    text = "";
+                                    idElemento = 0;
+                                    testoAppunti = "";
                                 }
                                 catch
                                 {
@@ -179,85 +179,85 @@ namespace KernelDichiarazioni
             {
                 try
                 {
-                    int num = 0;
-                    int num2 = 3;
-                    int num3 = 0;
+                    int passaggio = 0;
+                    int numeroPassaggi = 3;
+                    int elementiTrovati = 0;
                     // Makes up to 3 passes and stops after the first pass that collects any
                     // element.
-                    while (num < num2 && num3 == 0)
+                    while (passaggio < numeroPassaggi && elementiTrovati == 0)
                     {
-                        num++;
-                        string text = Dichiarazioni_Globali.SequenzeId.Trim();
-                        while (!string.IsNullOrEmpty(text))
+                        passaggio++;
+                        string sequenzeRimanenti = Dichiarazioni_Globali.SequenzeId.Trim();
+                        while (!string.IsNullOrEmpty(sequenzeRimanenti))
                         {
-                            string text2 = "";
-                            if (text.Contains("\n\r"))
+                            string rigaSequenza = "";
+                            if (sequenzeRimanenti.Contains("\n\r"))
                             {
                                 // Records are separated by "\n\r". Each record is "key;id;id;...".
                                 // Records that are empty or start with ';' are skipped, and keys
                                 // are compared by absolute value.
-                                text2 = text.Substring(0, text.IndexOf("\n\r")).ToString();
+                                rigaSequenza = sequenzeRimanenti.Substring(0, sequenzeRimanenti.IndexOf("\n\r")).ToString();
                             }
                             else
                             {
-                                text2 = text;
+                                rigaSequenza = sequenzeRimanenti;
                             }
-                            if (!(string.IsNullOrEmpty(text2) | Strings.Left(text2, 1) == ";") && Math.Abs(Convert.ToInt32(text2.Substring(0, text2.IndexOf(";")).ToString())) == Math.Abs(IdInt))
+                            if (!(string.IsNullOrEmpty(rigaSequenza) | Strings.Left(rigaSequenza, 1) == ";") && Math.Abs(Convert.ToInt32(rigaSequenza.Substring(0, rigaSequenza.IndexOf(";")).ToString())) == Math.Abs(IdInt))
                             {
-                                text2 = text2.Substring(text2.IndexOf(";") + 1).ToString();
-                                ICollection<ElementId> collection = new List<ElementId>();
-                                while (!string.IsNullOrEmpty(text2))
+                                rigaSequenza = rigaSequenza.Substring(rigaSequenza.IndexOf(";") + 1).ToString();
+                                ICollection<ElementId> elementiGruppo = new List<ElementId>();
+                                while (!string.IsNullOrEmpty(rigaSequenza))
                                 {
-                                    string text3 = "";
-                                    if (text2.Contains(";"))
+                                    string idTesto = "";
+                                    if (rigaSequenza.Contains(";"))
                                     {
-                                        text3 = text2.Substring(0, text2.IndexOf(";")).Trim();
-                                        text2 = text2.Substring(text2.IndexOf(";") + 1).Trim();
+                                        idTesto = rigaSequenza.Substring(0, rigaSequenza.IndexOf(";")).Trim();
+                                        rigaSequenza = rigaSequenza.Substring(rigaSequenza.IndexOf(";") + 1).Trim();
                                     }
                                     else
                                     {
-                                        text3 = text2;
-                                        text2 = "";
+                                        idTesto = rigaSequenza;
+                                        rigaSequenza = "";
                                     }
-                                    if (!string.IsNullOrEmpty(text3))
+                                    if (!string.IsNullOrEmpty(idTesto))
                                     {
                                         // Ids that are not positive are ignored. A token that is
                                         // not numeric throws, and the error is reported below.
-                                        int num4 = Convert.ToInt32(text3);
-                                        if (num4 > 0)
+                                        int idIntero = Convert.ToInt32(idTesto);
+                                        if (idIntero > 0)
                                         {
-                                            ElementId item = new ElementId(num4);
-                                            collection.Add(item);
-                                            num3++;
-                                            item = null;
+                                            ElementId idElemento = new ElementId(idIntero);
+                                            elementiGruppo.Add(idElemento);
+                                            elementiTrovati++;
+                                            idElemento = null;
                                         }
                                     }
                                 }
-                                if (collection != null)
+                                if (elementiGruppo != null)
                                 {
                                     // Every matching record replaces the current selection, so
                                     // when several records match, the last one's elements stay
                                     // selected.
-                                    RRD.Revit.UIDoc.Selection.SetElementIds(collection);
-                                    RRD.Revit.UIDoc.ShowElements(collection);
-                                    collection.Clear();
+                                    RRD.Revit.UIDoc.Selection.SetElementIds(elementiGruppo);
+                                    RRD.Revit.UIDoc.ShowElements(elementiGruppo);
+                                    elementiGruppo.Clear();
                                 }
-                                collection = null;
+                                elementiGruppo = null;
                             }
-                            if (text.Contains("\n\r"))
+                            if (sequenzeRimanenti.Contains("\n\r"))
                             {
                                 // Moving past only the '\n' leaves the '\r', which Trim then
                                 // removes.
-                                text = text.Substring(text.IndexOf("\n\r") + 1).Trim();
+                                sequenzeRimanenti = sequenzeRimanenti.Substring(sequenzeRimanenti.IndexOf("\n\r") + 1).Trim();
                             }
                             else
                             {
-                                text = "";
+                                sequenzeRimanenti = "";
                             }
                         }
                     }
                     // No element was found, so a message explains that the group was not detected.
-                    if (num3 == 0)
+                    if (elementiTrovati == 0)
                     {
                         MessageBox.Show("Il gruppo di selezione delle entità computate su 'Rigo singolo' non è stato rilevato!\n\nQuesto mancato rilevamento potrebbe essere causato dall'aver avviato una funzionalità dell'applicazione a computo generato.\n\nLa funzione 'Revit Find' su misurazioni su rigo singolo è disponibile esclusivamente a computo concluso, avviando qualsiasi funzione dell'applicazione 'Revit Find' (esclusivamente per le misurazioni su rigo singolo) sarà disattivato sino al computo successivo!", cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }

@@ -63,7 +63,7 @@ namespace KernelPref
             }
             // The current name is captured before the picker runs. If it is empty, the shorter
             // prompt without a "current value" line is used.
-            string text = NomeParametro.Text.Trim();
+            string nomeAttuale = NomeParametro.Text.Trim();
             // Picking a parameter needs an element in the active Revit selection, so nothing can
             // be configured while the selection is empty.
             if (KernelDichiarazioni.RRD.Revit.UIDoc.Selection.GetElementIds().Count == 0)
@@ -89,10 +89,10 @@ namespace KernelPref
             }
             else if (Controllo.Checked)
             {
-                string text3;
+                string testoRichiesta;
                 if (Tipo == "I")
                 {
-                    string[] obj = new string[5]
+                    string[] partiRichiesta = new string[5]
                     {
                         "Attenzione! - Richiesta per l’operatore.\n\nSarà richiesto di selezionare con cura il parametro di Istanza da utilizzare come riferimento futuro per indicare all'applicazione quale sarà il parametro di Istanza MagiCAD da interpretare come ‘",
                         TipoParametro,
@@ -102,12 +102,12 @@ namespace KernelPref
                     };
                     // If ValoreParametro is null, this slot stays null, and string.Concat treats a
                     // null element as an empty string.
-                    obj[3] = ValoreParametro?.Text;
-                    text3 = string.Concat(obj);
+                    partiRichiesta[3] = ValoreParametro?.Text;
+                    testoRichiesta = string.Concat(partiRichiesta);
                 }
                 else
                 {
-                    string[] obj2 = new string[5]
+                    string[] partiRichiesta = new string[5]
                     {
                         "Attenzione! - Richiesta per l’operatore.\n\nSarà richiesto di selezionare con cura il parametro di Tipo da utilizzare come riferimento futuro per indicare all'applicazione quale sarà il parametro di Tipo MagiCAD da interpretare come ‘",
                         TipoParametro,
@@ -115,20 +115,20 @@ namespace KernelPref
                         null,
                         "\n\nDesiderate proseguire con la configurazione di questo parametro diTipo in questo istante?"
                     };
-                    obj2[3] = ValoreParametro?.Text;
-                    text3 = string.Concat(obj2);
+                    partiRichiesta[3] = ValoreParametro?.Text;
+                    testoRichiesta = string.Concat(partiRichiesta);
                 }
                 // With no parameter configured yet, the prompt replaces the one just built and
                 // omits the current value.
-                if (text == "")
+                if (nomeAttuale == "")
                 {
                     if (Tipo == "I")
                     {
-                        text3 = "Attenzione! - Richiesta per l’operatore.\n\nSarà richiesto di selezionare con cura il parametro di Istanza da utilizzare come riferimento futuro per indicare all'applicazione quale sarà il parametro di Istanza MagiCAD da interpretare come ‘" + TipoParametro + "' per poterne riconoscere e rilevare il suo valore.\n\nNota!\n\nLa eventuale modifica del valore di questo parametro di Istanza andrà ad influire i futuri computi generati e aggiornati.\n\nQuesta configurazione è 'Globale' e non è riferita al progetto aperto in questo istante.\n\nDesiderate proseguire con la configurazione di questo parametro di Istanza in questo istante?";
+                        testoRichiesta = "Attenzione! - Richiesta per l’operatore.\n\nSarà richiesto di selezionare con cura il parametro di Istanza da utilizzare come riferimento futuro per indicare all'applicazione quale sarà il parametro di Istanza MagiCAD da interpretare come ‘" + TipoParametro + "' per poterne riconoscere e rilevare il suo valore.\n\nNota!\n\nLa eventuale modifica del valore di questo parametro di Istanza andrà ad influire i futuri computi generati e aggiornati.\n\nQuesta configurazione è 'Globale' e non è riferita al progetto aperto in questo istante.\n\nDesiderate proseguire con la configurazione di questo parametro di Istanza in questo istante?";
                     }
                     else
                     {
-                        text3 = "Attenzione! - Richiesta per l’operatore.\n\nSarà richiesto di selezionare con cura il parametro di Tipo da utilizzare come riferimento futuro per indicare all'applicazione quale sarà il parametro di Tipo MagiCAD da interpretare come ‘" + TipoParametro + "' per poterne riconoscere e rilevare il suo valore.\n\nNota!\n\nLa eventuale modifica del valore di questo parametro di Tipo andrà ad influire i futuri computi generati e aggiornati.\n\nQuesta configurazione è 'Globale' e non è riferita al progetto aperto in questo istante.\n\nDesiderate proseguire con la configurazione di questo parametro di Tipo in questo istante?";
+                        testoRichiesta = "Attenzione! - Richiesta per l’operatore.\n\nSarà richiesto di selezionare con cura il parametro di Tipo da utilizzare come riferimento futuro per indicare all'applicazione quale sarà il parametro di Tipo MagiCAD da interpretare come ‘" + TipoParametro + "' per poterne riconoscere e rilevare il suo valore.\n\nNota!\n\nLa eventuale modifica del valore di questo parametro di Tipo andrà ad influire i futuri computi generati e aggiornati.\n\nQuesta configurazione è 'Globale' e non è riferita al progetto aperto in questo istante.\n\nDesiderate proseguire con la configurazione di questo parametro di Tipo in questo istante?";
                     }
                 }
                 // Defaults to Yes so that button clicks, and any call after Messaggio_MagiCAD is
@@ -138,7 +138,7 @@ namespace KernelPref
                 // clears the entry.
                 if (!ModificaValore && !Messaggio_MagiCAD)
                 {
-                    dialogResult = MessageBox.Show(this, text3, Kernel_Lingua.cl.Str(101), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
+                    dialogResult = MessageBox.Show(this, testoRichiesta, Kernel_Lingua.cl.Str(101), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
                 }
                 if (dialogResult == DialogResult.Yes)
                 {
@@ -174,15 +174,15 @@ namespace KernelPref
                         KernelDichiarazioni.Dichiarazioni_Globali.Tipo_Parametro_Revit_Visualizzabile = "T";
                         KernelDichiarazioni.RRD_Revit.LeggiParametri(false, "", false, true, false, true);
                     }
-                    string text4 = KernelDichiarazioni.Dichiarazioni_Globali.ParametroSelezionato.Trim();
+                    string nomeScelto = KernelDichiarazioni.Dichiarazioni_Globali.ParametroSelezionato.Trim();
                     // Removes the "p$" marker from the picked name, so the label holds the bare
                     // name. LeggiParametriMagiCAD puts the marker back when it builds the "$$p$" +
                     // name + "$$" token.
-                    text4 = text4.Replace("p$", "").Trim();
+                    nomeScelto = nomeScelto.Replace("p$", "").Trim();
                     // An empty result after trimming counts as a cancelled pick.
-                    if (text4 != "")
+                    if (nomeScelto != "")
                     {
-                        NomeParametro.Text = text4;
+                        NomeParametro.Text = nomeScelto;
                         ValoreParametro.Text = KernelDichiarazioni.Dichiarazioni_Globali.ValoreParametroSelezionato.Trim();
                         // An empty value does not reject the pick. The name is kept and the user
                         // is only warned.
@@ -190,11 +190,11 @@ namespace KernelPref
                         {
                             if (Tipo == "I")
                             {
-                                MessageBox.Show(this, "Attenzione!\n\nAttualmente il parametro di Istanza '" + text4 + "' dell'istanza selezionata non ha alcun valore!\n\nNell'impiego futuro il suo utilizzo potrebbe dare risultati fuorvianti, accertarsi che nelle future entità configurate e computate esso sia effettivamente valorizzato!", Kernel_Lingua.cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                                MessageBox.Show(this, "Attenzione!\n\nAttualmente il parametro di Istanza '" + nomeScelto + "' dell'istanza selezionata non ha alcun valore!\n\nNell'impiego futuro il suo utilizzo potrebbe dare risultati fuorvianti, accertarsi che nelle future entità configurate e computate esso sia effettivamente valorizzato!", Kernel_Lingua.cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             }
                             else
                             {
-                                MessageBox.Show(this, "Attenzione!\n\nAttualmente il parametro di Tipo '" + text4 + "' dell'istanza selezionata non ha alcun valore!\n\nNell'impiego futuro il suo utilizzo potrebbe dare risultati fuorvianti, accertarsi che nelle future entità configurate e computate esso sia effettivamente valorizzato!", Kernel_Lingua.cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                                MessageBox.Show(this, "Attenzione!\n\nAttualmente il parametro di Tipo '" + nomeScelto + "' dell'istanza selezionata non ha alcun valore!\n\nNell'impiego futuro il suo utilizzo potrebbe dare risultati fuorvianti, accertarsi che nelle future entità configurate e computate esso sia effettivamente valorizzato!", Kernel_Lingua.cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             }
                         }
                     }
@@ -242,67 +242,67 @@ namespace KernelPref
         /// </summary>
         private void LeggiParametriMagiCAD()
         {
-            bool flag = false;
+            bool impostazioneAttiva = false;
             if (KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Tariffa_i)
             {
-                flag = true;
+                impostazioneAttiva = true;
             }
             if (KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Descrizione_Breve_i)
             {
-                flag = true;
+                impostazioneAttiva = true;
             }
             if (KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Descrizione_Estesa_i)
             {
-                flag = true;
+                impostazioneAttiva = true;
             }
             if (KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Descrizione_Sintetica_i)
             {
-                flag = true;
+                impostazioneAttiva = true;
             }
             if (KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Unita_Misura_i)
             {
-                flag = true;
+                impostazioneAttiva = true;
             }
             if (KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Importo_i)
             {
-                flag = true;
+                impostazioneAttiva = true;
             }
             if (KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Tariffa_t)
             {
-                flag = true;
+                impostazioneAttiva = true;
             }
             if (KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Descrizione_Breve_t)
             {
-                flag = true;
+                impostazioneAttiva = true;
             }
             if (KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Descrizione_Estesa_t)
             {
-                flag = true;
+                impostazioneAttiva = true;
             }
             if (KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Descrizione_Sintetica_t)
             {
-                flag = true;
+                impostazioneAttiva = true;
             }
             if (KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Unita_Misura_t)
             {
-                flag = true;
+                impostazioneAttiva = true;
             }
             if (KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Importo_t)
             {
-                flag = true;
+                impostazioneAttiva = true;
             }
             // When no setting is enabled, the labels keep their designer text and the selection is
             // never read.
-            if (!flag)
+            if (!impostazioneAttiva)
             {
                 return;
             }
-            string value = "";
-            string value2 = "";
-            string value3 = "";
-            string value4 = "";
-            string value5 = "";
-            string value6 = "";
+            string valoreTariffa = "";
+            string valoreDescSintetica = "";
+            string valoreDescBreve = "";
+            string valoreDescEstesa = "";
+            string valoreUnMis = "";
+            string valoreImporto = "";
             Autodesk.Revit.DB.Element element = null;
             // Any exception while reading the selection or a parameter is caught and ignored.
             // Labels already set by then keep their new text, and later ones keep their old text.
@@ -325,65 +325,65 @@ namespace KernelPref
                         if (KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Tariffa_i)
                         {
                             Lbl_MagiCAD_Tariffa_Parametro_i.Text = KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Tariffa_Nome_Parametro_i;
-                            value = "";
+                            valoreTariffa = "";
                             // The token format is "$$p$" + name + "$$". For a saved name N the
                             // token is "$$p$N$$".
-                            value = KernelElEntExp.Form_ElEntExp.LeggiValoreParametro("$$p$" + KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Tariffa_Nome_Parametro_i + "$$", element, false, false);
+                            valoreTariffa = KernelElEntExp.Form_ElEntExp.LeggiValoreParametro("$$p$" + KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Tariffa_Nome_Parametro_i + "$$", element, false, false);
                             // An empty read leaves the value label as it was. An empty parameter
                             // on the element therefore does not clear a value already shown.
-                            if (value != "")
+                            if (valoreTariffa != "")
                             {
-                                Lbl_MagiCAD_Tariffa_Valore_i.Text = value;
+                                Lbl_MagiCAD_Tariffa_Valore_i.Text = valoreTariffa;
                             }
                         }
                         if (KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Descrizione_Sintetica_i)
                         {
                             Lbl_MagiCAD_Desc_Sintetica_Parametro_i.Text = KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Descrizione_Sintetica_Nome_Parametro_i;
-                            value2 = "";
-                            value2 = KernelElEntExp.Form_ElEntExp.LeggiValoreParametro("$$p$" + KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Descrizione_Sintetica_Nome_Parametro_i + "$$", element, false, false);
-                            if (value2 != "")
+                            valoreDescSintetica = "";
+                            valoreDescSintetica = KernelElEntExp.Form_ElEntExp.LeggiValoreParametro("$$p$" + KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Descrizione_Sintetica_Nome_Parametro_i + "$$", element, false, false);
+                            if (valoreDescSintetica != "")
                             {
-                                Lbl_MagiCAD_Desc_Sintetica_Valore_i.Text = value2;
+                                Lbl_MagiCAD_Desc_Sintetica_Valore_i.Text = valoreDescSintetica;
                             }
                         }
                         if (KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Descrizione_Breve_i)
                         {
                             Lbl_MagiCAD_Desc_Breve_Parametro_i.Text = KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Descrizione_Breve_Nome_Parametro_i;
-                            value3 = "";
-                            value3 = KernelElEntExp.Form_ElEntExp.LeggiValoreParametro("$$p$" + KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Descrizione_Breve_Nome_Parametro_i + "$$", element, false, false);
-                            if (value3 != "")
+                            valoreDescBreve = "";
+                            valoreDescBreve = KernelElEntExp.Form_ElEntExp.LeggiValoreParametro("$$p$" + KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Descrizione_Breve_Nome_Parametro_i + "$$", element, false, false);
+                            if (valoreDescBreve != "")
                             {
-                                Lbl_MagiCAD_Desc_Breve_Valore_i.Text = value3;
+                                Lbl_MagiCAD_Desc_Breve_Valore_i.Text = valoreDescBreve;
                             }
                         }
                         if (KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Descrizione_Estesa_i)
                         {
                             Lbl_MagiCAD_Desc_Estesa_Parametro_i.Text = KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Descrizione_Estesa_Nome_Parametro_i;
-                            value4 = "";
-                            value4 = KernelElEntExp.Form_ElEntExp.LeggiValoreParametro("$$p$" + KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Descrizione_Estesa_Nome_Parametro_i + "$$", element, false, false);
-                            if (value4 != "")
+                            valoreDescEstesa = "";
+                            valoreDescEstesa = KernelElEntExp.Form_ElEntExp.LeggiValoreParametro("$$p$" + KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Descrizione_Estesa_Nome_Parametro_i + "$$", element, false, false);
+                            if (valoreDescEstesa != "")
                             {
-                                Lbl_MagiCAD_Desc_Estesa_Valore_i.Text = value4;
+                                Lbl_MagiCAD_Desc_Estesa_Valore_i.Text = valoreDescEstesa;
                             }
                         }
                         if (KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Unita_Misura_i)
                         {
                             Lbl_MagiCAD_Un_Mis_Parametro_i.Text = KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Unita_Misura_Nome_Parametro_i;
-                            value5 = "";
-                            value5 = KernelElEntExp.Form_ElEntExp.LeggiValoreParametro("$$p$" + KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Unita_Misura_Nome_Parametro_i + "$$", element, false, false);
-                            if (value5 != "")
+                            valoreUnMis = "";
+                            valoreUnMis = KernelElEntExp.Form_ElEntExp.LeggiValoreParametro("$$p$" + KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Unita_Misura_Nome_Parametro_i + "$$", element, false, false);
+                            if (valoreUnMis != "")
                             {
-                                Lbl_MagiCAD_Un_Mis_Valore_i.Text = value5;
+                                Lbl_MagiCAD_Un_Mis_Valore_i.Text = valoreUnMis;
                             }
                         }
                         if (KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Importo_i)
                         {
                             Lbl_MagiCAD_Importo_Parametro_i.Text = KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Importo_Nome_Parametro_i;
-                            value6 = "";
-                            value6 = KernelElEntExp.Form_ElEntExp.LeggiValoreParametro("$$p$" + KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Importo_Nome_Parametro_i + "$$", element, false, false);
-                            if (value6 != "")
+                            valoreImporto = "";
+                            valoreImporto = KernelElEntExp.Form_ElEntExp.LeggiValoreParametro("$$p$" + KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Importo_Nome_Parametro_i + "$$", element, false, false);
+                            if (valoreImporto != "")
                             {
-                                Lbl_MagiCAD_Importo_Valore_i.Text = value6;
+                                Lbl_MagiCAD_Importo_Valore_i.Text = valoreImporto;
                             }
                         }
                         // Type settings are read through the same selected element and the same
@@ -392,51 +392,51 @@ namespace KernelPref
                         if (KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Tariffa_t)
                         {
                             Lbl_MagiCAD_Tariffa_Parametro_t.Text = KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Tariffa_Nome_Parametro_t;
-                            value = "";
-                            value = KernelElEntExp.Form_ElEntExp.LeggiValoreParametro("$$p$" + KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Tariffa_Nome_Parametro_t + "$$", element, false, false);
-                            if (value != "")
+                            valoreTariffa = "";
+                            valoreTariffa = KernelElEntExp.Form_ElEntExp.LeggiValoreParametro("$$p$" + KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Tariffa_Nome_Parametro_t + "$$", element, false, false);
+                            if (valoreTariffa != "")
                             {
-                                Lbl_MagiCAD_Tariffa_Valore_t.Text = value;
+                                Lbl_MagiCAD_Tariffa_Valore_t.Text = valoreTariffa;
                             }
                         }
                         if (KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Descrizione_Sintetica_t)
                         {
                             Lbl_MagiCAD_Desc_Sintetica_Parametro_t.Text = KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Descrizione_Sintetica_Nome_Parametro_t;
-                            value2 = "";
-                            value2 = KernelElEntExp.Form_ElEntExp.LeggiValoreParametro("$$p$" + KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Descrizione_Sintetica_Nome_Parametro_t + "$$", element, false, false);
-                            if (value2 != "")
+                            valoreDescSintetica = "";
+                            valoreDescSintetica = KernelElEntExp.Form_ElEntExp.LeggiValoreParametro("$$p$" + KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Descrizione_Sintetica_Nome_Parametro_t + "$$", element, false, false);
+                            if (valoreDescSintetica != "")
                             {
-                                Lbl_MagiCAD_Desc_Sintetica_Valore_t.Text = value2;
+                                Lbl_MagiCAD_Desc_Sintetica_Valore_t.Text = valoreDescSintetica;
                             }
                         }
                         if (KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Descrizione_Breve_t)
                         {
                             Lbl_MagiCAD_Desc_Breve_Parametro_t.Text = KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Descrizione_Breve_Nome_Parametro_t;
-                            value3 = "";
-                            value3 = KernelElEntExp.Form_ElEntExp.LeggiValoreParametro("$$p$" + KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Descrizione_Breve_Nome_Parametro_t + "$$", element, false, false);
-                            if (value3 != "")
+                            valoreDescBreve = "";
+                            valoreDescBreve = KernelElEntExp.Form_ElEntExp.LeggiValoreParametro("$$p$" + KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Descrizione_Breve_Nome_Parametro_t + "$$", element, false, false);
+                            if (valoreDescBreve != "")
                             {
-                                Lbl_MagiCAD_Desc_Breve_Valore_t.Text = value3;
+                                Lbl_MagiCAD_Desc_Breve_Valore_t.Text = valoreDescBreve;
                             }
                         }
                         if (KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Descrizione_Estesa_t)
                         {
                             Lbl_MagiCAD_Desc_Estesa_Parametro_t.Text = KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Descrizione_Estesa_Nome_Parametro_t;
-                            value4 = "";
-                            value4 = KernelElEntExp.Form_ElEntExp.LeggiValoreParametro("$$p$" + KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Descrizione_Estesa_Nome_Parametro_t + "$$", element, false, false);
-                            if (value4 != "")
+                            valoreDescEstesa = "";
+                            valoreDescEstesa = KernelElEntExp.Form_ElEntExp.LeggiValoreParametro("$$p$" + KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Descrizione_Estesa_Nome_Parametro_t + "$$", element, false, false);
+                            if (valoreDescEstesa != "")
                             {
-                                Lbl_MagiCAD_Desc_Estesa_Valore_t.Text = value4;
+                                Lbl_MagiCAD_Desc_Estesa_Valore_t.Text = valoreDescEstesa;
                             }
                         }
                         if (KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Unita_Misura_t)
                         {
                             Lbl_MagiCAD_Un_Mis_Parametro_t.Text = KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Unita_Misura_Nome_Parametro_t;
-                            value5 = "";
-                            value5 = KernelElEntExp.Form_ElEntExp.LeggiValoreParametro("$$p$" + KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Unita_Misura_Nome_Parametro_t + "$$", element, false, false);
-                            if (value5 != "")
+                            valoreUnMis = "";
+                            valoreUnMis = KernelElEntExp.Form_ElEntExp.LeggiValoreParametro("$$p$" + KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Unita_Misura_Nome_Parametro_t + "$$", element, false, false);
+                            if (valoreUnMis != "")
                             {
-                                Lbl_MagiCAD_Un_Mis_Valore_t.Text = value5;
+                                Lbl_MagiCAD_Un_Mis_Valore_t.Text = valoreUnMis;
                             }
                         }
                         // This test on the last setting only skips the Importo type read. The loop
@@ -446,11 +446,11 @@ namespace KernelPref
                             break;
                         }
                         Lbl_MagiCAD_Importo_Parametro_t.Text = KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Importo_Nome_Parametro_t;
-                        value6 = "";
-                        value6 = KernelElEntExp.Form_ElEntExp.LeggiValoreParametro("$$p$" + KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Importo_Nome_Parametro_t + "$$", element, false, false);
-                        if (value6 != "")
+                        valoreImporto = "";
+                        valoreImporto = KernelElEntExp.Form_ElEntExp.LeggiValoreParametro("$$p$" + KernelDichiarazioni.Dichiarazioni_Globali.MagiCAD_Importo_Nome_Parametro_t + "$$", element, false, false);
+                        if (valoreImporto != "")
                         {
-                            Lbl_MagiCAD_Importo_Valore_t.Text = value6;
+                            Lbl_MagiCAD_Importo_Valore_t.Text = valoreImporto;
                         }
                         break;
                     }
