@@ -14,7 +14,7 @@ namespace GalraRo
       int RigDest,
       int ColDest)
     {
-      double num = 0.0;
+      double Risultato = 0.0;
       Range cell = (Range) Foglio.Range[Foglio.Cells[RigDest, ColDest], Foglio.Cells[RigDest, ColDest]];
       try
       {
@@ -24,15 +24,15 @@ namespace GalraRo
       }
       catch
       {
-        double num1 = 0.0;
-        double num2 = 0.0;
+        double Fattore1 = 0.0;
+        double Fattore2 = 0.0;
         if (Foglio.Cells[RigInp1, ColInp1].Value != null)
-          num1 = (double) Foglio.Cells[RigInp1, ColInp1].Value;
+          Fattore1 = (double) Foglio.Cells[RigInp1, ColInp1].Value;
         if (Foglio.Cells[RigInp2, ColInp2].Value != null)
-          num2 = (double) Foglio.Cells[RigInp2, ColInp2].Value;
-        num = num1 * num2;
+          Fattore2 = (double) Foglio.Cells[RigInp2, ColInp2].Value;
+        Risultato = Fattore1 * Fattore2;
       }
-      return num;
+      return Risultato;
     }
 
     public static void Sommatoria(
@@ -63,27 +63,27 @@ namespace GalraRo
 
     public static string ArrotondaSTR(string num)
     {
-      int startIndex1;
-      int startIndex2;
-      int startIndex3;
+      int Pos_Virgola;
+      int Pos_Seconda_Virgola;
+      int Pos_Punto;
       try
       {
-        startIndex1 = num.IndexOf(",");
-        if (startIndex1 < 0 && num.IndexOf(".") >= 0)
+        Pos_Virgola = num.IndexOf(",");
+        if (Pos_Virgola < 0 && num.IndexOf(".") >= 0)
         {
           // A string with a dot but no comma is treated as using the dot as decimal mark and is
           // rewritten to the comma form before parsing.
           num = num.Replace(Program.CI_Decimale, Program.CI_Separatore);
-          startIndex1 = num.IndexOf(",");
+          Pos_Virgola = num.IndexOf(",");
         }
         // Anything from a second comma on is dropped, so only the first comma-separated number is
         // converted.
-        startIndex2 = num.IndexOf(",", startIndex1 + 1);
-        if (startIndex2 > 0)
-          num = num.Substring(0, startIndex2);
-        startIndex3 = num.IndexOf(".", startIndex1 + 1);
-        if (startIndex1 < startIndex3 && startIndex1 >= 0)
-          num = num.Substring(0, startIndex3);
+        Pos_Seconda_Virgola = num.IndexOf(",", Pos_Virgola + 1);
+        if (Pos_Seconda_Virgola > 0)
+          num = num.Substring(0, Pos_Seconda_Virgola);
+        Pos_Punto = num.IndexOf(".", Pos_Virgola + 1);
+        if (Pos_Virgola < Pos_Punto && Pos_Virgola >= 0)
+          num = num.Substring(0, Pos_Punto);
         // The result is scanned for a comma below, so this relies on the current culture writing
         // the decimal mark as a comma.
         num = Convert.ToString(Program.Tronca(Convert.ToDouble(num)));
@@ -92,10 +92,10 @@ namespace GalraRo
         // Pads with zeros so the Substring below never runs past the end; the pad is longer than
         // any decimal count this is expected to be called with.
         num += "0000000000000000000000000000000000000000000";
-        int index = num.IndexOf(",");
+        int Pos_Virgola_Risultato = num.IndexOf(",");
         // Keeps exactly Decimali digits after the comma, e.g. "3,5" padded becomes "3,5000…" and
         // with Decimali = 2 yields "3,50".
-        num = num.Substring(0, index + Program.Decimali + 1);
+        num = num.Substring(0, Pos_Virgola_Risultato + Program.Decimali + 1);
         return num;
       }
       catch
@@ -107,29 +107,29 @@ namespace GalraRo
 
     public static string ArrotondaSTRWord(string num, int Dec)
     {
-      int startIndex1;
-      int startIndex2;
-      int startIndex3;
+      int Pos_Virgola;
+      int Pos_Seconda_Virgola;
+      int Pos_Punto;
       try
       {
-        startIndex1 = num.IndexOf(",");
-        if (startIndex1 < 0 && num.IndexOf(".") >= 0)
+        Pos_Virgola = num.IndexOf(",");
+        if (Pos_Virgola < 0 && num.IndexOf(".") >= 0)
         {
           num = num.Replace(Program.CI_Decimale, Program.CI_Separatore);
-          startIndex1 = num.IndexOf(",");
+          Pos_Virgola = num.IndexOf(",");
         }
-        startIndex2 = num.IndexOf(",", startIndex1 + 1);
-        if (startIndex2 > 0)
-          num = num.Substring(0, startIndex2);
-        startIndex3 = num.IndexOf(".", startIndex1 + 1);
-        if (startIndex1 < startIndex3 && startIndex1 >= 0)
-          num = num.Substring(0, startIndex3);
+        Pos_Seconda_Virgola = num.IndexOf(",", Pos_Virgola + 1);
+        if (Pos_Seconda_Virgola > 0)
+          num = num.Substring(0, Pos_Seconda_Virgola);
+        Pos_Punto = num.IndexOf(".", Pos_Virgola + 1);
+        if (Pos_Virgola < Pos_Punto && Pos_Virgola >= 0)
+          num = num.Substring(0, Pos_Punto);
         num = Convert.ToString(Program.TroncaWord(Convert.ToDouble(num), Dec));
         if (num.IndexOf(",") < 0)
           num += ",";
         num += "0000000000000000000000000000000000000000000";
-        int index = num.IndexOf(",");
-        num = num.Substring(0, index + Dec + 1);
+        int Pos_Virgola_Risultato = num.IndexOf(",");
+        num = num.Substring(0, Pos_Virgola_Risultato + Dec + 1);
         return num;
       }
       catch
@@ -140,16 +140,16 @@ namespace GalraRo
 
     public static string Percentuale(int Valore, int Massimo, string Messaggio)
     {
-      string str1 = "Excel";
+      string Nome_Programma = "Excel";
       if (Program.Formato == "Docx")
-        str1 = "Word";
+        Nome_Programma = "Word";
       // A Massimo of zero gives infinity or NaN, not an exception.
       double percentuale = 100.0 / Massimo * Valore;
       // Truncates rather than rounds, e.g. 2 of 3 gives 66, and is capped at 100.
       percentuale = (int) percentuale;
       if (percentuale > 100.0)
         percentuale = 100.0;
-      return Messaggio + str1 + ") " + percentuale.ToString() + "%";
+      return Messaggio + Nome_Programma + ") " + percentuale.ToString() + "%";
     }
   }
 }

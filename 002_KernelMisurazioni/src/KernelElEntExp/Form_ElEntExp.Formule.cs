@@ -71,80 +71,80 @@ namespace KernelElEntExp
         /// </summary>
         public string Scomponi_Formula(string nome, Element Elem, bool Sopprimi_Spazi, bool Punteggiatura)
         {
-            string str1 = "";
+            string Risultato = "";
             while (nome.Length > 0)
             {
                 if (Dichiarazioni_Globali.VbMid(nome, 1, 1) == "$")
                 {
                     nome = Dichiarazioni_Globali.VbMid(nome, 2, -1);
-                    int num = Dichiarazioni_Globali.VbInStr(1, nome, "$");
-                    string str2 = "$" + Dichiarazioni_Globali.VbMid(nome, 1, num);
-                    if (str2.Length > 1 && str2.Substring(0, 2) == "$$")
+                    int PosizioneDollaro = Dichiarazioni_Globali.VbInStr(1, nome, "$");
+                    string Token = "$" + Dichiarazioni_Globali.VbMid(nome, 1, PosizioneDollaro);
+                    if (Token.Length > 1 && Token.Substring(0, 2) == "$$")
                     {
                         int Fine = nome.IndexOf("$$", 1);
                         if (Fine < 0) break;
                         string Valore = LeggiValoreParametro("$$" + nome.Substring(1, Fine - 1) + "$$", Elem, false, false);
                         if (Sopprimi_Spazi) Valore = Valore.Replace(" ", "");
                         if (Punteggiatura) Valore = Valore.Replace(".", ",");
-                        str1 += Valore;
+                        Risultato += Valore;
                         nome = nome.Substring(Fine + 1);
                     }
                     else
                     {
-                        switch (str2)
+                        switch (Token)
                         {
-                            case "$IdEn$": str1 += FoIdEn; break;
-                            case "$NTip$": str1 += FoNTip; break;
-                            case "$NmMs$": str1 += FoNmMs; break;
-                            case "$NtMs$": str1 += FoNtMs; break;
-                            case "$Lung$": str1 += Arrotonda(FoLung); break;
-                            case "$Larg$": str1 += Arrotonda(FoLarg); break;
-                            case "$H$": str1 += Arrotonda(FoAlte); break;
-                            case "$Sp$": str1 += Arrotonda(FoSpes); break;
-                            case "$Area$": str1 += Arrotonda(FoArea); break;
-                            case "$Arealorda$": str1 += Arrotonda(FoAreaLorda); break;
+                            case "$IdEn$": Risultato += FoIdEn; break;
+                            case "$NTip$": Risultato += FoNTip; break;
+                            case "$NmMs$": Risultato += FoNmMs; break;
+                            case "$NtMs$": Risultato += FoNtMs; break;
+                            case "$Lung$": Risultato += Arrotonda(FoLung); break;
+                            case "$Larg$": Risultato += Arrotonda(FoLarg); break;
+                            case "$H$": Risultato += Arrotonda(FoAlte); break;
+                            case "$Sp$": Risultato += Arrotonda(FoSpes); break;
+                            case "$Area$": Risultato += Arrotonda(FoArea); break;
+                            case "$Arealorda$": Risultato += Arrotonda(FoAreaLorda); break;
                             case "$Vol$":
-                            case "$Volume$": str1 += Arrotonda(FoVolu); break;
-                            case "$Volumelordo$": str1 += Arrotonda(FoVoluLordo); break;
-                            case "$AreaFor$": str1 += FoArFo; break;
+                            case "$Volume$": Risultato += Arrotonda(FoVolu); break;
+                            case "$Volumelordo$": Risultato += Arrotonda(FoVoluLordo); break;
+                            case "$AreaFor$": Risultato += FoArFo; break;
                             case "$Circonferenza$":
-                            case "$Prm$": str1 += Arrotonda(FoPeri); break;
-                            case "$PrmFor$": str1 += FoPeFo; break;
-                            case "$IdStileMuro$": str1 = str1 + "Stile Muro " + FoIdMu; break;
-                            case "$SpesMuroIn$": str1 += Arrotonda(FoSpMu); break;
-                            case "$Rg$": str1 += Arrotonda(FoRagg); break;
-                            case "$Dm$": str1 += Arrotonda(FoDiam); break;
+                            case "$Prm$": Risultato += Arrotonda(FoPeri); break;
+                            case "$PrmFor$": Risultato += FoPeFo; break;
+                            case "$IdStileMuro$": Risultato = Risultato + "Stile Muro " + FoIdMu; break;
+                            case "$SpesMuroIn$": Risultato += Arrotonda(FoSpMu); break;
+                            case "$Rg$": Risultato += Arrotonda(FoRagg); break;
+                            case "$Dm$": Risultato += Arrotonda(FoDiam); break;
                             case "$SogLung$":
                             case "$SogLungE$":
-                            case "$SpFi$": str1 += Arrotonda(FoSLuE); break;
+                            case "$SpFi$": Risultato += Arrotonda(FoSLuE); break;
                             case "$SogLarg$":
                             case "$SogLargE$":
-                            case "$SpMa$": str1 += Arrotonda(FoSLaE); break;
+                            case "$SpMa$": Risultato += Arrotonda(FoSLaE); break;
                             case "$SogSpes$":
                             case "$SogSpesE$":
-                            case "$SpSg$": str1 += Arrotonda(FoSSpE); break;
-                            case "$SogLungI$": str1 += Arrotonda(FoSLuI); break;
-                            case "$SogLargI$": str1 += Arrotonda(FoSLaI); break;
-                            case "$SogSpesI$": str1 += Arrotonda(FoSSpI); break;
+                            case "$SpSg$": Risultato += Arrotonda(FoSSpE); break;
+                            case "$SogLungI$": Risultato += Arrotonda(FoSLuI); break;
+                            case "$SogLargI$": Risultato += Arrotonda(FoSLaI); break;
+                            case "$SogSpesI$": Risultato += Arrotonda(FoSSpI); break;
                             case "$HDav$":
-                            case "$NAlz$": str1 += Arrotonda(FoAlDa); break;
-                            case "$AreaErone$": str1 += FoArEr; break;
+                            case "$NAlz$": Risultato += Arrotonda(FoAlDa); break;
+                            case "$AreaErone$": Risultato += FoArEr; break;
                             case "$NomeVano$":
-                            case "$NProg$": str1 += FoNoVa; break;
-                            case "$NomeFam$": str1 += FoNoSt; break;
-                            case "$NMat$": str1 += FoMat; break;
-                            case "$NomeFamMuro$": str1 += FoNSMu; break;
+                            case "$NProg$": Risultato += FoNoVa; break;
+                            case "$NomeFam$": Risultato += FoNoSt; break;
+                            case "$NMat$": Risultato += FoMat; break;
+                            case "$NomeFamMuro$": Risultato += FoNSMu; break;
                         }
                     }
-                    nome = Dichiarazioni_Globali.VbMid(nome, num + 1, -1);
+                    nome = Dichiarazioni_Globali.VbMid(nome, PosizioneDollaro + 1, -1);
                 }
                 else
                 {
-                    str1 += Dichiarazioni_Globali.VbMid(nome, 1, 1);
+                    Risultato += Dichiarazioni_Globali.VbMid(nome, 1, 1);
                     nome = Dichiarazioni_Globali.VbMid(nome, 2, -1);
                 }
             }
-            return str1;
+            return Risultato;
         }
 
         private static string Arrotonda(double Valore)

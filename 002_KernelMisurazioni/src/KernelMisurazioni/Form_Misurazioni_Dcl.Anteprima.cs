@@ -14,7 +14,6 @@ namespace KernelMisurazioni
 		/// </summary>
 		private bool TestSingolaMisurazione()
 		{
-			bool result = true;
 			if ((Tipo == 'F' || Tipo == 'E') && KernelDichiarazioni.RRD.Revit.UIDoc != null)
 			{
 				if (GridFormule.DisplayedRowCount(includePartialRow: false) > 0)
@@ -85,7 +84,7 @@ namespace KernelMisurazioni
 					}
 				}
 			}
-			return result;
+			return true;
 		}
 
 		private void GridFormule_CellValidated(object sender, DataGridViewCellEventArgs e)
@@ -122,24 +121,24 @@ namespace KernelMisurazioni
 			// back afterwards, so a preview never replaces the last real export.
 			KernelDichiarazioni.Dichiarazioni_Globali.TestMisurazione = false;
 			string ultimoComputoGenerato = KernelDichiarazioni.Dichiarazioni_Globali.UltimoComputoGenerato;
-			string text = KernelDichiarazioni.Dichiarazioni_Globali.Prg_Path + Kernel_Lingua.cl.Str(1982);
+			string fileAnteprima = KernelDichiarazioni.Dichiarazioni_Globali.Prg_Path + Kernel_Lingua.cl.Str(1982);
 			KernelDichiarazioni.Dichiarazioni_Globali.EstensioneFileDiComputoOffice = "";
-			string text2 = "";
+			string estensioneProgetto = "";
 			KernelDichiarazioni.Dichiarazioni_Globali.EstensioneFileDiComputoOffice = ".Xlsx";
 			// Failures writing the registry values are swallowed so the preview still runs.
 			try
 			{
-				string text3 = KernelDichiarazioni.RRD.Revit.FilePath + KernelDichiarazioni.RRD.Revit.FileName + text2;
-				KernelDichiarazioni.Dichiarazioni_Globali.RkParametri.SetValue("Ultimo progetto computato", text3.Trim());
-				KernelDichiarazioni.Dichiarazioni_Globali.RkParametri.SetValue("Ultimo file DCF generato", text3.Trim());
+				string percorsoProgetto = KernelDichiarazioni.RRD.Revit.FilePath + KernelDichiarazioni.RRD.Revit.FileName + estensioneProgetto;
+				KernelDichiarazioni.Dichiarazioni_Globali.RkParametri.SetValue("Ultimo progetto computato", percorsoProgetto.Trim());
+				KernelDichiarazioni.Dichiarazioni_Globali.RkParametri.SetValue("Ultimo file DCF generato", percorsoProgetto.Trim());
 			}
 			catch
 			{
 			}
 			TopMost = false;
-			text += KernelDichiarazioni.Dichiarazioni_Globali.EstensioneFileDiComputoOffice;
+			fileAnteprima += KernelDichiarazioni.Dichiarazioni_Globali.EstensioneFileDiComputoOffice;
 			ultimoComputoGenerato = KernelDichiarazioni.Dichiarazioni_Globali.RkParametri.GetValue("Ultimo file Office generato", "").ToString().Trim();
-			KernelDichiarazioni.Dichiarazioni_Globali.RkParametri.SetValue("Ultimo file Office generato", text.ToLower());
+			KernelDichiarazioni.Dichiarazioni_Globali.RkParametri.SetValue("Ultimo file Office generato", fileAnteprima.ToLower());
 			KernelDichiarazioni.Dichiarazioni_Globali.Anteprima = true;
 			KernelMain.Form_Main.BIM_Esporta_Misurazioni();
 			KernelDichiarazioni.Dichiarazioni_Globali.Anteprima = false;
@@ -165,35 +164,35 @@ namespace KernelMisurazioni
 			{
 				return;
 			}
-			double num = KernelDichiarazioni.Dichiarazioni_Globali.Valore_Simulazione_Computo;
-			double num2;
-			double.TryParse(TxPrezzo.Text, out num2);
-			double num3 = num * num2;
-			string text = KernelDichiarazioni.Dichiarazioni_Globali.Tronca(num, KernelDichiarazioni.Dichiarazioni_Globali.NDecExp).ToString();
-			string text2 = KernelDichiarazioni.Dichiarazioni_Globali.Tronca(num2, KernelDichiarazioni.Dichiarazioni_Globali.NDecExp).ToString();
-			string text3 = KernelDichiarazioni.Dichiarazioni_Globali.Tronca(num3, KernelDichiarazioni.Dichiarazioni_Globali.NDecExp).ToString();
+			double quantita = KernelDichiarazioni.Dichiarazioni_Globali.Valore_Simulazione_Computo;
+			double prezzoUnitario;
+			double.TryParse(TxPrezzo.Text, out prezzoUnitario);
+			double importoComplessivo = quantita * prezzoUnitario;
+			string testoQuantita = KernelDichiarazioni.Dichiarazioni_Globali.Tronca(quantita, KernelDichiarazioni.Dichiarazioni_Globali.NDecExp).ToString();
+			string testoPrezzoUnitario = KernelDichiarazioni.Dichiarazioni_Globali.Tronca(prezzoUnitario, KernelDichiarazioni.Dichiarazioni_Globali.NDecExp).ToString();
+			string testoImportoComplessivo = KernelDichiarazioni.Dichiarazioni_Globali.Tronca(importoComplessivo, KernelDichiarazioni.Dichiarazioni_Globali.NDecExp).ToString();
 			// With more than one element selected, the message names the Id of the first one,
 			// since that is the element the simulation used.
 			if (KernelDichiarazioni.RRD.Revit.UIDoc.Selection.GetElementIds().Count > 1)
 			{
-				string text4 = "";
+				string idElemento = "";
 				foreach (ElementId elementId in KernelDichiarazioni.RRD.Revit.UIDoc.Selection.GetElementIds())
 				{
-					text4 = KernelDichiarazioni.RRD.Revit.UIDoc.Document.GetElement(elementId).Id.ToString();
+					idElemento = KernelDichiarazioni.RRD.Revit.UIDoc.Document.GetElement(elementId).Id.ToString();
 					break;
 				}
-				if (!(text4 != ""))
+				if (!(idElemento != ""))
 				{
-					MessageBox.Show(this, "La verifica dei criteri attualmente configurati restituisce i seguenti valori indicativi:\n\n · Quantità elaborata:\t" + text + "\n · Importo unitario:\t" + text2 + " €uro\n · Importo complessivo:\t" + text3 + " €uro\n\nConfigurazione convalidata!\n\nNota:\n\nQuesti valori sono riferiti ESCLUSIVAMENTE all'entità attualmente selezionata e in editazione!", "Anteprima e verifica indicativa dei criteri configurati.", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+					MessageBox.Show(this, "La verifica dei criteri attualmente configurati restituisce i seguenti valori indicativi:\n\n · Quantità elaborata:\t" + testoQuantita + "\n · Importo unitario:\t" + testoPrezzoUnitario + " €uro\n · Importo complessivo:\t" + testoImportoComplessivo + " €uro\n\nConfigurazione convalidata!\n\nNota:\n\nQuesti valori sono riferiti ESCLUSIVAMENTE all'entità attualmente selezionata e in editazione!", "Anteprima e verifica indicativa dei criteri configurati.", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				}
 				else
 				{
-					MessageBox.Show(this, "La verifica dei criteri attualmente configurati restituisce i seguenti valori indicativi:\n\n · Quantità elaborata:\t" + text + "\n · Importo unitario:\t" + text2 + " €uro\n · Importo complessivo:\t" + text3 + " €uro\n\nConfigurazione convalidata!\n\nNota:\n\nQuesti valori sono riferiti ESCLUSIVAMENTE all'entità nella selezione attiva avente Id univoco: " + text4 + "!", "Anteprima e verifica indicativa dei criteri configurati.", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+					MessageBox.Show(this, "La verifica dei criteri attualmente configurati restituisce i seguenti valori indicativi:\n\n · Quantità elaborata:\t" + testoQuantita + "\n · Importo unitario:\t" + testoPrezzoUnitario + " €uro\n · Importo complessivo:\t" + testoImportoComplessivo + " €uro\n\nConfigurazione convalidata!\n\nNota:\n\nQuesti valori sono riferiti ESCLUSIVAMENTE all'entità nella selezione attiva avente Id univoco: " + idElemento + "!", "Anteprima e verifica indicativa dei criteri configurati.", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				}
 			}
 			else
 			{
-				MessageBox.Show(this, "La verifica dei criteri attualmente configurati restituisce i seguenti valori indicativi:\n\n · Quantità elaborata:\t" + text + "\n · Importo unitario:\t" + text2 + " €uro\n · Importo complessivo:\t" + text3 + " €uro\n\nConfigurazione convalidata!\n\nNota:\n\nQuesti valori sono riferiti ESCLUSIVAMENTE all'entità attualmente selezionata e in editazione!", "Anteprima e verifica indicativa dei criteri configurati.", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				MessageBox.Show(this, "La verifica dei criteri attualmente configurati restituisce i seguenti valori indicativi:\n\n · Quantità elaborata:\t" + testoQuantita + "\n · Importo unitario:\t" + testoPrezzoUnitario + " €uro\n · Importo complessivo:\t" + testoImportoComplessivo + " €uro\n\nConfigurazione convalidata!\n\nNota:\n\nQuesti valori sono riferiti ESCLUSIVAMENTE all'entità attualmente selezionata e in editazione!", "Anteprima e verifica indicativa dei criteri configurati.", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
 		}
 
@@ -255,7 +254,7 @@ namespace KernelMisurazioni
 				TxHPeso.Visible = false;
 				lblHPeso.Visible = false;
 				Lbl_Param_TxHPeso.Visible = false;
-				TxIntestazione.Height = (int)((double)TxIntestazione.Height * 7.2);
+				TxIntestazione.Height = (int)(TxIntestazione.Height * 7.2);
 				// The width change uses the label's current width both times, so the two steps
 				// cancel out only if that label has not been resized in between.
 				TxIntestazione.Width += (int)(Lbl_Param_TxIntestazione.Width * 1.2);
@@ -356,7 +355,7 @@ namespace KernelMisurazioni
 			try
 			{
 				parametroDaVerificare = parametroDaVerificare.Trim();
-				int num = parametroDaVerificare.IndexOf("$$p$");
+				int inizioRiferimento = parametroDaVerificare.IndexOf("$$p$");
 				Element element = null;
 				foreach (ElementId elementId in KernelDichiarazioni.RRD.Revit.UIDoc.Selection.GetElementIds())
 				{
@@ -364,25 +363,25 @@ namespace KernelMisurazioni
 					// Each pass cuts the text past the marker (4 characters) and then past the
 					// closing "$$" (2 characters), so the next IndexOf finds the following
 					// reference.
-					while (num > -1)
+					while (inizioRiferimento > -1)
 					{
-						parametroDaVerificare = parametroDaVerificare.Substring(num + 4).Trim();
+						parametroDaVerificare = parametroDaVerificare.Substring(inizioRiferimento + 4).Trim();
 						if (parametroDaVerificare != "")
 						{
-							int num2 = parametroDaVerificare.IndexOf("$$");
-							if (num2 > -1)
+							int fineNome = parametroDaVerificare.IndexOf("$$");
+							if (fineNome > -1)
 							{
-								string text = parametroDaVerificare.Substring(0, num2);
-								string text2 = KernelElEntExp.Form_ElEntExp.LeggiValoreParametro("$$p$" + text + "$$", element, false, true);
-								if (text2 != "1")
+								string nomeParametro = parametroDaVerificare.Substring(0, fineNome);
+								string occorrenze = KernelElEntExp.Form_ElEntExp.LeggiValoreParametro("$$p$" + nomeParametro + "$$", element, false, true);
+								if (occorrenze != "1")
 								{
-									MessageBox.Show(this, "Attenzione!\n\nIl campo '" + TipoCampo + "' contiene " + text2 + " riferimenti al parametro '" + text + "' esso è stato associato e rilevato " + text2 + " volte! (Istanza e Tipo)\n\nQuesta misurazione, trattandosi di una condizione ambigua richiede una attenta verifica dei valori computati!\n\nVogliate verificare e se possibile correggere la duplice presenza, essa potrebbe creare computazioni riferite a valori scorretti diversi da quello desiderato.\n\nSi consiglia la selezione di un parametro 'Univoco' e presente solo come parametro di 'Istanza' o di 'Tipo'\n\nQuesta misurazione sarà comunque archiviata e questa entità sarà computabile.", Kernel_Lingua.cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+									MessageBox.Show(this, "Attenzione!\n\nIl campo '" + TipoCampo + "' contiene " + occorrenze + " riferimenti al parametro '" + nomeParametro + "' esso è stato associato e rilevato " + occorrenze + " volte! (Istanza e Tipo)\n\nQuesta misurazione, trattandosi di una condizione ambigua richiede una attenta verifica dei valori computati!\n\nVogliate verificare e se possibile correggere la duplice presenza, essa potrebbe creare computazioni riferite a valori scorretti diversi da quello desiderato.\n\nSi consiglia la selezione di un parametro 'Univoco' e presente solo come parametro di 'Istanza' o di 'Tipo'\n\nQuesta misurazione sarà comunque archiviata e questa entità sarà computabile.", Kernel_Lingua.cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 									return true;
 								}
-								parametroDaVerificare = parametroDaVerificare.Substring(num2 + 2).Trim();
+								parametroDaVerificare = parametroDaVerificare.Substring(fineNome + 2).Trim();
 							}
 						}
-						num = parametroDaVerificare.IndexOf("$$p$");
+						inizioRiferimento = parametroDaVerificare.IndexOf("$$p$");
 					}
 					break;
 				}
@@ -427,16 +426,16 @@ namespace KernelMisurazioni
 			Tm.Interval = 10;
 			Tm.Tick += TimerEventDragDrop;
 			Tm.Stop();
-			int num = 0;
+			int cicliAttesa = 0;
 			while (KernelDichiarazioni.Ard.Rk.GetValue("Esito", "0").ToString() != "1")
 			{
-				num++;
+				cicliAttesa++;
 			}
 			// Esito is reset to "0" so the next drop has to wait for a new signal.
 			KernelDichiarazioni.Ard.Rk.SetValue("Esito", "0");
-			string text = Clipboard.GetText();
+			string testoAppunti = Clipboard.GetText();
 			Clipboard.Clear();
-			GestioneTariffaTrascinata("PriMus", text);
+			GestioneTariffaTrascinata("PriMus", testoAppunti);
 		}
 
 		private void TxtLink_TextChanged(object sender, EventArgs e)
@@ -447,18 +446,18 @@ namespace KernelMisurazioni
 				MessageBox.Show(this, "Non è possibile intercettare la tariffa selezionata in ElvoLor (on Line) durante l'editazione di una misurazione!\n\nSalvare o chiudere l'editazione corrente e ripetere l'operazione.", Kernel_Lingua.cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return;
 			}
-			string text = TxtLink.Text;
+			string testoLink = TxtLink.Text;
 			// The box is cleared before processing, so pasting the same link again raises the
 			// event again.
 			TxtLink.Text = "";
 			// A link is accepted only with the 10-character prefix $DEI_PLUS$. Substring(11) also
 			// skips the one character that follows the prefix.
-			if (text != "" && text.Length > 10 && text.Substring(0, 10).ToUpper() == "$DEI_PLUS$")
+			if (testoLink != "" && testoLink.Length > 10 && testoLink.Substring(0, 10).ToUpper() == "$DEI_PLUS$")
 			{
-				text = text.Substring(11).Trim();
-				if (text != "")
+				testoLink = testoLink.Substring(11).Trim();
+				if (testoLink != "")
 				{
-					GestioneTariffaTrascinata("Dei", text);
+					GestioneTariffaTrascinata("Dei", testoLink);
 				}
 			}
 		}
