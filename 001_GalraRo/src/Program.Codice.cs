@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
@@ -102,6 +103,9 @@ namespace GalraRo
             System.Windows.Forms.Application.DoEvents();
 
             Microsoft.Office.Core.LanguageSettings Lingua_Office;
+            // The office processes already running are the user's; the new one is the one
+            // ChiudiForzatamente may end.
+            Process[] Processi_Utente = Process.GetProcessesByName(Formato == "Xlsx" ? "EXCEL" : "WINWORD");
             if (Formato == "Xlsx")
             {
                 Applicazione = "EXCEL";
@@ -113,6 +117,10 @@ namespace GalraRo
                 Applicazione = "WINWORD";
                 Applicazione_Word = new Word.Application();
                 Lingua_Office = Applicazione_Word.LanguageSettings;
+            }
+            foreach (Process Processo in Process.GetProcessesByName(Applicazione))
+            {
+                if (!Array.Exists(Processi_Utente, Utente => Utente.Id == Processo.Id)) Id_Processo_Applicazione = Processo.Id;
             }
             Office_Attivo = true;
 

@@ -79,6 +79,9 @@ namespace GalraRo
 
         public static string Applicazione = "";
 
+        // Id of the office process started for this run (0 when none was told apart).
+        public static int Id_Processo_Applicazione = 0;
+
         public static string Formatta_Stringa(string Str)
         {
             // Text holding an arithmetic operator is treated as a formula and gets CI_Separatore
@@ -163,13 +166,13 @@ namespace GalraRo
 
                 if (Formato == "Docx")
                 {
-                    Process[] P = Process.GetProcessesByName(Applicazione);
+                    Process[] P = Array.FindAll(Process.GetProcessesByName(Applicazione), Q => Q.Id == Id_Processo_Applicazione);
                     if (P.Length > 0)
                     {
                         Applicazione_Word.Visible = true;
                         System.Windows.Forms.Application.DoEvents();
 
-                        // Only the first process with the name in Applicazione is killed; other
+                        // Only the process started for this run is killed; the user's own
                         // instances stay running.
                         P[0].Kill();
                         hwnd_excel = 0;
@@ -186,7 +189,7 @@ namespace GalraRo
                 try
                 {
                     Process[] Processi = null;
-                    Processi = Process.GetProcessesByName(Applicazione);
+                    Processi = Array.FindAll(Process.GetProcessesByName(Applicazione), Q => Q.Id == Id_Processo_Applicazione);
                     if (Processi.Length > 0)
                     {
                         Applicazione_Excel.Visible = true;

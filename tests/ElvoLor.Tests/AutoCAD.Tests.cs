@@ -41,6 +41,9 @@ namespace ElvoLor.Tests
         {
             AutoCAD_Host.Crea();
             AutoCAD_Host.Salva_Regole();
+            // The circle's rule as an older .dei may hold it: id 7 in the table's second place, with no phase.
+            File.WriteAllLines(AutoCAD_Host.File_Dei, File.ReadAllLines(AutoCAD_Host.File_Dei).Select(R => R.StartsWith("<i>2</i><IdFrm>2</IdFrm>")
+                ? System.Text.RegularExpressions.Regex.Replace(R.Replace("<IdFrm>2</IdFrm>", "<IdFrm>7</IdFrm>"), "<Fase>[^<]*</Fase>", "<Fase></Fase>") : R));
             Dichiarazioni_Globali.CaricaPreferenze(false);
             new RRD().SetPref("ER", true);
             RRD.SalvaPreferenze();

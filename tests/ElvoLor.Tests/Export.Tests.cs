@@ -108,6 +108,9 @@ namespace ElvoLor.Tests
         {
             UIApplication App = Prepara(out string Cartella);
             string Computo = Path.Combine(Cartella, "Computo.xlsx");
+            // The floor's rule as an older .dei may hold it: id 9 in the table's fourth place.
+            string Dei = Path.Combine(Cartella, "progetto.dei");
+            File.WriteAllLines(Dei, File.ReadAllLines(Dei).Select(R => R.StartsWith("<i>4</i><IdFrm>4</IdFrm>") ? R.Replace("<IdFrm>4</IdFrm>", "<IdFrm>9</IdFrm>") : R));
             // What an earlier export of the session leaves: the quick mode on and the file chosen then.
             Dichiarazioni_Globali.Qucik_Computo = true;
             Dichiarazioni_Globali.UltimoComputoGenerato = Computo;

@@ -133,8 +133,39 @@ namespace ElvoLor.Tests
             }
         }
 
-        // The price-list update (the preferences' handler) on a chosen .dei and an .xlsx list: the one price that
-        // differs, on the list's first row, is listed; confirmed, it is written into the .dei after a backup copy.
+        // The price-list update (the preferences' handler) on a chosen .dei and an .xlsx list: the differences are
+        // listed; the first, confirmed, is written into the .dei after a backup copy.
+        private static DataGridViewRow[] Aggiorna_Prezzi(UIApplication App, string Dei, string Xlsx)
+        {
+            DataGridViewRow[] Differenze = null;
+            Dialoghi.Esegui(() => Preferenze(App), Finestra =>
+            {
+                if (Finestra is KernelPref.Form_Preferenze)
+                {
+                    Evento(Finestra, "Btn_Upg_Ep_Click");
+                    if (!Finestra.IsDisposed) Finestra.Close();
+                }
+                else if (Finestra is Kernel.Form_UpdateEp)
+                {
+                    Evento(Finestra, "Btn_File_Rrf_Click");
+                    Controllo<TextBox>(Finestra, "Txt_File_Dcf").Text = Xlsx;
+                    Controllo<CheckBox>(Finestra, "Chk_Prezzo").Checked = true;
+                    Evento(Finestra, "Btn_Scansiona_Click");
+                    if (Finestra.IsDisposed) return;
+                    DataGridView Griglia = Controllo<DataGridView>(Finestra, "Griglia");
+                    Differenze = Griglia.Rows.Cast<DataGridViewRow>().ToArray();
+                    Griglia.Rows[0].Cells[1].Value = true;
+                    Evento(Finestra, "Btn_Aggiorna_Click");
+                }
+                else
+                {
+                    Scegli_File(Finestra, Dei);
+                }
+            });
+            return Differenze;
+        }
+
+        // The one price that differs, on the list's first row, is listed and written.
         [Fact]
         public void Aggiornamento_Prezzi_Da_Excel()
         {
@@ -147,36 +178,49 @@ namespace ElvoLor.Tests
                 Scrivi_Xlsx(Xlsx,
                     new object[] { "A.01", "Muratura", "Muratura", "Muratura estesa", "m²", 48.75 },
                     new object[] { "B.02", "Pavimento", "Pavimento", "Pavimento estesa", "m²", 30.0 });
-                DataGridViewRow[] Differenze = null;
-                Dialoghi.Esegui(() => Preferenze(App), Finestra =>
-                {
-                    if (Finestra is KernelPref.Form_Preferenze)
-                    {
-                        Evento(Finestra, "Btn_Upg_Ep_Click");
-                        if (!Finestra.IsDisposed) Finestra.Close();
-                    }
-                    else if (Finestra is Kernel.Form_UpdateEp)
-                    {
-                        Evento(Finestra, "Btn_File_Rrf_Click");
-                        Controllo<TextBox>(Finestra, "Txt_File_Dcf").Text = Xlsx;
-                        Controllo<CheckBox>(Finestra, "Chk_Prezzo").Checked = true;
-                        Evento(Finestra, "Btn_Scansiona_Click");
-                        DataGridView Griglia = Controllo<DataGridView>(Finestra, "Griglia");
-                        Differenze = Griglia.Rows.Cast<DataGridViewRow>().ToArray();
-                        Griglia.Rows[0].Cells[1].Value = true;
-                        Evento(Finestra, "Btn_Aggiorna_Click");
-                    }
-                    else
-                    {
-                        Scegli_File(Finestra, Dei);
-                    }
-                });
+                DataGridViewRow[] Differenze = Aggiorna_Prezzi(App, Dei, Xlsx);
                 Assert.Single(Differenze);
                 Assert.Equal("A.01", Differenze[0].Cells[2].Value);
                 Assert.Equal(new object[] { "45,5 €", "48,75 €" }, new[] { Differenze[0].Cells[10].Value, Differenze[0].Cells[11].Value });
                 string[] Dopo = File.ReadAllLines(Dei);
                 Assert.Equal(Prima.Select(r => r.Replace("<Prezzo1>45.5</Prezzo1>", "<Prezzo1>48,75</Prezzo1>")), Dopo);
                 Assert.Equal(Prima, File.ReadAllLines(Directory.GetFiles(Dir).Single(f => f.Contains("Archivio.dei - Backup del "))));
+            }
+        }
+
+        // A list shorter than the .dei's items still reaches the later ones: the second item, whose IdEP is not its
+        // place and whose price is empty, is listed at 0 and gets the list's price.
+        [Fact]
+        public void Aggiornamento_Prezzi_Voce_Oltre_Il_Listino()
+        {
+            using (Conserva("ElvoLor.ini"))
+            {
+                UIApplication App = Nuovo_Modello(out string Dir, out Wall Muro);
+                string Dei = Scrivi_Dei(Dir, "Archivio.dei");
+                File.WriteAllText(Dei, File.ReadAllText(Dei).Replace("<IdEP>2</IdEP><Tariffa>B.02", "<IdEP>7</IdEP><Tariffa>B.02").Replace("<Prezzo1>30</Prezzo1>", "<Prezzo1></Prezzo1>"));
+                string[] Prima = File.ReadAllLines(Dei);
+                string Xlsx = Path.Combine(Dir, "Listino.xlsx");
+                Scrivi_Xlsx(Xlsx, new object[] { "B.02", "Pavimento", "Pavimento", "Pavimento estesa", "m²", 32.0 });
+                DataGridViewRow[] Differenze = Aggiorna_Prezzi(App, Dei, Xlsx);
+                Assert.Equal("B.02", Differenze.Single().Cells[2].Value);
+                Assert.Equal(new object[] { "0 €", "32 €" }, new[] { Differenze[0].Cells[10].Value, Differenze[0].Cells[11].Value });
+                Assert.Equal(Prima.Select(r => r.Replace("<Prezzo1></Prezzo1>", "<Prezzo1>32</Prezzo1>")), File.ReadAllLines(Dei));
+            }
+        }
+
+        // A .dei with an incomplete price item: the update tells so once, closes and lists nothing.
+        [Fact]
+        public void Aggiornamento_Prezzi_Archivio_Incompleto()
+        {
+            using (Conserva("ElvoLor.ini"))
+            {
+                UIApplication App = Nuovo_Modello(out string Dir, out Wall Muro);
+                string Dei = Scrivi_Dei(Dir, "Archivio.dei");
+                File.WriteAllLines(Dei, File.ReadAllLines(Dei).Select(r => r.Contains("<Tariffa>B.02") ? r.Replace("<FileNameDocumento></FileNameDocumento>", "") : r));
+                string Xlsx = Path.Combine(Dir, "Listino.xlsx");
+                Scrivi_Xlsx(Xlsx, new object[] { "A.01", "Muratura", "Muratura", "Muratura estesa", "m²", 48.75 });
+                Assert.Null(Aggiorna_Prezzi(App, Dei, Xlsx));
+                Assert.StartsWith(cl.Str(393), Dialoghi.Visti.Last());
             }
         }
 

@@ -37,7 +37,7 @@ namespace Kernel
             if (KernelDichiarazioni.Dichiarazioni_Globali.Codice_Lingua == "") { Kernel_Lingua.cl.Assegnazione_Matrici_Lingue();}
             
             Transaction transaction = new Transaction(revit.Application.ActiveUIDocument.Document);
-            transaction.Start(nameof(BIM_Supporto)); KernelMain.Form_Main.Func_Supporto(KernelDichiarazioni.Dichiarazioni_Globali.Prg_Path, ""); transaction.Commit(); transaction.Dispose();
+            transaction.Start(nameof(BIM_Supporto)); KernelMain.Form_Main.Func_Supporto(KernelDichiarazioni.Dichiarazioni_Globali.Prg_Path, BIM.IO_BIM.TeamViewer_Exe); transaction.Commit(); transaction.Dispose();
             return Result.Succeeded;
         }
     }

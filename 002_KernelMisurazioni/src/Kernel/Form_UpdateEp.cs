@@ -1562,6 +1562,8 @@ namespace Kernel
                                     MessageBox.Show(this, Kernel_Lingua.cl.Str(4873) + "\n\n" + Leggi_File_Rrf + "\n\n" + Kernel_Lingua.cl.Str(4874) + " ElvoLor!" + "\n\n" + Kernel_Lingua.cl.Str(4875), Kernel_Lingua.cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     Close();
                                     Dispose();
+                                    ElencoTraqueFile.Close();
+                                    return false;
                                 }
 
                                 // Stored line-break markers become Environment.NewLine so the grid
@@ -1668,6 +1670,8 @@ namespace Kernel
 
                                     Close();
                                     Dispose();
+                                    ElencoTraqueFile.Close();
+                                    return false;
                                 }
                                 else
                                 {
@@ -1681,6 +1685,8 @@ namespace Kernel
 
                                     Close();
                                     Dispose();
+                                    ElencoTraqueFile.Close();
+                                    return false;
                                 }
                             }
 
@@ -1701,6 +1707,8 @@ namespace Kernel
 
                             Close();
                             Dispose();
+                            ElencoTraqueFile.Close();
+                            return false;
                         }
                     }
                 }
@@ -1953,7 +1961,6 @@ namespace Kernel
                     // Id_Listino_Dcf is the number of accepted listino entries. A value of 0 is
                     // reported below as an error.
                     Id_Listino_Dcf = RecLst;
-                    TotRec = RecLst;
 
                     Conta = Conta2;
 
@@ -2030,8 +2037,9 @@ namespace Kernel
                                 Evidenzia_Prezzo = false;
                                 Evidenzia = false;
 
-                                Dbl1 = Convert.ToDouble(Lista_EP[IdRec].Prezzo1.Replace(".", ","));
-                                Dbl2 = Convert.ToDouble(Listino_DCF[TrovataDoppia].Prezzo1.Replace(".", ","));
+                                // An empty price counts as 0, as in the Revit scan.
+                                Dbl1 = Lista_EP[IdRec].Prezzo1.Trim() != "" ? Convert.ToDouble(Lista_EP[IdRec].Prezzo1.Replace(".", ",")) : 0;
+                                Dbl2 = Listino_DCF[TrovataDoppia].Prezzo1.Trim() != "" ? Convert.ToDouble(Listino_DCF[TrovataDoppia].Prezzo1.Replace(".", ",")) : 0;
 
                                 if (Chk_Prezzo.Checked && Dbl1 != Dbl2)
                                 {
@@ -2062,10 +2070,10 @@ namespace Kernel
 
                                 if (Evidenzia)
                                 {
-                                    // Column 0 receives IdRec, the slot in Lista_EP.
-                                    // Btn_Aggiorna_Click compares this column with the IdEP found
-                                    // on each line of the file.
-                                    Griglia.Rows.Add(IdRec, false,
+                                    // Column 0 receives the item's IdEP, which
+                                    // Btn_Aggiorna_Click compares with the IdEP found on each
+                                    // line of the file.
+                                    Griglia.Rows.Add(Lista_EP[IdRec].IdEP, false,
                                         Lista_EP[IdRec].Tariffa,
                                         Lista_EP[IdRec].DesSintetica,
                                         Listino_DCF[TrovataDoppia].DesSintetica,

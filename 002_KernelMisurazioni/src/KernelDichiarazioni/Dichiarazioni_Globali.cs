@@ -2289,9 +2289,10 @@ namespace KernelDichiarazioni
             process.WaitForInputIdle(2000);
             FPriM = true;
             HPrimRev = 0L;
-            // Polls for the program's main window class once a second with no time limit, so this
-            // call blocks until the window exists.
-            while (HPrimRev == 0L)
+            // Polls for the program's main window class once a second until the window exists,
+            // the program has exited or a minute has passed; HPrimRev stays 0 in the last two cases.
+            int Attese = 0;
+            while (HPrimRev == 0L && !process.HasExited && Attese++ < 60)
             {
                 process.WaitForInputIdle(2000);
                 HPrimRev = Convert.ToInt32(RRD.FindWindow(NomeSetupFTwinMain, null));

@@ -116,24 +116,24 @@ namespace KernelElEntExp
             Color FCOL;
 
             long IdFrm = Dichiarazioni_Globali.TblCmpt[(int)ITab].IdFrm;
-            long IdEP = Dichiarazioni_Globali.TblFrm[(int)IdFrm].IdEP;
+            long IFrm = rrd.TrovaITblFrm(IdFrm);
+            long IdEP = Dichiarazioni_Globali.TblFrm[(int)IFrm].IdEP;
 
             if (TipoDato == "E")
                 COL = COL_VERDE;
             else
                 COL = Dichiarazioni_Globali.AssegnaColore(null, "Misurazioni");
-            if (Dichiarazioni_Globali.TblFrm[(int)IdFrm].TipoEntita.Contains("Materiali"))
+            if (Dichiarazioni_Globali.TblFrm[(int)IFrm].TipoEntita.Contains("Materiali"))
                 COL = Dichiarazioni_Globali.AssegnaColore(null, "Stratificazioni");
-            if (Dichiarazioni_Globali.TblFrm[(int)IdFrm].NomeFrm.Contains("(Global)"))
+            if (Dichiarazioni_Globali.TblFrm[(int)IFrm].NomeFrm.Contains("(Global)"))
                 COL = COL_BLU;
-            if (Dichiarazioni_Globali.TblFrm[(int)IdFrm].FlagNeg != true)
+            if (Dichiarazioni_Globali.TblFrm[(int)IFrm].FlagNeg != true)
                 FCOL = COL_NERO;
             else
                 FCOL = Dichiarazioni_Globali.AssegnaColore(null, "Detrazioni");
 
             long IEp = rrd.TrovaITblEP(IdEP);
             if (IEp < 1) return;
-            long IFrm = rrd.TrovaITblFrm(IdFrm);
 
             string Nessuna = Kernel_Lingua.cl.Str(1155);
             string Wbs_Super_Categoria = Nessuna;

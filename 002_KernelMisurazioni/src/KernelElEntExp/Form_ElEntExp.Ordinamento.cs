@@ -90,7 +90,7 @@ public partial class Form_ElEntExp : Form
                                                 int IdInt = System.Convert.ToInt32(Id);
                                                 if (IdInt > 0)
                                                 {
-                                                    Testo = RilevaValoreDaRevit(IdInt, Davanti, Dietro);
+                                                    Testo = RilevaValoreDaRevit(IdInt, Testo, Davanti, Dietro);
                                                 }
                                             }
                                         }
@@ -408,7 +408,7 @@ public partial class Form_ElEntExp : Form
     }
 
 
-    private static string RilevaValoreDaRevit(int IdInt, string Davanti, string Dietro)
+    private static string RilevaValoreDaRevit(int IdInt, string Parametro, string Davanti, string Dietro)
     {
         string Val_Param = "";
 
@@ -418,7 +418,7 @@ public partial class Form_ElEntExp : Form
         if (Ele != null)
         {
 
-            Val_Param = LeggiValoreParametro("$$p$" + Val_Param.Trim(), Ele, false, false);
+            Val_Param = LeggiValoreParametro("$$p$" + Parametro.Trim(), Ele, false, false);
 
             Val_Param = Davanti + Val_Param + Dietro;
             Val_Param = Val_Param.Trim();

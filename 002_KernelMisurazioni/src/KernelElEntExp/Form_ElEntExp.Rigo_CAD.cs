@@ -34,10 +34,11 @@ namespace KernelElEntExp
             string Codice_Wbs_Cat = "";
             string Codice_Wbs_Sub = "";
 
-            // The colour rules below index TblFrm by IdFrm directly. The row contents use the
-            // index returned by TrovaITblFrm.
+            // The colour rules and the row contents use the TblFrm index returned by
+            // TrovaITblFrm.
             IdFrm = Dichiarazioni_Globali.TblCmpt[(int)ITab].IdFrm;
-            IdEP = Dichiarazioni_Globali.TblFrm[(int)IdFrm].IdEP;
+            IFrm = rrd.TrovaITblFrm(IdFrm);
+            IdEP = Dichiarazioni_Globali.TblFrm[(int)IFrm].IdEP;
 
             // Colore riga
             if (TipoDato == "E")
@@ -47,15 +48,15 @@ namespace KernelElEntExp
 
             // Later rules override earlier ones: a "(Global)" name beats "Materiali", which beats
             // the TipoDato colour.
-            if (Dichiarazioni_Globali.TblFrm[(int)IdFrm].TipoEntita.Contains("Materiali"))
+            if (Dichiarazioni_Globali.TblFrm[(int)IFrm].TipoEntita.Contains("Materiali"))
                 COL = Dichiarazioni_Globali.AssegnaColore(null, "Stratificazioni");
 
-            if (Dichiarazioni_Globali.TblFrm[(int)IdFrm].NomeFrm.Contains("(Global)"))
+            if (Dichiarazioni_Globali.TblFrm[(int)IFrm].NomeFrm.Contains("(Global)"))
                 COL = COL_BLU;
 
             // The text colour is chosen separately from the background, so deductions keep their
             // own text colour whatever the background.
-            if (Dichiarazioni_Globali.TblFrm[(int)IdFrm].FlagNeg != true)
+            if (Dichiarazioni_Globali.TblFrm[(int)IFrm].FlagNeg != true)
                 FCOL = COL_NERO;
             else
                 FCOL = Dichiarazioni_Globali.AssegnaColore(null, "Detrazioni");
@@ -65,9 +66,6 @@ namespace KernelElEntExp
             // Index 0 is rejected along with not-found, so a price-list entry must sit at index 1
             // or above.
             if (IEp < 1) return;
-
-            IFrm = -1;
-            IFrm = rrd.TrovaITblFrm(IdFrm);
 
             // Inizializzazioni WBS
             Wbs_Super_Categoria = Kernel_Lingua.cl.Str(1155);
@@ -87,10 +85,10 @@ namespace KernelElEntExp
 
             if (Dichiarazioni_Globali.Gestione_Wbs || Dichiarazioni_Globali.Gestione_Wbs_Multilivello)
             {
-                // Phase text must hold at least one character here. Only phases starting with C or
-                // D carry structure data, in the form C$super$category$sub$code; for example
-                // "C$A$B$S$X1" gives super "A", category "B", sub "S" and code "X1".
-                if (FaseTrim.Substring(0, 1) == "C" || FaseTrim.Substring(0, 1) == "D")
+                // Only phases starting with C or D carry structure data, in the form
+                // C$super$category$sub$code; for example "C$A$B$S$X1" gives super "A", category
+                // "B", sub "S" and code "X1". An empty phase keeps the defaults.
+                if (FaseTrim != "" && (FaseTrim.Substring(0, 1) == "C" || FaseTrim.Substring(0, 1) == "D"))
                 {
                     FaseTrim = FaseTrim.Trim().Substring(1);
 

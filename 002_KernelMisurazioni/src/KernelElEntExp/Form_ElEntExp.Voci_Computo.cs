@@ -80,11 +80,9 @@ namespace KernelElEntExp
                                     // exported as an item, whatever its case.
                                     if (x.ToUpper() != Kernel_Lingua.cl.Str(1155).ToUpper())
                                     {
-                                        // Duplicates are detected by a plain substring search over
-                                        // everything built so far, including tags and earlier
-                                        // descriptions. A description that occurs inside an
-                                        // earlier one is therefore also skipped.
-                                        if (N_Stringa.IndexOf(x) == -1)
+                                        // A description already written as a whole
+                                        // <DesSintetica> is a duplicate and is skipped.
+                                        if (N_Stringa.IndexOf("<DesSintetica>" + x + "</DesSintetica>") == -1)
                                         {
                                             // Strings.Chr(34) is the double quote, so the result
                                             // is ID="n".

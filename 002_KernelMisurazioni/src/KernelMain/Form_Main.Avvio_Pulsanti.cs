@@ -411,7 +411,7 @@ namespace KernelMain
          string Percorso_Eseguibile = Assembly.GetExecutingAssembly().Location;
          // Strips the last 17 characters of the assembly path, assuming the file name part is
          // exactly that long; a renamed DLL yields a wrong folder.
-         Func_Supporto(Percorso_Eseguibile.Substring(0, Percorso_Eseguibile.Length - 17), "");
+         Func_Supporto(Percorso_Eseguibile.Substring(0, Percorso_Eseguibile.Length - 17), BIM.IO_BIM.TeamViewer_Exe);
       }
       private void Aggiornamenti_Click(object sender, EventArgs e)
       {
