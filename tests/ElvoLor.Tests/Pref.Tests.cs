@@ -208,7 +208,7 @@ namespace ElvoLor.Tests
             }
         }
 
-        // A .dei with an incomplete price item: the update tells so once, closes and lists nothing.
+        // A .dei with an incomplete price item: the update tells so, closes and lists nothing.
         [Fact]
         public void Aggiornamento_Prezzi_Archivio_Incompleto()
         {
